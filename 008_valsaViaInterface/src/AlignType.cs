@@ -1,0 +1,11 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Center comes first, so it is the default value (0) of an uninitialised AlignType field.
+    /// </summary>
+    public enum AlignType
+    {
+        Center,
+        LeftTop,
+    }
+}

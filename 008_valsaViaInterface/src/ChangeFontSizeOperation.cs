@@ -1,0 +1,33 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Operation to change the font size
+    /// </summary>
+    public enum ChangeFontSizeOperation
+    {
+        /// <summary>
+        /// Do nothing
+        /// </summary>
+        NoChange = -1,
+
+        /// <summary>
+        /// Use next larger item from the font size collections
+        /// </summary>
+        IncreaseToNextLarger,
+
+        /// <summary>
+        /// Use next smalle item from the font size collections
+        /// </summary>
+        DecreaseToNextSmaller,
+
+        /// <summary>
+        /// Increase by 1 (unit)
+        /// </summary>
+        IncreaseByOne,
+
+        /// <summary>
+        /// Decrease by 1 (unit)
+        /// </summary>
+        DecreaseByOne,
+    }
+}

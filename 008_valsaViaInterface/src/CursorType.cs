@@ -1,0 +1,29 @@
+namespace valsaVia.Interface
+{
+    public enum CursorType
+    {
+        /// <summary>
+        /// CursorIDDefault is 0; the values follow in order, so any code that maps a value to a
+        /// cursor by its number depends on this order.
+        /// </summary>
+        CursorIDDefault = 0,
+        CursorIDCross,
+        CursorIDPan,
+        CursorIDPanning,
+        CursorIDSizeAll,
+        CursorIDSizeNS,
+        CursorIDSizeWE,
+        CursorIDSizeNWSE,
+        CursorIDSizeNESW,
+        CursorIDZoom,
+        CursorIDZoomIn,
+        CursorIDZoomOut,
+        CursorIDEmpty,
+        /// <summary>
+        /// The color-picker cursors come last, so new ones appended after them keep the existing
+        /// numbers.
+        /// </summary>
+        CursorIDColorPicker,
+        CursorIDColorPickerCross,
+    }
+}

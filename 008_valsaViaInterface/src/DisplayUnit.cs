@@ -1,0 +1,15 @@
+namespace valsaVia.Interface
+{
+    public enum DisplayUnit
+    {
+        /// <summary>
+        /// Pixel is 0 and therefore the default unit.
+        /// </summary>
+        Pixel,
+        Millimeter,
+        Centimeter,
+        Meter,
+        Inch,
+        Foot,
+    }
+}

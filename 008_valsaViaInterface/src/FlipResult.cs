@@ -1,0 +1,16 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Flip result of values
+    /// </summary>
+    public enum FlipResult
+    {
+        /// <summary>
+        /// FlipXY is the combination of both flips, held as a single value rather than flags.
+        /// </summary>
+        None = 0,
+        FlipX,
+        FlipY,
+        FlipXY,
+    }
+}

@@ -1,0 +1,11 @@
+namespace valsaVia.Interface
+{
+    public enum GraphicsQuality
+    {
+        /// <summary>
+        /// Low is 0, so default quality is Low.
+        /// </summary>
+        Low = 0,
+        High
+    }
+}

@@ -1,0 +1,302 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using valsaVia.Interface;
+
+namespace valsaVia.Utility
+{
+
+    public class SelectGalleryItemButton : RibbonMenuButton
+    {
+        #region fields
+
+        // 默认的菜单内容宽度
+        private const int DefaultContentWidth = 280;
+        // 菜单内容的最大高度
+        private const int DefaultContentMaxHeight = 150;
+
+        // 菜单
+        private ContextMenuStrip _menu;
+
+        // 菜单第一行用于放置控件的行
+        private ToolStripControlHost _host;
+
+        // 控件
+        private UCGalleryItemPicker _ucPicker;
+
+        // 对象
+        private IGalleryItemsDisplayer _data;
+
+        // 菜单数据
+        private int _indexCurrentItem = -1;
+        private int _indexTransientItem = -1;
+
+        // 菜单参数属性
+        private int _contentWidth = DefaultContentWidth;
+        private int _contentMaxHeight = DefaultContentMaxHeight;
+        private bool _showItemToolTip = true;
+
+        private int _contentBottomPadding = 5;
+
+        // 事件 - 临时值发生改变
+        public event EventHandler TransientDataChanged;
+        // 事件 - 真实值发生改变
+        public event EventHandler DataChanged;
+        // 事件 - menu 时 Close() 但值没有改变
+        public event EventHandler DataUnchanged;
+
+        #endregion
+
+        #region api
+
+        public SelectGalleryItemButton() : base()
+        {
+            _menu = new ContextMenuStrip();
+
+            _menu.AutoSize = false;
+            _menu.ShowImageMargin = false;
+            _menu.ShowCheckMargin = false;
+           
+            CreatePickerUserControl();
+
+            this.DropDownControl = _menu;
+        }
+
+        public void Init(IGalleryItemsDisplayer data)
+        {
+            _data = data;
+            _ucPicker.Init(_data);
+        }
+
+        public void UpdateContent()
+        {
+            _menu.Items.Clear();
+
+            // A positive preferred width from the picker overrides the configured content width,
+            // so the menu follows the picker rather than the other way round.
+            if (_ucPicker.PreferedWidth <= 0)
+            {
+                _ucPicker.Width = _contentWidth;
+            }
+            else 
+            {
+                // 用推荐宽度作为菜单的宽度
+                _contentWidth = _ucPicker.PreferedWidth;
+            }
+
+            // Height is also set as the minimum size so the hosted picker is not shrunk inside the
+            // menu.
+            int height = _ucPicker.PreferedHeight + _contentBottomPadding;
+            _ucPicker.MinimumSize = new Size(_contentWidth, height);
+            _ucPicker.Height = height;
+
+
+
+            // The picker host is always the first menu item; subclasses add theirs after it
+            // through AddNormalMenuItems.
+            _menu.Items.Add(_host);
+            this.AddNormalMenuItems(_menu, _contentWidth);
+
+            UpdateMenuSize();
+        }
+
+        // core
+        public int GetData()
+        {
+            return _indexCurrentItem;
+        }
+        public void SetData(int index)
+        {
+            _indexCurrentItem = index;
+            _ucPicker.CurrentSelectedIndex = index;
+        }
+        // add other menu item by hiding details
+        protected virtual void AddNormalMenuItems(ContextMenuStrip menu, int preferedItemWidth)
+        {
+            
+        }
+        #endregion
+
+        #region property
+        public bool ShowItemToolTip
+        {
+            get { return _showItemToolTip; }
+            set { _showItemToolTip = value; }
+        }
+
+        public int ContentBottomPadding
+        {
+            get { return _contentBottomPadding; }
+            set 
+            { 
+                _contentBottomPadding = value; 
+                if (_contentBottomPadding < 0)
+                {
+                    _contentBottomPadding = 0;
+                }
+            }
+        }
+        #endregion
+
+        private void UpdateMenuSize()
+        {
+            // AutoSize is turned off for the menu, so its size is summed here from the host width
+            // and each item's height plus padding.
+            _menu.Width = _host.Width + _menu.Padding.Left + _menu.Padding.Right;
+
+            int totalH = 0;
+            foreach (ToolStripItem item in _menu.Items)
+            {
+                totalH += item.Height + item.Padding.Top + item.Padding.Bottom;
+            }
+            totalH += _menu.Padding.Top + _menu.Padding.Bottom;
+
+            _menu.Height = totalH;
+        }
+        private void CreatePickerUserControl()
+        {
+            _ucPicker = new UCGalleryItemPicker();
+            _ucPicker.MaxHeight = _contentMaxHeight;
+
+            _ucPicker.DataChanged += new EventHandler(_ucPicker_DataChanged);
+            _ucPicker.TransientDataChanged += new EventHandler(_ucPicker_TransientDataChanged);
+            _ucPicker.AskForClose += new AskToCloseEventHandler(_ucPicker_AskForClose);
+
+            _ucPicker.BackColor = Color.Transparent;
+
+            _host = new ToolStripControlHost(_ucPicker);
+        }
+
+        /// <summary>
+        /// Opening is cancelled when there are no items. Otherwise the selection is reset to -1, so
+        /// on close any pick counts as a change against -1.
+        /// </summary>
+        protected override void OnDropDownControlOpening(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                if (_data == null || _data.Count <= 0)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
+                _indexCurrentItem = -1;
+                _indexTransientItem = -1;
+
+                _ucPicker.SupportToolTip = _showItemToolTip;
+                _ucPicker.CurrentSelectedIndex = -1;
+
+                _ucPicker.UpdateUI();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+        protected override void OnDropDownControlClosed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            try
+            {
+                base.OnDropDownControlClosed(sender, e);
+
+                // Compares against the index stored when the menu was opened. If
+                // _ucPicker_DataChanged has already stored the index, this reports no change.
+                bool hasDataChanged = (_indexCurrentItem != _ucPicker.CurrentSelectedIndex);
+
+                _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
+
+                if (hasDataChanged)
+                {
+                    FireEvent_DataChanged();
+                }
+                else
+                {
+                    FireEvent_DataUnchanged();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        protected void FireEvent_TransientDataChanged()
+        {
+            if (TransientDataChanged != null)
+            {
+                TransientDataChanged(this, new EventArgs());
+            }
+        }
+        protected void FireEvent_DataChanged()
+        {
+            if (DataChanged != null)
+            {
+                DataChanged(this, new EventArgs());
+            }
+        }
+        protected void FireEvent_DataUnchanged()
+        {
+            if (DataUnchanged != null)
+            {
+                DataUnchanged(this, new EventArgs());
+            }
+        }
+
+        private void _ucPicker_TransientDataChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                _indexTransientItem = _ucPicker.TransientSelectedIndex;
+                FireEvent_TransientDataChanged();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+            
+        }
+        private void _ucPicker_DataChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
+                _indexTransientItem = _indexCurrentItem;
+
+                // The menu is closed before DataChanged is raised. The closing handler then sees
+                // equal indexes and raises DataUnchanged first.
+                _menu.Close();
+
+                this.FireEvent_DataChanged();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+        private void _ucPicker_AskForClose(object sender, AskToCloseEventArgs e)
+        {
+            int oldValue = _indexCurrentItem;
+            // Only an OK result takes the picker's selection; any other result keeps the previous
+            // value and reports it as unchanged.
+            if (e.DialogResult == DialogResult.OK)
+            {
+                _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
+                _indexTransientItem = _indexCurrentItem;
+            }
+
+            _menu.Close();
+
+            if (_indexCurrentItem == oldValue)
+            {
+                FireEvent_DataUnchanged();
+            }
+            else
+            {
+                FireEvent_DataChanged();
+            }
+        }
+    }
+}

@@ -1,0 +1,203 @@
+using System.Windows.Forms;
+
+using valsaVia.Native;
+using valsaVia.Interface;
+
+namespace valsaVia.Utility
+{
+	public class UtilKeyboard
+	{
+		/// <summary>
+		/// These read the live modifier state from Windows Forms, not from a key event.
+		/// </summary>
+		public static bool IsShiftKeyPressed()
+		{
+			bool ret = false;
+			if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
+			{
+				ret = true;
+			}
+
+			return ret;
+		}
+
+		public static bool IsCtrlKeyPressed()
+		{
+			bool ret = false;
+			if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+			{
+				ret = true;
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// These overloads test a key value from an event, such as KeyData, instead of the live
+		/// keyboard.
+		/// </summary>
+		public static bool IsShiftKeyPressed(Keys keys)
+		{
+			bool ret = false;
+			if ((keys & Keys.Shift) == Keys.Shift)
+			{
+				ret = true;
+			}
+
+			return ret;
+		}
+
+		public static bool IsCtrlKeyPressed(Keys keys)
+		{
+			bool ret = false;
+			if ((keys & Keys.Control) == Keys.Control)
+			{
+				ret = true;
+			}
+			return ret;
+		}
+
+		public static bool IsAltKeyPressed(Keys keys)
+		{
+			bool ret = false;
+			if ((keys & Keys.Alt) == Keys.Alt)
+			{
+				ret = true;
+			}
+			return ret;
+		}
+
+		public static bool IsAltKeyPressed()
+		{
+			bool ret = false;
+			if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
+			{
+				ret = true;
+			}
+			return ret;
+		}
+
+		public static void PressCtrlKey(ref Keys keys, bool pressed)
+		{
+			if (pressed)
+			{
+				keys |= Keys.Control;
+			}
+			else
+			{
+				keys = keys & (~Keys.Control);
+			}
+		}
+
+		public static void PressAltKey(ref Keys keys, bool pressed)
+		{
+			if (pressed)
+			{
+				keys |= Keys.Alt;
+			}
+			else
+			{
+				keys = keys & (~Keys.Alt);
+			}
+		}
+
+		public static void PressShiftKey(ref Keys keys, bool pressed)
+		{
+			if (pressed)
+			{
+				keys |= Keys.Shift;
+			}
+			else
+			{
+				keys = keys & (~Keys.Shift);
+			}
+		}
+
+		/// <summary>
+		/// Strips Ctrl, Alt and Shift, leaving the base key, e.g. Ctrl+Shift+S gives S.
+		/// </summary>
+		public static Keys GetNormalKey(Keys keys)
+		{
+			if (IsCtrlKeyPressed(keys))
+			{
+				keys = keys & (~Keys.Control);
+			}
+			if (IsAltKeyPressed(keys))
+			{
+				keys = keys & (~Keys.Alt);
+			}
+			if (IsShiftKeyPressed(keys))
+			{
+				keys = keys & (~Keys.Shift);
+			}
+
+			return keys;
+		}
+
+		public static bool IsArrowKey(Keys key)
+		{
+			bool ret = false;
+
+			switch (key)
+			{
+				case Keys.Left:
+				case Keys.Up:
+				case Keys.Right:
+				case Keys.Down:
+					ret = true;
+					break;
+
+				default:
+					break;
+			}
+
+			return ret;
+		}
+
+		#region Key state-Get/Set
+		public static bool IsKeyDown(Keys key)
+		{
+			// Tests bit 0 of GetKeyState, which is the bit tested here for "down".
+			return ((NativeProxy.GetKeyState((int)key) & 1) == 1);
+		}
+
+		public static bool IsKeyToggled(Keys key)
+		{
+			// Tests bit 1 of GetKeyState, a different bit from IsKeyDown.
+			return ((NativeProxy.GetKeyState((int)key) & 2) == 2);
+		}
+		#endregion
+
+		#region Keys-KeyData
+		public static KeyData FromKeyToData(Keys key)
+		{
+			KeyData data = new KeyData
+			{
+				HasControlKey = IsCtrlKeyPressed(key),
+				HasAltKey = IsAltKeyPressed(key),
+				HasShiftKey = IsShiftKeyPressed(key),
+				NormalKey = GetNormalKey(key),
+			};
+			
+			return data;
+		}
+
+		/// <summary>
+		/// A null data gives Keys.None; otherwise this reverses FromKeyToData.
+		/// </summary>
+		public static Keys FromDataToKey(KeyData data)
+		{
+			Keys key = Keys.None;
+
+			if (data != null)
+			{
+				PressCtrlKey(ref key, data.HasControlKey);
+				PressAltKey(ref key, data.HasAltKey);
+				PressShiftKey(ref key, data.HasShiftKey);
+				key |= data.NormalKey;
+			}
+
+			return key;
+		}
+		#endregion
+	}
+}
