@@ -263,11 +263,11 @@ namespace valsaVia.Curve
         //Perhaps, the radius is too small.
         double angle = data.Reverse ? data.StartAngle + data.SweepAngle : data.StartAngle;
         double x = 0.0, y = 0.0;
-        UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius, angle, ref x, ref y);
+        UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius, angle, out x, out y);
         ptStartCorner = new PointF((float)x, (float)y);
 
         angle = data.Reverse ? data.StartAngle : data.StartAngle + data.SweepAngle;
-        UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius, angle, ref x, ref y);
+        UtilGraphic.CalculatePointFrom(data.Center.X, data.Center.Y, data.Radius, angle, out x, out y);
         ptEndCorner = new PointF((float)x, (float)y);
       }
     }

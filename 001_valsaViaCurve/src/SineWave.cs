@@ -79,7 +79,7 @@ namespace valsaVia.Curve
         /// If the distance, ridge count or height is not positive, the result is a two-point
         /// straight line.
         /// </summary>
-        public static List<PointF> GenerateCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Middle)
+        public static List<PointF> GenerateCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             List<PointF> pts = new List<PointF>();
 
@@ -135,7 +135,7 @@ namespace valsaVia.Curve
         /// Same as GenerateCurve except that the side never toggles, so every ridge bulges to the
         /// same side.
         /// </summary>
-        public static List<PointF> GenerateHalfCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Middle)
+        public static List<PointF> GenerateHalfCurve(PointF ptFrom, PointF ptTo, bool flipped, int ridges, double waveHeight, ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             List<PointF> pts = new List<PointF>();
 
@@ -278,7 +278,7 @@ namespace valsaVia.Curve
             return newPts;
         }
 
-        static List<Point2D> GetWaveUpsideBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Middle)
+        static List<Point2D> GetWaveUpsideBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             List<Point2D> pts;
             switch (resolutionLevel)
@@ -289,7 +289,7 @@ namespace valsaVia.Curve
                 case ResolutionLevel.High:
                     pts = _ptsHighResolutionUpside;
                     break;
-                case ResolutionLevel.Middle:
+                case ResolutionLevel.Mid:
                 default:
                     pts = _ptsMidResolutionUpside;
                     break;
@@ -298,7 +298,7 @@ namespace valsaVia.Curve
             return pts;
         }
 
-        static List<Point2D> GetWaveDownsideBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Middle)
+        static List<Point2D> GetWaveDownsideBasePoints(ResolutionLevel resolutionLevel = ResolutionLevel.Mid)
         {
             List<Point2D> pts;
             switch (resolutionLevel)
@@ -309,7 +309,7 @@ namespace valsaVia.Curve
                 case ResolutionLevel.High:
                     pts = _ptsHighResolutionDownside;
                     break;
-                case ResolutionLevel.Middle:
+                case ResolutionLevel.Mid:
                 default:
                     pts = _ptsMidResolutionDownside;
                     break;

@@ -118,7 +118,7 @@ namespace valsaVia.Curve
             //[OUT]
             PointF ptIntersection = new PointF(0, 0);
 
-            if (!UtilGraphic.IntersectLines(ptA0, ptA1, ptB0, ptB1, ref ptIntersection))
+            if (!UtilGraphic.IntersectLines(ptA0, ptA1, ptB0, ptB1, out ptIntersection))
             {
                 return false;
             }

@@ -56,7 +56,7 @@ namespace valsaVia.Curve
       // The side of the turn decides which leg the arc starts from and whether its points must be
       // reversed.
       PointLinePosition side = UtilGraphic.DeterminePointOnLineSide(ptIntersection, ptStart, ptEnd);
-      if (side == PointLinePosition.Front)
+      if (side == PointLinePosition.Left)
       {
         data.Reverse = false;
         data.StartAngle = UtilGraphic.CalcLineAngleDegree(ptStart, ptIntersection) - 90.0;
@@ -85,7 +85,7 @@ namespace valsaVia.Curve
       double xCenterNew = 0.0, yCenterNew = 0.0;
       // The center is placed at the distance from CalcCornerRadius along the bisector from the
       // vertex.
-      UtilGraphic.CalculatePointFrom(ptIntersection.X, ptIntersection.Y, distanceCenterToIntersection, angleToCenter, ref xCenterNew, ref yCenterNew);
+      UtilGraphic.CalculatePointFrom(ptIntersection.X, ptIntersection.Y, distanceCenterToIntersection, angleToCenter, out xCenterNew, out yCenterNew);
       data.Center = new Point2D(xCenterNew, yCenterNew);
       
       return data;

@@ -485,7 +485,7 @@ namespace valsaVia.ImageViewer
                     // The bounds check uses canvas coordinates, so isOutOfBound is true outside
                     // the canvas even over image pixels that were cropped out. Coordinates are
                     // truncated toward zero, so a value of -0.5 becomes 0.
-                    this._zoomManager.ImageSpaceConverter.ViewToCanvas(x, y, ref xImg, ref yImg);
+                    this._zoomManager.ImageSpaceConverter.ViewToCanvas(x, y, out xImg, out yImg);
                     if (xImg >= 0 && xImg < this._zoomManager.ImageSpaceConverter.CanvasWidth
                         && yImg >= 0 && yImg < this._zoomManager.ImageSpaceConverter.CanvasHeight)
                     {
@@ -812,7 +812,7 @@ namespace valsaVia.ImageViewer
                 float x1, y1, x2, y2;
                 int iImageViewerWidth = 0, iImageViewerHeight = 0;
 
-                ImageSpaceConverter.GetViewSize(ref iImageViewerWidth, ref iImageViewerHeight);
+                ImageSpaceConverter.GetViewSize(out iImageViewerWidth, out iImageViewerHeight);
 
                 this.FromViewToImage(0, 0, out x1, out y1);
                 this.FromViewToImage(iImageViewerWidth - 1, iImageViewerHeight - 1, out x2, out y2);
@@ -1230,12 +1230,12 @@ namespace valsaVia.ImageViewer
                     // Determine cursor coordinate in source image space
                     // at current zoom factor
                     this._zoomManager.ImageSpaceConverter.ViewToCanvas(options.CenterAtX, options.CenterAtY,
-                        ref xCanvas, ref yCanvas);
+                        out xCanvas, out yCanvas);
 
                     this._zoomManager.ZoomAndCenterAt(options.ZoomFactor, 
                             options.CenterAtX, options.CenterAtY);
                     
-                    this._zoomManager.ImageSpaceConverter.CanvasToView(xCanvas, yCanvas, ref xView, ref yView);
+                    this._zoomManager.ImageSpaceConverter.CanvasToView(xCanvas, yCanvas, out xView, out yView);
 
                     // Restore cursor pos
                     UtilCursor.SetCursorPosition(this, (int)xView, (int)yView);
@@ -1378,7 +1378,7 @@ namespace valsaVia.ImageViewer
             yView = yImg;
             this._zoomManager.ImageSpaceConverter.ImageToView(
                 xImg, yImg,
-                ref xView, ref yView);
+                out xView, out yView);
         }
 
         public void FromViewToImage(float xView, float yView, out float xImg, out float yImg)
@@ -1387,7 +1387,7 @@ namespace valsaVia.ImageViewer
             yImg = yView;
             this._zoomManager.ImageSpaceConverter.ViewToImage(
                 xView, yView,
-                ref xImg, ref yImg);
+                out xImg, out yImg);
         }
 
         public void FromViewToScreen(float xView, float yView, out int xScreen, out int yScreen)
@@ -1640,10 +1640,10 @@ namespace valsaVia.ImageViewer
             IImageSpaceConverter converter = this._zoomManager.ImageSpaceConverter;
 
             int displayWidth = 0, displayHeight = 0;
-            converter.GetDisplaySize(ref displayWidth, ref displayHeight);
+            converter.GetDisplaySize(out displayWidth, out displayHeight);
 
             int viewWidth = 0, viewHeight = 0;
-            converter.GetViewSize(ref viewWidth, ref viewHeight);
+            converter.GetViewSize(out viewWidth, out viewHeight);
 
             // Display size minus view size is the largest scroll offset. Negating it puts the
             // bottom-right corner of the image at the bottom-right of the view.

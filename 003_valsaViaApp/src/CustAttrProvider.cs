@@ -2,6 +2,7 @@ using System;
 
 using valsaVia.Utility;
 using valsaVia.Interface;
+using valsaVia.Domain;
 
 namespace valsaVia.App
 {
@@ -12,9 +13,9 @@ namespace valsaVia.App
     class CustItemCategoryNameInputer : IInputValidator
     {
         private Utility.FormInputSimpleText _frm;
-        private ICustDrawItemSearcher _searcher;
+        private ICustomToolItemSearcher _searcher;
         public CustItemCategoryNameInputer(Utility.FormInputSimpleText frm, 
-                                           ICustDrawItemSearcher searcher)
+                                           ICustomToolItemSearcher searcher)
         {
             _frm = frm;
             _searcher = searcher;

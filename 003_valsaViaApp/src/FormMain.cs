@@ -119,7 +119,7 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.FileSave, _menuItemFileSave);
             _menuItemController.AddItem(UICommandID.FileSaveAs, _menuItemFileSaveAs);
             _menuItemController.AddItem(UICommandID.FileExport, _menuItemFileExport);
-            _menuItemController.AddItem(UICommandID.FileSaveActiveToFile, _menuItemFileExtractImage);
+            _menuItemController.AddItem(UICommandID.FileExtractImageFile, _menuItemFileExtractImage);
             _menuItemController.AddItem(UICommandID.FileSend, _menuItemFileSend);
             _menuItemController.AddItem(UICommandID.FilePrint, _menuItemFilePrint);
             _menuItemController.AddItem(UICommandID.FileSendFTP, _menuItemFileSendFTP);
@@ -127,11 +127,11 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.FileSendExcel, _menuItemFileSendExcel);
             _menuItemController.AddItem(UICommandID.FileSendPowerPoint, _menuItemFileSendPowerPoint);
             _menuItemController.AddItem(UICommandID.FileSendOutlook, _menuItemFileSendOutlook);
-            _menuItemController.AddItem(UICommandID.FileSendExternalApplication, _menuItemFileSendExternalApp);
-            _menuItemController.AddItem(UICommandID.FileNavigateFirst, _menuItemFileNavigateFirst);
-            _menuItemController.AddItem(UICommandID.FileNavigateLast, _menuItemFileNavigateLast);
-            _menuItemController.AddItem(UICommandID.FileNavigatePrevious, _menuItemFileNavigatePrevious);
-            _menuItemController.AddItem(UICommandID.FileNavigateNext, _menuItemFileNavigateNext);
+            _menuItemController.AddItem(UICommandID.FileSendExternalApp, _menuItemFileSendExternalApp);
+            _menuItemController.AddItem(UICommandID.FileNavigateOpenFirstFile, _menuItemFileNavigateFirst);
+            _menuItemController.AddItem(UICommandID.FileNavigateOpenLastFile, _menuItemFileNavigateLast);
+            _menuItemController.AddItem(UICommandID.FileNavigateOpenPreviousFile, _menuItemFileNavigatePrevious);
+            _menuItemController.AddItem(UICommandID.FileNavigateOpenNextFile, _menuItemFileNavigateNext);
             _menuItemController.AddItem(UICommandID.FileNavigateOpenContainingFolder, _menuItemFileNavigateOpenContainingFolder);
             _menuItemController.AddItem(UICommandID.FileScreenCapture, _menuItemFileScreenCapture);
             _menuItemController.AddItem(UICommandID.FileScreenCaptureEntire, _menuItemFileScreenCaptureEntire);
@@ -146,7 +146,7 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.FileRestoreSnapshot, _menuItemFileRestoreSnapshot);
             // The clear-history item belongs to HistoryMenuManager rather than the designer, so
             // _historyMng must exist before this line.
-            _menuItemController.AddItem(UICommandID.FileClearHistoryList, _historyMng.ClearHistoryMenuItem);
+            _menuItemController.AddItem(UICommandID.FileClearHistory, _historyMng.ClearHistoryMenuItem);
 
             _menuItemController.AddItem(UICommandID.EditUndo, _menuItemEditUndo);
             _menuItemController.AddItem(UICommandID.EditRedo, _menuItemEditRedo);
@@ -173,17 +173,17 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.EditAlignMiddle, _menuItemEditAlignMiddle);
             _menuItemController.AddItem(UICommandID.EditAlignBottom, _menuItemEditAlignBottom);
 
-            _menuItemController.AddItem(UICommandID.EditMakeSameSize, _menuItemEditMakeSameSize);
-            _menuItemController.AddItem(UICommandID.EditSameWidth, _menuItemEditSameWidth);
-            _menuItemController.AddItem(UICommandID.EditSameHeight, _menuItemEditSameHeight);
-            _menuItemController.AddItem(UICommandID.EditSameSize, _menuItemEditSameSize);
+            _menuItemController.AddItem(UICommandID.EditSizing, _menuItemEditMakeSameSize);
+            _menuItemController.AddItem(UICommandID.EditSizingSameWidth, _menuItemEditSameWidth);
+            _menuItemController.AddItem(UICommandID.EditSizingSameHeight, _menuItemEditSameHeight);
+            _menuItemController.AddItem(UICommandID.EditSizingSameSize, _menuItemEditSameSize);
 
-            _menuItemController.AddItem(UICommandID.EditCenter, _menuItemEditCenter);
-            _menuItemController.AddItem(UICommandID.EditCenterHorizontal, _menuItemEditCenterHorizontal);
-            _menuItemController.AddItem(UICommandID.EditCenterVertical, _menuItemEditCenterVertical);
+            _menuItemController.AddItem(UICommandID.EditCentralize, _menuItemEditCenter);
+            _menuItemController.AddItem(UICommandID.EditCentralizeHorizontal, _menuItemEditCenterHorizontal);
+            _menuItemController.AddItem(UICommandID.EditCentralizeVertical, _menuItemEditCenterVertical);
 
             _menuItemController.AddItem(UICommandID.EditSpacing, _menuItemEditSpacing);
-            _menuItemController.AddItem(UICommandID.EditSpacingtHorizontalEqualSpace, _menuItemEditSpacingtHorizontalEqualSpace);
+            _menuItemController.AddItem(UICommandID.EditSpacingHorizontalEqualSpace, _menuItemEditSpacingtHorizontalEqualSpace);
             _menuItemController.AddItem(UICommandID.EditSpacingVerticalEqualSpace, _menuItemEditSpacingVerticalEqualSpace);
             _menuItemController.AddItem(UICommandID.EditSpacingNoHorizontalSpace, _menuItemEditSpacingNoHorizontalSpace);
             _menuItemController.AddItem(UICommandID.EditSpacingNoVerticalSpace, _menuItemEditSpacingNoVerticalSpace);
@@ -206,18 +206,18 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.EditFormattingPaste, _menuItemEditFormattingsPaste);
             _menuItemController.AddItem(UICommandID.EditCloseShape, _menuItemEditClosePolyline);
             _menuItemController.AddItem(UICommandID.EditConnectShapes, _menuItemEditConnectPolylines);
-            _menuItemController.AddItem(UICommandID.EditFlipX, _menuItemEditFlipX);
-            _menuItemController.AddItem(UICommandID.EditFlipY, _menuItemEditFlipY);
-            _menuItemController.AddItem(UICommandID.EditFlipXY, _menuItemEditFlipXY);
+            _menuItemController.AddItem(UICommandID.EditXFlip, _menuItemEditFlipX);
+            _menuItemController.AddItem(UICommandID.EditYFlip, _menuItemEditFlipY);
+            _menuItemController.AddItem(UICommandID.EditXYFlip, _menuItemEditFlipXY);
 
-            _menuItemController.AddItem(UICommandID.EditSplitWithOptions, _menuItemEditSplitWithOptions);
+            _menuItemController.AddItem(UICommandID.EditSplit, _menuItemEditSplitWithOptions);
             _menuItemController.AddItem(UICommandID.EditHorizontalSplit, _menuItemEditSplitHorizontal);
             _menuItemController.AddItem(UICommandID.EditVerticalSplit, _menuItemEditSplitVertical);
 
-            _menuItemController.AddItem(UICommandID.TextCaseUpper, _menuItemTextCaseUpper);
-            _menuItemController.AddItem(UICommandID.TextCaseLower, _menuItemTextCaseLower);
-            _menuItemController.AddItem(UICommandID.TextCaseTitle, _menuItemTextCaseTitle);
-            _menuItemController.AddItem(UICommandID.TextCaseSentence, _menuItemTextCaseSentence);
+            _menuItemController.AddItem(UICommandID.TextToUpperCase, _menuItemTextCaseUpper);
+            _menuItemController.AddItem(UICommandID.TextToLowerCase, _menuItemTextCaseLower);
+            _menuItemController.AddItem(UICommandID.TextToTitleCase, _menuItemTextCaseTitle);
+            _menuItemController.AddItem(UICommandID.TextToSentenceCase, _menuItemTextCaseSentence);
             _menuItemController.AddItem(UICommandID.TextFind, _menuItemTextFind);
             _menuItemController.AddItem(UICommandID.TextReplace, _menuItemTextReplace);
             _menuItemController.AddItem(UICommandID.TextFindInFiles, _menuItemTextFindInFiles);
@@ -229,19 +229,19 @@ namespace valsaVia.App
 
             _menuItemController.AddItem(UICommandID.ViewZoomIn, _menuItemViewZoomIn);
             _menuItemController.AddItem(UICommandID.ViewZoomOut, _menuItemViewZoomOut);
-            _menuItemController.AddItem(UICommandID.ViewFitWindow, _menuItemViewFitWindow);
-            _menuItemController.AddItem(UICommandID.ViewActualSize, _menuItemViewActualSize);
+            _menuItemController.AddItem(UICommandID.ViewZoom2Window, _menuItemViewFitWindow);
+            _menuItemController.AddItem(UICommandID.ViewZoom2ActualSize, _menuItemViewActualSize);
             _menuItemController.AddItem(UICommandID.ViewZoomTo200, _menuItemViewZoomTo200);
             _menuItemController.AddItem(UICommandID.ViewZoomTo400, _menuItemViewZoomTo400);
-            _menuItemController.AddItem(UICommandID.ViewZoomToSelection, _menuItemViewZoomToSelection);
+            _menuItemController.AddItem(UICommandID.ViewZoom2Selection, _menuItemViewZoomToSelection);
             _menuItemController.AddItem(UICommandID.ViewFullScreen, _menuItemViewFullScreen);
             _menuItemController.AddItem(UICommandID.ViewProperties, _menuItemViewProperties);
             _menuItemController.AddItem(UICommandID.ViewOverviewImage, _menuItemViewOverviewImage);
             _menuItemController.AddItem(UICommandID.ViewRuler, this._menuItemViewRuler);
             _menuItemController.AddItem(UICommandID.ViewGrids, this._menuItemViewGrids);
             _menuItemController.AddItem(UICommandID.ViewGuideLines, this._menuItemViewGuideLines);
-            _menuItemController.AddItem(UICommandID.ViewVisibleImage, this._menuItemViewVisibleImage);
-            _menuItemController.AddItem(UICommandID.ViewVisibleShapes, this._menuItemViewVisibleShapes);
+            _menuItemController.AddItem(UICommandID.ViewImageVisible, this._menuItemViewVisibleImage);
+            _menuItemController.AddItem(UICommandID.ViewShapesVisible, this._menuItemViewVisibleShapes);
 
             _menuItemController.AddItem(UICommandID.ImageInfo, _menuItemImageInfo);
             _menuItemController.AddItem(UICommandID.ImageCopyWhole, _menuItemImageCopy);
@@ -249,19 +249,19 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.ImageCopyRepeatLastRegion, _menuItemImageRepeatLastRegion);
             _menuItemController.AddItem(UICommandID.ImageShowOnMap, _menuItemImageShowOnMap);
             _menuItemController.AddItem(UICommandID.ImageConfigCanvas, _menuItemImageCanvasConfig);
-            _menuItemController.AddItem(UICommandID.ImageCanvasAutoSize, _menuItemImageCanvasAutoSize);
+            _menuItemController.AddItem(UICommandID.ImageAutoSizeCanvas, _menuItemImageCanvasAutoSize);
             _menuItemController.AddItem(UICommandID.ImageFlip, _menuItemImageFlip);
-            _menuItemController.AddItem(UICommandID.ImageFlipH, _menuItemImageFlipH);
-            _menuItemController.AddItem(UICommandID.ImageFlipV, _menuItemImageFlipV);
+            _menuItemController.AddItem(UICommandID.ImageHorizontalFlip, _menuItemImageFlipH);
+            _menuItemController.AddItem(UICommandID.ImageVerticalFlip, _menuItemImageFlipV);
             _menuItemController.AddItem(UICommandID.ImageNoFlip, _menuItemImageNoFlip);
             _menuItemController.AddItem(UICommandID.ImageRotate, _menuItemImageRotate);
             // The "90" command goes with the right (clockwise) item, and "90CounterClockwise" with
             // the left one.
-            _menuItemController.AddItem(UICommandID.ImageRotate90, this._menuItemImageRotateRight90);
-            _menuItemController.AddItem(UICommandID.ImageRotate90CounterClockwise, this._menuItemImageRotateLeft90);
+            _menuItemController.AddItem(UICommandID.ImageRotateRight90, this._menuItemImageRotateRight90);
+            _menuItemController.AddItem(UICommandID.ImageRotateLeft90, this._menuItemImageRotateLeft90);
             _menuItemController.AddItem(UICommandID.ImageRotate180, this._menuItemImageRotate180);
             _menuItemController.AddItem(UICommandID.ImageRotateArbitraryAngle, this._menuItemImageRotateArbitrary);
-            _menuItemController.AddItem(UICommandID.ImageNoRotation, this._menuItemImageNoRotation);
+            _menuItemController.AddItem(UICommandID.ImageRotateNoRotation, this._menuItemImageNoRotation);
             _menuItemController.AddItem(UICommandID.ImageSlice, this._menuItemImageSlice);
             _menuItemController.AddItem(UICommandID.ImageGridOverlay, this._menuItemImageGrid);
             _menuItemController.AddItem(UICommandID.ImageBrightnessContrast, _menuItemImageBrightnessContrast);
@@ -269,45 +269,45 @@ namespace valsaVia.App
             _menuItemController.AddItem(UICommandID.ImageGrayscale, _menuItemImageGrayscale);
             _menuItemController.AddItem(UICommandID.ImageSepia, _menuItemImageSepia);
             _menuItemController.AddItem(UICommandID.ImageEmboss, _menuItemImageEmboss);
-            _menuItemController.AddItem(UICommandID.ImageInvertColors, _menuItemImageInvertColors);
-            _menuItemController.AddItem(UICommandID.ImageReplaceColors, _menuItemImageReplaceColors);
-            _menuItemController.AddItem(UICommandID.ImageSetScale, this._menuItemImageMeasureSetScale);
-            _menuItemController.AddItem(UICommandID.ImageScaleInfo, this._menuItemImageMeasureScaleInfo);
-            _menuItemController.AddItem(UICommandID.ImageAddScaleBar, _menuItemImageMeasureAddScaleBar);
+            _menuItemController.AddItem(UICommandID.ImageInvertColor, _menuItemImageInvertColors);
+            _menuItemController.AddItem(UICommandID.ImageReplaceColor, _menuItemImageReplaceColors);
+            _menuItemController.AddItem(UICommandID.ImageMeasurementDefineScale, this._menuItemImageMeasureSetScale);
+            _menuItemController.AddItem(UICommandID.ImageMeasurementScaleInfo, this._menuItemImageMeasureScaleInfo);
+            _menuItemController.AddItem(UICommandID.ImageMeasurementAddScaleBar, _menuItemImageMeasureAddScaleBar);
             _menuItemController.AddItem(UICommandID.ImageMeasureDistance, this._menuItemImageMeasureDistance);
             _menuItemController.AddItem(UICommandID.ImageMeasureArea, _menuItemImageMeasureArea);
             _menuItemController.AddItem(UICommandID.ImageMeasurePixels, _menuItemImageMeasurePixels);
             _menuItemController.AddItem(UICommandID.ImageMeasureDPI, _menuItemImageMeasureDPI);
 
-            _menuItemController.AddItem(UICommandID.ToolsCustomToolItems, _menuItemToolsCustomToolItems);
-            _menuItemController.AddItem(UICommandID.ToolsOptions, _menuItemToolsOptions);
-            _menuItemController.AddItem(UICommandID.ToolsConfigNumberStamps, this._menuItemToolsNumberStamps);
-            _menuItemController.AddItem(UICommandID.ToolsConfigLetterStamps, this._menuItemToolsLetterStamps);
-            _menuItemController.AddItem(UICommandID.ToolsConfigColorPalettes, this._menuItemToolsConfigPalettes);
-            _menuItemController.AddItem(UICommandID.ToolsImportSettings, _menuItemToolsImportSettings);
-            _menuItemController.AddItem(UICommandID.ToolsExportSettings, _menuItemToolsExportSettings);
-            _menuItemController.AddItem(UICommandID.ToolsResetSettings, _menuItemToolsResetSettings);
+            _menuItemController.AddItem(UICommandID.ToolCustomDrawItems, _menuItemToolsCustomToolItems);
+            _menuItemController.AddItem(UICommandID.ToolOptions, _menuItemToolsOptions);
+            _menuItemController.AddItem(UICommandID.ToolConfigNumberStamps, this._menuItemToolsNumberStamps);
+            _menuItemController.AddItem(UICommandID.ToolConfigLetterStamps, this._menuItemToolsLetterStamps);
+            _menuItemController.AddItem(UICommandID.ToolConfigColorPalettes, this._menuItemToolsConfigPalettes);
+            _menuItemController.AddItem(UICommandID.ToolImportSettings, _menuItemToolsImportSettings);
+            _menuItemController.AddItem(UICommandID.ToolExportSettings, _menuItemToolsExportSettings);
+            _menuItemController.AddItem(UICommandID.ToolResetSettings, _menuItemToolsResetSettings);
 
-            _menuItemController.AddItem(UICommandID.ToolsStylesGradients, this._menuItemToolsStylesGradients);
-            _menuItemController.AddItem(UICommandID.ToolsStylesDash, this._menuItemToolsStylesDash);
-            _menuItemController.AddItem(UICommandID.ToolsStylesArrowHeads, this._menuItemToolsStylesArrowHeads);
-            _menuItemController.AddItem(UICommandID.ToolsStylesBullets, this._menuItemToolsStylesBullets);
-            _menuItemController.AddItem(UICommandID.ToolsStylesLines, this._menuItemToolsStylesLines);
+            _menuItemController.AddItem(UICommandID.ToolGradients, this._menuItemToolsStylesGradients);
+            _menuItemController.AddItem(UICommandID.ToolDash, this._menuItemToolsStylesDash);
+            _menuItemController.AddItem(UICommandID.ToolArrowHeads, this._menuItemToolsStylesArrowHeads);
+            _menuItemController.AddItem(UICommandID.ToolBullets, this._menuItemToolsStylesBullets);
+            _menuItemController.AddItem(UICommandID.ToolLineStyles, this._menuItemToolsStylesLines);
 
-            _menuItemController.AddItem(UICommandID.ToolsManageWatermark, _menuItemToolsWatermarkManage);
-            _menuItemController.AddItem(UICommandID.ToolsBatchWatermark, _menuItemToolsWatermarkBatch);
-            _menuItemController.AddItem(UICommandID.ToolsWatermarkForCurrentImage, _menuItemToolsWatermarkCurrentImage);
+            _menuItemController.AddItem(UICommandID.ToolWatermarkManagement, _menuItemToolsWatermarkManage);
+            _menuItemController.AddItem(UICommandID.ToolWatermarkBatchOperation, _menuItemToolsWatermarkBatch);
+            _menuItemController.AddItem(UICommandID.ToolWatermarkForCurrentImage, _menuItemToolsWatermarkCurrentImage);
 
-            _menuItemController.AddItem(UICommandID.ToolsBatchImageConversion, _menuItemToolsBatchConversion);
+            _menuItemController.AddItem(UICommandID.ToolBatchConversion, _menuItemToolsBatchConversion);
 
-            _menuItemController.AddItem(UICommandID.ToolsScreenPickColor, _menuItemToolsScreenPickColor);
-            _menuItemController.AddItem(UICommandID.ToolsScreenMeasureDistance, _menuItemToolsScreenMeasureDist);
-            _menuItemController.AddItem(UICommandID.ToolsScreenMeasureAngle, _menuItemToolsScreenMeasureAngle);
-            _menuItemController.AddItem(UICommandID.ToolsScreenMagnifier, _menuItemToolsScreenMagnifier);
+            _menuItemController.AddItem(UICommandID.ToolScreenPickColor, _menuItemToolsScreenPickColor);
+            _menuItemController.AddItem(UICommandID.ToolScreenMeasureDistance, _menuItemToolsScreenMeasureDist);
+            _menuItemController.AddItem(UICommandID.ToolScreenMeasureAngle, _menuItemToolsScreenMeasureAngle);
+            _menuItemController.AddItem(UICommandID.ToolScreenMagnifier, _menuItemToolsScreenMagnifier);
 
             _menuItemController.AddItem(UICommandID.HelpContents, _menuItemHelpContents);
             _menuItemController.AddItem(UICommandID.HelpAbout, _menuItemHelpAbout);
-            _menuItemController.AddItem(UICommandID.HelpCheckForUpdates, _menuItemHelpCheckUpdates);
+            _menuItemController.AddItem(UICommandID.HelpCheckUpdates, _menuItemHelpCheckUpdates);
         }
 
         private void SetupMenuEvents()

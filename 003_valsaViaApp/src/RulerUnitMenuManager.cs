@@ -69,11 +69,11 @@ namespace valsaVia.App
             _items.Clear();
             // This order is the order the units appear in the menu.
             AddItem(_items, DisplayUnit.Pixel);
-            AddItem(_items, DisplayUnit.MilliMeter);
-            AddItem(_items, DisplayUnit.CentiMeter);
+            AddItem(_items, DisplayUnit.Millimeter);
+            AddItem(_items, DisplayUnit.Centimeter);
             AddItem(_items, DisplayUnit.Inch);
-            AddItem(_items, DisplayUnit.Point);
-            AddItem(_items, DisplayUnit.Pica);
+            AddItem(_items, DisplayUnit.Meter);
+            AddItem(_items, DisplayUnit.Foot);
         }
 
         private void AddItem(List<UnitMenuItem> items, DisplayUnit unit)

@@ -58,7 +58,7 @@ namespace valsaVia.Controls
             // Set before the range is applied; 100 already lies within 10..1000, and
             // _changedByCode is still true, so the resulting ValueChanged is ignored.
             _spinFontFactor.Value = 100;
-            _spinFontFactor.SetValueRange(10, 1000);
+            UtilUI.SetValueRange(_spinFontFactor, 10, 1000);
 
             _fntChooseController = new FontChooseController(_comboBoxFonts);
             _fntChooseController.DataChanged += OnDataChanged;
@@ -73,9 +73,9 @@ namespace valsaVia.Controls
             _btnAlpha.TransientDataChanged += OnTransientDataChanged;
             _btnAlpha.DataUnchanged += OnDataUnchanged;
 
-            _spinSpacing.SetValueRange(0, 1000);
+            UtilUI.SetValueRange(_spinSpacing, 0, 1000);
             // Negative values are allowed here, unlike spacing, which stops at zero.
-            _spinVerticalPosition.SetValueRange(-1000, 1000);
+            UtilUI.SetValueRange(_spinVerticalPosition, -1000, 1000);
 
             _toolStrip.Renderer = new CustomToolStripSystemRenderer();
 

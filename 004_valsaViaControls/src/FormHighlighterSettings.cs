@@ -64,7 +64,7 @@ namespace valsaVia.Controls
                     bool invertColor = false;
                     if (_highlighterProvider != null)
                     {
-                        _highlighterProvider.GetHighlightSettings(color, ref invertColor);
+                        _highlighterProvider.GetHighlightSettings(color, out invertColor);
                         _data.HighlightColor.CopyFrom(color);
                         _data.InvertColors = invertColor;
                     }

@@ -60,6 +60,22 @@ namespace valsaVia.Controls
             return index >= 0 && index < Count;
         }
 
+        /// <summary>
+        /// The pattern at a list index, or None for an index outside the list.
+        /// </summary>
+        public JaggedEdgeType GetPatternByIndex(int index)
+        {
+            return IsIndexValid(index) ? _samples[index].JaggedEdgeType : JaggedEdgeType.None;
+        }
+
+        /// <summary>
+        /// The list index of a pattern, or -1 when it is not listed.
+        /// </summary>
+        public int GetIndexByPattern(JaggedEdgeType type)
+        {
+            return _samples.FindIndex(ps => ps.JaggedEdgeType == type);
+        }
+
         public int PreferedItemWidth
         {
             get { return DefaultItemWidth; }

@@ -483,7 +483,7 @@ namespace valsaVia.Controls
             try
             {
                 int index = _menuItemMonitor.SelecteMenuItemIndex;
-                ToolStripMenuItem item = UtilUI.GetMenuItemByIndex(_menu,index);
+                ToolStripItem item = UtilUI.GetMenuItemByIndex(_menu,index);
 
                 if(item == _menuItemNoArrows)
                 {

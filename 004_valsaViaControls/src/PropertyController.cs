@@ -207,9 +207,10 @@ namespace valsaVia.Controls
 
                 // Checked here but not in OnDataChanged or OnDataUnchanged, which assume Init was
                 // called with a controller.
-                if (_edtController != null)
+                ShapeDataSettings transientSettings = CreateShapeDataSettings(sender, _transientData);
+                if (_edtController != null && transientSettings != null)
                 {
-                    _edtController.OnTransientDataChanged(_transientData);
+                    _edtController.OnTransientDataChanged(transientSettings, false);
                 }
             }
             catch (Exception ex)
@@ -222,14 +223,36 @@ namespace valsaVia.Controls
         {
             try
             {
-                // _currentData may be null here when nothing is selected. The controller receives
-                // it as is.
-                _edtController.OnDataUnchanged(_currentData);
+                // _currentData is null here when nothing is selected; then there is nothing to
+                // restore. Otherwise the preview of the sender's section goes back to the
+                // committed values.
+                ShapeDataSettings currentSettings = CreateShapeDataSettings(sender, _currentData);
+                if (currentSettings != null)
+                {
+                    _edtController.OnTransientDataChanged(currentSettings, false);
+                }
             }
             catch (Exception ex)
             {
                 LogHelper.ShowError( ex );
             }
+        }
+
+        /// <summary>
+        /// The section of data that belongs to the sending panel, as settings for the edit
+        /// controller; null for no data or an unknown sender.
+        /// </summary>
+        private ShapeDataSettings CreateShapeDataSettings(object sender, StyleSettings data)
+        {
+            if (data == null)
+                return null;
+            if (sender == _lineSettingsControl)
+                return ShapeDataSettingsHelper.CreateShapeDataSettings(data.LineSettings);
+            if (sender == _fillSettingsControl)
+                return ShapeDataSettingsHelper.CreateShapeDataSettings(data.FillSettings);
+            if (sender == _fntSettingsControl)
+                return ShapeDataSettingsHelper.CreateShapeDataSettings(data.FontSettings);
+            return null;
         }
 
         /// <summary>

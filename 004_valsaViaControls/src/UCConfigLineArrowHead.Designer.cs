@@ -189,7 +189,7 @@ namespace valsaVia.Controls
             // _ucArrowHeadPreviewer
             // 
             resources.ApplyResources(this._ucArrowHeadPreviewer, "_ucArrowHeadPreviewer");
-            this._ucArrowHeadPreviewer.ArrowFocus = valsaVia.Interface.PreviewArrowFocus.None;
+            this._ucArrowHeadPreviewer.ArrowFocus = valsaVia.Interface.PreviewArrowFocus.Other;
             this._ucArrowHeadPreviewer.BackColor = System.Drawing.Color.White;
             this._ucArrowHeadPreviewer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this._ucArrowHeadPreviewer.Name = "_ucArrowHeadPreviewer";

@@ -234,12 +234,12 @@ namespace valsaVia.Controls
             // uses the first slot with Start focus.
             if (_previewTypeController.CurrentPushedButton == 0)
             {
-                _ucArrowHeadPreviewer.ArrowFocus = PreviewArrowFocus.End;
+                _ucArrowHeadPreviewer.ArrowFocus = PreviewArrowFocus.EndPart;
                 _ucArrowHeadPreviewer.SetData(null, _currentDataRef);
             }
             else
             {
-                _ucArrowHeadPreviewer.ArrowFocus = PreviewArrowFocus.Start;
+                _ucArrowHeadPreviewer.ArrowFocus = PreviewArrowFocus.StartPart;
                 _ucArrowHeadPreviewer.SetData(_currentDataRef, null);
             }
         }

@@ -669,9 +669,9 @@ namespace valsaVia.Controls
         {
             string strSel = null;
             byte[] byteBuffer = null;
-            // The file name and bytes come back by ref. A null buffer means nothing was chosen,
+            // The file name and bytes come back as out arguments. A null buffer means nothing was chosen,
             // and the method then does nothing.
-            _service.ChooseOpenImage(ref strSel, ref byteBuffer, false);
+            _service.ChooseOpenImage(out strSel, out byteBuffer, false);
 
             if (byteBuffer != null)
             {
@@ -749,8 +749,8 @@ namespace valsaVia.Controls
             // from the source, not a rotation of a rotated copy.
             Boolean bRet = UtilImage.ReadImageFromBinary(
                 _data.ImageData,
-                ref imgOriginal,
-                ref stmSVG);
+                out imgOriginal,
+                out stmSVG);
             if (bRet)
             {
                 // Process image

@@ -265,7 +265,7 @@ namespace valsaVia.Controls
 			try
 			{
 				char symb = '\0';
-				if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref symb))
+				if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out symb))
 				{
 					UtilUI.InsertCharToTextBox(_txtLabel, symb);
 					// Inserting raises TextChanged, but the guard makes OnDataChanged ignore it.

@@ -316,7 +316,7 @@ namespace valsaVia.Controls
 				char c = '\0';
 				// Returns false when no symbol is chosen; then nothing is inserted and no event
 				// fires.
-				if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref c))
+				if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out c))
 				{
 					UtilUI.InsertCharToTextBox(_txtBox, c);
 					// Focus goes back to the text box so typing continues after the inserted

@@ -67,6 +67,10 @@ namespace valsaVia.Domain
 
         private void ReleaseResources()
         {
+            if (_app != null)
+            {
+                _app.WorkbookBeforeClose -= OnWorkbookBeforeClose;
+            }
             UtilCOMObject.ReleaseCOMObject(_worksheet);
             _worksheet = null;
 
@@ -91,6 +95,22 @@ namespace valsaVia.Domain
             Excel.Worksheet worksheet = GetSheet(workbook, settings);
             SendImageToWorksheet(worksheet, data);
             ActivateWorkbook(workbook, worksheet);
+        }
+
+        /// <summary>
+        /// Creates a new workbook in the running Excel and puts the picture on its first sheet.
+        /// The exporter keeps the workbook and is released when the workbook is closed.
+        /// </summary>
+        public void SendImageToNewWorkbook(ImageFileInfo data, MSExcelSettings settings)
+        {
+            ReleaseResources();
+
+            _app = OfficeHelper.GetExcelApplication();
+            _workbook = _app.Workbooks.Add(Type.Missing);
+            _app.WorkbookBeforeClose += OnWorkbookBeforeClose;
+            _worksheet = (Excel.Worksheet)_workbook.ActiveSheet;
+            SendImageToWorksheet(_worksheet, data);
+            ActivateWorkbook(_workbook, _worksheet);
         }
 
         #endregion

@@ -18,12 +18,12 @@ namespace valsaVia.Domain
 
         private IFileService _service;
         private IPicDocument _picDoc;
-        private IImageProjectManager _projectManager;
+        private Interface.IImageProjectManager _projectManager;
         private IWin32Window _frmOwner;
         private DialogFactory _dialogFactory;
 
         public NewToolBoxItemController(IFileService service, IPicDocument picDoc, DialogFactory dialogFactory
-            ,IImageProjectManager projectManager,IWin32Window frmOwner)
+            ,Interface.IImageProjectManager projectManager,IWin32Window frmOwner)
         {
             this._service = service;
             this._picDoc = picDoc;

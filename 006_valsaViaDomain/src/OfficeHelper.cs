@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
+using valsaVia.OfficeStubs;
 
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -65,7 +66,8 @@ namespace valsaVia.Domain
         public static Word.Application GetWordApplication()
         {
             // Attaches only to an instance that is already running and never starts a new one.
-            return (Word.Application)Marshal.GetActiveObject(WordAppName);
+            // COM does not exist under Mono; the Office stand-in (stubs/) finds the running instance.
+            return (Word.Application)OfficeHost.GetActiveObject(WordAppName);
         }
 
         /// <summary>
@@ -75,7 +77,7 @@ namespace valsaVia.Domain
         /// throws COMException if no running instance of Excel</returns>
         public static Excel.Application GetExcelApplication()
         {
-            return (Excel.Application)Marshal.GetActiveObject(ExcelAppName);
+            return (Excel.Application)OfficeHost.GetActiveObject(ExcelAppName);
         }
 
         /// <summary>
@@ -85,7 +87,7 @@ namespace valsaVia.Domain
         /// throws COMException if no running instance of PowerPoint</returns>
         public static PowerPoint.Application GetPowerPointApplication()
         {
-            return (PowerPoint.Application)Marshal.GetActiveObject(PowerPointAppName);
+            return (PowerPoint.Application)OfficeHost.GetActiveObject(PowerPointAppName);
         }
 
         /// <summary>
@@ -95,7 +97,7 @@ namespace valsaVia.Domain
         /// throws COMException if no running instance of Outlook</returns>
         public static Outlook.Application GetOutlookApplication()
         {
-            return (Outlook.Application)Marshal.GetActiveObject(OutlookAppName);
+            return (Outlook.Application)OfficeHost.GetActiveObject(OutlookAppName);
         }
 
         #endregion
@@ -123,7 +125,7 @@ namespace valsaVia.Domain
                         {
                             // Returns null rather than throwing when the program ID is not
                             // registered, and does not start the application.
-                            Type t = Type.GetTypeFromProgID(WordAppName);
+                            Type t = OfficeHost.GetTypeFromProgID(WordAppName);
                             s_isWordAvailable = t != null;
                         }
 
@@ -155,7 +157,7 @@ namespace valsaVia.Domain
                         {
                             // This checks registration only, not whether Excel is running;
                             // GetExcelApplication is the call that needs a running instance.
-                            Type t = Type.GetTypeFromProgID(ExcelAppName);
+                            Type t = OfficeHost.GetTypeFromProgID(ExcelAppName);
                             s_isExcelAvailable = t != null;
                         }
 
@@ -184,7 +186,7 @@ namespace valsaVia.Domain
                     {
                         if (!s_isPowerPointAvailable.HasValue)
                         {
-                            Type t = Type.GetTypeFromProgID(PowerPointAppName);
+                            Type t = OfficeHost.GetTypeFromProgID(PowerPointAppName);
                             s_isPowerPointAvailable = t != null;
                         }
 
@@ -213,7 +215,7 @@ namespace valsaVia.Domain
                     {
                         if (!s_isOutlookAvailable.HasValue)
                         {
-                            Type t = Type.GetTypeFromProgID(OutlookAppName);
+                            Type t = OfficeHost.GetTypeFromProgID(OutlookAppName);
                             s_isOutlookAvailable = t != null;
                         }
 

@@ -40,7 +40,7 @@ namespace valsaVia.Domain
 
             SystemEnv env = SystemEnv.GetInstance();
             IPicDocument doc = env.CurrentPicDoc; 
-            IImageProjectManager projMgr = env.ImageProjectManager;
+            Interface.IImageProjectManager projMgr = env.ImageProjectManager;
 
             // Each setter also derives that path's image type, which the branches below test.
             CurrentAndNewFiles files = new CurrentAndNewFiles();

@@ -47,6 +47,10 @@ namespace valsaVia.Domain
 
 		private void ReleaseResources()
 		{
+			if (_app != null)
+			{
+				_app.DocumentBeforeClose -= OnDocumentBeforeClose;
+			}
 			UtilCOMObject.ReleaseCOMObject(_wordDoc);
 			_wordDoc = null;
 			UtilCOMObject.ReleaseCOMObject(_app);
@@ -73,6 +77,33 @@ namespace valsaVia.Domain
 
 				AddImageTextToParagraph(pRange, data, settings, true);
 			}
+		}
+
+		/// <summary>
+		/// Creates a new document in the running Word, sets its page orientation, puts the picture
+		/// centred in it with the caption below and leaves the cursor after the picture. The
+		/// exporter keeps the document and is released when the document is closed.
+		/// </summary>
+		public void SendImageToNewDocument(ImageFileInfo data, MSWordSettings settings)
+		{
+			ReleaseResources();
+
+			object oMissing = System.Reflection.Missing.Value;
+			_app = OfficeHelper.GetWordApplication();
+			_wordDoc = _app.Documents.Add(ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+			_app.DocumentBeforeClose += OnDocumentBeforeClose;
+
+			SetPageOrientation(_wordDoc, data, settings.PageOrientation);
+			ActivateDocument(_wordDoc);
+
+			Microsoft.Office.Interop.Word.Range range = _wordDoc.Content;
+			Microsoft.Office.Interop.Word.Paragraph paragraph = AddImageToLastParagraph(range, data.FileName);
+			if (settings.IncludeText && !string.IsNullOrWhiteSpace(settings.ImageText))
+			{
+				range.InsertParagraphAfter();
+				AddImageTextToParagraph(range, data, settings);
+			}
+			MoveCursorToParagraphEnd(paragraph);
 		}
 
 		private Microsoft.Office.Interop.Word.Paragraph AddImageToLastParagraph(Microsoft.Office.Interop.Word.Range range, string file)

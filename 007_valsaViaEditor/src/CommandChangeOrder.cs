@@ -91,7 +91,7 @@ namespace valsaVia.Editor
 
             switch (_option)
             {
-                case ReorderShapeOption.BringForward:  // ZOrder + 1
+                case ReorderShapeOption.SendBackward:  // index - 1 (index 0 is drawn first, at the back)
                     shapeIndex = _doc.GetShapeIndex((shapesData)[0]);
                     // Moves only when the first shape is above index 0; e.g. selected indices 3
                     // and 5 become 2 and 4, and nothing moves if one is at 0.
@@ -105,9 +105,9 @@ namespace valsaVia.Editor
                     }
                     break;
 
-                case ReorderShapeOption.SendBackward:  // ZOrder - 1
+                case ReorderShapeOption.BringForward:  // index + 1
                     shapeIndex = _doc.GetShapeIndex((shapesData)[shapeCount - 1]);
-                    // Mirrors BringForward: stops if the last shape already sits at the last index
+                    // Mirrors SendBackward: stops if the last shape already sits at the last index
                     // of the active layer.
                     if (shapeIndex < shapeActiveLayerCount - 1)
                     {
@@ -119,7 +119,7 @@ namespace valsaVia.Editor
                     }
                     break;
 
-                case ReorderShapeOption.BringToFont:  // ZOrder = 0
+                case ReorderShapeOption.SendToBack:  // index = 0 (the back)
                     // Selected shapes take indices 0..n-1 and keep their relative order.
                     for (int i = 0; i < shapeCount; i++)
                     {
@@ -127,7 +127,7 @@ namespace valsaVia.Editor
                     }
                     break;
 
-                case ReorderShapeOption.SendToBack:  // ZOrder = shapeCurLayerCount - 1
+                case ReorderShapeOption.BringToFont:  // index = shapeCurLayerCount - 1 (the front)
                     int j = 0;
                     // Fills from the end; e.g. 3 selected in a layer of 10 get indices 7, 8 and 9
                     // with the last shape at 9.

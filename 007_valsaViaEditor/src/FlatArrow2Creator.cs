@@ -2,6 +2,7 @@ using valsaVia.Interface;
 using valsaVia.Render;
 using valsaVia.Utility;
 using System.Windows.Forms;
+using ArrowDirection = valsaVia.Interface.ArrowDirection;
 
 namespace valsaVia.Editor
 {

@@ -7,5 +7,13 @@ namespace valsaVia.Interface
     {
         Center,
         LeftTop,
+        CENTER = Center,
+        Centered = Center,
+        HorizontalCenterVerticalCenter = Center,
+        LEFT_TOP = LeftTop,
+        TopLeft = LeftTop,
+        Offset,
+        Customized = Offset,
+        KeepAspectRatioOfOriginalImage = Offset,
     }
 }

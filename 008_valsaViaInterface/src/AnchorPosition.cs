@@ -15,5 +15,13 @@ namespace valsaVia.Interface
         Bottom,
         LeftBottom,
         Left,
+        BottomCenter = Bottom,
+        BottomLeft = LeftBottom,
+        BottomRight = RightBottom,
+        MiddleLeft = Left,
+        MiddleRight = Right,
+        TopCenter = Top,
+        TopLeft = LeftTop,
+        TopRight = RightTop,
     }
 }

@@ -10,5 +10,7 @@ namespace valsaVia.Interface
         /// </summary>
         OpenImageFile,
         ZoomImageTo,
+        AppOpen = OpenImageFile,
+        ZoomTo = ZoomImageTo,
     }
 }

@@ -1,7 +1,8 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Right is 0 and so is the default; LeftRight and UpDown describe two-headed arrows.
+    /// Right is 0 and so is the default; LeftRight and UpDown describe two-headed arrows. The
+    /// other names callers use are aliases of these.
     /// </summary>
     public enum ArrowDirection
     {
@@ -11,6 +12,15 @@ namespace valsaVia.Interface
         Up,
         LeftRight,
         UpDown,
+        ADRight = Right,
+        Top = Up,
+        Bottom = Down,
+        TOP = Up,
+        BOTTOM = Down,
+        RIGHT = Right,
+        HORIZONTAL = LeftRight,
+        VERTICAL = UpDown,
+        Backward = Left,
 
     }
 }

@@ -9,5 +9,9 @@ namespace valsaVia.Interface
         SolidArrow,
         OpenArrow,
         Circle,
+        Arrow = SolidArrow,
+        SoildArrow = SolidArrow,
+        ThinArrow = OpenArrow,
+        Unknown = None,
     }
 }

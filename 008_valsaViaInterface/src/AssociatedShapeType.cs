@@ -12,5 +12,8 @@ namespace valsaVia.Interface
         Diamond,        
         Hexagon,
         Octagon,
+        Ellipse = Oval,
+        NoneAssociatedShape = None,
+        RoundedRect = RoundedRectangle,
     }
 }

@@ -7,5 +7,7 @@ namespace valsaVia.Interface
         /// </summary>
         AutoNumber,
         TimeStamp,
+        AutoInc = AutoNumber,
+        Timestamp = TimeStamp,
     }
 }

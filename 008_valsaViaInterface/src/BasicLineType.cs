@@ -11,5 +11,8 @@ namespace valsaVia.Interface
         Basic = 0,
         Track,
         Marker,
+        BasicTrack = Track,
+        Normal = Basic,
+        SolidLine = Basic,
     }
 }

@@ -9,5 +9,13 @@ namespace valsaVia.Interface
         Top,
         Right,
         Bottom,
+        BOTTOM = Bottom,
+        BottomSide = Bottom,
+        Down = Bottom,
+        LEFT = Left,
+        LeftSide = Left,
+        RightSide = Right,
+        TopSide = Top,
+        Up = Top,
     }
 }

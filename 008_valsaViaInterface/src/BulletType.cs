@@ -8,5 +8,10 @@ namespace valsaVia.Interface
         None = -1,
         Symbol,
         Image,
+        NONE = None,
+        NoBullet = None,
+        SYMBOL = Symbol,
+        btNormal = Symbol,
+        btPicture = Image,
     }
 }

@@ -8,5 +8,7 @@ namespace valsaVia.Interface
         Normal = 0,
         On,
         Pressed,
+        Hot = On,
+        Up = Normal,
     }
 }

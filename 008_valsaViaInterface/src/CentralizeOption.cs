@@ -8,5 +8,9 @@ namespace valsaVia.Interface
         None = -1,
         Horizontal,
         Vertical,
+        CentralizeHorizontal = Horizontal,
+        CentralizeHorizontally = Horizontal,
+        CentralizeVertical = Vertical,
+        CentralizeVertically = Vertical,
     }
 }

@@ -29,5 +29,13 @@ namespace valsaVia.Interface
         /// Decrease by 1 (unit)
         /// </summary>
         DecreaseByOne,
+        Increase = IncreaseByOne,
+        Decrease = DecreaseByOne,
+        IncreaseToNextStop = IncreaseToNextLarger,
+        DecreaseToNextStop = DecreaseToNextSmaller,
+        GrowFont = IncreaseToNextLarger,
+        ShrinkFont = DecreaseToNextSmaller,
+        IncrementOne = IncreaseByOne,
+        DecrementOne = DecreaseByOne,
     }
 }

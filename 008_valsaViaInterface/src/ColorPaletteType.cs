@@ -8,5 +8,9 @@ namespace valsaVia.Interface
         Basic = 0,
         Predefined,
         Custom,
+        // The palette that shows the standard colours row (the basic one).
+        STANDARD = Basic,
+        // The built-in standard palettes (BS, RAL, FS ...), the kind an import takes over.
+        Standard = Predefined,
     }
 }

@@ -29,5 +29,7 @@ namespace valsaVia.Interface
         RoundCornersEffect,
         Highlighter,
         Misc,
+        Highlight = Highlighter,
+        MiscSettings = Misc,
     }
 }

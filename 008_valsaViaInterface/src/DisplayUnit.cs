@@ -11,5 +11,15 @@ namespace valsaVia.Interface
         Meter,
         Inch,
         Foot,
+        HalfInch,
+        QuarterInch,
+        PixelUnit = Pixel,
+        MillimeterUnit = Millimeter,
+        Mm = Millimeter,
+        CentimeterUnit = Centimeter,
+        Cm = Centimeter,
+        MeterUnit = Meter,
+        InchUnit = Inch,
+        FeetUnit = Foot,
     }
 }

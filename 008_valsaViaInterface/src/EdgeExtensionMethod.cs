@@ -15,5 +15,7 @@ namespace valsaVia.Interface
         /// if 158 is fixed value as given.
         /// </summary>
         FixedValue,
+        MIRROR = Reflection,
+        FIXED_VALUE = FixedValue,
     }
 }

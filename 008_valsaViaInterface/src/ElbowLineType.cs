@@ -12,5 +12,9 @@ namespace valsaVia.Interface
         /// </summary>
         Horizontal = 0,
         Vertical,
+        HORIZONTAL = Horizontal,
+        HorizontalFirst = Horizontal,
+        VERTICAL = Vertical,
+        VerticalFirst = Vertical,
     }
 }

@@ -8,5 +8,9 @@ namespace valsaVia.Interface
         None = -1,
         HorizontalEqual,
         VerticalEqual,
+        EqualSpaceHorizontal = HorizontalEqual,
+        MakeEqualHorizontalSpace = HorizontalEqual,
+        EqualSpaceVertical = VerticalEqual,
+        MakeEqualVerticalSpace = VerticalEqual,
     }
 }

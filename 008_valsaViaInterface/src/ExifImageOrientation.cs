@@ -15,5 +15,13 @@ namespace valsaVia.Interface
         RotateRight90,
         HorizontalFlipRotateRight90,
         RotateLeft90,
+        NotReady = Unknown,
+        Vertical = RotateLeft180,
+        RightLow = RotateRight90,
+        LeftLow = RotateLeft90,
+        RowAtLeftColAtTop = VerticalFlipRotateRight90,
+        RowAtRightColAtTop = RotateRight90,
+        RowAtRightColAtBottom = HorizontalFlipRotateRight90,
+        RowAtLeftColAtBottom = RotateLeft90,
     }
 }

@@ -7,5 +7,8 @@ namespace valsaVia.Interface
         /// </summary>
         Type1 = 1,
         Type2 = 2,
+        EXPLOSION1 = Type1,
+        ExplosionShape1 = Type1,
+        EXPLOSION2 = Type2,
     }
 }

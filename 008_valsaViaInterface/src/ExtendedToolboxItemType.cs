@@ -10,5 +10,9 @@ namespace valsaVia.Interface
         /// </summary>
         Image = 0,
         Shape,
+        IMAGE = Image,
+        SHAPE = Shape,
+        ImageProcess = Image,
+        ShapeFill = Shape,
     }
 }

@@ -11,5 +11,7 @@ namespace valsaVia.Interface
         NoFlip = 0,
         HorizontalFlip,
         VerticalFlip,
+        Horizontal = HorizontalFlip,
+        Vertical = VerticalFlip,
     }
 }

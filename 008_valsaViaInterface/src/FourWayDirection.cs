@@ -9,5 +9,11 @@ namespace valsaVia.Interface
         Down,
         Left,
         Right,
+        Top = Up,
+        Bottom = Down,
+        North = Up,
+        South = Down,
+        East = Right,
+        West = Left,
     }
 }

@@ -6,6 +6,12 @@ namespace valsaVia.Interface
         /// Low is 0, so default quality is Low.
         /// </summary>
         Low = 0,
-        High
+        High,
+        Current,
+        Lowest = Low,
+        HighSpeedAliasing = Low,
+        NonAliasing = Low,
+        HighQuality = High,
+        NormalPrint = High,
     }
 }

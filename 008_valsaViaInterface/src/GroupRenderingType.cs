@@ -8,5 +8,9 @@ namespace valsaVia.Interface
         Unknown = -1,
         Yes = 0,
         No,
+        Enabled = Yes,
+        Group = Yes,
+        Disabled = No,
+        Individual = No,
     }
 }

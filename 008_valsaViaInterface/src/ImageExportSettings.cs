@@ -1,5 +1,5 @@
 using valsaVia;
-using valsaVia.Common;
+// using valsaVia.Common;  (no type of valsaVia.Common is used here)
 using System.IO;
 
 namespace valsaVia.Interface

@@ -1,6 +1,6 @@
 using System;
 
-using SyriLix.ImageProcessing;
+// using SyriLix.ImageProcessing;  (nothing of it is used here: FlipSettings and ColorReplacementSettings are this part's own)
 
 namespace valsaVia.Interface
 {

@@ -10,7 +10,7 @@ namespace valsaVia.Render
     {
         public AssociatedShapeInfo()
         {
-			_type = AssociatedShapeType.NoneAssociatedShape;
+			_type = AssociatedShapeType.None;
             // A new instance is 30 by 30, but Reset sets the size to 0 by 0, so the two states are
             // not the same.
             _size = new SizeF(DefaultSize, DefaultSize);
@@ -53,7 +53,7 @@ namespace valsaVia.Render
 
         public void Reset()
         {
-			this._type = AssociatedShapeType.NoneAssociatedShape;
+			this._type = AssociatedShapeType.None;
             this._size = new SizeF();
         }
 

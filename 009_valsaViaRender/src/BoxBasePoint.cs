@@ -73,13 +73,13 @@ namespace valsaVia.Render
             {
                 // Horizontal swaps Top and Down and mirrors the position on Left and Right.
                 // Example: Right at 0.2 becomes Right at 0.8.
-                case FlipResult.Horizontal:
+                case FlipResult.FlipX:
                     switch (data.Side)
                     {
                         case BoxSide.Top:
-                            data.Side = BoxSide.Down;
+                            data.Side = BoxSide.Bottom;
                             break;
-                        case BoxSide.Down:
+                        case BoxSide.Bottom:
                             data.Side = BoxSide.Top;
                             break;
                         case BoxSide.Left:
@@ -88,11 +88,11 @@ namespace valsaVia.Render
                             break;
                     }
                     break;
-                case FlipResult.Vertical:
+                case FlipResult.FlipY:
                     switch (data.Side)
                     {
                         case BoxSide.Top:
-                        case BoxSide.Down:
+                        case BoxSide.Bottom:
                             data.Position = 1 - data.Position;
                             break;
                         case BoxSide.Left:
@@ -103,13 +103,13 @@ namespace valsaVia.Render
                             break;
                     }
                     break;
-                case FlipResult.Both:
+                case FlipResult.FlipXY:
                     switch (data.Side)
                     {
                         case BoxSide.Top:
-                            data.Side = BoxSide.Down;
+                            data.Side = BoxSide.Bottom;
                             break;
-                        case BoxSide.Down:
+                        case BoxSide.Bottom:
                             data.Side = BoxSide.Top;
                             break;
                         case BoxSide.Left:

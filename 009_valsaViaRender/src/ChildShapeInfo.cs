@@ -1,6 +1,6 @@
 using System;
 using valsaVia.Interface;
-using valsaVia.Interface.FilterEffect;
+// using valsaVia.Interface.FilterEffect; (no such namespace in any part, and nothing here uses one)
 
 namespace valsaVia.Render
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Curve;
+using valsaVia.Curve;
 using valsaVia.Interface;
 using valsaVia.Utility;
 
@@ -111,7 +111,7 @@ namespace valsaVia.Render
         {
             // The extent is taken from the border only. Curve-line points that lie outside the
             // border do not widen it.
-            UtilGraphic.CalcExtents(_border.Points, ref _left, ref _top, ref _right, ref _bottom);
+            UtilGraphic.CalcExtents(_border.Points, out _left, out _top, out _right, out _bottom);
         }
 
         static double _left = 0, _top = 0;

@@ -2,7 +2,7 @@ namespace valsaVia.Render
 {
 	using System.Drawing;
 
-	internal class Constants
+	internal class Constants : valsaVia.Interface.Constants
     {
         /// <summary>
         /// Partly transparent, alpha 108 out of 255.

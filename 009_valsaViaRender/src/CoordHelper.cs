@@ -15,7 +15,7 @@ namespace valsaVia.Render
             float y = 0;
 
             if(imageSpaceConverter != null) {
-                imageSpaceConverter.ImageToView(pt.X, pt.Y, ref x, ref y);
+                imageSpaceConverter.ImageToView(pt.X, pt.Y, out x, out y);
                 pt.X = x;
                 pt.Y = y;
             }
@@ -32,7 +32,7 @@ namespace valsaVia.Render
 			PointF ptOut = pt;
 			if (imageSpaceConverter != null)
 			{
-				imageSpaceConverter.ViewToImage(pt.X, pt.Y, ref x, ref y);
+				imageSpaceConverter.ViewToImage(pt.X, pt.Y, out x, out y);
 				ptOut.X = x;
 				ptOut.Y = y;
 			}
@@ -48,7 +48,7 @@ namespace valsaVia.Render
             float y = 0;
             int count = (points == null) ? 0 : points.Length;
             for (int i = 0; i < count; i++) {
-                imageSpaceConverter.ImageToView(points[i].X, points[i].Y, ref x, ref y);
+                imageSpaceConverter.ImageToView(points[i].X, points[i].Y, out x, out y);
                 points[i].X = x;
                 points[i].Y = y;
             }
@@ -77,7 +77,7 @@ namespace valsaVia.Render
 			{
 				for (int i = 0; i < count; i++)
 				{
-					imageSpaceConverter.ImageToView(vPointsIn[i].X, vPointsIn[i].Y, ref x, ref y);
+					imageSpaceConverter.ImageToView(vPointsIn[i].X, vPointsIn[i].Y, out x, out y);
 					vPointsOut.Add(new PointF(x, y));
 				} // for
 			} // if
@@ -99,8 +99,8 @@ namespace valsaVia.Render
             float w = distance;
 
             if (imageSpaceConverter != null) {
-                imageSpaceConverter.ImageToView(0, 0, ref x, ref y);
-                imageSpaceConverter.ImageToView(distance, 0, ref x2, ref y2);
+                imageSpaceConverter.ImageToView(0, 0, out x, out y);
+                imageSpaceConverter.ImageToView(distance, 0, out x2, out y2);
 
                 w = x2 - x;
             }
@@ -121,8 +121,8 @@ namespace valsaVia.Render
 
             if(imageSpaceConverter != null)
             {
-                imageSpaceConverter.ImageToView(rect.Left, rect.Top, ref x, ref y);
-                imageSpaceConverter.ImageToView(rect.Right, rect.Bottom, ref x2, ref y2);
+                imageSpaceConverter.ImageToView(rect.Left, rect.Top, out x, out y);
+                imageSpaceConverter.ImageToView(rect.Right, rect.Bottom, out x2, out y2);
 
                 rect.X = x;
                 rect.Y = y;

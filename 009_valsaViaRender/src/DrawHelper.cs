@@ -60,10 +60,10 @@ namespace valsaVia.Render
             {
                 default:
                     break;
-                case FillType.ftSolid:
+                case FillType.Color:
                     br = CreateSolidBrush(settings.Color);
                     break;
-                case FillType.ftGradient:
+                case FillType.Gradient:
                     // The gradient is laid out over r, so the same settings give a different brush
                     // for each rectangle passed in.
                     br = UtilBrush.CreateGradientBrush(r, settings.GradientSettings);
@@ -549,7 +549,7 @@ namespace valsaVia.Render
         {
             PointF l = new PointF();
             PointF r = new PointF();
-            UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, sideLineWidthLeft, sideLineWidthRight, ref l, ref r);
+            UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, sideLineWidthLeft, sideLineWidthRight, out l, out r);
             UtilDrawing.DrawLine(g, l, r, cr, penWidth);
             UtilDrawing.DrawLine(g, ptStart, ptEnd, cr, penWidth);
 

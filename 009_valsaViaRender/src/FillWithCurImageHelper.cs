@@ -169,7 +169,7 @@ namespace valsaVia.Render
             // the image.
             if (doc != null && !doc.ImageSettings.CanvasSettings.IsTransparent)
             {
-                Color colorBk = doc.ImageSettings.CanvasSettings.BackColor.ToDotNetColor();
+                Color colorBk = SimpleColor.ToDotNetColor(doc.ImageSettings.CanvasSettings.BackColor);
                 UtilDrawing.FillRectangle(g, r, colorBk);
             }
         }

@@ -36,7 +36,7 @@ namespace valsaVia.Render
 			// Fills fDistSq with the squared distance to the infinite line, fDPAB with the
 			// projection of the test vector and fDPBB with the comparison length, which the end
 			// checks below use.
-			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, ref fDistSq, ref fDPBB, ref fDPAB);
+			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out fDistSq, out fDPBB, out fDPAB);
 			if (fDistSq > bufferSq)
 			{
 				return false;
@@ -89,7 +89,7 @@ namespace valsaVia.Render
 				return false;
 			}
 
-			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, ref fDistSq, ref fDPBB, ref fDPAB);
+			UtilVector2D.ProjectAndResolve(ptFrom, ptTo, ptTest, out fDistSq, out fDPBB, out fDPAB);
 
 			if(fDistSq > bufferSq)
 			{
@@ -373,7 +373,7 @@ namespace valsaVia.Render
 			}
 
 			PointF pt1 = new PointF(), pt2 = new PointF() ;
-			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, ref pt1, ref pt2) ;
+			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, out pt1, out pt2) ;
 
 			if(HitTestPoint(pt1, ptTest, buffer) || HitTestPoint(pt2, ptTest, buffer))
 			{
@@ -425,7 +425,7 @@ namespace valsaVia.Render
 			}
 
 			PointF pt1 = new PointF(), pt2 = new PointF() ;
-			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, ref pt1, ref pt2) ;
+			UtilGraphic.CalcArcEndPoints(r, angleStart, angleSweep, out pt1, out pt2) ;
 
 			if (HitTestPoint(pt1, ptTest, buffer) ||
 				HitTestPoint(pt2, ptTest, buffer) ||
@@ -541,7 +541,7 @@ namespace valsaVia.Render
 			
 			// Test the middle part
 			double fLeftMiddlePart = 
-				(direction == HorizontalDirection.left)? 
+				(direction == HorizontalDirection.Left)? 
 				(r.X + physicalArcHeight) : r.X;
 
 			if(HitTestRectangle(
@@ -565,7 +565,7 @@ namespace valsaVia.Render
 			double fStartAngle, fSweepAngle ;
 
 
-			if (direction == HorizontalDirection.left)
+			if (direction == HorizontalDirection.Left)
 			{		
 
 				if (ShapeArc2.CalcArc(

@@ -104,7 +104,7 @@ namespace valsaVia.Render
 			// offset. The centred alignment also ignores the offset.
 			switch (align)
 			{
-				case AlignType.HorizontalCenterVerticalCenter:
+				case AlignType.Center:
 					{
 						x = r.X + ((r.Width - w) / 2);
 						y = r.Y + ((r.Height - h) / 2);

@@ -40,25 +40,25 @@ namespace valsaVia.Render
             AddPoint(pts, r.Right - cornerRadius, r.Y);
             // Corner arcs are centred one radius inside each corner. At the radius limit, the edge
             // endpoints on either side of an arc coincide, which can give duplicate points.
-            arc = InterpolationCircle.GetQuarter(r.Right - cornerRadius, r.Y + cornerRadius, cornerRadius, EightWayDirection.NE, false);
+            arc = InterpolationCircle.GetQuarter(r.Right - cornerRadius, r.Y + cornerRadius, cornerRadius, EightWayDirection.RightTop, false);
             pts.AddRange(arc);
 
             // right & lower right corner
             AddPoint(pts, r.Right, r.Y + cornerRadius);
             AddPoint(pts, r.Right, r.Bottom - cornerRadius);
-            arc = InterpolationCircle.GetQuarter(r.Right - cornerRadius, r.Bottom - cornerRadius, cornerRadius, EightWayDirection.SE, false);
+            arc = InterpolationCircle.GetQuarter(r.Right - cornerRadius, r.Bottom - cornerRadius, cornerRadius, EightWayDirection.RightBottom, false);
             pts.AddRange(arc);
 
             // bottom & lower left corner
             AddPoint(pts, r.Right - cornerRadius, r.Bottom);
             AddPoint(pts, r.X + cornerRadius, r.Bottom);
-            arc = InterpolationCircle.GetQuarter(r.X + cornerRadius, r.Bottom - cornerRadius, cornerRadius, EightWayDirection.SW, false);
+            arc = InterpolationCircle.GetQuarter(r.X + cornerRadius, r.Bottom - cornerRadius, cornerRadius, EightWayDirection.LeftBottom, false);
             pts.AddRange(arc);
 
             // left & upper left corner
             AddPoint(pts, r.X, r.Bottom - cornerRadius);
             AddPoint(pts, r.X, r.Y + cornerRadius);
-            arc = InterpolationCircle.GetQuarter(r.X + cornerRadius, r.Y + cornerRadius, cornerRadius, EightWayDirection.NW, false);
+            arc = InterpolationCircle.GetQuarter(r.X + cornerRadius, r.Y + cornerRadius, cornerRadius, EightWayDirection.LeftTop, false);
             pts.AddRange(arc);
 
             return pts;

@@ -1,5 +1,5 @@
 using valsaVia.Interface;
-using Curve;
+using valsaVia.Curve;
 
 namespace valsaVia.Render
 {

@@ -66,7 +66,7 @@ namespace valsaVia.Render
             // points.
             if (points.Count <= 0)
             {
-                points.AddPointsToList(_ptFrom, _ptTo);
+                UtilCollections.AddPointsToList(points, _ptFrom, _ptTo);
             }
             if (reverseOrder)
             {
@@ -74,7 +74,7 @@ namespace valsaVia.Render
             }
             // The offset is added after any reversal, and only when one of the offsets is nonzero,
             // so unshifted lists skip the copy loop.
-            if (!offsetX.IsZero() || !offsetY.IsZero())
+            if (!UtilValue.IsZero(offsetX) || !UtilValue.IsZero(offsetY))
             {
                 int count = points.Count;
                 for (int i = 0; i < count; i++)

@@ -74,7 +74,7 @@ namespace valsaVia.Render
                 // When the side is plain, or its manager gives no points, a straight edge is used.
                 // Its direction must stay the same as the wavy or irregular points, so
                 // reverseOrder behaves alike either way.
-                ptList.AddPointsToList(new[] { this.LeftTop, this.RightTop });
+                UtilCollections.AddPointsToList(ptList, new[] { this.LeftTop, this.RightTop });
             }
 
             if (reverseOrder)
@@ -108,7 +108,7 @@ namespace valsaVia.Render
             //其余情况下，左边没有变化.
             if (ptList.Count <= 0)
             {
-                ptList.AddPointsToList(new[] { this.LeftBottom, this.LeftTop });
+                UtilCollections.AddPointsToList(ptList, new[] { this.LeftBottom, this.LeftTop });
             }
 
             if (reverseOrder)
@@ -139,7 +139,7 @@ namespace valsaVia.Render
             //其余情况下，右边没有变化.
             if (ptList.Count <= 0)
             {
-                ptList.AddPointsToList(new[] { this.RightBottom, this.RightTop });
+                UtilCollections.AddPointsToList(ptList, new[] { this.RightBottom, this.RightTop });
             }
 
             if (reverseOrder)
@@ -171,7 +171,7 @@ namespace valsaVia.Render
             //其余情况下，底边没有变化.
             if (ptList.Count <= 0)
             {
-                ptList.AddPointsToList(new[] { this.LeftBottom, this.RightBottom });
+                UtilCollections.AddPointsToList(ptList, new[] { this.LeftBottom, this.RightBottom });
             }
             if (reverseOrder)
             {

@@ -19,9 +19,9 @@ namespace valsaVia.Render
             // Any legacy type not listed here also leaves newData in its reset state.
             switch (legacyData.Type)
             {
-                case ArrowHeadType.Arrow:
+                case ArrowHeadType.SolidArrow:
                     db.GetArrowData_Tiangle(newData); break;
-                case ArrowHeadType.ThinArrow:
+                case ArrowHeadType.OpenArrow:
                     db.GetArrowData_ThinHeadedArrow(newData); break;
                 case ArrowHeadType.Circle:
                     db.GetArrowData_Circle(newData); break;

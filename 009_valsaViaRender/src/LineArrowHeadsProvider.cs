@@ -573,7 +573,7 @@ namespace valsaVia.Render
             shape.Rotation = 90;
             shape.BodyBox = new RectangleF(0, 0, 11, 13);
             shape.HeadWidth = headWidth;                                    //头宽度
-            shape.Direction = ArrowDirection.Backward;
+            shape.Direction = ArrowDirection.Left;
             shape.StyleSettings.FillSettings.Color = SimpleColor.Black;
             shape.StyleSettings.LineSettings.Join = LineJoin.Round;
 
@@ -597,7 +597,7 @@ namespace valsaVia.Render
             // A head width of 1 gives an open V shape. The end point offset is 1, while the thick
             // arrow's offset is derived from its head width.
             shape.HeadWidth = 1;                 //箭头成0度角(不闭合的V字)，比如>，车床刀具形状
-            shape.Direction = ArrowDirection.Backward;
+            shape.Direction = ArrowDirection.Left;
             shape.StyleSettings.FillSettings.Color = SimpleColor.Black;
             shape.StyleSettings.LineSettings.Join = LineJoin.Round;
 

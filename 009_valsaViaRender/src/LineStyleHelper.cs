@@ -81,7 +81,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawLine(g, pts, sl, factor, lineJoin, startRoundCap, endRoundCap);
                         break;
                     case BasicLineType.Track:
@@ -130,7 +130,7 @@ namespace valsaVia.Render
             BasicLine sl = line[idx];
             switch (sl.BasicLineType)
             {
-                case BasicLineType.Normal:
+                case BasicLineType.Basic:
                     BasicLineDrawer.DrawLine(g, pts, sl, factor, lineJoin, startRoundCap, endRoundCap);
                     break;
                 case BasicLineType.Track:
@@ -201,7 +201,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawPolygon(g, pts, sl, factor);
                         break;
                     case BasicLineType.Track:
@@ -246,7 +246,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawRectangle(g, r, cornerRadius, sl, factor);
                         break;
                     case BasicLineType.Track:
@@ -286,7 +286,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawArc(g, r, angleStart, angleSweep, sl, factor, lineJoin, startRoundCap, endRoudnCap);
                         break;
                     case BasicLineType.Track:
@@ -324,7 +324,7 @@ namespace valsaVia.Render
             BasicLine sl = line[idx];
             switch (sl.BasicLineType)
             {
-                case BasicLineType.Normal:
+                case BasicLineType.Basic:
                     // This call passes no join or cap arguments, so the plain stroke uses whatever
                     // defaults the drawer defines.
                     BasicLineDrawer.DrawArc(g, r, angleStart, angleSweep, sl, factor);
@@ -368,7 +368,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawOval(g, r, sl, factor);
                         break;
                     case BasicLineType.Track:
@@ -415,7 +415,7 @@ namespace valsaVia.Render
                 BasicLine sl = line[i];
                 switch (sl.BasicLineType)
                 {
-                    case BasicLineType.Normal:
+                    case BasicLineType.Basic:
                         BasicLineDrawer.DrawPath(g, path, sl, factor);
                         break;
                     case BasicLineType.Track:

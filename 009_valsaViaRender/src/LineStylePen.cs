@@ -150,7 +150,7 @@ namespace valsaVia.Render
             }
             foreach (BasicLine item in _settings)
             {
-                var pen = UtilPen.CreatePen(item);
+                var pen = UtilPen.CreatePen(item, 1);
                 _vPens.Add(pen);
             }
         }

@@ -252,11 +252,11 @@ namespace valsaVia.Render
             switch (shape.Type)
             {
                 //oval
-                case 73:
+                case ShapeType.OvalPixelation:
                     bRet = IntersectWithOval(shape, x, y, size);
                     break;
                 //polygon
-                case 74:
+                case ShapeType.PolygonPixelation:
                     bRet = IntersectWithPolygon(shape, x, y, size);
                     break;
                 default:

@@ -834,7 +834,7 @@ namespace valsaVia.Render
 			PointF ptStart = new PointF(), ptEnd = new PointF();
 			// An arc endpoint inside rTest is a quick hit and also covers arcs too short to cross
 			// any side.
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
 			if (rTest.Contains(ptStart) || rTest.Contains(ptEnd))
 			{
 				return true;
@@ -882,7 +882,7 @@ namespace valsaVia.Render
 		{
 			//0) test end points
 			PointF ptStart = new PointF(), ptEnd = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd, rotation);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd, rotation);
 			if (rTest.Contains(ptStart) || rTest.Contains(ptEnd))
 			{
 				return true;
@@ -943,9 +943,9 @@ namespace valsaVia.Render
 			
 			//0) test end points
 			PointF ptStart1 = new PointF(), ptEnd1 = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart1, ref ptEnd1);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart1, out ptEnd1);
 			PointF ptStart2 = new PointF(), ptEnd2 = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArcInner, angleStart, angleSweep, ref ptStart2, ref ptEnd2);
+			UtilGraphic.CalcArcEndPoints(rArcInner, angleStart, angleSweep, out ptStart2, out ptEnd2);
 			if (rTest.Contains(ptStart1) || rTest.Contains(ptEnd1) || rTest.Contains(ptStart2) || rTest.Contains(ptEnd2))
 			{
 				return true;
@@ -1015,9 +1015,9 @@ namespace valsaVia.Render
 			
 			//0) test end points
 			PointF ptStart1 = new PointF(), ptEnd1 = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart1, ref ptEnd1, rotation);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart1, out ptEnd1, rotation);
 			PointF ptStart2 = new PointF(), ptEnd2 = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArcInner, angleStart, angleSweep, ref ptStart2, ref ptEnd2, rotation);
+			UtilGraphic.CalcArcEndPoints(rArcInner, angleStart, angleSweep, out ptStart2, out ptEnd2, rotation);
 			if (rTest.Contains(ptStart1) || rTest.Contains(ptEnd1) || rTest.Contains(ptStart2) || rTest.Contains(ptEnd2))
 			{
 				return true;
@@ -1064,11 +1064,11 @@ namespace valsaVia.Render
 				PointF pt1 = ptRectCornerArray[(i + 1) % nRectCornerCount];
 				
 				//test end point lines
-				if (UtilGraphic.IntersectLines(pt0, pt1, ptStart1, ptStart2, ref ptDummy))
+				if (UtilGraphic.IntersectLines(pt0, pt1, ptStart1, ptStart2, out ptDummy))
 				{
 					return true;
 				}
-				if (UtilGraphic.IntersectLines(pt0, pt1, ptEnd1, ptEnd2, ref ptDummy))
+				if (UtilGraphic.IntersectLines(pt0, pt1, ptEnd1, ptEnd2, out ptDummy))
 				{
 					return true;
 				}
@@ -1101,7 +1101,7 @@ namespace valsaVia.Render
 			//0) test end points
 			PointF ptCenter = UtilGraphic.CalcRectangleFCenter(rArc);
 			PointF ptStart = new PointF(), ptEnd = new PointF();
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
 			List<PointF> vPointTriangle = UtilCollections.CreateList(ptStart, ptEnd, ptCenter);
 			if (rTest.Contains(ptStart) || rTest.Contains(ptEnd))
 			{
@@ -1162,7 +1162,7 @@ namespace valsaVia.Render
 			//0) test end points
 			PointF ptStart = new PointF(), ptEnd = new PointF();
 			PointF ptCenter = UtilGraphic.CalcRectangleFCenter(rArc);
-			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd, rotation);
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd, rotation);
 			List<PointF> vPointTriangle = UtilCollections.CreateList(ptStart, ptEnd, ptCenter);
 			if (rTest.Contains(ptStart) || rTest.Contains(ptEnd))
 			{
@@ -1517,7 +1517,7 @@ namespace valsaVia.Render
 			PointF ptHorz0 = new PointF(x0, y);
 			PointF ptHorz1 = new PointF(x1, y);
 			PointF ptIntersection = new PointF();
-			if (UtilGraphic.IntersectLines(pt0, pt1, ptHorz0, ptHorz1, ref ptIntersection))
+			if (UtilGraphic.IntersectLines(pt0, pt1, ptHorz0, ptHorz1, out ptIntersection))
 			{
 				if (ptIntersection.X >= x0 && ptIntersection.X <= x1)
 				{
@@ -1533,7 +1533,7 @@ namespace valsaVia.Render
 			PointF ptVert0 = new PointF(x, y0);
 			PointF ptVert1 = new PointF(x, y1);
 			PointF ptIntersection = new PointF();
-			if (UtilGraphic.IntersectLines(pt0, pt1, ptVert0, ptVert1, ref ptIntersection))
+			if (UtilGraphic.IntersectLines(pt0, pt1, ptVert0, ptVert1, out ptIntersection))
 			{
 				if (ptIntersection.Y >= y0 && ptIntersection.Y <= y1)
 				{
@@ -1785,7 +1785,7 @@ namespace valsaVia.Render
 					double distSq = 0;
 					double length = 0;
 					double t = 0;
-					UtilVector2D.ProjectAndResolve(V0, V1, ptCenter, ref distSq, ref length, ref t);
+					UtilVector2D.ProjectAndResolve(V0, V1, ptCenter, out distSq, out length, out t);
 					// A hit counts only when the foot of the perpendicular falls within the edge,
 					// with 0 ≤ t ≤ length, and lies within the radius.
 					if (distSq <= rr && t >= 0.0f && t <= length)

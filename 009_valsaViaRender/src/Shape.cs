@@ -20,7 +20,7 @@ namespace valsaVia.Render
         protected RectangleF _rect;
         protected double _rotation;
 
-        protected int _type = -1;
+        protected ShapeType _type = (ShapeType)(-1);
 
         protected IPicBox _picBox;
 
@@ -124,7 +124,7 @@ namespace valsaVia.Render
             }
         }
 
-        public int Type
+        public ShapeType Type
         {
             get
             {
@@ -351,7 +351,7 @@ namespace valsaVia.Render
                 _rotation = value;
                 // The angle is kept in the range defined by ClampAngle, so reading Rotation back
                 // can differ from the value just assigned.
-                _rotation = UtilValueRange.ClampAngle(_rotation);
+                UtilValueRange.ClampAngle(ref _rotation);
             }
         }
 
@@ -620,7 +620,7 @@ namespace valsaVia.Render
                             }
                         }
                         break;
-                    case ImageFillType.tile:
+                    case ImageFillType.Tile:
                         {
                             // A tiled brush is scaled by ZoomFactor so tiles keep the same size in
                             // image space at any zoom.
@@ -671,7 +671,7 @@ namespace valsaVia.Render
                             }
                         }
                         break;
-                    case ImageFillType.tile:
+                    case ImageFillType.Tile:
                         {
                             using (Brush br = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill),
                             _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
@@ -778,7 +778,7 @@ namespace valsaVia.Render
                 case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, ptsArray);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, ptsArray);
                     break;
             }     
@@ -817,7 +817,7 @@ namespace valsaVia.Render
                 case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, ptsArray);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, ptsArray);
                     break;
             }
@@ -866,7 +866,7 @@ namespace valsaVia.Render
                 case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, objGP, r);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, objGP, r);
                     break;
             }
@@ -1152,7 +1152,7 @@ namespace valsaVia.Render
                        }
                     }                  
                     break;
-                case ImageFillType.tile:
+                case ImageFillType.Tile:
                     using (Brush br = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.TextFill),
                         settings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                     {

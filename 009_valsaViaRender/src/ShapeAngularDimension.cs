@@ -471,7 +471,7 @@ namespace valsaVia.Render
             PointF ptStart = new PointF();
             PointF ptCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptMiddle = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2.0, ref ptStart, ref ptMiddle);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2.0, out ptStart, out ptMiddle);
 
             //move inside the arc
             double offsetTotalX = offsetX + szText.Width / 2.0;
@@ -480,7 +480,7 @@ namespace valsaVia.Render
             PointF pt2OnLine = UtilGraphic.CalcPointOnLine(ptCenter, ptMiddle, dist - offsetTotalX);
             PointF pts = new PointF();
             
-            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, ref pts, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, out pts, false);
             
             return pts;
         }
@@ -491,7 +491,7 @@ namespace valsaVia.Render
             PointF ptStart = new PointF();
             PointF ptCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptMiddle = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2.0, ref ptStart, ref ptMiddle);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle / 2.0, out ptStart, out ptMiddle);
 
             //move outside the arc
             double offsetTotalX = offsetX + szText.Width / 2.0;
@@ -500,7 +500,7 @@ namespace valsaVia.Render
             PointF pt2OnLine = UtilGraphic.CalcPointOnLine(ptCenter, ptMiddle, dist + offsetTotalX);
             PointF pts = new PointF();
 
-            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, ref pts, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, out pts, false);
 
             return pts;
         }
@@ -511,7 +511,7 @@ namespace valsaVia.Render
             PointF ptStart = new PointF();
             PointF ptCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptEnd = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, out ptStart, out ptEnd);
 
             //move outside the arc
             double offsetTotalX = offsetX;
@@ -522,7 +522,7 @@ namespace valsaVia.Render
             PointF pt2OnLine = UtilGraphic.CalcPointOnLine(ptCenter, ptStart, dist + offsetTotalX);
             PointF pts = new PointF();
 
-            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, ref pts, false);
+            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, out pts, false);
 
             return pts;
         }
@@ -533,7 +533,7 @@ namespace valsaVia.Render
             PointF ptStart = new PointF();
             PointF ptCenter = UtilGraphic.CalcRectangleFCenter(arc.BoundaryRect);
             PointF ptEnd = new PointF();
-            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(arc.BoundaryRect, arc.StartAngle, arc.SweepAngle, out ptStart, out ptEnd);
 
             //move outside the arc
             double offsetTotalX = offsetX;
@@ -544,7 +544,7 @@ namespace valsaVia.Render
 
             // The perpendicular goes the other way from the start case, so the label stays on the
             // outside of the end ray.
-            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, ref pts, true);
+            UtilGraphic.ConstructPerpendicularPoint(pt2OnLine, ptCenter, offsetTotalY, out pts, true);
 
             return pts;
         }

@@ -27,7 +27,7 @@ namespace valsaVia.Render
         /// </summary>
         public ShapeArc() : base() 
         {
-            _type = (int)ShapeTypes.Arc;
+            _type = ShapeType.Arc;
         }
         #endregion
 
@@ -63,17 +63,17 @@ namespace valsaVia.Render
             double dbEndAngle = _angleStart + _angleSweep;
             switch (flip) 
             {
-                case FlipResult.Horizontal:
+                case FlipResult.FlipX:
                     // This assigns the field directly, so the value is not clamped the way the
                     // StartAngle setter would clamp it.
                     _angleStart = UtilFlip.HorizontalFlipAngle(dbEndAngle);
                     UpdateShapeEffectResource(ShapeSettingsType.None); 
                     break;
-                case FlipResult.Vertical:
+                case FlipResult.FlipY:
                     _angleStart = UtilFlip.VerticalFlipAngle(dbEndAngle);
                     UpdateShapeEffectResource(ShapeSettingsType.None); 
                     break;
-                case FlipResult.XY:
+                case FlipResult.FlipXY:
                     _angleStart = UtilFlip.XYFlipAngle(_angleStart);
                     UpdateShapeEffectResource(ShapeSettingsType.None); 
                     break;

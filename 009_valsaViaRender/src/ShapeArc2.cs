@@ -15,7 +15,7 @@ namespace valsaVia.Render
     {
         public ShapeArc2()
         {
-            _type = 25;
+            _type = ShapeType.Arc2;
             _midDistance = 0;
         }
 
@@ -77,7 +77,7 @@ namespace valsaVia.Render
                     midDistance = -midDistance;
                     clockwise = false;
                 }
-                UtilGraphic.ConstructPerpendicularPoint(center, EndingPoint, midDistance, ref pt, clockwise);
+                UtilGraphic.ConstructPerpendicularPoint(center, EndingPoint, midDistance, out pt, clockwise);
                 return pt;
             }
         }
@@ -262,7 +262,7 @@ namespace valsaVia.Render
                 this.EndingPoint = ptList[1];
                 // Mirroring reverses which side of the chord the bulge is on, so its sign is
                 // flipped for these two flip kinds.
-                if ((flip == FlipResult.LeftToRight) || (flip == FlipResult.TopToBottom))
+                if ((flip == FlipResult.FlipX) || (flip == FlipResult.FlipY))
                 {
                     this.MidPointDistance = -this.MidPointDistance;
                 }
@@ -421,7 +421,7 @@ namespace valsaVia.Render
             PointF ptCenter = new PointF();
             // The center is placed on the side away from the bulge, so the arc passes through the
             // mid point.
-            UtilGraphic.ConstructPerpendicularPoint(new PointF((ptStart.X + ptEnd.X) / 2f, (ptStart.Y + ptEnd.Y) / 2f), ptEnd, d, ref ptCenter, false);
+            UtilGraphic.ConstructPerpendicularPoint(new PointF((ptStart.X + ptEnd.X) / 2f, (ptStart.Y + ptEnd.Y) / 2f), ptEnd, d, out ptCenter, false);
             xCenter = ptCenter.X;
             yCenter = ptCenter.Y;
         }

@@ -593,8 +593,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.Solid: //  Fill with Solid color
-                case FillType.Texture:
+                case FillType.Color: //  Fill with Solid color
+                case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, rExtents)) {
                         if (brush != null) {
                             g.FillPolygon(brush, pts);
@@ -628,8 +628,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.Solid: //  Fill with Solid color
-                case FillType.Texture:
+                case FillType.Color: //  Fill with Solid color
+                case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, rExtents)) {
                         if (brush != null) {
                             g.FillPolygon(brush, pts);

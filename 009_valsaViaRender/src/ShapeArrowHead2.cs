@@ -16,13 +16,13 @@ namespace valsaVia.Render
 
 		public ShapeArrowHead2()
 		{
-			_type = Constants.enumObject.ShapeSpecialArrowHead2;
-			_direction = ArrowDirection.Top;				
+			_type = ShapeType.ArrowHead2;
+			_direction = ArrowDirection.Up;				
 		}
 
 		public ShapeArrowHead2(ArrowDirection direction)
 		{
-			_type = Constants.enumObject.ShapeSpecialArrowHead2;
+			_type = ShapeType.ArrowHead2;
 			_direction = direction;
 		}
 
@@ -148,10 +148,10 @@ namespace valsaVia.Render
 				case ArrowDirection.Right:
 					ConstructOutlinePointsRight(r, baseCurvePointPosition, pts);
 					break;
-				case ArrowDirection.Top:
+				case ArrowDirection.Up:
 					ConstructOutlinePointsUp(r, baseCurvePointPosition, pts);
 					break;
-				case ArrowDirection.Bottom:
+				case ArrowDirection.Down:
 					ConstructOutlinePointsDown(r, baseCurvePointPosition, pts);
 					break;
 			}

@@ -179,11 +179,11 @@ namespace valsaVia.Render
 
             if(_settings.UseCanvasBackColor && _picDoc!=null)
             {
-                bgColor = _picDoc.ImageSettings.CanvasSettings.BackColor.ToDotNetColor();
+                bgColor = SimpleColor.ToDotNetColor(_picDoc.ImageSettings.CanvasSettings.BackColor);
             }
             else
             {
-                bgColor = _settings.BackColor.ToDotNetColor();
+                bgColor = SimpleColor.ToDotNetColor(_settings.BackColor);
             }
 
             // Transparency is honoured only for the 32-bit ARGB format. 24-bit images are always

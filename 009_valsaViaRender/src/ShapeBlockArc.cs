@@ -70,15 +70,15 @@ namespace valsaVia.Render
 
             switch (flip)
             {
-                case FlipResult.Horz:
+                case FlipResult.FlipX:
                     _angleStart = UtilFlip.HorizontalFlipAngle(angleEnd);
                     UpdateShapeEffectResource();
                     break;
-                case FlipResult.Vert:
+                case FlipResult.FlipY:
                     _angleStart = UtilFlip.VerticalFlipAngle(angleEnd);
                     UpdateShapeEffectResource();
                     break;
-                case FlipResult.HorzVert:
+                case FlipResult.FlipXY:
                     // Flipping both axes turns the shape by a half turn without reversing the
                     // direction, so the old start stays the reference point.
                     _angleStart = UtilFlip.XYFlipAngle(_angleStart);
@@ -205,9 +205,9 @@ namespace valsaVia.Render
             {
                 switch (styleSettings.FillSettings.FillType)
                 {
-                    // A no-fill setting still goes through brush creation; a null brush skips the
+                    // Solid and gradient fills are painted with a brush; a null brush skips the
                     // fill and the text and outline are still drawn.
-                    case FillType.NoFill:
+                    case FillType.Color:
                     case FillType.Gradient:
                         using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                         {
@@ -217,7 +217,7 @@ namespace valsaVia.Render
                             }
                         }
                         break;
-                    case FillType.SpecificImage:
+                    case FillType.Image:
                         FillImageContent(g, imageSpaceConverter, path, r);
                         break;
                     case FillType.CurrentImage:

@@ -18,7 +18,7 @@ namespace valsaVia.Render
         /// <summary>
         /// 默认的方向
         /// </summary>
-        public const ArrowDirection DefaultDirection = ArrowDirection.ADRight;
+        public const ArrowDirection DefaultDirection = ArrowDirection.Right;
         /// <summary>
         /// 箭头头部的长度
         /// </summary>
@@ -51,7 +51,7 @@ namespace valsaVia.Render
         public ShapeBlockArrow()
         {
             _type = ShapeType.ShapeBlockArrow;
-            _direction = ArrowDirection.ADRight;
+            _direction = ArrowDirection.Right;
             _headWidth = Constants.DefaultBlockArrowHeadWidth;
             _baseWidth = Constants.DefaultBlockArrowBaseWidth;
             _ptsOutline = new List<PointF>();
@@ -158,7 +158,7 @@ namespace valsaVia.Render
         /// <param name="bottom">绘图矩形的下外边界</param>
         public virtual void SetData(float left, float top, float right, float bottom)
         {
-            Assert.IsTrue(_rect != null);
+            System.Diagnostics.Debug.Assert(_rect != null);
 
             // The rectangle is rebuilt from the four edges, then the outline follows it.
             UtilGraphic.UpdateRectangle(ref _rect, left, top, right, bottom, true);
@@ -396,8 +396,8 @@ namespace valsaVia.Render
 
             switch (_direction)
             {
-                case ArrowDirection.ADRight:
-                case ArrowDirection.ADLeft:
+                case ArrowDirection.Right:
+                case ArrowDirection.Left:
                     {
                         // calculate the head width and base width
                         double areaBaseWidth = _rect.Height * _baseWidth;
@@ -407,8 +407,8 @@ namespace valsaVia.Render
                         dAreaFinal = areaBaseWidth * (_rect.Width - areaHeadWidth) + _rect.Height * areaHeadWidth / 2;
                     }
                     break;
-                case ArrowDirection.ADUp:
-                case ArrowDirection.ADDown:
+                case ArrowDirection.Up:
+                case ArrowDirection.Down:
                     {
                         // calculate the head width and base width
                         double areaBaseWidth = _rect.Width * _baseWidth;
@@ -417,7 +417,7 @@ namespace valsaVia.Render
                         // calculate the total area
                         dAreaFinal = areaBaseWidth * (_rect.Height - areaHeadWidth) + _rect.Width * areaHeadWidth / 2;
                     }
-                    // end of case ArrowDirection.ADUp, case ArrowDirection.ADDown
+                    // end of case ArrowDirection.Up, case ArrowDirection.Down
                     break;
             }
             return dAreaFinal;
@@ -600,16 +600,16 @@ namespace valsaVia.Render
         {
             switch (_direction)
             {
-                case ArrowDirection.ADLeft:
+                case ArrowDirection.Left:
                     ConstructOutlinePointsLeft(r, pts);
                     break;
-                case ArrowDirection.ADRight:
+                case ArrowDirection.Right:
                     ConstructOutlinePointsRight(r, pts);
                     break;
-                case ArrowDirection.ADUp:
+                case ArrowDirection.Up:
                     ConstructOutlinePointsUp(r, pts);
                     break;
-                case ArrowDirection.ADDown:
+                case ArrowDirection.Down:
                     ConstructOutlinePointsDown(r, pts);
                     break;
             }
@@ -646,7 +646,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界轮廓路径</param>
         protected virtual void ConstructOutlinePointsRight(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
 
             // calculate the head width and base width
             double left = r.Left;
@@ -683,7 +683,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界轮廓路径</param>
         protected virtual void ConstructOutlinePointsLeft(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
             // calculate the head width and base width
             double left = r.Left;
             double top = r.Top;
@@ -717,7 +717,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界轮廓路径</param>
         protected virtual void ConstructOutlinePointsUp(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
             // calculate the head width and base width
             double left = r.Left;
             double top = r.Top;
@@ -754,7 +754,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界轮廓路径</param>
         protected virtual void ConstructOutlinePointsDown(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
             // calculate the head width and base width
             double left = r.Left;
             double top = r.Top;

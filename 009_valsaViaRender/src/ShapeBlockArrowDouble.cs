@@ -22,7 +22,7 @@ namespace valsaVia.Render
             _type = ShapeType.ShapeBlockArrowDouble;
             // The base constructor runs first and sets the default ratios and lists; this only
             // replaces the type and direction.
-            _direction = ArrowDirection.ADLeftRight;
+            _direction = ArrowDirection.LeftRight;
         }
         /// <summary>
         /// 构造函数，创建一个指定方向的双向箭头
@@ -84,10 +84,10 @@ namespace valsaVia.Render
             // Replaces the single-arrow cases, so single directions produce no outline here.
             switch (_direction)
             {
-                case ArrowDirection.ADLeftRight:
+                case ArrowDirection.LeftRight:
                     ConstructOutlinePointsLeftRight(r, pts);
                     break;
-                case ArrowDirection.ADUpDown:
+                case ArrowDirection.UpDown:
                     ConstructOutlinePointsUpDown(r, pts);
                     break;
             }
@@ -104,7 +104,7 @@ namespace valsaVia.Render
 
             switch (_direction)
             {
-                case ArrowDirection.ADLeftRight:
+                case ArrowDirection.LeftRight:
                     {
                         // calculate the head width and base width
                         double areaBaseWidth = _rect.Height * _baseWidth,
@@ -113,9 +113,9 @@ namespace valsaVia.Render
                         // calculate the total area
                         dArea = areaBaseWidth * (_rect.Width - areaHeadWidth * 2) + _rect.Height * areaHeadWidth;
                     }
-                    // end of case ArrowDirection.ADLeftRight
+                    // end of case ArrowDirection.LeftRight
                     break;
-                case ArrowDirection.ADUpDown:
+                case ArrowDirection.UpDown:
                     {
                         // calculate the head width and base width
                         double areaBaseWidth = _rect.Width * _baseWidth;
@@ -124,7 +124,7 @@ namespace valsaVia.Render
                         // calculate the total area
                         dArea = areaBaseWidth * (_rect.Height - areaHeadWidth * 2) + _rect.Width * areaHeadWidth;
                     }
-                    // end of case ArrowDirection.ADUpDown
+                    // end of case ArrowDirection.UpDown
                     break;
             }
             return dArea;
@@ -139,7 +139,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界点</param>
         private void ConstructOutlinePointsLeftRight(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
             // calculate the head width and base width
             double left = r.Left;
             double top = r.Top;
@@ -179,7 +179,7 @@ namespace valsaVia.Render
         /// <param name="pts">箭头的边界点</param>
         private void ConstructOutlinePointsUpDown(RectangleF r, List<PointF> pts)
         {
-            Assert.IsTrue(pts != null);
+            System.Diagnostics.Debug.Assert(pts != null);
             // calculate the head width and base width
             double left = r.Left;
             double top = r.Top;

@@ -23,7 +23,7 @@ namespace valsaVia.Render
 
         public ShapeCalloutBoxOvalCurve()
         {
-            _type = ShapeType.CalloutBoxOval;
+            _type = ShapeType.CalloutOvalBoxCurve;
             _basePointAngle = 150;
             _bezierCurveControlPoint = new PointF(0, 0);
             _vBezierCurvePoints = new List<PointF>();
@@ -314,8 +314,8 @@ namespace valsaVia.Render
             // outline below are still drawn.
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.MainBackgroundColor:
-                case FillType.GradientColor:
+                case FillType.Color:
+                case FillType.Gradient:
                     {
                         using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                         {
@@ -336,7 +336,7 @@ namespace valsaVia.Render
                     break;
 
                 // project images
-                case FillType.ProjectImage:
+                case FillType.CurrentImage:
                     {
                         FillCurrentImageContent(g, imageSpaceConverter, null, r);
                     }

@@ -14,7 +14,7 @@ namespace valsaVia.Render
         #region class init
         public ShapeCalloutBoxOvalLine()
         {
-            _type = 37;
+            _type = ShapeType.CalloutOvalBoxLine;
         }
         #endregion
 
@@ -155,7 +155,7 @@ namespace valsaVia.Render
             // 绘制填充色
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
+                case FillType.Color:
                 case FillType.Gradient:
                     // A null brush is skipped, leaving the oval unfilled while its text and
                     // outline are still drawn.
@@ -170,7 +170,7 @@ namespace valsaVia.Render
                 case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r, null);
                     break;
-                case FillType.OffsetImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, null, r);
                     break;
             }
@@ -222,7 +222,7 @@ namespace valsaVia.Render
             // The tip is the starting value for basePoint, so if no intersection is written back,
             // the base stays at the tip and the line has zero length.
             PointF basePoint = ptTip;
-            UtilGraphic.IntersectEllipseLine(r, ptTip, ref basePoint);
+            UtilGraphic.IntersectEllipseLine(r, ptTip, out basePoint);
             return basePoint;
         }
         #endregion

@@ -23,7 +23,7 @@ namespace valsaVia.Render
         #region Constructor
         public ShapeCalloutBoxOvalLine2()
         {
-            _type = (int)ShapeType.ShapeCalloutBoxOvalLine2;
+            _type = ShapeType.ShapeCalloutBoxOvalLine2;
             _basePointAngle = 90d;
             _ptMid = new Point();
         }
@@ -372,7 +372,7 @@ namespace valsaVia.Render
             // Fill types not listed here draw no fill. Text and outline are still drawn.
             switch (styleSettings.FillSettings.FillType)
             {
-                case FillType.Solid:
+                case FillType.Color:
                 case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {

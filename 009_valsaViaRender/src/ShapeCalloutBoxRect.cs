@@ -31,7 +31,7 @@ namespace valsaVia.Render
 
         public ShapeCalloutBoxRect()
         {
-            _type = 30;
+            _type = ShapeType.CalloutRectBox;
             _ptTip = new PointF();
             _isRounded = false;
             _cornerRadius = 0;
@@ -628,7 +628,7 @@ namespace valsaVia.Render
                 ImageFillType imageFillType = _styleSettings.FillSettings.EmbeddedImage.ImageFillType;
                 switch (imageFillType)
                 {
-                    case ImageFillType.Stretched:
+                    case ImageFillType.Stretch:
                         {
                             ImageDrawer imgDraw = null;
                             imgDraw = _resManager.GetImageDrawer(ImageResourceType.ShapeFill);
@@ -639,7 +639,7 @@ namespace valsaVia.Render
                             imgDraw.Draw(g, r, _styleSettings.FillSettings.EmbeddedImage.Alpha, _styleSettings.FillSettings.EmbeddedImage.StretchSettings, imageSpaceConverter.ZoomFactor);
                             break;
                         }
-                    case ImageFillType.Tiled:
+                    case ImageFillType.Tile:
                         // The tiled brush fills the whole rectangle and relies on the clip set
                         // above.
                         using (Brush brush2 = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill), _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))

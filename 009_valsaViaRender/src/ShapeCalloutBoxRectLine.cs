@@ -21,7 +21,7 @@ namespace valsaVia.Render
         #region Constructor
         public ShapeCalloutBoxRectLine() : base()
         {
-            _type = (int)ShapeType.ShapeCalloutBoxRectLine;
+            _type = ShapeType.ShapeCalloutBoxRectLine;
             _hasBorder = true;
             // This constructor does not chain to base() explicitly, but C# still calls the
             // parameterless base constructor implicitly.
@@ -30,7 +30,7 @@ namespace valsaVia.Render
 
         public ShapeCalloutBoxRectLine(bool hasBorder)
         {
-            _type = (int)ShapeType.ShapeCalloutBoxRectLine;
+            _type = ShapeType.ShapeCalloutBoxRectLine;
             _hasBorder = hasBorder;
             _basePoint = new BoxBasePoint();
         }
@@ -318,7 +318,7 @@ namespace valsaVia.Render
                 #region Fill and Text
                 switch (styleSettings.FillSettings.FillType)
                 {
-                    case FillType.Solid:
+                    case FillType.Color:
                     case FillType.Gradient:
                         using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                         {

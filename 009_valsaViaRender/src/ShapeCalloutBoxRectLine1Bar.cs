@@ -34,7 +34,7 @@ namespace valsaVia.Render
         {
             // Type code 34 identifies the base-bar callout. A new instance has no border, the bar
             // at the bottom edge (1.0), and horizontal orientation.
-            _type = 34;
+            _type = ShapeType.CalloutRectBoxLine1Bar;
             this._hasBorder = false;
             _posBaseBar = 1.0f;
             _orientation = LineOrientation.Horizontal;
@@ -56,11 +56,11 @@ namespace valsaVia.Render
 
                 if (_orientation == LineOrientation.Horizontal)
                 {
-                    _basePoint.Side = BoxSide.BOTTOM;
+                    _basePoint.Side = BoxSide.Bottom;
                 }
                 else
                 {
-                    _basePoint.Side = BoxSide.LEFT;
+                    _basePoint.Side = BoxSide.Left;
                 }
             }
         }
@@ -255,14 +255,14 @@ namespace valsaVia.Render
                 case LineOrientation.Horizontal:
                     // A horizontal bar lies across the height, so only a vertical flip mirrors it.
                     // For example, 0.25 becomes 0.75.
-                    if (flip == FlipResult.FLIP_V || flip == FlipResult.FLIP_HV)
+                    if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
                     {
                         this.BaseBarPosition = 1 - this.BaseBarPosition;
                     }
                     break;
                 case LineOrientation.Vertical:
                     // A vertical bar lies across the width, so only a horizontal flip mirrors it.
-                    if (flip == FlipResult.FLIP_H || flip == FlipResult.FLIP_HV)
+                    if (flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
                     {
                         this.BaseBarPosition = 1 - this.BaseBarPosition;
                     }
@@ -448,7 +448,7 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.Solid:
+                case FillType.Color:
                 case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {

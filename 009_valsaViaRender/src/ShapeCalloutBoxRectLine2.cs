@@ -24,7 +24,7 @@ namespace valsaVia.Render
         {
             // Type code 33 identifies this bent-pointer callout; ShapeCalloutBoxRectLine1Bar uses
             // 34, so the two must stay distinct.
-            _type = 33;
+            _type = ShapeType.CalloutRectBoxLine2;
             _hasBorder = true;
             _ptMid = new PointF();
         }
@@ -36,7 +36,7 @@ namespace valsaVia.Render
         /// <param name="hasBorder">是否有边框</param>
         public ShapeCalloutBoxRectLine2(bool hasBorder)
         {
-            _type = 33;
+            _type = ShapeType.CalloutRectBoxLine2;
             _hasBorder = hasBorder;
             _ptMid = new PointF();
         }

@@ -406,8 +406,8 @@ namespace valsaVia.Render
             // still drawn.
             switch (fillType)
             {
-                case FillType.LinearGradient:
-                case FillType.Solid:
+                case FillType.Gradient:
+                case FillType.Color:
                     {
                         //绘制云
                         RectangleF bounds = UtilGraphic.CalcExtents(vPoints);
@@ -421,10 +421,10 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.ImageContent:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, vPoints);
                     break;
-                case FillType.CurrentImageContent:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, vPoints);
                     break;
             }
@@ -467,8 +467,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.LinearGradient:
-                case FillType.Solid:
+                case FillType.Gradient:
+                case FillType.Color:
                     {
                         //绘制椭圆尖端
                         using (Brush tipBrush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
@@ -478,10 +478,10 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.ImageContent:
+                case FillType.Image:
                     ShapeRenderHelper.FillOvalWithImageContent(g, imageSpaceConverter, r, _resManager, styleSettings.FillSettings);
                     break;
-                case FillType.CurrentImageContent:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillOvalWithCurrentImageContent(g, imageSpaceConverter, r, _picBox, styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
             }

@@ -13,13 +13,13 @@ namespace valsaVia.Render
 	{
 		public ShapeChevron()
 		{
-			_type = Constants.enumObject.ShapeSpecialChevron;
+			_type = ShapeType.ChevronArrow;
 			_direction = ArrowDirection.Right;				
 		}
 
 		public ShapeChevron(ArrowDirection direction)
 		{
-			_type = Constants.enumObject.ShapeSpecialChevron;
+			_type = ShapeType.ChevronArrow;
 			_direction = direction;
 		}
 
@@ -100,8 +100,8 @@ namespace valsaVia.Render
 					lenWidth = _rect.Width * _headWidth;
 					area = _rect.Width * _rect.Height - _rect.Height * lenWidth;
 					break;
-				case ArrowDirection.Bottom:
-				case ArrowDirection.Top:
+				case ArrowDirection.Down:
+				case ArrowDirection.Up:
 					lenWidth = _rect.Height * _headWidth;
 					area = _rect.Width * _rect.Height - _rect.Width * lenWidth;
 					break;
@@ -124,10 +124,10 @@ namespace valsaVia.Render
 				case ArrowDirection.Right:
 					ConstructOutlinePointsRight(r, headWidth, pts);
 					break;
-				case ArrowDirection.Top:
+				case ArrowDirection.Up:
 					ConstructOutlinePointsUp(r, headWidth, pts);
 					break;
-				case ArrowDirection.Bottom:
+				case ArrowDirection.Down:
 					ConstructOutlinePointsDown(r, headWidth, pts);
 					break;
 			}

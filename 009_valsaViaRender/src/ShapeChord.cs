@@ -14,7 +14,7 @@ namespace valsaVia.Render
     {
         public ShapeChord()
         {
-            _type = 26;
+            _type = ShapeType.Chord;
             _angleStart = valsaVia.Interface.Constants.DefaultChordStartAngle;
             _angleSweep = valsaVia.Interface.Constants.DefaultChordSweepAngle;
         }

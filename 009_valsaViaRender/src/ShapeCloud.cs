@@ -30,7 +30,7 @@ namespace valsaVia.Render
         {
             // Registers this shape as a cloud; the base class reads _type to tell shape kinds
             // apart.
-            _type = (int)ShapeTypes.Cloud;
+            _type = ShapeType.Cloud;
 
             _currentFlip = FlipResult.None;
             _cloudData = new CloudData();
@@ -298,10 +298,10 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                     break;
-                case FillType.ColorFill:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     {
                         // The brush is sized to the polygon's own bounds, so a gradient stretches
                         // across the visible cloud rather than across _rect.
@@ -316,12 +316,12 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.StaticFill:
+                case FillType.Image:
                     {
                         FillImageContent(g, imageSpaceConverter, ptsCloud);                        
                     }
                     break;
-                case FillType.FollowFill:
+                case FillType.CurrentImage:
                     {
                         FillCurrentImageContent(g, imageSpaceConverter, ptsCloud);
                     }

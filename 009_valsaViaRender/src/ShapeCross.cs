@@ -19,7 +19,7 @@ namespace valsaVia.Render
         {
             // The cross shape takes its outline from the ShapeBlock base and overrides only how
             // the outline points are built.
-            _type = (int)ShapeTypes.Cross;
+            _type = ShapeType.Cross;
         }
         #endregion
 

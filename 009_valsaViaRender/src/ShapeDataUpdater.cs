@@ -29,12 +29,12 @@ namespace valsaVia.Render
             // InvalidCastException.
             switch ((ShapeType)shape.Type)
             {
-                case ShapeType.Square:
+                case ShapeType.Rectangle:
                 case ShapeType.DiagonalRoundRectangle:
                 case ShapeType.SameSideRoundRectangle:
                 case ShapeType.DiagonalSnipRectangle:
                 case ShapeType.SameSideSnipRectangle:
-                case ShapeType.CornerSnipRectangle:
+                case ShapeType.Plaque:
                 case ShapeType.SquareRoundMultiCorner:
                 case ShapeType.DiagonalRoundMultiCorner:
                 case ShapeType.RoundSameSideMultiCorner:
@@ -66,7 +66,7 @@ namespace valsaVia.Render
                         break;
                     }
                 case ShapeType.Callout:
-                case ShapeType.BarCallout1:
+                case ShapeType.CalloutRectBox:
                 case ShapeType.BarCallout2:
                 case ShapeType.BarCallout3:
                 case ShapeType.Callout1Bar:
@@ -209,12 +209,12 @@ namespace valsaVia.Render
             RectangleF rBox;
             switch (st)
             {
-                case ShapeType.Square:
+                case ShapeType.Rectangle:
                 case ShapeType.DiagonalRoundRectangle:
                 case ShapeType.SameSideRoundRectangle:
                 case ShapeType.DiagonalSnipRectangle:
                 case ShapeType.SameSideSnipRectangle:
-                case ShapeType.CornerSnipRectangle:
+                case ShapeType.Plaque:
                 case ShapeType.SquareRoundMultiCorner:
                 case ShapeType.DiagonalRoundMultiCorner:
                 case ShapeType.RoundSameSideMultiCorner:
@@ -249,7 +249,7 @@ namespace valsaVia.Render
                         break;
                     }
                 case ShapeType.Callout:
-                case ShapeType.BarCallout1:
+                case ShapeType.CalloutRectBox:
                 case ShapeType.BarCallout2:
                 case ShapeType.BarCallout3:
                 case ShapeType.Callout1Bar:
@@ -1483,9 +1483,9 @@ namespace valsaVia.Render
                 {
                     // These three types have a single radius, so the item carries only the first
                     // value.
-                    case (int)ShapeType.Square:
-                    case (int)ShapeType.CornerSnipRectangle:
-                    case (int)ShapeType.BarCallout1:
+                    case ShapeType.Rectangle:
+                    case ShapeType.Plaque:
+                    case ShapeType.CalloutRectBox:
                         {
                             ShapeRectangle sq = shape as ShapeRectangle;
 
@@ -1498,7 +1498,7 @@ namespace valsaVia.Render
                         }
                     // The two-radius rectangle types put RoundCornerRadius first and
                     // RoundCornerRadius2 second. The setter reads them back in the same order.
-                    case (int)ShapeType.DiagonalRoundRectangle:
+                    case ShapeType.DiagonalRoundRectangle:
                         {
                             ShapeDiagonalRoundRectangle sq = shape as ShapeDiagonalRoundRectangle;
 
@@ -1509,7 +1509,7 @@ namespace valsaVia.Render
 
                             break;
                         }
-                    case (int)ShapeType.SameSideRoundRectangle:
+                    case ShapeType.SameSideRoundRectangle:
                         {
                             ShapeSameSideRoundRectangle sq = shape as ShapeSameSideRoundRectangle;
 
@@ -1520,7 +1520,7 @@ namespace valsaVia.Render
 
                             break;
                         }
-                    case (int)ShapeType.DiagonalSnipRectangle:
+                    case ShapeType.DiagonalSnipRectangle:
                         {
                             ShapeDiagonalSnipRectangle sq = shape as ShapeDiagonalSnipRectangle;
 
@@ -1531,7 +1531,7 @@ namespace valsaVia.Render
 
                             break;
                         }
-                    case (int)ShapeType.SameSideSnipRectangle:
+                    case ShapeType.SameSideSnipRectangle:
                         {
                             ShapeSameSideSnipRectangle sq = shape as ShapeSameSideSnipRectangle;
 
@@ -1557,7 +1557,7 @@ namespace valsaVia.Render
             ShapeDataItem dataItem = null;
 
             // Both the Type check and the `as` cast must pass. A cubic curve is not read here.
-            if (shape != null && shape.Type == (int)ShapeType.BezierCurve)
+            if (shape != null && shape.Type == ShapeType.BezierCurve)
             {
                 ShapeBezierCurve bc = shape as ShapeBezierCurve;
 
@@ -2203,9 +2203,9 @@ namespace valsaVia.Render
             // fields.
             switch (shape.Type)
             {
-                case (int)ShapeType.Square:
-                case (int)ShapeType.CornerSnipRectangle:
-                case (int)ShapeType.BarCallout1:
+                case ShapeType.Rectangle:
+                case ShapeType.Plaque:
+                case ShapeType.CalloutRectBox:
                     {
                         ShapeRectangle sq = shape as ShapeRectangle;
 
@@ -2218,7 +2218,7 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case (int)ShapeType.DiagonalRoundRectangle:
+                case ShapeType.DiagonalRoundRectangle:
                     {
                         ShapeDiagonalRoundRectangle sq = shape as ShapeDiagonalRoundRectangle;
 
@@ -2232,7 +2232,7 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case (int)ShapeType.SameSideRoundRectangle:
+                case ShapeType.SameSideRoundRectangle:
                     {
                         ShapeSameSideRoundRectangle sq = shape as ShapeSameSideRoundRectangle;
 
@@ -2244,7 +2244,7 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case (int)ShapeType.DiagonalSnipRectangle:
+                case ShapeType.DiagonalSnipRectangle:
                     {
                         ShapeDiagonalSnipRectangle sq = shape as ShapeDiagonalSnipRectangle;
 
@@ -2256,7 +2256,7 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case (int)ShapeType.SameSideSnipRectangle:
+                case ShapeType.SameSideSnipRectangle:
                     {
                         ShapeSameSideSnipRectangle sq = shape as ShapeSameSideSnipRectangle;
 
@@ -2302,7 +2302,7 @@ namespace valsaVia.Render
             // without error.
             switch (shape.Type)
             {
-                case (int)ShapeType.BezierCurve:
+                case ShapeType.BezierCurve:
                     {
                         ShapeBezierCurve bc = shape as ShapeBezierCurve;
 
@@ -2315,7 +2315,7 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case (int)ShapeType.CubicBezierCurve:
+                case ShapeType.CubicBezierCurve:
                     {
                         ShapeCubicBezierCurve bc = shape as ShapeCubicBezierCurve;
 

@@ -53,8 +53,8 @@ namespace valsaVia.Render
         {
             switch (flip)
             {
-                case FlipResult.FlipVertical:
-                case FlipResult.FlipHorizontal:
+                case FlipResult.FlipY:
+                case FlipResult.FlipX:
                     UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
                     // Cached effect resources were built from the old outline, so they must be
                     // rebuilt after the swap.
@@ -605,14 +605,14 @@ namespace valsaVia.Render
                 path.Add(new PointF(left, top));
 
                 List<PointF> list = InterpolationCircle.GetQuarter(right - radius2, top + radius2, radius2,
-                                                EightWayDirection.UpRight, true);
+                                                EightWayDirection.RightTop, true);
 
                 path.AddRange(list);
 
                 path.Add(new PointF(right, bottom));
 
                 list = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2,
-                                                radius2, EightWayDirection.DownLeft, true);
+                                                radius2, EightWayDirection.LeftBottom, true);
                 path.AddRange(list);
             }
             else if (radius2 <= 0)
@@ -621,13 +621,13 @@ namespace valsaVia.Render
 
                 path.Add(new PointF(right, top));
                 List<PointF> list = InterpolationCircle.GetQuarter(right - radius1, bottom - radius1, radius1,
-                                                EightWayDirection.DownRight, true);
+                                                EightWayDirection.RightBottom, true);
                 path.AddRange(list);
 
                 path.Add(new PointF(left, bottom));
 
                 list = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1,
-                                                EightWayDirection.UpLeft);
+                                                EightWayDirection.LeftTop);
                 path.AddRange(list);
             }
             else
@@ -637,20 +637,20 @@ namespace valsaVia.Render
                 path.Add(new PointF(left + radius1, top));
 
                 List<PointF> list = InterpolationCircle.GetQuarter(right - radius2, top + radius2, radius2,
-                                                EightWayDirection.UpRight, true);
+                                                EightWayDirection.RightTop, true);
 
                 path.AddRange(list);
 
                 list = InterpolationCircle.GetQuarter(right - radius1, bottom - radius1, radius1,
-                                                EightWayDirection.DownRight, true);
+                                                EightWayDirection.RightBottom, true);
                 path.AddRange(list);
 
                 list = InterpolationCircle.GetQuarter(left + radius2, bottom - radius2,
-                                                radius2, EightWayDirection.DownLeft, true);
+                                                radius2, EightWayDirection.LeftBottom, true);
                 path.AddRange(list);
 
                 list = InterpolationCircle.GetQuarter(left + radius1, top + radius1, radius1,
-                                                EightWayDirection.UpLeft);
+                                                EightWayDirection.LeftTop);
                 path.AddRange(list);
 
                 

@@ -264,8 +264,8 @@ namespace valsaVia.Render
             // unchanged.
             switch (flip)
             {
-                case FlipResult.Horizontal:
-                case FlipResult.Vertical:
+                case FlipResult.FlipX:
+                case FlipResult.FlipY:
                     UtilValue.SwapValue(ref _cornerRadius, ref _cornerRadius2);
                     UpdateShapeEffectResource(ShapeSettingsType.All);
                     break;

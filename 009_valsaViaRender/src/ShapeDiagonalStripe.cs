@@ -18,7 +18,7 @@ namespace valsaVia.Render
 
         public ShapeDiagonalStripe()
         {
-            _type = 13;
+            _type = ShapeType.DiagonalStripe;
         }
 
         public void SetCorner(RectCorner corner)

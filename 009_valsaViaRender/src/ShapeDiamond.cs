@@ -14,7 +14,7 @@ namespace valsaVia.Render
     {
         public ShapeDiamond()
         {
-            _type = ShapeType.RegularPolygon;
+            _type = ShapeType.Diamond;
         }
 
         protected override void ConstructOutlinePoints(RectangleF r, List<PointF> pts)

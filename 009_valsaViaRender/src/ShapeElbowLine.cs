@@ -219,7 +219,7 @@ namespace valsaVia.Render
             PointF p1, p2;
             double mid=0;
             ElbowLineType elbowType = data.ElbowType;
-            if (elbowType == ElbowLineType.VerticalFirst)
+            if (elbowType == ElbowLineType.Vertical)
             {
                 // VerticalFirst places the vertical segment at an interpolated X. For example,
                 // with Point1.X=10, Point2.X=50 and position 0.25, mid is 20, giving the outline
@@ -241,7 +241,7 @@ namespace valsaVia.Render
         public static bool FlipData(ElbowLineData data, FlipResult flip)
         {
             // Returns false and leaves the data unchanged for a null input or FlipNothing.
-            if (data == null || flip == FlipResult.FlipNothing)
+            if (data == null || flip == FlipResult.None)
             {
                 return (false);
             }
@@ -254,41 +254,41 @@ namespace valsaVia.Render
             PointF pt1 = data.Point2;
             switch (data.ElbowType)
             {
-                case ElbowLineType.VerticalFirst:
+                case ElbowLineType.Vertical:
                     switch (flip)
                     {
-                        case FlipResult.FlipLeftRight:
+                        case FlipResult.FlipX:
                             // A left-right flip swaps the end X values and keeps each Y.
                             // MidPointPosition stays the same, so the bend sits at the same
                             // fraction of the span, measured from the new Point1.
                             d.Point1 = new PointF(pt1.X, pt0.Y);
                             d.Point2 = new PointF(pt0.X, pt1.Y);
                             break;
-                        case FlipResult.FlipTopDown:
+                        case FlipResult.FlipY:
                             d.Point1 = new PointF(pt0.X, pt1.Y);
                             d.Point2 = new PointF(pt1.X, pt0.Y);
                             break;
-                        case FlipResult.FlipLeftRightAndTopDown:
+                        case FlipResult.FlipXY:
                             // Flipping both ways swaps the two end points entirely.
                             d.Point1 = new PointF(pt1.X, pt1.Y);
                             d.Point2 = new PointF(pt0.X, pt0.Y);
                             break;
                     }
                     break;
-                case ElbowLineType.HorizontalFirst:
+                case ElbowLineType.Horizontal:
                     switch (flip)
                     {
                         // Both elbow types use the same end-point rules; only
                         // ConstructOutlinePoints treats them differently.
-                        case FlipResult.FlipLeftRight:
+                        case FlipResult.FlipX:
                             d.Point1 = new PointF(pt1.X, pt0.Y);
                             d.Point2 = new PointF(pt0.X, pt1.Y);
                             break;
-                        case FlipResult.FlipTopDown:
+                        case FlipResult.FlipY:
                             d.Point1 = new PointF(pt0.X, pt1.Y);
                             d.Point2 = new PointF(pt1.X, pt0.Y);
                             break;
-                        case FlipResult.FlipLeftRightAndTopDown:
+                        case FlipResult.FlipXY:
                             d.Point1 = new PointF(pt1.X, pt1.Y);
                             d.Point2 = new PointF(pt0.X, pt0.Y);
                             break;

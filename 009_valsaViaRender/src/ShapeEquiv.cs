@@ -199,15 +199,15 @@ namespace valsaVia.Render
             FlipResult diff = FlipResult.None;
             if (flipX && flipY)
             {
-                diff = FlipResult.XYFlip;
+                diff = FlipResult.FlipXY;
             }
             else if (flipX)
             {
-                diff = FlipResult.XFlip;
+                diff = FlipResult.FlipX;
             }
             else if (flipY)
             {
-                diff = FlipResult.YFlip;
+                diff = FlipResult.FlipY;
             }
 
             return FlipRectCorner(orgCorner, diff);
@@ -222,7 +222,7 @@ namespace valsaVia.Render
             RectCorner result = orgCorner;
             switch (flip)
             {
-                case FlipResult.XFlip:
+                case FlipResult.FlipX:
                     switch (orgCorner)
                     {
                         case RectCorner.TopLeft:
@@ -243,7 +243,7 @@ namespace valsaVia.Render
                     }
                     break;
 
-                case FlipResult.YFlip:
+                case FlipResult.FlipY:
                     switch (orgCorner)
                     {
                         case RectCorner.TopLeft:
@@ -264,7 +264,7 @@ namespace valsaVia.Render
                     }
                     break;
 
-                case FlipResult.XYFlip:
+                case FlipResult.FlipXY:
                     switch (orgCorner)
                     {
                         case RectCorner.TopLeft:
@@ -545,11 +545,11 @@ namespace valsaVia.Render
         {
             switch (flip)
             {
-                case FlipResult.XFlip:
+                case FlipResult.FlipX:
                     XFlipShape();
                     break;
 
-                case FlipResult.YFlip:
+                case FlipResult.FlipY:
                     YFlipShape();
                     break;
             }
@@ -933,12 +933,12 @@ namespace valsaVia.Render
         /// </summary>
         public override void FlipShape(FlipResult flip)
         {
-            if (flip == FlipResult.YFlip || flip == FlipResult.XYFlip)
+            if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
             {
                 UtilShape.YFlipPrimaryBasePosition(ref _primaryBasePosition);
             }
 
-            if (flip == FlipResult.XFlip || flip == FlipResult.XYFlip)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
             {
                 // This writes the field directly. The value stays inside 0..1 because TPosition
                 // was already clamped.

@@ -154,7 +154,7 @@ namespace valsaVia.Render
 			double h = baseWidth / 2 * r.Height;
 
 			double length = Math.Sin(dir) * w - Math.Cos(dir) * h;
-            UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, ref pt2, false);
+            UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, false);
 
 			// Clamps the point so it never rises above the shaft's top edge; otherwise the outline
 			// would fold back on itself.
@@ -228,7 +228,7 @@ namespace valsaVia.Render
 			// tip faces the other way; the final argument flips the side of the perpendicular to
 			// match.
 			double length = Math.Sin(dir) * w + Math.Cos(dir) * h;
-			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, ref pt2, true);
+			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, true);
 
 			if (pt2.Y > pts[1].Y)
 			{
@@ -299,7 +299,7 @@ namespace valsaVia.Render
 			double w = baseWidth / 2 * r.Width;
 
 			double length = Math.Sin(dir) * h - Math.Cos(dir) * w;
-			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, ref pt2, false);
+			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, false);
 
 			// Clamps on X, because in the vertical arrows the shaft side is a vertical line.
 			if (pt2.X > pts[1].X)
@@ -373,7 +373,7 @@ namespace valsaVia.Render
 			double w = baseWidth / 2 * r.Width;
 
 			double length = Math.Sin(dir) * h - Math.Cos(dir) * w;
-			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, ref pt2, false);
+			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, false);
 
 			if (pt2.X > pts[1].X)
 			{

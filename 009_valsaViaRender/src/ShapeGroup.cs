@@ -19,7 +19,7 @@ namespace valsaVia.Render
 
 		public ShapeGroup()
 		{
-			_type = 86;
+			_type = ShapeType.Group;
 			_childShapes = new List<ChildShapeInfo>();
 			_autoUpdate = true;
 		}
@@ -135,7 +135,7 @@ namespace valsaVia.Render
 		/// </summary>
 		public override void Draw(Graphics g, IImageSpaceConverter imageSpaceConverter)
 		{
-			if (_styleSettings.MiscSettings.GroupRendering == GroupRenderingType.DrawAsSingle) {
+			if (_styleSettings.MiscSettings.GroupRendering == GroupRenderingType.Yes) {
                 if (ShapeTypeInfo.IsLineShape(this))
                 {
 					DrawChildShapesOutline(g, imageSpaceConverter);
@@ -552,7 +552,7 @@ namespace valsaVia.Render
 		{
 			ImageFillType fillType = _styleSettings.FillSettings.EmbeddedImage.ImageFillType;
 			switch(fillType) {
-				case ImageFillType.WholeImage:
+				case ImageFillType.Stretch:
 					ImageDrawer imageDrawer = null;
 					imageDrawer = _resManager.GetImageDrawer(ImageResourceType.ShapeFill);
 
@@ -561,7 +561,7 @@ namespace valsaVia.Render
 					}
 					imageDrawer.Draw(g, r, _styleSettings.FillSettings.EmbeddedImage.Alpha, _styleSettings.FillSettings.EmbeddedImage.StretchSettings, imageSpaceConverter.ZoomFactor);
 					break;
-				case ImageFillType.TileImage:
+				case ImageFillType.Tile:
 					using (Brush brush = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill), _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
 					{
 						DrawHelper.FillRectangleWithBrush(g, brush, r);
@@ -618,16 +618,16 @@ namespace valsaVia.Render
 			g.ResetTransform();
 			try {
 				switch(_styleSettings.FillSettings.FillType) {
-					case valsaVia.Interface.FillType.SolidFill:
-					case valsaVia.Interface.FillType.PatternFill:
+					case valsaVia.Interface.FillType.Color:
+					case valsaVia.Interface.FillType.Gradient:
 						using (Brush brush = DrawHelper.CreateBrush(_styleSettings.FillSettings, r)) {
 							DrawHelper.FillRectangleWithBrush(g, brush, r);
 						}
 						break;
-					case valsaVia.Interface.FillType.ImageFill:
+					case valsaVia.Interface.FillType.Image:
 						FillImageContent(g, imageSpaceConverter, r);
 						break;
-					case valsaVia.Interface.FillType.CurrentBackgroundImage:
+					case valsaVia.Interface.FillType.CurrentImage:
 						FillCurrentImageContent(g, imageSpaceConverter, r);
 						break;
 					default:

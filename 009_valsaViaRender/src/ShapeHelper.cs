@@ -10,7 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using valsaVia.Curve;
 using valsaVia.Interface;
-using valsaVia.Interface.IO;
+// using valsaVia.Interface.IO; (no such namespace in any part, and nothing here uses one)
 using valsaVia.Render;
 using valsaVia.Utility;
 using ImageAttributes = System.Drawing.Imaging.ImageAttributes;
@@ -144,7 +144,7 @@ namespace valsaVia.Render
         {
             float px = 0, py = 0;
             if (imageSpaceConverter != null)
-                imageSpaceConverter.ImageToView(ptImage.X, ptImage.Y, ref px, ref py);
+                imageSpaceConverter.ImageToView(ptImage.X, ptImage.Y, out px, out py);
             else
             {
                 px = ptImage.X;
@@ -291,10 +291,10 @@ namespace valsaVia.Render
             // calculate the four end points of the arc
             PointF ptStart = new PointF(), ptEnd = new PointF(), ptStartNew = new PointF(), ptEndNew = new PointF();
             // End points of the requested arc, used as the arrow tips.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, ref ptStart, ref ptEnd);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart, out ptEnd);
             // End points of the shortened arc that is actually stroked, used as the arrow bases
             // when an offset applies.
-            UtilGraphic.CalcArcEndPoints(rArc, angleStartNew, angleSweepNew, ref ptStartNew, ref ptEndNew);
+            UtilGraphic.CalcArcEndPoints(rArc, angleStartNew, angleSweepNew, out ptStartNew, out ptEndNew);
 
             // draws arrows if necessary
             if (settings.StartArrow.HasData && shouldIncludeStartArrow)
@@ -610,10 +610,10 @@ namespace valsaVia.Render
 
             switch (ft)
             {
-                case FillType.Transparent:
+                case FillType.None:
                     return;
 
-                case FillType.Simple:
+                case FillType.Color:
                     {
                         using (Brush br = DrawHelper.CreateSolidBrush(settings.Color))
                         {
@@ -625,11 +625,11 @@ namespace valsaVia.Render
                     }
                     break;
 
-                case FillType.EmbeddedImage:
+                case FillType.Image:
                     FillPathWithImage(g, path, settings.EmbeddedImage);
                     break;
 
-                case FillType.LinearGradient:
+                case FillType.Gradient:
                     {
                         // The gradient brush is sized to the path bounds, so the gradient spans
                         // the shape rather than the whole canvas.
@@ -1428,7 +1428,7 @@ namespace valsaVia.Render
                     string txt = text.Substring(index);
                     // The indent applies only to the first wrapped line of a paragraph.
                     double indentForOne = isFirstLine ? indent : 0;
-                    SizeF size = UtilFonts.MeasureString(g, txt, font, layoutRectangle.Width, indentForOne, stringFormatForMeasurement, ref Line, ref fit);
+                    SizeF size = UtilFonts.MeasureString(g, txt, font, layoutRectangle.Width, indentForOne, stringFormatForMeasurement, out Line, out fit);
                     // If nothing fits, the rest of the paragraph is dropped; this also stops the
                     // loop from spinning when zero characters would be consumed.
                     if (!fit)

@@ -10,7 +10,7 @@ namespace valsaVia.Render
 	{
 		public ShapeImage()
 		{
-			_type = 29;
+			_type = ShapeType.Picture;
 		}
 
 		/// <summary>

@@ -286,7 +286,7 @@ namespace valsaVia.Render
             //fill
             switch (fillType)
             {
-                case FillType.NoFill:
+                case FillType.None:
                 case FillType.Gradient:
                     // The brush is sized to the bounds of the points, since this shape has no
                     // rectangle in view space.
@@ -299,7 +299,7 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.SpecificImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
                 case FillType.CurrentImage:

@@ -53,7 +53,7 @@ namespace valsaVia.Render
             : base()
         {
             // The numeric type code identifies this shape kind to the base class.
-            _type = 42;
+            _type = ShapeType.LeaderLine;
             // The default direction matches no case in the midpoint switch, so the midpoint stays
             // on the start until a direction is set.
             _direction = PointingDirection.TheEnd;
@@ -523,13 +523,13 @@ namespace valsaVia.Render
             AssociatedShapeType associatedShapeType = _associatedShape.AssociatedShapeType;
             switch (associatedShapeType)
             {
-                case AssociatedShapeType.Ellipse:
+                case AssociatedShapeType.Oval:
                     DrawOval(g, imageSpaceConverter, rcAssociatedShape, styleSettings);
                     break;
                 case AssociatedShapeType.Rectangle:
                     DrawRectangle(g, imageSpaceConverter, rcAssociatedShape, styleSettings);
                     break;
-                case AssociatedShapeType.RoundedRect:
+                case AssociatedShapeType.RoundedRectangle:
                     DrawRoundedRectangle(g, imageSpaceConverter, rcAssociatedShape, styleSettings);
                     break;
                 case AssociatedShapeType.Diamond:
@@ -657,8 +657,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.FillWithSolidColor:
-                case FillType.FillWithMultipleColors:
+                case FillType.Color:
+                case FillType.Gradient:
                     // CreateBrush may return null, in which case the fill is skipped and only the
                     // border is drawn.
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
@@ -669,11 +669,11 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.FillWithImageContent:
+                case FillType.Image:
                     ShapeRenderHelper.FillOvalWithImageContent(g, imageSpaceConverter, r, _resManager,
                         styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImageContent:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillOvalWithCurrentImageContent(g, imageSpaceConverter, r, _picBox,
                         styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -689,8 +689,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.FillWithSolidColor:
-                case FillType.FillWithMultipleColors:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         if (brush != null)
@@ -699,11 +699,11 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.FillWithImageContent:
+                case FillType.Image:
                     ShapeRenderHelper.FillRectangleWithImageContent(g, imageSpaceConverter, r, 0, _resManager,
                         styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImageContent:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, 0, _picBox,
                         styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -724,18 +724,18 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.FillWithSolidColor:
-                case FillType.FillWithMultipleColors:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         DrawHelper.FillRectangleWithBrush(g, brush, r, (float)radius);
                     }
                     break;
-                case FillType.FillWithImageContent:
+                case FillType.Image:
                     ShapeRenderHelper.FillRectangleWithImageContent(g, imageSpaceConverter, r, (float)radius, _resManager,
                         styleSettings.FillSettings);
                     break;
-                case FillType.FillWithCurrentImageContent:
+                case FillType.CurrentImage:
                     ShapeRenderHelper.FillRectangleWithCurrentImageContent(g, imageSpaceConverter, r, (float)radius, _picBox,
                         styleSettings.FillSettings.FillWithCurrentImageSettings);
                     break;
@@ -756,8 +756,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.FillWithSolidColor:
-                case FillType.FillWithMultipleColors:
+                case FillType.Color:
+                case FillType.Gradient:
                     // A gradient brush is sized to the polygon's bounds, so the colours span the
                     // shape itself.
                     RectangleF rcBound = UtilGraphic.CalcExtents(pts);
@@ -769,10 +769,10 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.FillWithImageContent:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
-                case FillType.FillWithCurrentImageContent:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, pts);
                     break;
             }

@@ -156,7 +156,7 @@ namespace valsaVia.Render
         {
             PointF[] pts = GetOutlinePointsInViewCoord(imageSpaceConverter);
             UtilDrawing.DrawLines(g, pts, _casedLineColor, 3);
-            UtilDrawing.DrawLines(g, pts, settings.Color, 1);
+            UtilDrawing.DrawLines(g, pts, SimpleColor.ToDotNetColor(settings.Color), 1);
 
             int n = (pts == null ? 0 : pts.Length);
             if (n > 0)
@@ -270,7 +270,7 @@ namespace valsaVia.Render
             {
                 unit = new LengthUnit();
                 unit.ID = "Inch";
-                unit.Multiplier = valsaVia.Render.LengthUnitHelper.InchToMeter;
+                unit.Multiplier = Constants.UnitMultiplierInch;
                 unit.Symbol = "in";
             }
             return unit;
@@ -300,7 +300,7 @@ namespace valsaVia.Render
             {
                 // Inches to meters, then divided by the unit's meters per unit; 2 inches at a
                 // centimeter multiplier of 0.01 gives about 5.08.
-                value = (convertInInchRatio * LengthUnitHelper.InchToMeter) / displayUnit.Multiplier;
+                value = (convertInInchRatio * Constants.UnitMultiplierInch) / displayUnit.Multiplier;
             }
 
             return value;

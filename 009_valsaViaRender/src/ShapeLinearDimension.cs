@@ -22,7 +22,7 @@ namespace valsaVia.Render
         public ShapeLinearDimension()
         {
             // The value 40 is the type code this shape passes to the base class.
-            _type = 40;
+            _type = ShapeType.LinearDimension;
 
             _lineLabel = new LineLabel();
             _witnessLine = new DimensionWitnessLine();
@@ -474,7 +474,7 @@ namespace valsaVia.Render
             {
                 pt1 = new PointF();
                 pt2 = new PointF();
-                UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, lengthLeft, lengthRight, ref pt1, ref pt2);
+                UtilGraphic.ConstructPerpendicularPoints(ptStart, ptEnd, lengthLeft, lengthRight, out pt1, out pt2);
 
             }
             else
@@ -643,7 +643,7 @@ namespace valsaVia.Render
             PointF ptMid = new PointF();
             // Above and Below move the center perpendicular to the line by half the text height,
             // so the text edge touches the line. The last argument picks the side.
-            UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd, szText.Height / 2.0, ref ptMid, true);
+            UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd, szText.Height / 2.0, out ptMid, true);
             x = ptMid.X;
             y = ptMid.Y;
 
@@ -700,7 +700,7 @@ namespace valsaVia.Render
             PointF ptStart, PointF ptEnd, TextPosition position, out double x, out double y)
         {
             PointF ptMid = new PointF();
-            UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd, szText.Height / 2.0, ref ptMid, false);
+            UtilGraphic.ConstructPerpendicularMidPoint(ptStart, ptEnd, szText.Height / 2.0, out ptMid, false);
             x = ptMid.X;
             y = ptMid.Y;
 

@@ -13,13 +13,13 @@ namespace valsaVia.Render
         public ShapeNotchedArrow()
         {
             // Shape type id used by this shape kind.
-            this._type = 57;
+            this._type = ShapeType.NotchedArrow;
             _direction = ArrowDirection.Right;
         }
 
         public ShapeNotchedArrow(ArrowDirection direction)
         {
-            this._type = 57;
+            this._type = ShapeType.NotchedArrow;
             _direction = direction;
         }
 

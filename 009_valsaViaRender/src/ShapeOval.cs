@@ -241,8 +241,8 @@ namespace valsaVia.Render
             // Fill types not listed here draw no fill, but text and outline are still drawn.
             switch (fillType)
             {
-                case FillType.SolidFill:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(_styleSettings.FillSettings, r))
                     {
                         if (br != null)
@@ -252,10 +252,10 @@ namespace valsaVia.Render
                     }
 
                     break;
-                case FillType.FillWithImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, r);
                     break;
             }
@@ -272,8 +272,8 @@ namespace valsaVia.Render
 
             switch (fillType)
             {
-                case FillType.SolidFill:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     using (Brush br = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {
                         if (br != null)
@@ -283,10 +283,10 @@ namespace valsaVia.Render
                     }
 
                     break;
-                case FillType.FillWithImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, r);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, r);
                     break;
             }

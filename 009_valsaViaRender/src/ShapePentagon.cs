@@ -132,11 +132,11 @@ public class ShapePentagon : ShapeRegularPolygon
 	/// </summary>
 	public override void FlipShape(FlipResult flip)
 	{
-		if (flip == FlipResult.NonChanged)
+		if (flip == FlipResult.None)
 			return;
 
-		if (flip == FlipResult.VerticalChanged ||
-			flip == FlipResult.HorizontalChanged)
+		if (flip == FlipResult.FlipY ||
+			flip == FlipResult.FlipX)
 		{
 			_verticalDirection = Utility.UtilFlip.VerticalFlip(_verticalDirection);
 		}

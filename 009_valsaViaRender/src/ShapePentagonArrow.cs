@@ -14,12 +14,12 @@ namespace valsaVia.Render
         #region class init
         public ShapePentagonArrow()
         {
-            _type = 52;
+            _type = ShapeType.PentagonArrow;
         }
 
         public ShapePentagonArrow(ArrowDirection direction)
         {
-            _type = 52;
+            _type = ShapeType.PentagonArrow;
             _direction = direction;
         }
         #endregion

@@ -398,19 +398,19 @@ namespace valsaVia.Render
 
             // Each quarter circle is centred on a rectangle corner and reversed so the points
             // continue in drawing order around the outline.
-            List<PointF> points = InterpolationCircle.GetQuarter(right, top, radius, EightWayDirection.LeftDown, true);
+            List<PointF> points = InterpolationCircle.GetQuarter(right, top, radius, EightWayDirection.LeftBottom, true);
             points.Reverse();
             result.AddRange(points);
             
-            points = InterpolationCircle.GetQuarter(right, bottom, radius, EightWayDirection.RightUp , true);
+            points = InterpolationCircle.GetQuarter(right, bottom, radius, EightWayDirection.LeftTop , true);
             points.Reverse();
             result.AddRange(points);
 
-            points = InterpolationCircle.GetQuarter(left, bottom, radius, EightWayDirection.RightDown, true);
+            points = InterpolationCircle.GetQuarter(left, bottom, radius, EightWayDirection.RightTop, true);
             points.Reverse();
             result.AddRange(points);
 
-            points = InterpolationCircle.GetQuarter(left, top, radius, EightWayDirection.LeftUp , true);
+            points = InterpolationCircle.GetQuarter(left, top, radius, EightWayDirection.RightBottom , true);
             points.Reverse();
             result.AddRange(points);
 

@@ -205,8 +205,8 @@ namespace valsaVia.Render
 
             switch (fillType)
             {
-                case FillType.SolidFill:
-                case FillType.GradientFill:
+                case FillType.Color:
+                case FillType.Gradient:
                     // The brush is built over the view-space bounds of the points, so a gradient
                     // spans the polygon's extent.
                     RectangleF extentView = UtilGraphic.CalcExtents(pts);
@@ -219,10 +219,10 @@ namespace valsaVia.Render
                     }
 
                     break;
-                case FillType.FillWithImage:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
-                case FillType.FillWithCurrentImage:
+                case FillType.CurrentImage:
                     FillCurrentImageContent(g, imageSpaceConverter, pts);
                     break;
             }

@@ -25,7 +25,7 @@ namespace valsaVia.Render
 		public ShapePolygonHighlighter()
 		{
 			_data = new HighlightSettings();
-			_type = (int) ShapeType.PolygonHighlighter;
+			_type = ShapeType.PolygonHighlighter;
 		}
 
 		#region ShapePolygon Override

@@ -227,7 +227,7 @@ namespace valsaVia.Render
 
             // If the single entry is not shadow data, the as-cast gives null and the caller does
             // nothing.
-            return bucket.GetDataSettings(ShapeSettingsType.Shadow) as ShadowSettings;
+            return bucket.GetDataSettings((int)ShapeSettingsType.Shadow) as ShadowSettings;
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace valsaVia.Render
                 return null;
             }
 
-            return bucket.GetDataSettings(ShapeSettingsType.Glow) as GlowSettings;
+            return bucket.GetDataSettings((int)ShapeSettingsType.Glow) as GlowSettings;
         }
 
         public static void UpdateShapeGlowSettings(IShape shape, GlowSettings settings)
@@ -295,7 +295,7 @@ namespace valsaVia.Render
                 return null;
             }
 
-            return bucket.GetDataSettings(ShapeSettingsType.WavyLine) as WavyLineSettings;
+            return bucket.GetDataSettings((int)ShapeSettingsType.WavyLine) as WavyLineSettings;
         }
 
         public static void UpdateShapeWavyLineSettings(IShape shape, WavyLineSettings settings)
@@ -317,7 +317,7 @@ namespace valsaVia.Render
                 return null;
             }
 
-            return bucket.GetDataSettings(ShapeSettingsType.RoundCorners) as RoundCornersSettings;
+            return bucket.GetDataSettings((int)ShapeSettingsType.RoundCorners) as RoundCornersSettings;
         }
 
         public static void UpdateShapeRoundCornersSettings(IShape shape, ISettingBucket bucket)
@@ -352,11 +352,11 @@ namespace valsaVia.Render
         {
             if (data != null)
             {
-                settings.SetDataSettings(ShapeSettingsType.Character, data.FontSettings);
-                settings.SetDataSettings(ShapeSettingsType.Line, data.LineSettings);
-                settings.SetDataSettings(ShapeSettingsType.Fill, data.FillSettings);
-                settings.SetDataSettings(ShapeSettingsType.TextEffect, data.TextEffect);
-                settings.SetDataSettings(ShapeSettingsType.MiscSettings, data.MiscSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.Character, data.FontSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.Line, data.LineSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.Fill, data.FillSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.TextEffect, data.TextEffect);
+                settings.SetDataSettings((int)ShapeSettingsType.MiscSettings, data.MiscSettings);
             }
         }
 
@@ -364,7 +364,7 @@ namespace valsaVia.Render
         {
             if (data != null)
             {
-                settings.SetDataSettings(ShapeSettingsType.BlockText, data);
+                settings.SetDataSettings((int)ShapeSettingsType.BlockText, data);
             }
         }
 
@@ -380,7 +380,7 @@ namespace valsaVia.Render
                 linearDimensionSettings.LineLabel.CopyFrom(shape.LineLabel);
                 linearDimensionSettings.TextPosition.CopyFrom(shape.TextPosition);
 
-                settings.SetDataSettings(ShapeSettingsType.LinearDimension, linearDimensionSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.LinearDimension, linearDimensionSettings);
             }
         }
 
@@ -394,7 +394,7 @@ namespace valsaVia.Render
                 leaderLineSettings.TextPosition.CopyFrom(shape.TextPositionInfo);
                 leaderLineSettings.AssociatedShape.CopyFrom(shape.AssociatedShape);
 
-                settings.SetDataSettings(ShapeSettingsType.LeaderLine, leaderLineSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.LeaderLine, leaderLineSettings);
             }
         }
 
@@ -405,7 +405,7 @@ namespace valsaVia.Render
                 AngularDimensionSettings angularDimensionSettings = new AngularDimensionSettings();
                 angularDimensionSettings.CopyFrom(shape.AngularDimensionSettings);
 
-                settings.SetDataSettings(ShapeSettingsType.AngularDimension, angularDimensionSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.AngularDimension, angularDimensionSettings);
             }
         }
 
@@ -416,7 +416,7 @@ namespace valsaVia.Render
                 ScaleBarSettings scaleBarSettings = new ScaleBarSettings();
                 scaleBarSettings.CopyFrom(shape.ScaleBarSettings);
 
-                settings.SetDataSettings(ShapeSettingsType.ScaleBar, scaleBarSettings);
+                settings.SetDataSettings((int)ShapeSettingsType.ScaleBar, scaleBarSettings);
             }
         }
 
@@ -431,7 +431,7 @@ namespace valsaVia.Render
                 s.CellSize = shape.CellSize;
                 s.ConstrainCellsInBoundary = shape.ConstrainCellsInBoundary;
 
-                settings.SetDataSettings(ShapeSettingsType.Pixelation, s);
+                settings.SetDataSettings((int)ShapeSettingsType.Pixelation, s);
             }
         }
 
@@ -442,7 +442,7 @@ namespace valsaVia.Render
             {
                 BlurSettings s = new BlurSettings();
                 s.BlurValue = shape.BlurValue;
-                settings.SetDataSettings(ShapeSettingsType.Blur, s);
+                settings.SetDataSettings((int)ShapeSettingsType.Blur, s);
             }
         }
 
@@ -453,7 +453,7 @@ namespace valsaVia.Render
             {
                 HighlightSettings setting = new HighlightSettings();
                 setting.CopyFrom(data);
-                settings.SetDataSettings(ShapeSettingsType.Highlight, setting);
+                settings.SetDataSettings((int)ShapeSettingsType.Highlight, setting);
             }
         }
 
@@ -463,7 +463,7 @@ namespace valsaVia.Render
             {
                 JaggedRectData data = new JaggedRectData();
                 data.CopyFrom(shape.JaggedRectData);
-                settings.SetDataSettings(ShapeSettingsType.JaggedRect, data);
+                settings.SetDataSettings((int)ShapeSettingsType.JaggedRect, data);
             }
         }
 
@@ -477,48 +477,48 @@ namespace valsaVia.Render
 
                 // Text effect and misc settings are copied whole. Font, line and fill below honour
                 // the bucket's specified-property mask, so only chosen fields change.
-                data.TextEffect.CopyFrom(settings.GetDataSettings(ShapeSettingsType.TextEffect));
-                data.MiscSettings.CopyFrom(settings.GetDataSettings(ShapeSettingsType.MiscSettings));
+                data.TextEffect.CopyFrom(settings.GetDataSettings((int)ShapeSettingsType.TextEffect));
+                data.MiscSettings.CopyFrom(settings.GetDataSettings((int)ShapeSettingsType.MiscSettings));
             }
         }
 
         private static void UpdateFontSettings(ISettingBucket settings, FontSettings destSettings)
         {
-            FontSettings srcSettings = (FontSettings)settings.GetDataSettings(ShapeSettingsType.Character);
-            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty(ShapeSettingsType.Character);
+            FontSettings srcSettings = (FontSettings)settings.GetDataSettings((int)ShapeSettingsType.Character);
+            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty((int)ShapeSettingsType.Character);
 
             ShapeDataSettingsHelper.CopyFontSettings(srcSettings, destSettings, specifiedProperty);
         }
 
         private static void UpdateLineSettings(ISettingBucket settings, OutlineSettings destSettings)
         {
-            OutlineSettings srcSettings = (OutlineSettings)settings.GetDataSettings(ShapeSettingsType.Line);
-            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty(ShapeSettingsType.Line);
+            OutlineSettings srcSettings = (OutlineSettings)settings.GetDataSettings((int)ShapeSettingsType.Line);
+            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty((int)ShapeSettingsType.Line);
 
             ShapeDataSettingsHelper.CopyLineSettings(srcSettings, destSettings, specifiedProperty);
         }
 
         private static void UpdateFillSettings(ISettingBucket settings, FillSettings destSettings)
         {
-            FillSettings srcSettings = (FillSettings)settings.GetDataSettings(ShapeSettingsType.Fill);
+            FillSettings srcSettings = (FillSettings)settings.GetDataSettings((int)ShapeSettingsType.Fill);
 
             // A bucket with no Fill entry is treated as carrying only an embedded image, and that
             // image is copied into the fill.
             if (srcSettings == null)
             {
-                EmbeddedImage embeddedImage = (EmbeddedImage)settings.GetDataSettings(ShapeSettingsType.EmbeddedImage);
+                EmbeddedImage embeddedImage = (EmbeddedImage)settings.GetDataSettings((int)ShapeSettingsType.EmbeddedImage);
                 destSettings.EmbeddedImage.CopyFrom(embeddedImage);
                 return;
             }
 
-            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty(ShapeSettingsType.Fill);
+            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty((int)ShapeSettingsType.Fill);
             ShapeDataSettingsHelper.CopyFillSettings(srcSettings, destSettings, specifiedProperty);
         }
 
         private static void UpdateBlockText(ISettingBucket settings, BlockText destSettings)
         {
-            BlockText srcSettings = (BlockText)settings.GetDataSettings(ShapeSettingsType.BlockText);
-            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty(ShapeSettingsType.BlockText);
+            BlockText srcSettings = (BlockText)settings.GetDataSettings((int)ShapeSettingsType.BlockText);
+            ShapeElementaryPropertyType specifiedProperty = settings.GetSpecifiedProperty((int)ShapeSettingsType.BlockText);
 
             ShapeDataSettingsHelper.CopyBlockText(srcSettings, destSettings, specifiedProperty);
         }
@@ -527,7 +527,7 @@ namespace valsaVia.Render
         {
             if (shape != null)
             {
-                LinearDimensionSettings linearDimensionSettings = (LinearDimensionSettings)settings.GetDataSettings(ShapeSettingsType.LinearDimension);
+                LinearDimensionSettings linearDimensionSettings = (LinearDimensionSettings)settings.GetDataSettings((int)ShapeSettingsType.LinearDimension);
                 if (linearDimensionSettings != null)
                 {
                     shape.WitnessLine.CopyFrom(linearDimensionSettings.WitnessLine);
@@ -541,7 +541,7 @@ namespace valsaVia.Render
         {
             if (shape != null)
             {
-                AngularDimensionSettings angularDimensionSettings = (AngularDimensionSettings)settings.GetDataSettings(ShapeSettingsType.AngularDimension);
+                AngularDimensionSettings angularDimensionSettings = (AngularDimensionSettings)settings.GetDataSettings((int)ShapeSettingsType.AngularDimension);
                 if (angularDimensionSettings != null)
                 {
                     shape.AngularDimensionSettings.CopyFrom(angularDimensionSettings);
@@ -556,7 +556,7 @@ namespace valsaVia.Render
         {
             if (shape != null)
             {
-                LeaderLineSettings leaderLineSettings = (LeaderLineSettings)settings.GetDataSettings(ShapeSettingsType.LeaderLine);
+                LeaderLineSettings leaderLineSettings = (LeaderLineSettings)settings.GetDataSettings((int)ShapeSettingsType.LeaderLine);
                 if (leaderLineSettings != null)
                 {
                     shape.LineLabel.CopyFrom(leaderLineSettings.Label);
@@ -573,7 +573,7 @@ namespace valsaVia.Render
         {
             if (shape != null)
             {
-                ScaleBarSettings scaleBarSettings = (ScaleBarSettings)settings.GetDataSettings(ShapeSettingsType.ScaleBar);
+                ScaleBarSettings scaleBarSettings = (ScaleBarSettings)settings.GetDataSettings((int)ShapeSettingsType.ScaleBar);
                 if (scaleBarSettings != null)
                 {
                     shape.UpdateWithSettings(scaleBarSettings);
@@ -586,7 +586,7 @@ namespace valsaVia.Render
             if (settings != null &&
                 shape != null)
             {
-                PixelationSettings s = (PixelationSettings)settings.GetDataSettings(ShapeSettingsType.Pixelation);
+                PixelationSettings s = (PixelationSettings)settings.GetDataSettings((int)ShapeSettingsType.Pixelation);
                 if (s != null)
                 {
                     shape.CellSize = s.CellSize;
@@ -600,7 +600,7 @@ namespace valsaVia.Render
             if (settings != null &&
                 shape != null)
             {
-                BlurSettings s = (BlurSettings)settings.GetDataSettings(ShapeSettingsType.Blur);
+                BlurSettings s = (BlurSettings)settings.GetDataSettings((int)ShapeSettingsType.Blur);
                 if (s != null)
                 {
                     shape.BlurValue = s.BlurValue;
@@ -613,7 +613,7 @@ namespace valsaVia.Render
             if (settings != null &&
                     data != null)
             {
-                HighlightSettings setting = (HighlightSettings)settings.GetDataSettings(ShapeSettingsType.Highlight);
+                HighlightSettings setting = (HighlightSettings)settings.GetDataSettings((int)ShapeSettingsType.Highlight);
                 // Unlike the other types, there is no null check on the fetched entry, so the copy
                 // is attempted even when the bucket lacks highlight data.
                 data.CopyFrom(setting);
@@ -624,7 +624,7 @@ namespace valsaVia.Render
         {
             if (settings != null && shape != null)
             {
-                JaggedRectData settingData = (JaggedRectData)settings.GetDataSettings(ShapeSettingsType.JaggedRect);
+                JaggedRectData settingData = (JaggedRectData)settings.GetDataSettings((int)ShapeSettingsType.JaggedRect);
                 if (settingData != null)
                 {
                     shape.SetData(settingData);

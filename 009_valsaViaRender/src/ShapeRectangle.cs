@@ -594,7 +594,7 @@ namespace valsaVia.Render
         private void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, float cornerRadius)
         {
             /**************************************************************************************************************************
-             * 1. (fillType == FillType.Solid || fillType == FillType.Transparent)，绘制纯白或透明的填充
+             * 1. (fillType == FillType.Color || fillType == FillType.None)，绘制纯白或透明的填充
              * 2. (fillType == FillType.Image)，绘制图片填充
              * 3. (fillType == FillType.CurrentImage)，绘制当前图片的填充
              * 4. 绘制文本块
@@ -605,8 +605,8 @@ namespace valsaVia.Render
             // drawn.
             switch (fillType)
             {
-                case FillType.Solid:
-                case FillType.Transparent:
+                case FillType.Color:
+                case FillType.None:
                     // 实心颜色填充，或透明填充
                     using (Brush brush = DrawHelper.CreateBrush(this._styleSettings.FillSettings, r))
                     {
@@ -637,7 +637,7 @@ namespace valsaVia.Render
         private void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, float cornerRadius, StyleSettings styleSettings)
         {
             /**************************************************************************************************************************
-             * 1. (fillType == FillType.Solid || fillType == FillType.Transparent)，绘制纯白或透明的填充
+             * 1. (fillType == FillType.Color || fillType == FillType.None)，绘制纯白或透明的填充
              * 2. (fillType == FillType.Image)，绘制图片填充
              * 3. (fillType == FillType.CurrentImage)，绘制当前图片的填充
              * 4. 绘制文本块
@@ -646,8 +646,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.Solid:
-                case FillType.Transparent:
+                case FillType.Color:
+                case FillType.None:
                     // 实心颜色填充，或透明填充
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
                     {

@@ -24,7 +24,7 @@ namespace valsaVia.Render
 		public ShapeRectangularHighlighter()
 		{
 			_data = new HighlightSettings();
-			_type = (int) ShapeType.RectangularHighlighter;
+			_type = ShapeType.RectangularHighlighter;
 		}
 
 		#region ShapeRectangleBase Members

@@ -266,8 +266,8 @@ namespace valsaVia.Render
             FillType fillType = styleSettings.FillSettings.FillType;
             switch (fillType)
             {
-                case FillType.Solid:
-                case FillType.LinearGradient:
+                case FillType.Color:
+                case FillType.Gradient:
                     {
                         // The brush is sized to the bounding box of the view points so a gradient
                         // spans the whole shape.
@@ -283,7 +283,7 @@ namespace valsaVia.Render
                         }
                     }
                     break;
-                case FillType.Texture:
+                case FillType.Image:
                     FillImageContent(g, imageSpaceConverter, pts);
                     break;
                 case FillType.CurrentImage:

@@ -22,7 +22,7 @@ namespace valsaVia.Render
 
 		public ShapeRibbon()
 		{
-			_type = (int) ShapeType.Ribbon;
+			_type = ShapeType.Ribbon;
 		}
 
 		#region iShape interface implementation

@@ -75,8 +75,8 @@ namespace valsaVia.Render
         {
             switch (flip)
             {
-                case FlipResult.FlipV:
-                case FlipResult.FlipH:
+                case FlipResult.FlipY:
+                case FlipResult.FlipX:
                     // 交换角1半径和角2半径。
                     UtilValue.SwapValue(ref _cornerRadius, ref _cornerRadius2);
                     // Shadow and glow resources depend on the outline, so they are rebuilt after
@@ -281,7 +281,7 @@ namespace valsaVia.Render
                                              imageSpaceConverter.ZoomFactor);
                             break;
                         }
-                    case ImageFillType.Texture:
+                    case ImageFillType.Tile:
                         using (Brush br = DrawHelper.CreateTextureBrush(_resManager.GetImage(ImageResourceType.ShapeFill), _styleSettings.FillSettings.EmbeddedImage.TileSettings, imageSpaceConverter.ZoomFactor))
                         {
                             // A null brush skips the texture fill quietly.
@@ -633,14 +633,14 @@ namespace valsaVia.Render
                 arcPoints = InterpolationCircle.GetQuarter(right - radius2,
                     bottom - radius2,
                     radius2,
-                    EightWayDirection.Degree45,
+                    EightWayDirection.RightBottom,
                     true);
                 points.AddRange(arcPoints);
 
                 arcPoints = InterpolationCircle.GetQuarter(left + radius2,
                     bottom - radius2,
                     radius2,
-                    EightWayDirection.Degree135,
+                    EightWayDirection.LeftBottom,
                     true);
                 points.AddRange(arcPoints);
             }
@@ -652,7 +652,7 @@ namespace valsaVia.Render
                 arcPoints = InterpolationCircle.GetQuarter(right - radius1,
                     top + radius1,
                     radius1,
-                    EightWayDirection.Degree315,
+                    EightWayDirection.RightTop,
                     true);
                 points.AddRange(arcPoints);
 
@@ -662,7 +662,7 @@ namespace valsaVia.Render
                 arcPoints = InterpolationCircle.GetQuarter(left + radius1,
                     top + radius1,
                     radius1,
-                    EightWayDirection.Degree225,
+                    EightWayDirection.LeftTop,
                     true);
                 points.AddRange(arcPoints);
             }
@@ -674,28 +674,28 @@ namespace valsaVia.Render
                 arcPoints = InterpolationCircle.GetQuarter(right - radius1,
                     top + radius1,
                     radius1,
-                    EightWayDirection.Degree315,
+                    EightWayDirection.RightTop,
                     true);
                 points.AddRange(arcPoints);
 
                 arcPoints = InterpolationCircle.GetQuarter(right - radius2,
                     bottom - radius2,
                     radius2,
-                    EightWayDirection.Degree45,
+                    EightWayDirection.RightBottom,
                     true);
                 points.AddRange(arcPoints);
 
                 arcPoints = InterpolationCircle.GetQuarter(left + radius2,
                     bottom - radius2,
                     radius2,
-                    EightWayDirection.Degree135,
+                    EightWayDirection.LeftBottom,
                     true);
                 points.AddRange(arcPoints);
 
                 arcPoints = InterpolationCircle.GetQuarter(left + radius1,
                     top + radius1,
                     radius1,
-                    EightWayDirection.Degree225,
+                    EightWayDirection.LeftTop,
                     true);
                 points.AddRange(arcPoints);
             }

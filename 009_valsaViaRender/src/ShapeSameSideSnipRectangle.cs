@@ -58,8 +58,8 @@ namespace valsaVia.Render
 		/// </summary>
 		public override void FlipShape(FlipResult flip)
 		{
-            if (flip == FlipResult.VerticalChanged ||
-                flip == FlipResult.HorizontalChanged)
+            if (flip == FlipResult.FlipY ||
+                flip == FlipResult.FlipX)
 			{
 				UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
 				UpdateShapeEffectResource();

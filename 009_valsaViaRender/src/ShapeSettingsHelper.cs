@@ -548,7 +548,7 @@ namespace valsaVia.Render
             if (!(shape is ShapeGroup))
                 return false;
 
-            if (shape.StyleSettings.MiscSettings.GroupRendering == GroupRenderingType.GroupRender)
+            if (shape.StyleSettings.MiscSettings.GroupRendering == GroupRenderingType.Yes)
                 return true;
             else
                 return false;
@@ -571,7 +571,7 @@ namespace valsaVia.Render
             {
                 // The fill type is forced to solid so the new color is actually drawn even if the
                 // shape had another fill type.
-                shape.StyleSettings.FillSettings.FillType = FillType.Solid;
+                shape.StyleSettings.FillSettings.FillType = FillType.Color;
                 shape.StyleSettings.FillSettings.Color.SetColor(cr);
                 // The resource refresh is requested with the Font settings type here.
                 shape.UpdateShapeEffectResource(ShapeSettingsType.Font);

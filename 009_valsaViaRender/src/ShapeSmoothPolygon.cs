@@ -31,7 +31,7 @@ namespace valsaVia.Render
         {
             // This shape is registered as a curve; its stored points are control points, and the
             // drawn outline comes from the spline through them.
-            _type = (int)ShapeTypes.Curve;
+            _type = ShapeType.SmoothPolygon;
 
             _vInterpolationPoints = new List<PointF>();
             _spline = new CardinalSpline();

@@ -24,7 +24,7 @@ namespace valsaVia.Render
 
 		public ShapeTrapezoid()
 		{
-			_type = (int) ShapeType.Trapezoid;
+			_type = ShapeType.Trapezoid;
 		}
 
 		#region iShape interface implementation
@@ -178,7 +178,7 @@ namespace valsaVia.Render
 		{
 			// A vertical-only flip leaves the shape unchanged. Horizontal and Both swap the
 			// primary base.
-			if (flip == FlipResult.Horizontal || flip == FlipResult.Both)
+			if (flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
 			{
 				YFlipShape();
 			}

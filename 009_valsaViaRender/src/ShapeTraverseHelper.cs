@@ -66,13 +66,13 @@ namespace valsaVia.Render
             // to carry one.
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.TextureType:
+                case FillType.Image:
                     {
                         b = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType ==
-                             ImageFillType.CenterType);
+                             ImageFillType.Stretch);
                         break;
                     }
-                case FillType.PictureType:
+                case FillType.CurrentImage:
                     {
                         b = true;
                         break;
@@ -151,13 +151,13 @@ namespace valsaVia.Render
 
             switch (shape.StyleSettings.FillSettings.FillType)
             {
-                case FillType.TextureType:
+                case FillType.Image:
                     {
                         b = (shape.StyleSettings.FillSettings.EmbeddedImage.ImageFillType ==
-                             ImageFillType.CenterType);
+                             ImageFillType.Stretch);
                         break;
                     }
-                case FillType.PictureType:
+                case FillType.CurrentImage:
                     {
                         b = true;
                         break;

@@ -99,13 +99,13 @@ namespace valsaVia.Render
             {
                 return;
             }
-            if (flip == FlipResult.Horizental || flip == FlipResult.Both)
+            if (flip == FlipResult.FlipX || flip == FlipResult.FlipXY)
             {
                 // Just flip the start position pointer.
                 _xStartPosition = 1 - _xStartPosition;
                 ConstrainXStartPosition();
             }
-            if (flip == FlipResult.Vertical || flip == FlipResult.Both)
+            if (flip == FlipResult.FlipY || flip == FlipResult.FlipXY)
             {
                 _verticalDirection = UtilFlip.VerticalFlip(_verticalDirection);
             }

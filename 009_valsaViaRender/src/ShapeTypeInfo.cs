@@ -1476,7 +1476,7 @@ namespace valsaVia.Render
 			// A group is recognised here by its type code, not by `is ShapeGroup`. If a shape
 			// carries the Group code but is not a ShapeGroup, `as` passes null and the result is
 			// None.
-			if (shape.Type == (int)ShapeType.Group)
+			if (shape.Type == ShapeType.Group)
 				return GetSupportedSettingsForShapeGroup(shape as ShapeGroup);
 
 			return GetSupportedSettings((ShapeType)shape.Type);
@@ -1681,7 +1681,7 @@ namespace valsaVia.Render
 			else
 			{
 				ShapeLine l = shape as ShapeLine;
-				support = (l != null && l.Type == (int)ShapeType.Line && l.PointCount >= 2);
+				support = (l != null && l.Type == ShapeType.Line && l.PointCount >= 2);
 			}
 
 			return support;
@@ -2188,11 +2188,11 @@ namespace valsaVia.Render
 
 			switch (shape.Type)
 			{
-				case (int)ShapeType.Rectangle:
+				case ShapeType.Rectangle:
 					// A rounded rectangle cannot be split.
 					Support = !((ShapeRectangle)shape).IsRounded;
 					break;
-				case (int)ShapeType.Image:
+				case ShapeType.Image:
 					Support = true;
 					break;					
 				default:

@@ -59,18 +59,18 @@ namespace valsaVia.Render
             // concrete class matches the type and throws InvalidCastException otherwise.
             switch (shape.Type)
             {
-                case (int)ShapeType.SPECIAL_RECT:
-                case (int)ShapeType.SPECIAL_MULT_RECT:
-                case (int)ShapeType.SPECIAL_PINNED:
+                case ShapeType.SPECIAL_RECT:
+                case ShapeType.SPECIAL_MULT_RECT:
+                case ShapeType.SPECIAL_PINNED:
                     result = CreateDummyShape((ShapeRectangle)shape);
                     break;
-                case (int)ShapeType.SPECIAL_ELLIPSE:
-                case (int)ShapeType.SPECIAL_MULT_ELLIPSE:
+                case ShapeType.SPECIAL_ELLIPSE:
+                case ShapeType.SPECIAL_MULT_ELLIPSE:
                     result = CreateDummyShape((ShapeOval)shape);
                     break;
-                case (int)ShapeType.SPECIAL_POLYGON:
-                case (int)ShapeType.SPECIAL_MULT_POLYGON:
-                case (int)ShapeType.SPECIAL_MULT_PLINE:
+                case ShapeType.SPECIAL_POLYGON:
+                case ShapeType.SPECIAL_MULT_POLYGON:
+                case ShapeType.SPECIAL_MULT_PLINE:
                     result = CreateDummyShape((ShapePolygon)shape);
                     break;
             }

@@ -61,10 +61,10 @@ namespace valsaVia.Render
             {
                 default:
                     break;
-                case BulletType.btNormal:
+                case BulletType.Symbol:
                     sizeBullet = CalcBulletSymbolSize(g, data, fontSize);
                     break;
-                case BulletType.btPicture:
+                case BulletType.Image:
                     sizeBullet = CalcBulletImageSize(g, data, fontSize);
                     break;
             }
@@ -157,7 +157,7 @@ namespace valsaVia.Render
 
         public static void DrawBulletImageAtCenter(Graphics g, Rectangle boundary, BulletedListSettings data, float fontSize)
         {
-            if (data != null && data.BulletType == BulletType.btPicture && data.BulletImage != null && data.BulletImage.DataLength > 0 && fontSize > 0)
+            if (data != null && data.BulletType == BulletType.Image && data.BulletImage != null && data.BulletImage.DataLength > 0 && fontSize > 0)
             {
                 fontSize = AdjustFontSize(fontSize, data.SizeFactor);
                 using (ImageStorage imgStorage = UtilImage.CreateImageStorageFromBinary(data.BulletImage.ImageData))
@@ -178,7 +178,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            if (data != null && data.BulletType == BulletType.btPicture && data.BulletImage != null && data.BulletImage.DataLength > 0 && fontSize > 0)
+            if (data != null && data.BulletType == BulletType.Image && data.BulletImage != null && data.BulletImage.DataLength > 0 && fontSize > 0)
             {
                 fontSize = AdjustFontSize(fontSize, data.SizeFactor);
                 // Picture bullets are square, one adjusted font size on each side.
@@ -239,7 +239,7 @@ namespace valsaVia.Render
             {
                 default:
                     break;
-                case BulletType.btNormal:
+                case BulletType.Symbol:
                     using (Font font = ConstructSymbolFont(data, fontSize))
                     {
                         string strSymbol = data.SymbolString;
@@ -247,7 +247,7 @@ namespace valsaVia.Render
                         UtilDrawing.DrawString(g, strSymbol, pt, preferredColor, font);
                     }
                     break;
-                case BulletType.btPicture:
+                case BulletType.Image:
                     DrawBulletImageAt(g, pt.X, pt.Y, data, fontSize, resManager);
                     break;
 

@@ -87,7 +87,7 @@ namespace valsaVia.Render
                         lineDeg = UtilGraphic.CalcLineAngle(pt0, pt1);
                     }
 
-                    UtilGraphic.ConstructPerpendicularPoints(pt, lineDeg, heightHalf, heightHalf, ref ptTop, ref ptBottom);
+                    UtilGraphic.ConstructPerpendicularPoints(pt, lineDeg, heightHalf, heightHalf, out ptTop, out ptBottom);
                     g.DrawLine(pen, ptTop, ptBottom);
 
                     idx1++;

@@ -328,15 +328,15 @@ namespace valsaVia.Render
             // 根据Shape更新特殊的属性
             switch (shape.Type)
             {
-                case GraphicsType.LinearDimension:
+                case ShapeType.LinearDimension:
                     // The casts assume the settings objects are these concrete types; a different
                     // type throws InvalidCastException.
                     UpdateLinearDimensionWithDefaultSettings((ShapeLinearDimension)shape, (ExtendedLinearDimensionSettings)settings.DefaultLinearDimensionSettings);
                     break;
-                case GraphicsType.LeaderLine:
+                case ShapeType.LeaderLine:
                     ShapeDataSettingsHelper.ConfigShapeLeaderLine((ShapeLeaderLine)shape, (LeaderLineSettings)settings.DefaultLeaderLineSettings);
                     break;
-                case GraphicsType.JaggedRectangle:
+                case ShapeType.JaggedRect:
                     UpdateJaggedRectangleWithDefaultSettings((ShapeJaggedRectangle)shape, (JaggedRectData)settings.DefaultJaggedRectSettings);
                     break;
                 default:
@@ -358,13 +358,13 @@ namespace valsaVia.Render
             // 根据Shape收集特殊属性
             switch (shape.Type)
             {
-                case GraphicsType.LinearDimension:
+                case ShapeType.LinearDimension:
                     CollectSettingsFromLinearDimension((ExtendedLinearDimensionSettings)settings.DefaultLinearDimensionSettings, (ShapeLinearDimension)shape);
                     break;
-                case GraphicsType.LeaderLine:
+                case ShapeType.LeaderLine:
                     CollectSettingsFromLeaderLine((LeaderLineSettings)settings.DefaultLeaderLineSettings, (ShapeLeaderLine)shape);
                     break;
-                case GraphicsType.JaggedRectangle:
+                case ShapeType.JaggedRect:
                     CollectSettingsFromJaggedRectangle((JaggedRectData)settings.DefaultJaggedRectSettings, (ShapeJaggedRectangle)shape);
                     break;
                 default:
@@ -457,7 +457,7 @@ namespace valsaVia.Render
         // 检查并且自动调整TextShape的大小
         public static void CheckSimpleShapeAutoSizeForText(IShape shape)
         {
-            if (shape == null || shape.Type != GraphicsType.Text)
+            if (shape == null || shape.Type != ShapeType.Text)
             {
                 return;
             }
@@ -476,7 +476,7 @@ namespace valsaVia.Render
         // 检查并且自动调整TextShape的大小
         public static void CheckSimpleShapeAutoSizeForText(Graphics g, IShape shape)
         {
-            if (shape == null || shape.Type != GraphicsType.Text)
+            if (shape == null || shape.Type != ShapeType.Text)
             {
                 return;
             }

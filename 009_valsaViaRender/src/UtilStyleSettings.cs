@@ -73,7 +73,7 @@ namespace valsaVia.Render {
             // basic shape fill
             SimpleColor filColor = newSettings.FillSettings.Color;
             switch (newSettings.FillSettings.FillType) {
-                case FillType.Solid: {
+                case FillType.Color: {
                         // Passing the fill's own alpha before it is overwritten keeps a
                         // half-transparent fill half as visible in the shadow; the copy inside the
                         // helper replaces everything else.
@@ -82,13 +82,13 @@ namespace valsaVia.Render {
                     break;
                 case FillType.Gradient: {
                         // NOTE: We convert these to solid and copy the color
-                        newSettings.FillSettings.FillType = FillType.Solid;
+                        newSettings.FillSettings.FillType = FillType.Color;
                         filColor.CopyFrom(newSettings.EffectSettings.ShadowSettings.Color); // color is already adjusted alpha.
                     }
                     break;
-                case FillType.Embedded: {
+                case FillType.Image: {
                         // NOTE: We usually convert these to solid and copy the color
-                        newSettings.FillSettings.FillType = FillType.Solid;
+                        newSettings.FillSettings.FillType = FillType.Color;
                         // Both branches copy the shadow color; only the alpha differs, set by
                         // whether any image bytes are present.
                         if (HasImageData(newSettings.FillSettings.EmbeddedImage)) {
@@ -101,7 +101,7 @@ namespace valsaVia.Render {
                         }
                     }
                     break;
-                case FillType.PatternRegular: {
+                case FillType.CurrentImage: {
                         // NOTE: We copy the color, as this does not present an issue
                         filColor.CopyFrom(newSettings.EffectSettings.ShadowSettings.Color);
                         // Pattern fills get a transparent shadow fill; only the outline of such a
@@ -109,7 +109,7 @@ namespace valsaVia.Render {
                         filColor.Alpha = 0;
                     }
                     break;
-                case FillType.NoFill: {
+                case FillType.None: {
                         // No fill, so keep it transparent
                         filColor.CopyFrom(newSettings.EffectSettings.ShadowSettings.Color);
                         filColor.Alpha = 0;
@@ -186,7 +186,7 @@ namespace valsaVia.Render {
             ConstructAlphaColor(newSettings.TextEffect.TextOutline.Color);
 
             // Likewise, the fill
-            newSettings.TextEffect.TextFill.FillType = FillType.Solid;
+            newSettings.TextEffect.TextFill.FillType = FillType.Color;
             ConstructAlphaColor(newSettings.TextEffect.TextFill.Color );
 
             return newSettings;
@@ -223,7 +223,7 @@ namespace valsaVia.Render {
             ConstructAlphaColor(newSettings.TextEffect.TextOutline.Color);
 
             // Likewise, the fill
-            newSettings.TextEffect.TextFill.FillType = FillType.Solid;
+            newSettings.TextEffect.TextFill.FillType = FillType.Color;
             ConstructAlphaColor(newSettings.TextEffect.TextFill.Color);
 
             return newSettings;
@@ -335,7 +335,7 @@ namespace valsaVia.Render {
                 newSettings.TextEffect.UseTextEffect = true;
                 newSettings.TextEffect.ShadowSettings.CopyFrom(newSettings.EffectSettings.ShadowSettings);
                 // Now, fix the fill parms
-                newSettings.TextEffect.TextFill.FillType = FillType.Solid;
+                newSettings.TextEffect.TextFill.FillType = FillType.Color;
                 newSettings.TextEffect.TextFill.Color.CopyFrom(newSettings.FontSettings.Color);
             }
 
@@ -343,7 +343,7 @@ namespace valsaVia.Render {
                 newSettings.TextEffect.UseTextEffect = true;
                 newSettings.TextEffect.GlowSettings.CopyFrom(newSettings.EffectSettings.GlowSettings);
                 // Now, fix the fill parms
-                newSettings.TextEffect.TextFill.FillType = FillType.Solid;
+                newSettings.TextEffect.TextFill.FillType = FillType.Color;
                 newSettings.TextEffect.TextFill.Color.CopyFrom(newSettings.FontSettings.Color);
             }
 
@@ -435,8 +435,8 @@ namespace valsaVia.Render {
             }
             StyleSettings markerStyleSettings = marker.Shape.StyleSettings;
             markerStyleSettings.LineSettings.Color.SetBaseColor(shadowColor);
-            if (markerStyleSettings.FillSettings.FillType != FillType.NoFill) {
-                markerStyleSettings.FillSettings.FillType = FillType.Solid;
+            if (markerStyleSettings.FillSettings.FillType != FillType.None) {
+                markerStyleSettings.FillSettings.FillType = FillType.Color;
                 markerStyleSettings.FillSettings.Color.SetBaseColor(shadowColor);
             }
         }

@@ -25,7 +25,7 @@ namespace valsaVia.Render
         public ShapeMeasureArea()
             : base()
         {
-            _type = (int)ShapeType.MeasureArea;
+            _type = ShapeType.MeasureArea;
             _scaleInfo = new ImageLengthScaleInfo();
         }
 

@@ -30,7 +30,7 @@ namespace valsaVia.Render
         public ShapeSemiStadium()
             : base()
         {
-            _type = (int)ShapeType.SemiStadium;
+            _type = ShapeType.SemiStadium;
             _direction = DefaultDirection;
         }
 

@@ -30,7 +30,7 @@ namespace valsaVia.Render
         public ShapeStadium()
             : base()
         {
-            _type = (int)ShapeType.Stadium;
+            _type = ShapeType.Stadium;
         }
 
         #endregion Constructors

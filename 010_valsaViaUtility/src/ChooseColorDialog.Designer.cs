@@ -179,7 +179,7 @@ namespace valsaVia.Utility
             // 
             // _sliderRed
             // 
-            this._sliderRed.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderRed.AdjustPointerPosition = 0;
             this._sliderRed.ContentPainter = null;
             this._sliderRed.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderRed, "_sliderRed" );
@@ -193,7 +193,7 @@ namespace valsaVia.Utility
             // 
             // _sliderBlue
             // 
-            this._sliderBlue.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderBlue.AdjustPointerPosition = 0;
             this._sliderBlue.ContentPainter = null;
             this._sliderBlue.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderBlue, "_sliderBlue" );
@@ -207,7 +207,7 @@ namespace valsaVia.Utility
             // 
             // _sliderGreen
             // 
-            this._sliderGreen.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderGreen.AdjustPointerPosition = 0;
             this._sliderGreen.ContentPainter = null;
             this._sliderGreen.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderGreen, "_sliderGreen" );
@@ -235,7 +235,7 @@ namespace valsaVia.Utility
             // 
             // _sliderHue
             // 
-            this._sliderHue.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderHue.AdjustPointerPosition = 0;
             this._sliderHue.ContentPainter = null;
             this._sliderHue.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderHue, "_sliderHue" );
@@ -275,7 +275,7 @@ namespace valsaVia.Utility
             // 
             // _sliderValue
             // 
-            this._sliderValue.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderValue.AdjustPointerPosition = 0;
             this._sliderValue.ContentPainter = null;
             this._sliderValue.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderValue, "_sliderValue" );
@@ -311,7 +311,7 @@ namespace valsaVia.Utility
             // 
             // _sliderSaturation
             // 
-            this._sliderSaturation.AdjustPointerPosition = valsaVia.Utility.eAdjustPointerPosition.None;
+            this._sliderSaturation.AdjustPointerPosition = 0;
             this._sliderSaturation.ContentPainter = null;
             this._sliderSaturation.Cursor = System.Windows.Forms.Cursors.Arrow;
             resources.ApplyResources( this._sliderSaturation, "_sliderSaturation" );

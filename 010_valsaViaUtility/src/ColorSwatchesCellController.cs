@@ -396,7 +396,7 @@ namespace valsaVia.Utility
 
             // 1. 统计每个组占据的行数
             int rows = 0;
-            foreach (var item in _data)
+            foreach (var item in _data.SwatchGroups)
             {
                 int cnt = item.Count;
                 // Ceiling division: 17 swatches over 8 columns take (17+7)/8 = 3 rows. An empty

@@ -50,7 +50,7 @@ namespace valsaVia.Utility
             if (bmp != null && needArbitraryRotation)
             {
                 //further process the rotation
-                Color crBG = settings.CanvasSettings.BackColor.ToDotNetColor();
+                Color crBG = SimpleColor.ToDotNetColor(settings.CanvasSettings.BackColor);
                 newBmp = UtilImageRotation.RotateImageInArbitraryRotation(bmp, settings.ActualRotation, crBG);
 
                 // The intermediate bitmap is disposed only when a rotated bitmap replaces it.
@@ -199,7 +199,7 @@ namespace valsaVia.Utility
             //replace colors
             UtilImageReplaceColors.ReplaceColors(vPixels, settings.ColorReplacementSettings);
 
-            Color crBG = settings.CanvasSettings.BackColor.ToDotNetColor();
+            Color crBG = SimpleColor.ToDotNetColor(settings.CanvasSettings.BackColor);
             
             //rotation
             RotateImage(vPixels, ref width, ref height, settings.ActualRotation, out needArbitraryRotation);

@@ -9,16 +9,16 @@ namespace valsaVia.Utility
 
         /// <summary>
         /// Zoom of 3 or more gives High, 0.3 or less gives Low, and anything between gives
-        /// Standard. Zero or negative zoom also gives Standard.
+        /// Mid. Zero or negative zoom also gives Mid.
         /// </summary>
         public static ResolutionLevel DetermineResolution(double zoomFactor)
         {
             if (0.0d >= zoomFactor)
             {
-                return ResolutionLevel.Standard;
+                return ResolutionLevel.Mid;
             }
 
-            ResolutionLevel targetLevel = ResolutionLevel.Standard;
+            ResolutionLevel targetLevel = ResolutionLevel.Mid;
 
             if (zoomFactor >= ZoomFactorMax) //zoom in 3 times
             {
@@ -30,7 +30,7 @@ namespace valsaVia.Utility
             }
             else //standard
             {
-                targetLevel = ResolutionLevel.Standard;
+                targetLevel = ResolutionLevel.Mid;
             }
 
             return targetLevel;
@@ -39,7 +39,7 @@ namespace valsaVia.Utility
 
         public static ResolutionLevel DetermineResolution(IImageSpaceConverter imageSpaceConverter)
         {
-            // A null converter counts as zoom 1, which gives Standard.
+            // A null converter counts as zoom 1, which gives Mid.
             var zoomFactor = imageSpaceConverter == null ? 1.0d : imageSpaceConverter.ZoomFactor;
 
             return DetermineResolution(zoomFactor);

@@ -281,7 +281,7 @@ namespace valsaVia.Utility
             int oldValue = _indexCurrentItem;
             // Only an OK result takes the picker's selection; any other result keeps the previous
             // value and reports it as unchanged.
-            if (e.DialogResult == DialogResult.OK)
+            if (e.Result == DialogResult.OK)
             {
                 _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
                 _indexTransientItem = _indexCurrentItem;

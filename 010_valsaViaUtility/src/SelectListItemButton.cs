@@ -310,7 +310,7 @@ namespace valsaVia.Utility
             // Taken before any change so the event reports whether this close changed the choice.
             int indexOriginal = _indexCurrentItem;
             // Only OK takes the picker's index; any other result keeps the previous choice.
-            if (e.DialogResult == DialogResult.OK)
+            if (e.Result == DialogResult.OK)
             {
                 _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
                 _indexTransientItem = _indexCurrentItem;

@@ -73,7 +73,7 @@ namespace valsaVia.Utility
                     strExt = ".tif";
                     break;
 
-                case Interface.ImageType.PROJECT:
+                case Interface.ImageType.IPDX:
                     strExt = ".ipdx";
                     break;
             }

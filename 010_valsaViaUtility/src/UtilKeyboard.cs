@@ -156,14 +156,14 @@ namespace valsaVia.Utility
 		#region Key state-Get/Set
 		public static bool IsKeyDown(Keys key)
 		{
-			// Tests bit 0 of GetKeyState, which is the bit tested here for "down".
-			return ((NativeProxy.GetKeyState((int)key) & 1) == 1);
+			// The high-order bit of GetKeyState is set while the key is down.
+			return ((NativeProxy.GetKeyState((int)key) & NativeProxy.KeyDownBit) != 0);
 		}
 
 		public static bool IsKeyToggled(Keys key)
 		{
-			// Tests bit 1 of GetKeyState, a different bit from IsKeyDown.
-			return ((NativeProxy.GetKeyState((int)key) & 2) == 2);
+			// The low-order bit of GetKeyState is set while the key is toggled on.
+			return ((NativeProxy.GetKeyState((int)key) & NativeProxy.KeyToggledBit) == NativeProxy.KeyToggledBit);
 		}
 		#endregion
 

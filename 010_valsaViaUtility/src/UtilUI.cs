@@ -370,7 +370,7 @@ namespace valsaVia.Utility
 
         public static void Scroll(VScrollBar vBar, VerticalScrollDirection direction, int viewHeight)
         {
-            int delta = direction == VerticalScrollDirection.VerticalScrollUp ? -vBar.LargeChange : vBar.LargeChange;
+            int delta = direction == VerticalScrollDirection.Up ? -vBar.LargeChange : vBar.LargeChange;
 
             UtilUI.Scroll(vBar, delta, viewHeight);
         }

@@ -81,17 +81,17 @@ namespace valsaVia.Utility
             }
             else if (DoubleValueIdentical(rotation, 90))
             {
-                return RotationType.Rotate90;
+                return RotationType.Deg90;
             }
             else if (DoubleValueIdentical(rotation, 180))
             {
-                return RotationType.Rotate180;
+                return RotationType.Deg180;
             }
             else if (DoubleValueIdentical(rotation, 270))
             {
-                return RotationType.Rotate270;
+                return RotationType.Deg270;
             }
-            return RotationType.Others;
+            return RotationType.Arbitrary;
         }
 
         /// <summary>

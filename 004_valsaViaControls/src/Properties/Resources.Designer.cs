@@ -1453,5 +1453,499 @@ namespace valsaVia.Controls.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+    
+        
+        internal static System.Drawing.Bitmap Bezier {
+            get {
+                object obj = ResourceManager.GetObject("Bezier", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowDown {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowDown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowLeft {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowLeft", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowLeftRight {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowLeftRight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowRight {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowRight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowUp {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowUp", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap BlockArrowUpDown {
+            get {
+                object obj = ResourceManager.GetObject("BlockArrowUpDown", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine2 {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine2_NoBorder {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine2_NoBorder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine_HBar {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine_HBar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine_NoBorder {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine_NoBorder", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutLine_VBar {
+            get {
+                object obj = ResourceManager.GetObject("CalloutLine_VBar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutOval {
+            get {
+                object obj = ResourceManager.GetObject("CalloutOval", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutOvalCurve {
+            get {
+                object obj = ResourceManager.GetObject("CalloutOvalCurve", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutOvalLine2 {
+            get {
+                object obj = ResourceManager.GetObject("CalloutOvalLine2", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CalloutRect {
+            get {
+                object obj = ResourceManager.GetObject("CalloutRect", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CloseHighLight {
+            get {
+                object obj = ResourceManager.GetObject("CloseHighLight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap CloseNormal {
+            get {
+                object obj = ResourceManager.GetObject("CloseNormal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string CustDrawItemPersister_ErrLoadFile {
+            get {
+                return ResourceManager.GetString("CustDrawItemPersister_ErrLoadFile", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Freehand {
+            get {
+                object obj = ResourceManager.GetObject("Freehand", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap OpenArrowLineBoth {
+            get {
+                object obj = ResourceManager.GetObject("OpenArrowLineBoth", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap OpenArrowLineLeft {
+            get {
+                object obj = ResourceManager.GetObject("OpenArrowLineLeft", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap OpenArrowLineRight {
+            get {
+                object obj = ResourceManager.GetObject("OpenArrowLineRight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Pan {
+            get {
+                object obj = ResourceManager.GetObject("Pan", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PenDash {
+            get {
+                object obj = ResourceManager.GetObject("PenDash", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PenDashDot {
+            get {
+                object obj = ResourceManager.GetObject("PenDashDot", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PenDashDotDot {
+            get {
+                object obj = ResourceManager.GetObject("PenDashDotDot", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PenDot {
+            get {
+                object obj = ResourceManager.GetObject("PenDot", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PenSolid {
+            get {
+                object obj = ResourceManager.GetObject("PenSolid", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap PolyTriangle {
+            get {
+                object obj = ResourceManager.GetObject("PolyTriangle", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string PropertyControl_Close {
+            get {
+                return ResourceManager.GetString("PropertyControl_Close", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SolidArrowLineBoth {
+            get {
+                object obj = ResourceManager.GetObject("SolidArrowLineBoth", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SolidArrowLineLeft {
+            get {
+                object obj = ResourceManager.GetObject("SolidArrowLineLeft", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SolidArrowLineRight {
+            get {
+                object obj = ResourceManager.GetObject("SolidArrowLineRight", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SolidLine {
+            get {
+                object obj = ResourceManager.GetObject("SolidLine", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Spline {
+            get {
+                object obj = ResourceManager.GetObject("Spline", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Star10 {
+            get {
+                object obj = ResourceManager.GetObject("Star10", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Star8 {
+            get {
+                object obj = ResourceManager.GetObject("Star8", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string ToolbarManager_BezierCurve {
+            get {
+                return ResourceManager.GetString("ToolbarManager_BezierCurve", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLine {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLine", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLine1BarH {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLine1BarH", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLine1BarV {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLine1BarV", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLine2 {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLine2", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLine2NoBorder {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLine2NoBorder", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutLineNoBorder {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutLineNoBorder", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutOval {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutOval", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutOvalCurve {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutOvalCurve", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutOvalLine2 {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutOvalLine2", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_CalloutRect {
+            get {
+                return ResourceManager.GetString("ToolbarManager_CalloutRect", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Diamond {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Diamond", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_DimensionLine {
+            get {
+                return ResourceManager.GetString("ToolbarManager_DimensionLine", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_DownArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_DownArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Freehand {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Freehand", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Hexagon {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Hexagon", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Image {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Image", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_LeftArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_LeftArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_LeftRightArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_LeftRightArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Line {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Line", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Octagon {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Octagon", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Oval {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Oval", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Pan {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Pan", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Pentagon {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Pentagon", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Polygon {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Polygon", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Rectangle {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Rectangle", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_RightArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_RightArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_RoundRect {
+            get {
+                return ResourceManager.GetString("ToolbarManager_RoundRect", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Select {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Select", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_SplineCurve {
+            get {
+                return ResourceManager.GetString("ToolbarManager_SplineCurve", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Star10 {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Star10", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Star8 {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Star8", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Text {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Text", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_Triangle {
+            get {
+                return ResourceManager.GetString("ToolbarManager_Triangle", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_UpArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_UpArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_UpDownArrow {
+            get {
+                return ResourceManager.GetString("ToolbarManager_UpDownArrow", resourceCulture);
+            }
+        }
+        
+        internal static string ToolbarManager_ZoomIn {
+            get {
+                return ResourceManager.GetString("ToolbarManager_ZoomIn", resourceCulture);
+            }
+        }
     }
 }

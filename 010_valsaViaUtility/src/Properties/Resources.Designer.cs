@@ -375,6 +375,24 @@ namespace valsaVia.Utility.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Include first paragraph.
+        /// </summary>
+        internal static string FirstLineIndentButton_IncludeFirstParagraph {
+            get {
+                return ResourceManager.GetString("FirstLineIndentButton_IncludeFirstParagraph", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First line indent:.
+        /// </summary>
+        internal static string FirstLineIndentButton_Indent {
+            get {
+                return ResourceManager.GetString("FirstLineIndentButton_Indent", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string.
         /// </summary>
         internal static string SelectColorButton_NoColor {

@@ -1,0 +1,55 @@
+namespace valsaVia.Domain
+{
+    /// <summary>
+    /// Identifies the items of the image context menu (DialogResources keys its menu items by it).
+    /// </summary>
+    public enum ContextMenuItemID
+    {
+        EditAddAsWatermark,
+        EditAddToToolbox,
+        EditAlign,
+        EditAlignBottom,
+        EditAlignCenter,
+        EditAlignLeft,
+        EditAlignMiddle,
+        EditAlignRight,
+        EditAlignTop,
+        EditCancel,
+        EditCentralize,
+        EditCentralizeHorizontal,
+        EditCentralizeVertical,
+        EditFillWithCurImage,
+        EditFinish,
+        EditGroup,
+        EditGrouping,
+        EditLock,
+        EditLockAll,
+        EditMeasureShape,
+        EditMoveBackward,
+        EditMoveForward,
+        EditMoveToBack,
+        EditMoveToFront,
+        EditOrder,
+        EditProperties,
+        EditSaveAsPicture,
+        EditSaveProperties,
+        EditSizing,
+        EditSizingSameHeight,
+        EditSizingSameSize,
+        EditSizingSameWidth,
+        EditSpacing,
+        EditSpacingHorizontalEqualSpace,
+        EditSpacingNoHorizontalSpace,
+        EditSpacingNoVerticalSpace,
+        EditSpacingVerticalEqualSpace,
+        EditUngroup,
+        EditUnlock,
+        EditXFlip,
+        EditXYFlip,
+        EditYFlip,
+        ViewGrids,
+        ViewGuideLines,
+        ViewImageVisible,
+        ViewShapesVisible
+    }
+}

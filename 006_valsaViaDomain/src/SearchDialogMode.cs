@@ -1,0 +1,11 @@
+namespace valsaVia.Domain
+{
+    /// <summary>
+    /// Whether the text dialog searches or replaces.
+    /// </summary>
+    public enum SearchDialogMode
+    {
+        Search,
+        Replace
+    }
+}

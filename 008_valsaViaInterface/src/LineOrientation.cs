@@ -1,0 +1,16 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Values of LineOrientation; the first member (0) is the default. Members that several callers name differently share one value.
+    /// </summary>
+    public enum LineOrientation
+    {
+        None,
+        NONE = None,
+        Horizontal,
+        HORIZONTAL = Horizontal,
+        Horizon = Horizontal,
+        Vertical,
+        VERTICAL = Vertical,
+    }
+}

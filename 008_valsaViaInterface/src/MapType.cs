@@ -1,0 +1,10 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Values of MapType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// </summary>
+    public enum MapType
+    {
+        RoadMap,
+    }
+}

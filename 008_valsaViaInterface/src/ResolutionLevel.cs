@@ -1,0 +1,15 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Values of ResolutionLevel; the first member (0) is the default. Members that several callers name differently share one value.
+    /// </summary>
+    public enum ResolutionLevel
+    {
+        Low,
+        Mid,
+        Medium = Mid,
+        Middle = Mid,
+        Standard = Mid,
+        High,
+    }
+}

@@ -1,0 +1,15 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Values of ScaleLineStyle; the first member (0) is the default. Members that several callers name differently share one value.
+    /// </summary>
+    public enum ScaleLineStyle
+    {
+        Solid,
+        Mid = Solid,
+        TopLine,
+        Up = TopLine,
+        BottomLine,
+        Down = BottomLine,
+    }
+}

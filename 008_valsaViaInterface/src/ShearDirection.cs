@@ -1,0 +1,13 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// Values of ShearDirection; the first member (0) is the default. Members that several callers name differently share one value.
+    /// </summary>
+    public enum ShearDirection
+    {
+        TopShiftToRight,
+        Right = TopShiftToRight,
+        TopShiftToLeft,
+        Left = TopShiftToLeft,
+    }
+}

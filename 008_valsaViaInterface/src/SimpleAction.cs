@@ -1,0 +1,7 @@
+namespace valsaVia.Interface
+{
+    /// <summary>
+    /// A command's action; returns whether it was carried out.
+    /// </summary>
+    public delegate bool SimpleAction();
+}

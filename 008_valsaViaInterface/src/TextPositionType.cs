@@ -1,0 +1,35 @@
+namespace valsaVia.Interface
+{
+    public enum TextPositionType
+    {
+        Above,
+        Angular,
+        ArcEnd,
+        ArcInside,
+        ArcOutside,
+        ArcStart,
+        AtEnd,
+        AtMiddle,
+        AtStart,
+        Auto,
+        Automatic,
+        Below,
+        Bottom,
+        Center,
+        CenterVertical,
+        DownCenter,
+        InnerArc,
+        InnerEnd,
+        Left,
+        LeftLower,
+        LeftUpper,
+        OutLeft,
+        OutRight,
+        OutTop,
+        Right,
+        RightLower,
+        RightUpper,
+        Top,
+        UpCenter,
+    }
+}

@@ -1,0 +1,14 @@
+namespace valsaVia.Utility
+{
+    /// <summary>
+    /// Where a point lies against a directed line, as UtilGraphic.DeterminePointOnLineSide reports
+    /// it: Beginning for a degenerate line, On for a point on it, else Left or Right.
+    /// </summary>
+    public enum PointLinePosition
+    {
+        Beginning = 0,
+        On,
+        Left,
+        Right,
+    }
+}

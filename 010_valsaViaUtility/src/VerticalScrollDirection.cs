@@ -1,0 +1,8 @@
+namespace valsaVia.Utility
+{
+    public enum VerticalScrollDirection
+    {
+        Up = 0,
+        Down,
+    }
+}

@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Xml;
+using valsaVia.Interface;
+using valsaVia.Render;
+using valsaVia.Utility;
+using Xunit;
+
+namespace valsaVia.Tests.Render
+{
+    /// <summary>
+    /// Shapes are drawn onto the image, hit-tested by the editor and saved into the document.
+    /// </summary>
+    public class RenderShapeTests
+    {
+        private static ShapeRectangle RedRectangle(RectangleF r)
+        {
+            ShapeRectangle shape = new ShapeRectangle();
+            shape.SetData(r);
+            shape.StyleSettings.FillSettings.FillType = FillType.Color;
+            shape.StyleSettings.FillSettings.Color = SimpleColor.FromDotNetColor(Color.Red);
+            return shape;
+        }
+
+        [Fact]
+        public void DrawnRectangleFillsOnlyItsArea()
+        {
+            using (Bitmap bmp = new Bitmap(100, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    RedRectangle(new RectangleF(20, 20, 40, 40)).Draw(g, new ImageSpaceConverter(100, 100));
+                }
+                Color inside = bmp.GetPixel(40, 40);
+                Assert.True(inside.R > 200 && inside.G < 60 && inside.B < 60, "inside: " + inside);
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(80, 80).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void DrawnOvalLeavesBoxCornersUntouched()
+        {
+            ShapeOval oval = new ShapeOval();
+            oval.SetData(new RectangleF(10, 10, 80, 80));
+            oval.StyleSettings.FillSettings.FillType = FillType.Color;
+            oval.StyleSettings.FillSettings.Color = SimpleColor.FromDotNetColor(Color.Blue);
+            using (Bitmap bmp = new Bitmap(100, 100))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    oval.Draw(g, new ImageSpaceConverter(100, 100));
+                }
+                Assert.True(bmp.GetPixel(50, 50).B > 200);
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(14, 14).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void HitTestFindsShapeAtItsPointAndNotBeside()
+        {
+            ShapeOval oval = new ShapeOval();
+            oval.SetData(new RectangleF(10, 10, 80, 40));
+            RectangleF r = oval.Extent;
+            Assert.True(HitTester.HitTestOval(r, new PointF(50, 30), 2));
+            Assert.False(HitTester.HitTestOval(r, new PointF(12, 12), 2));
+            Assert.True(HitTester.HitTestRectangle(r, new PointF(12, 12), 2));
+            Assert.False(HitTester.HitTestRectangle(r, new PointF(95, 30), 2));
+
+            List<PointF> triangle = new List<PointF> { new PointF(0, 0), new PointF(100, 0), new PointF(0, 100) };
+            Assert.True(HitTester.HitTestPolygon(triangle, new PointF(20, 20), 1));
+            Assert.False(HitTester.HitTestPolygon(triangle, new PointF(80, 80), 1));
+            Assert.True(HitTester.HitTestLine(new PointF(0, 0), new PointF(100, 100), new PointF(51, 50), 2));
+            Assert.False(HitTester.HitTestLine(new PointF(0, 0), new PointF(100, 100), new PointF(60, 40), 2));
+        }
+
+        [Fact]
+        public void PersistedRectangleReadsBackWithTypeBoundsAndSettings()
+        {
+            ShapeRectangle saved = RedRectangle(new RectangleF(12.5f, 20, 64, 33));
+            saved.Rotation = 30;
+            saved.StyleSettings.LineSettings.Thickness = 3;
+
+            XmlDocument doc = new XmlDocument();
+            XmlNode node = doc.CreateElement("Shape");
+            doc.AppendChild(node);
+            ShapePersister.SaveShape(node, saved);
+
+            IShape read = ShapePersister.ReadShape(node);
+            Assert.IsType<ShapeRectangle>(read);
+            Assert.Equal(saved.Type, read.Type);
+            Assert.Equal(saved.Extent, read.Extent);
+            Assert.Equal(30, read.Rotation, 3);
+            Assert.Equal(FillType.Color, read.StyleSettings.FillSettings.FillType);
+            Assert.Equal(Color.Red.ToArgb(), SimpleColor.ToDotNetColor(read.StyleSettings.FillSettings.Color).ToArgb());
+            Assert.Equal(3, read.StyleSettings.LineSettings.Thickness, 3);
+        }
+
+        [Fact]
+        public void PersistedPolygonKeepsItsPoints()
+        {
+            ShapePolygon saved = new ShapePolygon();
+            saved.Points = new List<PointF> { new PointF(1, 2), new PointF(30, 4), new PointF(15, 40) };
+
+            XmlDocument doc = new XmlDocument();
+            XmlNode node = doc.CreateElement("Shape");
+            doc.AppendChild(node);
+            ShapePersister.SaveShape(node, saved);
+
+            ShapePolygon read = Assert.IsType<ShapePolygon>(ShapePersister.ReadShape(node));
+            Assert.Equal(saved.Points, read.Points);
+            Assert.Equal(saved.Extent, read.Extent);
+        }
+
+        [Fact]
+        public void CardinalSplinePassesThroughItsPointsAndMapsThem()
+        {
+            List<PointF> pts = new List<PointF> { new PointF(0, 0), new PointF(50, 40), new PointF(100, 0) };
+            Dictionary<int, int> mappings;
+            List<PointF> curve = new CardinalSpline().CalcLineInterPoints(pts, out mappings);
+            Assert.Equal(3, mappings.Count);
+            for (int i = 0; i < pts.Count; i++)
+            {
+                Assert.Equal(pts[i], curve[mappings[i]]);
+            }
+            Assert.True(curve.Count > pts.Count);
+        }
+    }
+}
