@@ -92,7 +92,8 @@ namespace valsaVia.ImageViewer
             {
                 return true;
             }
-            return zoomFactor >= Constants.MinZoomInFactor && zoomFactor <= Constants.MaxZoomInFactor;
+            // compared as float, the type of the factor, so that 0.01f itself counts as valid
+            return zoomFactor >= (float)Constants.MinZoomInFactor && zoomFactor <= (float)Constants.MaxZoomInFactor;
         }
 
         /// <summary>

@@ -400,7 +400,7 @@ namespace valsaVia.Document
             List<IShape> shapes = new List<IShape>();
             foreach (IShape shape in this)
             {
-                if (shape.Type == shapeType)
+                if ((int)shape.Type == shapeType)
                 {
                     shapes.Add(shape);
                 }
@@ -412,7 +412,7 @@ namespace valsaVia.Document
         {
             foreach (IShape shape in this)
             {
-                if (shape.Type == shapeType)
+                if ((int)shape.Type == shapeType)
                 {
                     return true;
                 }

@@ -48,6 +48,12 @@ namespace valsaVia.Domain {
         private GridOverlay _defaultGridOverlay = new GridOverlay();
         private TextLists _textLists = new TextLists();
         private ColorReplacementSettings _colorReplacementSettings = new ColorReplacementSettings();
+        private string _updatesServer = DefaultUpdatesServer;
+
+        /// <summary>
+        /// Address the updates are looked up at unless the settings name another server.
+        /// </summary>
+        public const string DefaultUpdatesServer = "http://downloads.example";
         public AppSettings() {
             LeaderLineSettings leaderLineSettings = new LeaderLineSettings();
             ExtendedLinearDimensionSettings extendedLinearDimensionSettings = new ExtendedLinearDimensionSettings();
@@ -272,6 +278,15 @@ namespace valsaVia.Domain {
         }
 
         /// <summary>
+        /// 软件更新服务器地址 (the list of releases is SoftwareUpdates.xml there, the downloads
+        /// are in its "download" folder).
+        /// </summary>
+        public string UpdatesServer {
+            get { return _updatesServer; }
+            set { _updatesServer = string.IsNullOrWhiteSpace(value) ? DefaultUpdatesServer : value.Trim(); }
+        }
+
+        /// <summary>
         /// 记录不再出现的对话框
         /// </summary>
         public StringItemList KnowAboutDialogs {
@@ -457,6 +472,7 @@ namespace valsaVia.Domain {
                 // defaults.
                 InitPreferredShadow();
                 _colorReplacementSettings.Reset();
+                _updatesServer = DefaultUpdatesServer;
             }
         }
     }

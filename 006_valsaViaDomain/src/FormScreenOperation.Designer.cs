@@ -52,7 +52,7 @@ namespace valsaVia.Domain
             this._pnlMeasureDistance = new System.Windows.Forms.Panel();
             this._ucMeasureDistancePanel = new UCMeasureDistancePanel();
             this._pnlProtractor = new System.Windows.Forms.Panel();
-            this._ucProtractorPanel = new valsaVia.Controls.UCProtractorPanel();
+            this._ucProtractorPanel = new UCProtractorPanel();
             this._ucImageMagnifier = new valsaVia.Controls.UCImageMagnifier();
             this._pnlColorPicker.SuspendLayout();
             this._pnlMeasureDistance.SuspendLayout();

@@ -1,14 +1,10 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using valsaVia.Interface;
-using valsaVia.Utility;
-
 namespace valsaVia.Domain
 {
+    /// <summary>
+    /// Tells whether a category of custom tool items of that name exists.
+    /// </summary>
     public interface ICustomToolItemSearcher
     {
+        bool ContainsCategory(string name);
     }
 }

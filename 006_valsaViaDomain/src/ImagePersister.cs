@@ -1,14 +1,119 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
+using valsaVia.Document;
 using valsaVia.Interface;
 using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
-    public class ImagePersister
+    /// <summary>
+    /// Chooses, reads and writes image files: ordinary images and valsaVia files (which carry
+    /// their image and shape data). A loaded bitmap keeps the stream it was read from, as the
+    /// picture box needs it for the image's metadata.
+    /// </summary>
+    internal class ImagePersister
     {
+        private readonly OpenFileDialog _openFileDialog;
+        private readonly SaveFileDialog _saveFileDialog;
+        private readonly IProgressUpdater _progressUpdater;
+
+        public ImagePersister(OpenFileDialog openFileDialog, SaveFileDialog saveFileDialog, IProgressUpdater progressUpdater)
+        {
+            _openFileDialog = openFileDialog;
+            _saveFileDialog = saveFileDialog;
+            _progressUpdater = progressUpdater;
+        }
+
+        private static IFileService FileService
+        {
+            get { return SystemEnv.GetInstance().FileService; }
+        }
+
+        /// <summary>
+        /// The image chosen in the open dialog (valsaVia files allowed); empty when cancelled.
+        /// </summary>
+        public string ChooseImageFileToOpen()
+        {
+            string file = FileService.ChooseOpenImageFile(true);
+            return file ?? string.Empty;
+        }
+
+        /// <summary>
+        /// Reads an ordinary image; the bitmap and its stream belong to the caller.
+        /// </summary>
+        public bool LoadImage(string file, out Bitmap bmp, out Stream stream)
+        {
+            bmp = null;
+            stream = null;
+            if (!File.Exists(file))
+            {
+                throw new FileNotFoundException(string.Format(Properties.Resources.ImagePersister_ErrFileNotExists, file), file);
+            }
+            if (_progressUpdater != null)
+            {
+                _progressUpdater.ShowStatus(file);
+            }
+            stream = new MemoryStream(File.ReadAllBytes(file));
+            bmp = new Bitmap(stream);
+            return true;
+        }
+
+        /// <summary>
+        /// Reads an ordinary image or a valsaVia file; for the latter the file info and the XML of
+        /// its shape data come back too (null for an ordinary image).
+        /// </summary>
+        public bool LoadImage(string file, out Bitmap bmp, out Stream stream, out IPDXFileInfo ipdxFileInfo,
+            out XmlDocument xmlMetaData)
+        {
+            ipdxFileInfo = null;
+            xmlMetaData = null;
+            if (UtilImageType.GetImageTypeByFile(file) == ImageType.IPDX)
+            {
+                if (!File.Exists(file))
+                {
+                    throw new FileNotFoundException(string.Format(Properties.Resources.ImagePersister_ErrFileNotExists, file), file);
+                }
+                IPDXPersister.Load(file, out bmp, out stream, out ipdxFileInfo, out xmlMetaData);
+                return bmp != null;
+            }
+            return LoadImage(file, out bmp, out stream);
+        }
+
+        /// <summary>
+        /// Lets the user choose where to save the image (starting from the given file) and writes
+        /// it there; a valsaVia file is written by the caller with its shape data. False when
+        /// cancelled.
+        /// </summary>
+        public bool SaveImage(Image img, ref string file)
+        {
+            string chosen = FileService.ChooseSaveImageFile(file, true);
+            if (string.IsNullOrEmpty(chosen))
+            {
+                return false;
+            }
+            file = chosen;
+            if (UtilImageType.GetImageTypeByFile(chosen) != ImageType.IPDX)
+            {
+                Bitmap bmp = img as Bitmap ?? new Bitmap(img);
+                try
+                {
+                    if (!UtilAppImage.ExportImageToFile(bmp, chosen))
+                    {
+                        return false;
+                    }
+                }
+                finally
+                {
+                    if (bmp != img)
+                    {
+                        bmp.Dispose();
+                    }
+                }
+            }
+            return true;
+        }
     }
 }

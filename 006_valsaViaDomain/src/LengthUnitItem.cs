@@ -1,14 +1,19 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
-    public class LengthUnitItem
+    /// <summary>
+    /// A length unit as the unit settings page lists it: the unit with the flag of the default
+    /// unit.
+    /// </summary>
+    public class LengthUnitItem : LengthUnit
     {
+        private bool _isDefault;
+
+        public bool IsDefault
+        {
+            get { return _isDefault; }
+            set { _isDefault = value; }
+        }
     }
 }

@@ -1,14 +1,22 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
-    public class MarkerStyleCollection
+    /// <summary>
+    /// The marker styles of the program.
+    /// </summary>
+    public class MarkerStyleCollection : GalleryItemCollection<MarkerStyleGalleryItem>, IMarkerStyleCollection
     {
+        protected override MarkerStyleGalleryItem CopyItem(MarkerStyleGalleryItem item)
+        {
+            MarkerStyleGalleryItem copy = new MarkerStyleGalleryItem();
+            copy.CopyFrom(item);
+            return copy;
+        }
+
+        public void CopyFrom(IMarkerStyleCollection data)
+        {
+            CopyFromItems(data);
+        }
     }
 }

@@ -1,14 +1,17 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
+    /// <summary>
+    /// A source image of a batch job: its folder below the source folder, its name without
+    /// extension and its type.
+    /// </summary>
     public class SourceImageFileInfo
     {
+        public string SubFolder { get; set; }
+
+        public string FileName { get; set; }
+
+        public ImageType ImageType { get; set; }
     }
 }

@@ -1,14 +1,37 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
+    /// <summary>
+    /// Information panel of the screen distance measurer: the length of the measured segment and
+    /// its horizontal and vertical parts, in pixels.
+    /// </summary>
     public class UCMeasureDistancePanel : UserControl
     {
+        private readonly Label _lblValues = new Label();
+        private IBitmapProvider _bmpProvider;
+
+        public UCMeasureDistancePanel()
+        {
+            _lblValues.Location = new Point(6, 6);
+            _lblValues.AutoSize = true;
+            Controls.Add(_lblValues);
+            Size = new Size(200, 64);
+        }
+
+        public void Init(IBitmapProvider bmpProvider)
+        {
+            _bmpProvider = bmpProvider;
+        }
+
+        public void ShowDistance(Point start, Point end)
+        {
+            _lblValues.Text = string.Format("Distance: {0:0.##} px\r\nX: {1} px, Y: {2} px\r\n({3}, {4}) - ({5}, {6})",
+                ScreenDistanceMeasurer.CalcDistance(start, end), Math.Abs(end.X - start.X), Math.Abs(end.Y - start.Y),
+                start.X, start.Y, end.X, end.Y);
+        }
     }
 }

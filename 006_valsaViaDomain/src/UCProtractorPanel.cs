@@ -1,14 +1,34 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
+    /// <summary>
+    /// Information panel of the screen protractor: the measured angle.
+    /// </summary>
     public class UCProtractorPanel : UserControl
     {
+        private readonly Label _lblValues = new Label();
+        private IBitmapProvider _bmpProvider;
+
+        public UCProtractorPanel()
+        {
+            _lblValues.Location = new Point(6, 6);
+            _lblValues.AutoSize = true;
+            Controls.Add(_lblValues);
+            Size = new Size(160, 32);
+        }
+
+        public void Init(IBitmapProvider bmpProvider)
+        {
+            _bmpProvider = bmpProvider;
+        }
+
+        public void ShowAngle(double degrees)
+        {
+            _lblValues.Text = string.Format("Angle: {0:0.##}\u00B0", degrees);
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace valsaVia.Domain
             {
                 String prgTitle = Resources.UpdatesChecker_DownloadTitle;
 
-                String serverName = "http://downloads.example";
+                String serverName = UpdatesServer;
                 String prgStatus = String.Format(Resources.UpdatesChecker_DownloadStatus, fileName, serverName);
 
                 using (ProgressDialog dlg = new ProgressDialog(prgTitle, prgStatus, downloader))
@@ -161,15 +161,23 @@ namespace valsaVia.Domain
             return ret;
         }
 
+        /// <summary>
+        /// The update server of the settings (it can point at this machine).
+        /// </summary>
+        private static String UpdatesServer
+        {
+            get { return AppEnvironment.GetInstance().AppSettings.UpdatesServer; }
+        }
+
         //构造最新的SoftwareUpdates.xml文件的URL地址
         private Uri ConstructUpdateFileUrl()
         {
-            return UtilURL.CombineURL("http://downloads.example", "SoftwareUpdates.xml");
+            return UtilURL.CombineURL(UpdatesServer, "SoftwareUpdates.xml");
         }
 
         private Uri ConstructDownloadFileUrl(String fileName)
         {
-            return UtilURL.CombineURL("http://downloads.example/download", fileName);
+            return UtilURL.CombineURL(UtilURL.CombineURL(UpdatesServer, "download").ToString(), fileName);
         }
     }
 }

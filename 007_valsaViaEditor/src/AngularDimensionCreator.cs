@@ -340,7 +340,7 @@ namespace valsaVia.Editor
 
             // With the under-180 option on, a sweep above 180 is swapped, so for example 270
             // degrees is shown as the other 90-degree side.
-            if (shape.SweepAngle > 180 && ConfigAngularDimension.MeasureAngularDimensionLessThan180)
+            if (shape.SweepAngle > 180 && _editSettings.MeasureAngularDimensionLessThan180)
             {
                 shape.SwapAngle(true);
             }

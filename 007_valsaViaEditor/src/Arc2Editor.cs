@@ -150,7 +150,7 @@ namespace valsaVia.Editor
                     break;
             }
 
-            dataItem = new ShapeDataItem(ShapePropertyType.ArcSpline, newArc2Data);
+            dataItem = new ShapeDataItem(ShapePropertyType.Arc2Data, newArc2Data);
             _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
         }
 

@@ -3,6 +3,7 @@ using valsaVia.Render;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ArrowDirection = valsaVia.Interface.ArrowDirection;
 
 namespace valsaVia.Editor
 {

@@ -62,7 +62,7 @@ namespace valsaVia.Editor
             if (ptControl.Type == ControlPointType.ArrowHead2ShoulderControlPoint)
             {
                 double newBaseCurvePos = CalcBaseControlPointPosition(arrowHead2.BodyBox, arrowHead2.Direction, new PointF(x, y));
-                var baseCurvePosDataItem = new ShapeDataItem(ShapePropertyType.ArrowHeadBaseCurvePos, newBaseCurvePos);
+                var baseCurvePosDataItem = new ShapeDataItem(ShapePropertyType.ArrowHead2, newBaseCurvePos);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, baseCurvePosDataItem);
             }
         }

@@ -75,7 +75,7 @@ namespace valsaVia.Editor
                 GetHeadWidth(arrow, ptControl, x, y, out headWidth);
                 double dHeadWidth = headWidth;
 
-                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.HeadWidth, dHeadWidth);
+                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.ArrowHead, dHeadWidth);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, item);
             }
         }

@@ -115,7 +115,7 @@ namespace valsaVia.Editor
                         }
 
                         arrPoints[nPoint] = new PointF(x, y);
-                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.Vertexes, arrPoints);
+                        ShapeDataItem dataItem = new ShapeDataItem(ShapePropertyType.Points, arrPoints);
                         _editNotifier.FireEvent_AskToModifyShape(_shape, dataItem);
                     }
                     break;

@@ -65,7 +65,7 @@ namespace valsaVia.Editor
 			{
 				case ControlPointType.Tip:
 					{
-						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.Tip, pt);
+						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 						_editNotifier.FireEvent_AskToModifyShape(shapeCalloutBox, de);
 					}
 					break;

@@ -61,13 +61,13 @@ namespace valsaVia.Editor
 			{
 				case ControlPointType.Tip:
 					{
-						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.Tip, pt);
+						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 						_editNotifier.FireEvent_AskToModifyShape(shapeCalloutBox, de);
 					}
 					break;
 				case ControlPointType.LineMiddlePoint:
 					{
-						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.MiddlePoint, pt);
+						ShapeDataItem de = new ShapeDataItem(ShapePropertyType.TipMidPoint, pt);
 						_editNotifier.FireEvent_AskToModifyShape(shapeCalloutBox, de);
 					}
 					break;

@@ -83,7 +83,7 @@ namespace valsaVia.Editor
 			switch (ptControl.Type)
 			{
 				case ControlPointType.Tip:
-					de = new ShapeDataItem(ShapePropertyType.Tip, pt);
+					de = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 					break;
 				case ControlPointType.LineBasePoint:
 					{

@@ -83,7 +83,7 @@ namespace valsaVia.Editor
 				case ControlPointType.Tip:
 					{
 						pt = new PointF(x, y);
-						item = new ShapeDataItem(ShapePropertyType.Tip, pt);
+						item = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 					}
 					break;
 
@@ -91,7 +91,7 @@ namespace valsaVia.Editor
 					{
 						pt = new PointF(x, y);
 						double coneAngle = CalcConeAngle(balloon, pt);
-						item = new ShapeDataItem(ShapePropertyType.ConeAngle, coneAngle);
+						item = new ShapeDataItem(ShapePropertyType.ConeAngleForTipBase, coneAngle);
 					}
 					break;
 

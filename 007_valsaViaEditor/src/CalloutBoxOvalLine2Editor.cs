@@ -95,11 +95,11 @@ namespace valsaVia.Editor
 			switch (type)
 			{
 				case ControlPointType.Tip:
-					item = new ShapeDataItem(ShapePropertyType.Tip, pt);
+					item = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 					break;
 
 				case ControlPointType.MidTipLine:
-					item = new ShapeDataItem(ShapePropertyType.MidPoint, pt);
+					item = new ShapeDataItem(ShapePropertyType.TipMidPoint, pt);
 					break;
 
 				case ControlPointType.PhysicalTipBase:

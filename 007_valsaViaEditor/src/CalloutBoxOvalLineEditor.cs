@@ -66,7 +66,7 @@ namespace valsaVia.Editor
             switch (ptControl.Type)
             {
                 case MiscHelper.CP_PATH_LINE_TIP:
-                    item = new ShapeDataItem(ShapePropertyType.CalloutBoxTip, pt);
+                    item = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
                     break;
                 default:
                     break;

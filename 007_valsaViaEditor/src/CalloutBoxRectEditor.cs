@@ -74,7 +74,7 @@ namespace valsaVia.Editor
 			//Tip Cone Base
 			PointF pt1 = default(PointF), ptMid = default(PointF);
 			BoxSide side = default(BoxSide);
-			coloutBox.CalcTipBasePoints(ref pt1, ref ptMid, ref side);
+			coloutBox.CalcTipBasePoints(out pt1, out ptMid, out side);
 
 			// CalcTipBasePoints gives the start of the base in the first ref and its middle in the
 			// second. The size handle sits on the middle and the position handle on the start.
@@ -122,7 +122,7 @@ namespace valsaVia.Editor
 			switch (type)
 			{
 				case ControlPointType.Tip:
-					item = new ShapeDataItem(ShapePropertyType.Tip, pt);
+					item = new ShapeDataItem(ShapePropertyType.TipPoint, pt);
 					break;
 
 				case ControlPointType.PhysicalTipBase:
@@ -155,7 +155,7 @@ namespace valsaVia.Editor
 
 			RectangleF rBox = shape.BodyBox;
 
-			shape.CalcTipBasePoints(ref ptBegin, ref ptMid, ref side);
+			shape.CalcTipBasePoints(out ptBegin, out ptMid, out side);
 			double size = ShapeCalloutBoxRect.CalcPhysicalTipBaseSize(rBox, side, shape.TipBaseSize);
 
 			switch (side)
@@ -214,7 +214,7 @@ namespace valsaVia.Editor
 
 			RectangleF rBox = shape.BodyBox;
 
-			shape.CalcTipBasePoints(ref ptBaseCenter, ref ptTipPos, ref side);
+			shape.CalcTipBasePoints(out ptBaseCenter, out ptTipPos, out side);
 
 			switch (side)
 			{

@@ -93,7 +93,7 @@ namespace valsaVia.Editor
                         // The radius is the horizontal distance from the left edge to the handle,
                         // so dragging it left of the box gives a negative value.
                         double r = x - rBox.Left;
-                        s.SetPhysicalCornerRadius(r);
+                        s.SetPhysicalCornerRadius((float)r);
                     }
                     break;
             }
@@ -107,7 +107,7 @@ namespace valsaVia.Editor
             switch (ptControl.Type)
             {
                 case ControlPointType.TipOfCalloutBoxRect:
-                    dataItem = new ShapeDataItem(ShapePropertyType.TipPosition, ptNew);
+                    dataItem = new ShapeDataItem(ShapePropertyType.TipPoint, ptNew);
                     break;
                 case ControlPointType.SideOfCalloutBoxRect:
                     {

@@ -69,7 +69,7 @@ namespace valsaVia.Editor
                     {
                         PointF pt = new PointF(x, y);
                         ShapeDataItem item = new ShapeDataItem(
-                            ShapePropertyType.CalloutBoxTip, pt);
+                            ShapePropertyType.TipPoint, pt);
                         _editNotifier.FireEvent_AskToModifyShape(_shape, item);
                         break;
                     }

@@ -48,7 +48,7 @@ namespace valsaVia.Editor
                 case MouseButtons.Right:
                     // With right-click finishing enabled, the right press adds a final vertex here
                     // and the release then finishes.
-                    if (EditorOptions.RightClickFinshCreation && IsEditing)
+                    if (_editSettings.RightClickFinshCreation && IsEditing)
                         AddVertexAt(e.X, e.Y);
                     break;
             }
@@ -61,7 +61,7 @@ namespace valsaVia.Editor
             switch (e.Button)
             {
                 case MouseButtons.Right:
-                    if (EditorOptions.RightClickFinshCreation && CanFinish)
+                    if (_editSettings.RightClickFinshCreation && CanFinish)
                         FinishOperation();
                     break;
             }

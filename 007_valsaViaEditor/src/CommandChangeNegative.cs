@@ -33,19 +33,19 @@ namespace valsaVia.Editor
         {
             // Capture the current flag before flipping so that Unexecute restores exactly this
             // value, even if it was already negative.
-            _isNegativeOld = _doc.ImageOptions.IsNegative;
+            _isNegativeOld = _doc.ImageSettings.IsNegative;
 
             _isNegativeNew = !_isNegativeOld;
             // Update the document and the display together so they stay in sync.
-            _doc.ImageOptions.IsNegative = _isNegativeNew;
-            _picBox.SetImageNegative(_isNegativeNew);
+            _doc.ImageSettings.IsNegative = _isNegativeNew;
+            _picBox.SetImageSettings(_doc.ImageSettings);
         }
         // 撤销命令
         public override void Unexecute()
         {
             // Restores the captured value rather than toggling again.
-            _doc.ImageOptions.IsNegative = _isNegativeOld;
-            _picBox.SetImageNegative(_isNegativeOld);
+            _doc.ImageSettings.IsNegative = _isNegativeOld;
+            _picBox.SetImageSettings(_doc.ImageSettings);
         }
 
 		/// <summary>

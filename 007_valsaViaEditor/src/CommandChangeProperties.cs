@@ -115,13 +115,13 @@ namespace valsaVia.Editor
             // exception: ScaleBar
             if (shape is ShapeScaleBar)
             {
-                ScaleBarSettings newSettings = _dataNew.GetDataSettings(ShapeStyleType.ScaleBar) as ScaleBarSettings;
+                ScaleBarSettings newSettings = _dataNew.GetDataSettings((int)ShapeSettingsType.ScaleBar) as ScaleBarSettings;
                 ScaleBarSettings oldSettings = null;
                 
                 ISettingBucket dataOld = _dataOldMap.GetSettingBucket(shape);
                 if (dataOld != null)
                 {
-                    oldSettings = dataOld.GetDataSettings(ShapeStyleType.ScaleBar)
+                    oldSettings = dataOld.GetDataSettings((int)ShapeSettingsType.ScaleBar)
                         as ScaleBarSettings;
                 }
 
@@ -178,7 +178,7 @@ namespace valsaVia.Editor
             {
                 // Restores the saved text after sizing; a missing text entry leaves the current
                 // text.
-                BlockText blockTextMap = dataOld.GetDataSettings(ShapeStyleType.ScaleBarText) as BlockText;
+                BlockText blockTextMap = dataOld.GetDataSettings((int)ShapeSettingsType.BlockText) as BlockText;
                 if (blockTextMap != null)
                 {
                     shape.BlockText.Text = blockTextMap.Text;

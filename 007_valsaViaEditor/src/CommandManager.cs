@@ -428,7 +428,7 @@ namespace valsaVia.Editor
             // Wraps a single text setting in a new bucket so that the same properties command used
             // for lists of shapes can also handle text.
             valsaVia.Render.SettingBucket settings = new valsaVia.Render.SettingBucket();
-            settings.SetDataSettings(valsaVia.Interface.SettingType.Text, dataNew);
+            settings.SetDataSettings((int)valsaVia.Interface.ShapeSettingsType.BlockText, dataNew);
             // The group level flag travels in the bucket, so it has to be set before SetData reads
             // it.
             settings.IsGroupLevel = isGroupLevel;

@@ -146,7 +146,7 @@ namespace valsaVia.Editor
         /// <param name="shape"></param>
         private void UnsetAutoSizeForText(IShape shape)
         {
-            if ((shape == null) || (shape.Type != (uint)EShapeType.Text)) { return; }
+            if ((shape == null) || (shape.Type != ShapeType.Text)) { return; }
             ShapeText textShape = shape as ShapeText;
             if (textShape == null) { return; }
             textShape.AutoSize = false;
@@ -159,7 +159,7 @@ namespace valsaVia.Editor
         /// <param name="autoSize"></param>
         private void RestoreOrignialAutoSizeForText(IShape shape, bool autoSize)
         {
-            if ((shape == null) || (shape.Type != (uint)EShapeType.Text)) { return; }
+            if ((shape == null) || (shape.Type != ShapeType.Text)) { return; }
             ShapeText textShape = shape as ShapeText;
             if (textShape == null) { return; }
             textShape.AutoSize = autoSize;

@@ -72,7 +72,7 @@ namespace valsaVia.Editor
         // backup scalebar text.
         private void BackupScaleBarText()
         {
-            List<IShape> scalebars = _doc.GetShapesByType(DrawObjectType.ScaleBar);
+            List<IShape> scalebars = _doc.GetShapesByType((int)ShapeType.ScaleBar);
             // A null list leaves the previous backup in place rather than clearing it.
             if (scalebars == null)
             {

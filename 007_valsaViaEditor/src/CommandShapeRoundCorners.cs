@@ -104,7 +104,7 @@ namespace valsaVia.Editor
             if (shape == null) { return; }
             // The new settings are read once per shape; every shape gets the same round corner
             // values.
-            RoundCornersSettings dataSetting = (RoundCornersSettings)_dataNew.GetDataSettings(EStyleType.RoundCorners);
+            RoundCornersSettings dataSetting = (RoundCornersSettings)_dataNew.GetDataSettings((int)ShapeSettingsType.RoundCorners);
             shape.StyleSettings.EffectSettings.RoundCorners.CopyFrom(dataSetting);
             // Corner points are rebuilt after the copy, or the shape would still draw with the old
             // corners.
@@ -121,7 +121,7 @@ namespace valsaVia.Editor
             ISettingBucket dataSetting = _dataOldMap.GetSettingBucket(shape);
             // Shapes with no saved settings keep their current corners on undo.
             if (dataSetting == null) { return; }
-            RoundCornersSettings orgDataSetting = (RoundCornersSettings)dataSetting.GetDataSettings(EStyleType.RoundCorners);
+            RoundCornersSettings orgDataSetting = (RoundCornersSettings)dataSetting.GetDataSettings((int)ShapeSettingsType.RoundCorners);
             shape.StyleSettings.EffectSettings.RoundCorners.CopyFrom(orgDataSetting);
             shape.UpdateRoundCornerPoints();
         }

@@ -98,7 +98,7 @@ namespace valsaVia.Editor
         {
             if (shape == null) { return; }
             // Every visited shape gets the same wavy line values from the new bucket.
-            WavyLineSettings dataSetting = (WavyLineSettings)_dataNew.GetDataSettings(EStyleType.WavyLine);
+            WavyLineSettings dataSetting = (WavyLineSettings)_dataNew.GetDataSettings((int)ShapeSettingsType.WavyLine);
             shape.StyleSettings.EffectSettings.WavyLineSettings.CopyFrom(dataSetting);
             // The wavy line resource is rebuilt after the copy so the drawn line matches the new
             // settings.
@@ -115,7 +115,7 @@ namespace valsaVia.Editor
             ISettingBucket dataSetting = _dataOldMap.GetSettingBucket(shape);
             // Shapes with no saved settings keep their current wavy line on undo.
             if (dataSetting == null) { return; }
-            WavyLineSettings orgDataSetting = (WavyLineSettings)dataSetting.GetDataSettings(EStyleType.WavyLine);
+            WavyLineSettings orgDataSetting = (WavyLineSettings)dataSetting.GetDataSettings((int)ShapeSettingsType.WavyLine);
             shape.StyleSettings.EffectSettings.WavyLineSettings.CopyFrom(orgDataSetting);
             shape.UpdateWavyLineResource();
         }

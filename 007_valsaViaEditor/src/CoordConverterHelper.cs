@@ -105,7 +105,7 @@ namespace valsaVia.Editor
             RectangleF rect = new RectangleF();
 
             float xCanvas = 0, yCanvas = 0;
-            imageSpaceConverter.ViewToCanvas(r.Left, r.Top, ref xCanvas, ref yCanvas);
+            imageSpaceConverter.ViewToCanvas(r.Left, r.Top, out xCanvas, out yCanvas);
             rect.X = xCanvas;
             rect.Y = yCanvas;
 

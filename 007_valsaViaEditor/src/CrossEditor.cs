@@ -103,7 +103,7 @@ namespace valsaVia.Editor
                 pData.CXInternal = fcxRatio;
                 pData.CYInternal = fcyRatio;
 
-                ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.ShapePropertyTypeBlock, pData);
+                ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.Block, pData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, pDataItem);
             }
         }

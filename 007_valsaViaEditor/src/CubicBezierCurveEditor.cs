@@ -95,7 +95,7 @@ namespace valsaVia.Editor
                         {
                             vertexes[index] = new PointF(x, y);
                             ShapeDataItem item
-                                = new ShapeDataItem(ShapePropertyType.FormingPoints, vertexes);
+                                = new ShapeDataItem(ShapePropertyType.Points, vertexes);
                             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
                         }
                     }
@@ -109,7 +109,7 @@ namespace valsaVia.Editor
                         {
                             bcps[index] = new PointF(x, y);
                             ShapeDataItem item
-                                = new ShapeDataItem(ShapePropertyType.FormingPoints2, bcps);
+                                = new ShapeDataItem(ShapePropertyType.BezierControlPoints, bcps);
 
                             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
                         }

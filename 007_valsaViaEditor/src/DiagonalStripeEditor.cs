@@ -68,7 +68,7 @@ namespace valsaVia.Editor
                 // this one value.
                 BlockData newData = new BlockData();
                 newData.CXInternal = cx;
-                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.BlockData, newData);
+                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.Block, newData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, data);
             }
         }

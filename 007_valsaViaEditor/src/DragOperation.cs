@@ -7,6 +7,10 @@ namespace valsaVia.Editor
         /// </summary>
         None = -1,
         MoveWhole = 0,
-        MoveControlPoint = 1
+        MoveControlPoint = 1,
+        // names the editors use for moving the whole shape
+        Move = MoveWhole,
+        MoveMainBody = MoveWhole,
+        MoveShape = MoveWhole
     }
 }

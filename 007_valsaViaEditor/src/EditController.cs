@@ -1530,8 +1530,10 @@ namespace valsaVia.Editor
         /// <returns>null represents there is no current edit.</returns>
         private IEditEventHandler GetCurrentEventHandler()
         {
-            // Only action types registered in the handler table receive input. Any other action
-            // yields null, and mouse and key events are then dropped. Membership is tested first,
+            // Action types registered in the handler table receive input. Any other action goes to
+            // the create controller when ShapeCreatorFactory made a creator for it (the toolbox's
+            // drawing tools: Line, Rectangle, ...), else it yields null, and mouse and key events
+            // are then dropped. Membership is tested first,
             // so an Edit action whose sub-action is one of the creator sub-actions still goes to
             // the create controller, even though the table maps Edit to the modify controller.
             IEditEventHandler eventHandler = null;
@@ -1549,6 +1551,10 @@ namespace valsaVia.Editor
                 {
                     eventHandler = _editEventHandlers[actionType];
                 }
+            }
+            else if (_createController.CurrentCreator != null)
+            {
+                eventHandler = _createController;
             }
             return eventHandler;
         }
@@ -2500,7 +2506,7 @@ namespace valsaVia.Editor
                         IShape newShape = (IShape)((ICloneable)shape).Clone();
                         // The clones are offset by the drag delta so they land where the duplicate
                         // drag ended.
-                        newShape.TranslateShape(e.XDelta, e.YDelta);
+                        newShape.TranslateShape((float)e.XDelta, (float)e.YDelta);
                         copiedShapes.Add(newShape);
                     }
                 }

@@ -183,7 +183,7 @@ namespace valsaVia.Editor
                     break;
             }
 
-            dataItem = new ShapeDataItem(ShapePropertyType.ElbowLine, ptnew);
+            dataItem = new ShapeDataItem(ShapePropertyType.ElbowLineData, ptnew);
 
             // A Rect handle index other than 0 or 1 still sends a request, carrying unchanged
             // data.

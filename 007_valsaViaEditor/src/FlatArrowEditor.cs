@@ -310,7 +310,7 @@ namespace valsaVia.Editor
             // A clone is sent so the request does not share the editor's working copy, which later
             // drags keep changing.
             FlatArrowData pData = _currentData.Clone() as FlatArrowData;
-            ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.ShapePropertyTypeArrow, pData);
+            ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.FlatArrow, pData);
             _editNotifier.FireEvent_AskToModifyShape(_shape, pDataItem);
         }
 
@@ -331,7 +331,7 @@ namespace valsaVia.Editor
             }
 
             FlatArrowData pData = _currentData.Clone() as FlatArrowData;
-            ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.ShapePropertyTypeArrow, pData);
+            ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.FlatArrow, pData);
             _editNotifier.FireEvent_AskToModifyShape(_shape, pDataItem);
         }
 

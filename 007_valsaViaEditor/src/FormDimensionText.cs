@@ -196,7 +196,7 @@ namespace valsaVia.Editor
                 char symbol = '\0';
                 // symbol is only used when TryGetSelectedSymbol returns true; otherwise nothing is
                 // inserted.
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref symbol))
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out symbol))
                 {
                     // 插入特殊符号
                     UtilUI.InsertCharToTextBox(txtBoxDimension, symbol);

@@ -189,7 +189,7 @@ namespace valsaVia.Editor
             {
                 char symbol = '\0';
                 // symbol is only used when TryGetSelectedSymbol returns true.
-                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(ref symbol))
+                if (_btnSpecialCharSymbol.TryGetSelectedSymbol(out symbol))
                 {
                     // 插入特殊符号
                     UtilUI.InsertCharToTextBox(txtEdit, symbol);

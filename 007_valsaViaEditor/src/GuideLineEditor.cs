@@ -46,13 +46,13 @@ namespace valsaVia.Editor
             _currentLine = LineOrientation.None;
             _currentBoundaryDirection = EightWayDirection.None;
 
-            if (this._gridGuideController.HitTestGuideLines(xImage, yImage, ref _currentLine))
+            if (this._gridGuideController.HitTestGuideLines(xImage, yImage, out _currentLine))
             {
                 return true;
             }
 
 
-            if (_gridGuideController.HitTestBoundary(xImage, yImage, ref this._currentBoundaryDirection))
+            if (_gridGuideController.HitTestBoundary(xImage, yImage, out this._currentBoundaryDirection))
             {
                 return true;
             }

@@ -359,7 +359,7 @@ namespace valsaVia.Editor
                     var offs = Math.Abs(_irregularLineManager.BasePointOffset);
                     var inside = (_irregularLineManager.BasePointOffset < 0);
 
-                    UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, offs, inside, ref _ptLineFrom, ref _ptLineTo);
+                    UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, offs, inside, out _ptLineFrom, out _ptLineTo);
 
                 }
 
@@ -376,10 +376,10 @@ namespace valsaVia.Editor
             var topOffset = (double)topHeight;
             // The top guide lies on the inner side of the base line and the bottom guide on the
             // outer side, each at its band height.
-            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, topOffset, true, ref _ptTopLineFrom, ref _ptTopLineTo);
+            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, topOffset, true, out _ptTopLineFrom, out _ptTopLineTo);
 
             var bottomoffset = (double)bottomHeight;
-            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, bottomoffset, false, ref _ptBottomLineFrom, ref _ptBottomLineTo);
+            UtilGraphic.TransferLineInParallel(_ptBaseLineFrom, _ptBaseLineTo, bottomoffset, false, out _ptBottomLineFrom, out _ptBottomLineTo);
 
             this.CalcTopAndBottomPoints(out _topPoint, out _bottomPoint);
 

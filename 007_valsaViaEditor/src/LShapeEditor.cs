@@ -63,7 +63,7 @@ namespace valsaVia.Editor
                 double thickness;
                 GetData(lShape, x, y, out thickness);
                 LShapeData newData = new LShapeData(thickness);
-                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.LShapeData, newData);
+                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.LShape, newData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, data);
             }
         }

@@ -67,7 +67,7 @@ namespace valsaVia.Editor
 
                 GetData(pgShape, x, y, out shear, out secondaryBaseOffset);
                 ParallelogramData newData = new ParallelogramData(shear, secondaryBaseOffset);
-                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.ParallelogramData, newData);
+                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.Parallelogram, newData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, data);
             }
         }

@@ -88,7 +88,7 @@ namespace valsaVia.Editor
                 GetHeadWidth(pShape, ptControl, x, y, out headWidth);
                 double dHeadWidth = headWidth;
                 // Sent as a double because the head-width property request carries a double value.
-                ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.ShapePropertyTypeHeadWidth, dHeadWidth);
+                ShapeDataItem pDataItem = new ShapeDataItem(ShapePropertyType.ArrowHead, dHeadWidth);
 
                 _editNotifier.FireEvent_AskToModifyShape(_shape, pDataItem);
             }

@@ -75,12 +75,12 @@ namespace valsaVia.Editor
         /// </summary>
         protected override void MoveLastPointTo(float xImage, float yImage)
         {
-            int indLastPoint = _shape.PointCount - 1;
+            int indLastPoint = ((ShapePolygon)_shape).PointCount - 1;
 
             xImage = (int)(xImage + 0.5f);
             yImage = (int)(yImage + 0.5f);
 
-            _shape.MovePointTo(indLastPoint, xImage, yImage);
+            ((ShapePolygon)_shape).MovePointTo(indLastPoint, xImage, yImage);
         }
 
         /// <summary>
@@ -91,8 +91,8 @@ namespace valsaVia.Editor
         {
             pt = Point.Round(pt);
 
-            _shape.AddPoint(pt);
-            _shape.AddPoint(pt);
+            ((ShapePolygon)_shape).AddPoint(pt);
+            ((ShapePolygon)_shape).AddPoint(pt);
         }
 
         // 这个函数之所以ref，是因为要归一化：用户可以在水平或垂直方向移动，而不能斜线移动。
@@ -139,7 +139,7 @@ namespace valsaVia.Editor
                     EditorHelper.ConfigDefaultHighlightSettings(_shapeReal.HighlightSettings);
                 }
 
-                _shapeReal.SetData(_shape.Points);
+                _shapeReal.SetData(((ShapePolygon)_shape).Points);
 
                 // 最终更新整个背景图!
                 this.UpdateBackgroundImage();

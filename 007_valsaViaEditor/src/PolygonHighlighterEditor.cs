@@ -101,7 +101,7 @@ namespace valsaVia.Editor
             list[index] = ptCurrent;
             list[indexNext] = ptNext;
 
-            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.PolyPointPositions, list);
+            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Points, list);
             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
         }
 

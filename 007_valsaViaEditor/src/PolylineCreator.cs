@@ -72,7 +72,7 @@ namespace valsaVia.Editor
                 // be true.
                 case System.Windows.Forms.MouseButtons.Right:
                     // 右键是否结束绘图
-                    if (Pref.RightClickFinshCreation && IsEditing)
+                    if (_editSettings.RightClickFinshCreation && IsEditing)
                     {
                         AddVertexAt(e.X, e.Y);
                     }
@@ -90,7 +90,7 @@ namespace valsaVia.Editor
 
             System.Windows.Forms.MouseButtons buttons = e.Button;
             // 右键结束绘图
-            if (buttons == System.Windows.Forms.MouseButtons.Right && Pref.RightClickFinshCreation && CanFinish)
+            if (buttons == System.Windows.Forms.MouseButtons.Right && _editSettings.RightClickFinshCreation && CanFinish)
                 FinishOperation();
         }
 

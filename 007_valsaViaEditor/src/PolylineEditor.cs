@@ -347,7 +347,7 @@ namespace valsaVia.Editor
 				pt.Y = y;
 				pts[index] = pt;
 
-                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.LinePointList, pts);
+                ShapeDataItem item = new ShapeDataItem(ShapePropertyType.Points, pts);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, item);
 			}
 		}
@@ -368,7 +368,7 @@ namespace valsaVia.Editor
             WavyLineSettings settings = new WavyLineSettings();
             // A separate copy is sent so the request never aliases the editor's working settings.
             settings.CopyFrom(_wavyLineControlPoints.WavyLineSettings);
-            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.WavyLineSettings, settings);
+            ShapeDataItem item = new ShapeDataItem(ShapePropertyType.WavyLineData, settings);
             _editNotifier.FireEvent_AskToModifyShape(_shape, item);
         }
 		#endregion

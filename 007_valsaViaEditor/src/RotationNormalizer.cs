@@ -92,7 +92,7 @@ namespace valsaVia.Editor
 			//calc distance
 			double dbDis = UtilGraphic.CalcDistance(x0, y0, x1, y1);
 			//calc coordinates
-			UtilGraphic.CalcPointWithAngleAndDistance(x0, y0, rotation + 90, dbDis, ref x1, ref y1);
+			UtilGraphic.CalcPointWithAngleAndDistance(x0, y0, rotation + 90, dbDis, out x1, out y1);
 		}
 		public void NormalizeRotation(int x0, int y0, ref int x1, ref int y1)
 		{

@@ -3444,7 +3444,7 @@ namespace valsaVia.Editor
             PointF p4 = new PointF();
             // The bar's two end points are computed by the shape and filled in through the ref
             // arguments, so they start as empty points.
-            shape.CalcPhysicalPositionForBarPoints(ref p3, ref p4);
+            shape.CalcPhysicalPositionForBarPoints(out p3, out p4);
 
             PointF ptTest = new PointF(x, y);
             PointF center = shape.Center;
@@ -3477,7 +3477,7 @@ namespace valsaVia.Editor
             PointF p2 = shape.GetBasePointPhysicalPosition();
             PointF p3 = new PointF();
             PointF p4 = new PointF();
-            shape.CalcPhysicalPositionForBarPoints(ref p3, ref p4);
+            shape.CalcPhysicalPositionForBarPoints(out p3, out p4);
 
             PointF ptTest = new PointF(x, y);
 
@@ -3517,7 +3517,7 @@ namespace valsaVia.Editor
                 PointF p2 = shape.GetBasePointPhysicalPosition();
                 PointF p3 = new PointF();
                 PointF p4 = new PointF();
-                shape.CalcPhysicalPositionForBarPoints(ref p3, ref p4);
+                shape.CalcPhysicalPositionForBarPoints(out p3, out p4);
 
                 PointF center = shape.Center;
                 double radian = UnitConverter.Degree2Radian(shape.Rotation);
@@ -3556,7 +3556,7 @@ namespace valsaVia.Editor
                 PointF p2 = shape.GetBasePointPhysicalPosition();
                 PointF p3 = new PointF();
                 PointF p4 = new PointF();
-                shape.CalcPhysicalPositionForBarPoints(ref p3, ref p4);
+                shape.CalcPhysicalPositionForBarPoints(out p3, out p4);
 
                 if (RectIntersectTester.IntersectWithLine(rImage, p2, p1))
                 {
@@ -4648,12 +4648,12 @@ namespace valsaVia.Editor
             // are never read unset.
             if (shape.HasWitnessLine)
             {
-                shape.GetStartWitnesslLine(ref p1, ref p2);
+                shape.GetStartWitnesslLine(out p1, out p2);
                 if (HitTester.HitTestLine(p1, p2, ptTest, buffer))
                 {
                     return true;
                 }
-                shape.GetEndWitnessLine(ref p1, ref p2);
+                shape.GetEndWitnessLine(out p1, out p2);
                 if (HitTester.HitTestLine(p1, p2, ptTest, buffer))
                 {
                     return true;
@@ -4686,12 +4686,12 @@ namespace valsaVia.Editor
             PointF p2 = new PointF();
             if (shape.HasWitnessLine)
             {
-                shape.GetStartWitnesslLine(ref p1, ref p2);
+                shape.GetStartWitnesslLine(out p1, out p2);
                 if (RectIntersectTester.IntersectWithLine(rImage, p1, p2))
                 {
                     return true;
                 }
-                shape.GetEndWitnessLine(ref p1, ref p2);
+                shape.GetEndWitnessLine(out p1, out p2);
                 if (RectIntersectTester.IntersectWithLine(rImage, p1, p2))
                 {
                     return true;
@@ -4806,7 +4806,7 @@ namespace valsaVia.Editor
             double startAngle = 0, sweepAngle = 0;
             // The arc box and the two angles are filled in by the shape through the ref arguments.
             // The zero values are only starting values.
-            shape.GetTransientData(ref arcBox, ref startAngle, ref sweepAngle);
+            shape.GetTransientData(out arcBox, out startAngle, out sweepAngle);
             // Only the arc stroke within the buffer counts as a hit, not the sector it spans.
             if (HitTester.HitTestArc(arcBox, startAngle, sweepAngle, ptTest, buffer))
             {
@@ -4843,7 +4843,7 @@ namespace valsaVia.Editor
 
             RectangleF arcBox = new RectangleF();
             double startAngle = 0, sweepAngle = 0;
-            shape.GetTransientData(ref arcBox, ref startAngle, ref sweepAngle);
+            shape.GetTransientData(out arcBox, out startAngle, out sweepAngle);
             // The arc is tested with no rotation, because GetTransientData returns angles that are
             // already in image space.
             if (RectIntersectTester.IntersectWithArc(rImage, arcBox, startAngle, sweepAngle))

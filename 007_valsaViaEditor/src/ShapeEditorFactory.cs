@@ -53,7 +53,7 @@ namespace valsaVia.Editor
                 return null;
             }
 
-            int shapeType = shape.Type;
+            int shapeType = (int)shape.Type;
             switch (shapeType)
             {
                 case (int)ShapeType.PolyLine:

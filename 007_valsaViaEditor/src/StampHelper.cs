@@ -187,8 +187,8 @@ namespace valsaVia.Editor
         public static void SetRoundCorner(IShape shape, StampShapeType stampShapeType)
         {
             ShapeRectangle shapeRect = shape as ShapeRectangle;
-            // Rounding is applied only to rectangles whose Type is 6.
-            if (shapeRect == null || shapeRect.Type != 6)
+            // Rounding is applied only to plain rectangles (Type Rectangle).
+            if (shapeRect == null || shapeRect.Type != ShapeType.Rectangle)
             {
                 return;
             }

@@ -75,7 +75,7 @@ namespace valsaVia.Editor
 
                 GetData(trapShape, x, y, out primaryBasePosition, out secondaryBaseOffset);
                 TrapezoidData newData = new TrapezoidData(primaryBasePosition, secondaryBaseOffset);
-                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.TrapezoidData, newData);
+                ShapeDataItem data = new ShapeDataItem(ShapePropertyType.Trapezoid, newData);
                 _editNotifier.FireEvent_AskToModifyShape(_shape, data);
             }
         }

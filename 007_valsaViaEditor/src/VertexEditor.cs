@@ -137,7 +137,7 @@ namespace valsaVia.Editor
 
             PointF ptTest = new PointF(xImage, yImage);
             CheckPointsRotationForShape(shape, lstPoints, ref ptTest);
-            UtilGraphic.FindNearestPointInLine(lstPoints, ptTest, ref index, ref distance);
+            UtilGraphic.FindNearestPointInLine(lstPoints, ptTest, out index, out distance);
             return true;
         }
 
@@ -165,7 +165,7 @@ namespace valsaVia.Editor
         private int HitTestShapeOutline(IShape shape, float xImage, float yImage)
         {
             int index = -1;
-            switch (shape.Type)
+            switch ((int)shape.Type)
             {
                 case (int)ShapeType.PolyLine:
                     index = HitTestShapeStraightLine(shape, xImage, yImage);

@@ -244,11 +244,11 @@ namespace valsaVia.Editor
 
             PointF pt1 = new PointF(), pt2 = new PointF();
 
-            UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, dist, true, ref pt1, ref pt2);
+            UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, dist, true, out pt1, out pt2);
             _ptWaveFromLeft = UtilGraphic.CalcPointOnLine(pt1, pt2, offStart);
             _ptWaveToLeft = UtilGraphic.CalcPointOnLine(pt2, pt1, offEnd);
 
-            UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, dist, false, ref pt1, ref pt2);
+            UtilGraphic.TransferLineInParallel(_ptLineFrom, _ptLineTo, dist, false, out pt1, out pt2);
             _ptWaveFromRight = UtilGraphic.CalcPointOnLine(pt1, pt2, offStart);
             _ptWaveToRight = UtilGraphic.CalcPointOnLine(pt2, pt1, offEnd);
 

@@ -9,15 +9,21 @@ namespace valsaVia.Interface
 		/// Rect is fixed at construction and cannot be changed by handlers, since its setter is
 		/// private.
 		/// </summary>
-		public AfterCreateSelectionBoxEventArgs(Rectangle rect)
+		public AfterCreateSelectionBoxEventArgs(RectangleF rect)
 		{
-            Rect = rect;
+            SelectionBox = rect;
+            Rect = Rectangle.Round(rect);
 		}
 
 		/// <summary>
 		/// Creating selection box rectangle
 		/// </summary>
 		public Rectangle Rect { get; private set; }
+
+		/// <summary>
+		/// The box as given, in image coordinates; Rect is the same box rounded to whole pixels.
+		/// </summary>
+		public RectangleF SelectionBox { get; private set; }
 
 	}
 

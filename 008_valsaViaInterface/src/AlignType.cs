@@ -7,12 +7,12 @@ namespace valsaVia.Interface
     {
         Center,
         LeftTop,
+        Offset,
         CENTER = Center,
         Centered = Center,
         HorizontalCenterVerticalCenter = Center,
         LEFT_TOP = LeftTop,
         TopLeft = LeftTop,
-        Offset,
         Customized = Offset,
         KeepAspectRatioOfOriginalImage = Offset,
     }

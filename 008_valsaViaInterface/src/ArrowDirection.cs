@@ -21,6 +21,5 @@ namespace valsaVia.Interface
         HORIZONTAL = LeftRight,
         VERTICAL = UpDown,
         Backward = Left,
-
     }
 }

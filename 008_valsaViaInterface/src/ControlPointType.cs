@@ -63,6 +63,10 @@ namespace valsaVia.Interface
         /// stores or compares the numbers.
         /// </summary>
         ArcHeight,
+        Rect,
+        JaggedWave,
+        MainBody,
+        Custom,
         None = Unknown,
         BodyLeftTop = FrameLeftTop,
         LeftTop = FrameLeftTop,
@@ -144,9 +148,5 @@ namespace valsaVia.Interface
         WaveHeightAdjustment = WaveHeight,
         JaggedWaveHeight = WaveHeight,
         IrregularHeightAdjustment = IrregularHeight,
-        Rect,
-        JaggedWave,
-        MainBody,
-        Custom,
     }
 }

@@ -49,5 +49,10 @@ namespace valsaVia.Interface
         Zoom = CursorIDZoom,
         ZoomIn = CursorIDZoomIn,
         ZoomOut = CursorIDZoomOut,
+        Cross = CursorIDCross,
+        OpenHand = CursorIDPan,
+        Drag = CursorIDPanning,
+        VPanel = CursorIDSizeNS,
+        HPanel = CursorIDSizeWE,
     }
 }

@@ -12,8 +12,20 @@ namespace valsaVia.Interface
         {
             Extent = extent;
         }
+
+        /// <summary>
+        /// The view's new extent in image coordinates (rounded for Extent), and whether the whole
+        /// image is in view.
+        /// </summary>
+        public ExtentChangedEventArgs(bool isFullExtent, RectangleF extent)
+        {
+            IsFullExtent = isFullExtent;
+            Extent = Rectangle.Round(extent);
+        }
         
         public Rectangle Extent { get; private set; }
+
+        public bool IsFullExtent { get; private set; }
     }
 
     public delegate void ExtentChangedEventHandler(object sender, ExtentChangedEventArgs e);

@@ -22,9 +22,9 @@ namespace valsaVia.Interface
         BlockText BlockText { get; set;} 
      
         /// <summary>
-        /// Type is an int, compared with the shape type arguments of IPicDocument.
+        /// The shape's kind; IPicDocument's shape type arguments are its int value.
         /// </summary>
-        int Type { get;}
+        ShapeType Type { get;}
 
         double Rotation { get; set;}
         bool InRotation { get;}

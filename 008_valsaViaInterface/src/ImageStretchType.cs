@@ -1,22 +1,23 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of ImageStretchType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of ImageStretchType; the first member (0) is the default. Members that several
+    /// callers name differently share one value.
     /// </summary>
     public enum ImageStretchType
     {
         PlaceWithOriginalSize,
+        StretchFill,
+        StretchWithZoomFactor,
         KeepOriginalSize = PlaceWithOriginalSize,
         OriginSize = PlaceWithOriginalSize,
         N_ORIGINAL = PlaceWithOriginalSize,
         NoScale = PlaceWithOriginalSize,
         Normal = PlaceWithOriginalSize,
         Strecth_NoCare = PlaceWithOriginalSize,
-        StretchFill,
         Stretch = StretchFill,
         FIT_TO_FILL = StretchFill,
         FillWithOriginalImage = StretchFill,
-        StretchWithZoomFactor,
         ZOOM = StretchWithZoomFactor,
         AlignWithZoom = StretchWithZoomFactor,
         UserDefined = StretchWithZoomFactor,

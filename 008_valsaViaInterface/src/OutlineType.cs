@@ -1,17 +1,20 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of OutlineType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of OutlineType; the first member (0) is the default. Members that several callers
+    /// name differently share one value.
     /// </summary>
     public enum OutlineType
     {
         None,
+        Color,
+        LineStyle,
+        EmbeddedImage,
         NONE = None,
         NoLine = None,
         NoOutline = None,
         Undefined = None,
         otDefault = None,
-        Color,
         Solid = Color,
         SolidLine = Color,
         Plain = Color,
@@ -19,12 +22,10 @@ namespace valsaVia.Interface
         NormalLine = Color,
         Outline = Color,
         otCustom = Color,
-        LineStyle,
         Line = LineStyle,
         Style = LineStyle,
         ImageStyle = LineStyle,
         Graduated = LineStyle,
         SimpleVariant = LineStyle,
-        EmbeddedImage,
     }
 }

@@ -1,20 +1,21 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of OutputImageFormat; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Output format of batch and slice jobs; the slice dialog lists 1 = BMP, 2 = PNG, 3 = JPEG by
+    /// value. Members that several callers name differently share one value.
     /// </summary>
     public enum OutputImageFormat
     {
         SameAsOriginal,
+        Bitmap,
+        Png,
+        Jpeg,
         SameAsSource = SameAsOriginal,
         Auto = SameAsOriginal,
-        Png,
-        PNG = Png,
-        Jpeg,
-        JPEG = Jpeg,
-        JPG = Jpeg,
-        Bitmap,
         BMP = Bitmap,
         BitmapFile = Bitmap,
+        PNG = Png,
+        JPEG = Jpeg,
+        JPG = Jpeg,
     }
 }

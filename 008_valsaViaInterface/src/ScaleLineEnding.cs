@@ -1,15 +1,16 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of ScaleLineEnding; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Line endings of a scale bar, in the order of the settings dialog's list (both, left, right,
+    /// open). Members that several callers name differently share one value.
     /// </summary>
     public enum ScaleLineEnding
     {
-        None,
         BothEnds,
-        Both = BothEnds,
-        ClosedBar = BothEnds,
         OnlyLeftLine,
         OnlyRightLine,
+        None,
+        Both = BothEnds,
+        ClosedBar = BothEnds,
     }
 }

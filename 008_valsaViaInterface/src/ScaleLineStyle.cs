@@ -1,15 +1,16 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of ScaleLineStyle; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of ScaleLineStyle; the first member (0) is the default. Members that several callers
+    /// name differently share one value.
     /// </summary>
     public enum ScaleLineStyle
     {
         Solid,
-        Mid = Solid,
         TopLine,
-        Up = TopLine,
         BottomLine,
+        Mid = Solid,
+        Up = TopLine,
         Down = BottomLine,
     }
 }

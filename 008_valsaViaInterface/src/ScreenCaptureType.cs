@@ -1,13 +1,14 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of ScreenCaptureType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of ScreenCaptureType; the first member (0) is the default. Members that several
+    /// callers name differently share one value.
     /// </summary>
     public enum ScreenCaptureType
     {
         None,
-        Ignored = None,
         Region,
         Multiple,
+        Ignored = None,
     }
 }

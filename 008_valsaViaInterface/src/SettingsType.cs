@@ -1,15 +1,16 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of SettingsType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of SettingsType; the first member (0) is the default. Members that several callers
+    /// name differently share one value.
     /// </summary>
     public enum SettingsType
     {
         BlockText,
         Highlight,
-        Highlighter = Highlight,
         LineSpacing,
         LineStyle,
         Shadow,
+        Highlighter = Highlight,
     }
 }

@@ -1,30 +1,22 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of ShapeElementaryPropertyType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of ShapeElementaryPropertyType; the first member (0) is the default. Members that
+    /// several callers name differently share one value.
     /// </summary>
     public enum ShapeElementaryPropertyType
     {
         None,
-        NONE = None,
-        Unknown = None,
         FillColor,
-        FILLSETTINGS = FillColor,
         FillImage,
-        FILLIMAGESETTINGS = FillImage,
         LineColor,
-        PenColor = LineColor,
         LineImage,
-        ImageSource = LineImage,
         LineStyle,
         LineThickness,
         LineDash,
         LineStartArrow,
-        StartArrowHeadDataChanged = LineStartArrow,
         LineEndArrow,
-        EndArrowHeadDataChanged = LineEndArrow,
         LineBothArrow,
-        AllArrowHeadDataChanged = LineBothArrow,
         FontName,
         FontSize,
         FontStyle,
@@ -37,5 +29,14 @@ namespace valsaVia.Interface
         BlockTextFirstLineIndent,
         BlockTextBulletList,
         BlockTextNumberList,
+        NONE = None,
+        Unknown = None,
+        FILLSETTINGS = FillColor,
+        FILLIMAGESETTINGS = FillImage,
+        PenColor = LineColor,
+        ImageSource = LineImage,
+        StartArrowHeadDataChanged = LineStartArrow,
+        EndArrowHeadDataChanged = LineEndArrow,
+        AllArrowHeadDataChanged = LineBothArrow,
     }
 }

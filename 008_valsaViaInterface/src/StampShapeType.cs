@@ -1,14 +1,15 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of StampShapeType; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of StampShapeType; the first member (0) is the default. Members that several callers
+    /// name differently share one value.
     /// </summary>
     public enum StampShapeType
     {
         Circle,
-        Oval = Circle,
         Square,
         RoundCornerSquare,
         Diamond,
+        Oval = Circle,
     }
 }

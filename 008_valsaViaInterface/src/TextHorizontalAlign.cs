@@ -1,7 +1,8 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of TextHorizontalAlign; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Values of TextHorizontalAlign; the first member (0) is the default. Members that several
+    /// callers name differently share one value.
     /// </summary>
     public enum TextHorizontalAlign
     {

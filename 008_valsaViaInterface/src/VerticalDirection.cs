@@ -1,16 +1,18 @@
 namespace valsaVia.Interface
 {
     /// <summary>
-    /// Values of VerticalDirection; the first member (0) is the default. Members that several callers name differently share one value.
+    /// Which way a shape (triangle, pentagon) points; Up (0) is the default. A creator's TopToDown
+    /// (dragged downwards, the usual way) keeps the default, DownToTop flips it. Members that
+    /// several callers name differently share one value.
     /// </summary>
     public enum VerticalDirection
     {
         Up,
+        Down,
         Top = Up,
         Upward = Up,
-        DownToTop = Up,
-        Down,
+        TopToDown = Up,
         Bottom = Down,
-        TopToDown = Down,
+        DownToTop = Down,
     }
 }

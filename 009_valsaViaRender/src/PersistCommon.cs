@@ -21,7 +21,7 @@ namespace valsaVia.Render
         /// </summary>
         public static void SaveShapeCommonData(XmlNode node, IShape shape)
         {
-            UtilXML.SaveXMLAttrValue(node, ShapeId.eType, NameTypeConverter.GetShapeTypeName(shape.Type));
+            UtilXML.SaveXMLAttrValue(node, ShapeId.eType, NameTypeConverter.GetShapeTypeName((ShapeType)shape.Type));
 
             ShapeSettingsPersister.SaveStyleSettings(UtilXML.AppendChildNode(node, ShapeId.eSettings), shape.StyleSettings);
 

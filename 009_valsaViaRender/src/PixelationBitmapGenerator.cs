@@ -249,7 +249,7 @@ namespace valsaVia.Render
 
             //根据shape的类型决定相交效果
              
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 //oval
                 case ShapeType.OvalPixelation:

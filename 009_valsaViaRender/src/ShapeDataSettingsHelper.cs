@@ -551,7 +551,7 @@ namespace valsaVia.Render
             if (shape == null || settings == null)
                 return;
             // This check uses shape.Type, while the other effect checks pass the whole shape.
-            if (!ShapeTypeInfo.SupportImage(shape.Type))
+            if (!ShapeTypeInfo.SupportImage((ShapeType)shape.Type))
                 return;
             ShapeGroup grp = shape as ShapeGroup;
             if (grp != null)

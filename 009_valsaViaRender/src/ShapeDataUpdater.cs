@@ -35,11 +35,11 @@ namespace valsaVia.Render
                 case ShapeType.DiagonalSnipRectangle:
                 case ShapeType.SameSideSnipRectangle:
                 case ShapeType.Plaque:
-                case ShapeType.SquareRoundMultiCorner:
-                case ShapeType.DiagonalRoundMultiCorner:
-                case ShapeType.RoundSameSideMultiCorner:
-                case ShapeType.SquareSnipMultiCorner:
-                case ShapeType.MixedSquareMultiCorner:
+                case ShapeType.Text:
+                case ShapeType.Picture:
+                case ShapeType.JaggedRect:
+                case ShapeType.ScaleBar:
+                case ShapeType.Stadium:
                     {
                         ((ShapeRectangle)(shape)).SetData(rBox);
 
@@ -51,46 +51,46 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.CrescentArc:
+                case ShapeType.Pie:
                 case ShapeType.Arc:
-                case ShapeType.Arc2Line:
+                case ShapeType.Chord:
                     {
                         ((ShapeArc)(shape)).BodyBox = rBox;
 
                         break;
                     }
-                case ShapeType.ArcBlock:
+                case ShapeType.BlockArc:
                     {
                         ((ShapeBlockArc)(shape)).BodyBox = rBox;
 
                         break;
                     }
-                case ShapeType.Callout:
+                case ShapeType.CalloutRoundRectBox:
                 case ShapeType.CalloutRectBox:
-                case ShapeType.BarCallout2:
-                case ShapeType.BarCallout3:
-                case ShapeType.Callout1Bar:
-                case ShapeType.Callout1Bar2:
-                case ShapeType.Callout1Bar3:
-                case ShapeType.Callout2Bar:
-                case ShapeType.Callout2Bar2:
-                case ShapeType.Callout2Bar3:
+                case ShapeType.CalloutOvalBox:
+                case ShapeType.CalloutOvalBoxCurve:
+                case ShapeType.CalloutOvalBoxLine:
+                case ShapeType.CalloutOvalBoxLine2:
+                case ShapeType.CalloutRectBoxLine:
+                case ShapeType.CalloutRectBoxLine1Bar:
+                case ShapeType.CalloutRectBoxLine2:
+                case ShapeType.CalloutCloud:
                     {
                         ((ShapeCalloutBoxRect)(shape)).BodyBox = rBox;
 
                         break;
                     }
-                case ShapeType.LineCallout2Line:
-                case ShapeType.LineCallout3Line:
-                case ShapeType.LineCallout4Line:
-                case ShapeType.LineCallout5Line:
-                case ShapeType.LineCallout6Line:
-                case ShapeType.LineCallout7Line:
-                case ShapeType.LineCallout8Line:
-                case ShapeType.LineCallout9Line:
-                case ShapeType.LineCallout10Line:
-                case ShapeType.LineCallout11Line:
-                case ShapeType.LineCallout12Line:
+                case ShapeType.BlockArrow:
+                case ShapeType.BlockArrowDouble:
+                case ShapeType.BlockArrowL:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.PentagonArrow:
+                case ShapeType.ChevronArrow:
+                case ShapeType.NotchedArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
+                case ShapeType.ArrowCallout:
                     {
                         ((ShapeBlockArrow)(shape)).SetData(rBox.X, rBox.Y, rBox.Right, rBox.Bottom);
 
@@ -102,8 +102,8 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.Polyline:
-                case ShapeType.Arrow:
+                case ShapeType.Polygon:
+                case ShapeType.SmoothPolygon:
                     {
                         ((ShapePolygon)(shape)).SetNewExtent(rBox);
 
@@ -115,25 +115,25 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.Arrow2:
-                case ShapeType.Arrow3:
-                case ShapeType.FlatArrow:
-                case ShapeType.Arrow4:
-                case ShapeType.CurveArrow:
-                case ShapeType.BlockArrow:
-                case ShapeType.UpdownArrow:
-                case ShapeType.MessageArrow:
+                case ShapeType.Cross:
+                case ShapeType.DiagonalStripe:
+                case ShapeType.Trapezoid:
+                case ShapeType.Parallelogram:
+                case ShapeType.L:
+                case ShapeType.T:
+                case ShapeType.Ribbon:
+                case ShapeType.SemiRibbon:
                     {
                         ((ShapeBlock)(shape)).SetData(rBox);
 
                         break;
                     }
-                case ShapeType.InterpolatedScatter:
+                case ShapeType.CardinalSpline:
                     {
                         ((ShapeCardinalSpline)(shape)).SetNewExtent(rBox);
                         break;
                     }
-                case ShapeType.RectanglePixelation:
+                case ShapeType.RectangularPixelation:
                     {
                         ((ShapeRectangularPixelation)(shape)).SetData(rBox);
                         break;
@@ -173,7 +173,7 @@ namespace valsaVia.Render
                         ((ShapePolygonHighlighter)(shape)).SetNewExtent(rBox);
                         break;
                     }
-                case ShapeType.GroupShape:
+                case ShapeType.Group:
                     {
                         ((ShapeGroup)(shape)).BodyBox = rBox;
                         break;
@@ -215,11 +215,11 @@ namespace valsaVia.Render
                 case ShapeType.DiagonalSnipRectangle:
                 case ShapeType.SameSideSnipRectangle:
                 case ShapeType.Plaque:
-                case ShapeType.SquareRoundMultiCorner:
-                case ShapeType.DiagonalRoundMultiCorner:
-                case ShapeType.RoundSameSideMultiCorner:
-                case ShapeType.SquareSnipMultiCorner:
-                case ShapeType.MixedSquareMultiCorner:
+                case ShapeType.Text:
+                case ShapeType.Picture:
+                case ShapeType.JaggedRect:
+                case ShapeType.ScaleBar:
+                case ShapeType.Stadium:
                     {
                         rBox = ((ShapeRectangle)(shape)).GetData();
 
@@ -231,49 +231,49 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.CrescentArc:
+                case ShapeType.Pie:
                 case ShapeType.Arc:
                 // Arc2 is read through ShapeArc, so ShapeArc2 must be assignable to ShapeArc for
                 // this cast to succeed.
                 case ShapeType.Arc2:
-                case ShapeType.Arc2Line:
+                case ShapeType.Chord:
                     {
                         rBox = ((ShapeArc)(shape)).BodyBox;
 
                         break;
                     }
-                case ShapeType.ArcBlock:
+                case ShapeType.BlockArc:
                     {
                         rBox = ((ShapeBlockArc)(shape)).BodyBox;
 
                         break;
                     }
-                case ShapeType.Callout:
+                case ShapeType.CalloutRoundRectBox:
                 case ShapeType.CalloutRectBox:
-                case ShapeType.BarCallout2:
-                case ShapeType.BarCallout3:
-                case ShapeType.Callout1Bar:
-                case ShapeType.Callout1Bar2:
-                case ShapeType.Callout1Bar3:
-                case ShapeType.Callout2Bar:
-                case ShapeType.Callout2Bar2:
-                case ShapeType.Callout2Bar3:
+                case ShapeType.CalloutOvalBox:
+                case ShapeType.CalloutOvalBoxCurve:
+                case ShapeType.CalloutOvalBoxLine:
+                case ShapeType.CalloutOvalBoxLine2:
+                case ShapeType.CalloutRectBoxLine:
+                case ShapeType.CalloutRectBoxLine1Bar:
+                case ShapeType.CalloutRectBoxLine2:
+                case ShapeType.CalloutCloud:
                     {
                         rBox = ((ShapeCalloutBoxRect)(shape)).BodyBox;
 
                         break;
                     }
-                case ShapeType.LineCallout2Line:
-                case ShapeType.LineCallout3Line:
-                case ShapeType.LineCallout4Line:
-                case ShapeType.LineCallout5Line:
-                case ShapeType.LineCallout6Line:
-                case ShapeType.LineCallout7Line:
-                case ShapeType.LineCallout8Line:
-                case ShapeType.LineCallout9Line:
-                case ShapeType.LineCallout10Line:
-                case ShapeType.LineCallout11Line:
-                case ShapeType.LineCallout12Line:
+                case ShapeType.BlockArrow:
+                case ShapeType.BlockArrowDouble:
+                case ShapeType.BlockArrowL:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.PentagonArrow:
+                case ShapeType.ChevronArrow:
+                case ShapeType.NotchedArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
+                case ShapeType.ArrowCallout:
                     {
                         rBox = ((ShapeBlockArrow)(shape)).GetData();
 
@@ -292,8 +292,8 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.Polyline:
-                case ShapeType.Arrow:
+                case ShapeType.Polygon:
+                case ShapeType.SmoothPolygon:
                     {
                         rBox = ((ShapePolygon)(shape)).Extent;
 
@@ -305,26 +305,26 @@ namespace valsaVia.Render
 
                         break;
                     }
-                case ShapeType.Arrow2:
-                case ShapeType.Arrow3:
-                case ShapeType.FlatArrow:
-                case ShapeType.Arrow4:
-                case ShapeType.CurveArrow:
-                case ShapeType.BlockArrow:
-                case ShapeType.UpdownArrow:
-                case ShapeType.MessageArrow:
+                case ShapeType.Cross:
+                case ShapeType.DiagonalStripe:
+                case ShapeType.Trapezoid:
+                case ShapeType.Parallelogram:
+                case ShapeType.L:
+                case ShapeType.T:
+                case ShapeType.Ribbon:
+                case ShapeType.SemiRibbon:
                     {
                         rBox = ((ShapeBlock)(shape)).BodyBox;
 
                         break;
                     }
-                case ShapeType.InterpolatedScatter:
+                case ShapeType.CardinalSpline:
                     {
                         rBox = ((ShapeCardinalSpline)(shape)).Extent;
 
                         break;
                     }
-                case ShapeType.RectanglePixelation:
+                case ShapeType.RectangularPixelation:
                     {
                         rBox = ((ShapeRectangularPixelation)(shape)).GetData();
                         break;
@@ -364,7 +364,7 @@ namespace valsaVia.Render
                         rBox = ((ShapePolygonHighlighter)(shape)).Extent;
                         break;
                     }
-                case ShapeType.GroupShape:
+                case ShapeType.Group:
                     {
                         rBox = ((ShapeGroup)(shape)).BodyBox;
                         break;
@@ -1479,7 +1479,7 @@ namespace valsaVia.Render
                 // The switch is on shape.Type and the `as` cast follows. If Type and the runtime
                 // class disagree, the `as` yields null and the result is null rather than an
                 // exception.
-                switch (shape.Type)
+                switch ((ShapeType)shape.Type)
                 {
                     // These three types have a single radius, so the item carries only the first
                     // value.
@@ -1557,7 +1557,7 @@ namespace valsaVia.Render
             ShapeDataItem dataItem = null;
 
             // Both the Type check and the `as` cast must pass. A cubic curve is not read here.
-            if (shape != null && shape.Type == ShapeType.BezierCurve)
+            if (shape != null && (ShapeType)shape.Type == ShapeType.BezierCurve)
             {
                 ShapeBezierCurve bc = shape as ShapeBezierCurve;
 
@@ -2201,7 +2201,7 @@ namespace valsaVia.Render
 
             // The type switch mirrors GetCornerRadiusData. The same types read and write the same
             // fields.
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.Rectangle:
                 case ShapeType.Plaque:
@@ -2300,7 +2300,7 @@ namespace valsaVia.Render
 
             // Quadratic and cubic curves both accept the list. Any other type is left unchanged
             // without error.
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.BezierCurve:
                     {

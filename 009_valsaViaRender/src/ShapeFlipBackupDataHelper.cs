@@ -29,7 +29,7 @@ namespace valsaVia.Render
 
             // Each case casts to the concrete class for its type; a shape whose Type does not
             // match its class throws InvalidCastException.
-            ShapeType type = shape.Type;
+            ShapeType type = (ShapeType)shape.Type;
             switch (type)
             {
                 case ShapeType.Line:
@@ -54,7 +54,7 @@ namespace valsaVia.Render
                     // Cloud stores only its flip state rather than its geometry.
                     data.CurrentFlip = ((ShapeCloud)shape).CurrentFlip;
                     break;
-                case ShapeType.DiagonalRoundRect:
+                case ShapeType.DiagonalRect:
                     data.RectCornerRadius = ((ShapeDiagonalRoundRectangle)shape).RoundCornerRadius;
                     data.RectCornerRadius2 = ((ShapeDiagonalRoundRectangle)shape).RoundCornerRadius2;
                     break;
@@ -62,11 +62,11 @@ namespace valsaVia.Render
                     data.RectCornerRadius = ((ShapeSameSideRoundRectangle)shape).RoundCornerRadius;
                     data.RectCornerRadius2 = ((ShapeSameSideRoundRectangle)shape).RoundCornerRadius2;
                     break;
-                case ShapeType.DiagonalSnipRect:
+                case ShapeType.DiagonalCornorSnipRect:
                     data.RectCornerRadius = ((ShapeDiagonalSnipRectangle)shape).RoundCornerRadius;
                     data.RectCornerRadius2 = ((ShapeDiagonalSnipRectangle)shape).RoundCornerRadius2;
                     break;
-                case ShapeType.SameSideSnipRect:
+                case ShapeType.SameSideCornorSnipRect:
                     data.RectCornerRadius = ((ShapeSameSideSnipRectangle)shape).RoundCornerRadius;
                     data.RectCornerRadius2 = ((ShapeSameSideSnipRectangle)shape).RoundCornerRadius2;
                     break;
@@ -107,14 +107,14 @@ namespace valsaVia.Render
                     data.ArcSweepAngle = ((ShapeBlockArc)shape).SweepAngle;
                     data.InnerArcSizeFactor = ((ShapeBlockArc)shape).InnerArcSizeFactor;
                     break;
-                case ShapeType.CalloutBoxRect1BarTriByEvenDistribution:
-                case ShapeType.CalloutBoxRect1BarCreateTri:
-                case ShapeType.CalloutBoxRect1BarCreateTriByTip:
-                case ShapeType.CalloutBoxRect1BarCreateTriByMidPoint:
-                case ShapeType.CalloutBoxRect1BarCreateTriByEvenDistribution:
+                case ShapeType.CalloutRectBox:
+                case ShapeType.CalloutRoundRectBox:
+                case ShapeType.CalloutOvalBox:
+                case ShapeType.CalloutOvalBoxLine:
+                case ShapeType.CalloutCloud:
                     data.CalloutBoxTip = ((ShapeCalloutBoxRect)shape).Tip;
                     break;
-                case ShapeType.CalloutBoxRectLineByBase:
+                case ShapeType.CalloutRectBoxLine:
                     data.CalloutBoxTip = ((ShapeCalloutBoxRectLine)shape).Tip;
                     // The base point is copied into a new object so the backup stays independent
                     // of the live shape.
@@ -122,31 +122,31 @@ namespace valsaVia.Render
                     bbpRectLine.CopyFrom(((ShapeCalloutBoxRectLine)shape).BoxBasePoint);
                     data.CalloutBoxBasePoint = bbpRectLine;
                     break;
-                case ShapeType.CalloutBoxRectLine2ByStraightLine:
+                case ShapeType.CalloutRectBoxLine2:
                     data.CalloutBoxTip = ((ShapeCalloutBoxRectLine2)shape).Tip;
                     BoxBasePoint bbpRectLine2 = new BoxBasePoint();
                     bbpRectLine2.CopyFrom(((ShapeCalloutBoxRectLine2)shape).BoxBasePoint);
                     data.CalloutBoxBasePoint = bbpRectLine2;
                     data.CalloutBoxMidPoint = ((ShapeCalloutBoxRectLine2)shape).MidPoint;
                     break;
-                case ShapeType.CalloutBoxRect1BarLineByBase:
+                case ShapeType.CalloutRectBoxLine1Bar:
                     data.CalloutBoxTip = ((ShapeCalloutBoxRectLine1Bar)shape).Tip;
                     BoxBasePoint bbpRectLine1Bar = new BoxBasePoint();
                     bbpRectLine1Bar.CopyFrom(((ShapeCalloutBoxRectLine1Bar)shape).BoxBasePoint);
                     data.CalloutBoxBasePoint = bbpRectLine1Bar;
                     data.CalloutBoxBaseBarPos = ((ShapeCalloutBoxRectLine1Bar)shape).BaseBarPosition;
                     break;
-                case ShapeType.CalloutBoxOvalCurveByBase:
+                case ShapeType.CalloutOvalBoxCurve:
                     data.CalloutBoxTip = ((ShapeCalloutBoxOvalCurve)shape).Tip;
                     data.CalloutBoxBasePointAngle = ((ShapeCalloutBoxOvalCurve)shape).BasePointAngle;
                     data.BezierControlPoint = ((ShapeCalloutBoxOvalCurve)shape).BezierControlPoint;
                     break;
-                case ShapeType.CalloutBoxOvalLine2ByLine:
+                case ShapeType.CalloutOvalBoxLine2:
                     data.CalloutBoxBasePointAngle = ((ShapeCalloutBoxOvalLine2)shape).BasePointAngle;
                     data.CalloutBoxTip = ((ShapeCalloutBoxOvalLine2)shape).Tip;
                     data.CalloutBoxMidPoint = ((ShapeCalloutBoxOvalLine2)shape).MidPoint;
                     break;
-                case ShapeType.Curve:
+                case ShapeType.BezierCurve:
                     // Uses the shape's own copy methods so the backup does not share the curve's
                     // point and control-point lists.
                     data.Points = ((ShapeBezierCurve)shape).GetPointsCopy();
@@ -154,14 +154,15 @@ namespace valsaVia.Render
                     break;
                 // All block-arrow variants share ShapeBlockArrow and differ only in the direction
                 // stored here.
-                case ShapeType.BlockRightArrow:
-                case ShapeType.BlockLeftArrow:
-                case ShapeType.BlockThickUpArrow:
-                case ShapeType.BlockThickDownArrow:
-                case ShapeType.BlockNotchedRightArrow:
-                case ShapeType.BlockStripedRightArrow:
-                case ShapeType.BlockChevronArrow:
-                case ShapeType.BlockDoubleArrow:
+                case ShapeType.BlockArrow:
+                case ShapeType.BlockArrowL:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.NotchedArrow:
+                case ShapeType.PentagonArrow:
+                case ShapeType.ChevronArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
                     data.ArrowDirection = ((ShapeBlockArrow)shape).Direction;
                     break;
                 case ShapeType.BlockArrowCallout:
@@ -170,11 +171,11 @@ namespace valsaVia.Render
                     break;
                 // BarricadeLeft is stored as a ShapeTriangle and DiagonalCrossCorner as a
                 // ShapePentagon.
-                case ShapeType.BarricadeLeft:
+                case ShapeType.Triangle:
                     data.VerticalDirection = ((ShapeTriangle)shape).Direction;
                     data.XStartPosition = ((ShapeTriangle)shape).XStartPosition;
                     break;
-                case ShapeType.DiagonalCrossCorner:
+                case ShapeType.Pentagon:
                     data.VerticalDirection = ((ShapePentagon)shape).Direction;
                     break;
             }
@@ -194,7 +195,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            ShapeType type = shape.Type;
+            ShapeType type = (ShapeType)shape.Type;
             switch (type)
             {
                 case ShapeType.Line:
@@ -213,16 +214,16 @@ namespace valsaVia.Render
                 case ShapeType.Cloud:
                     ((ShapeCloud)shape).CurrentFlip = data.CurrentFlip;
                     break;
-                case ShapeType.DiagonalRoundRect:
+                case ShapeType.DiagonalRect:
                     ((ShapeDiagonalRoundRectangle)shape).SetCornerRadius(data.RectCornerRadius, data.RectCornerRadius2);
                     break;
                 case ShapeType.SameSideRoundRect:
                     ((ShapeSameSideRoundRectangle)shape).SetCornerRadius(data.RectCornerRadius, data.RectCornerRadius2);
                     break;
-                case ShapeType.DiagonalSnipRect:
+                case ShapeType.DiagonalCornorSnipRect:
                     ((ShapeDiagonalSnipRectangle)shape).SetCornerRadius(data.RectCornerRadius, data.RectCornerRadius2);
                     break;
-                case ShapeType.SameSideSnipRect:
+                case ShapeType.SameSideCornorSnipRect:
                     ((ShapeSameSideSnipRectangle)shape).SetCornerRadius(data.RectCornerRadius, data.RectCornerRadius2);
                     break;
                 case ShapeType.DiagonalStripe:
@@ -257,48 +258,49 @@ namespace valsaVia.Render
                 case ShapeType.BlockArc:
                     ((ShapeBlockArc)shape).SetBlockArcData(data.ArcStartAngle, data.ArcSweepAngle, data.InnerArcSizeFactor);
                     break;
-                case ShapeType.CalloutBoxRect1BarTriByEvenDistribution:
-                case ShapeType.CalloutBoxRect1BarCreateTri:
-                case ShapeType.CalloutBoxRect1BarCreateTriByTip:
-                case ShapeType.CalloutBoxRect1BarCreateTriByMidPoint:
-                case ShapeType.CalloutBoxRect1BarCreateTriByEvenDistribution:
+                case ShapeType.CalloutRectBox:
+                case ShapeType.CalloutRoundRectBox:
+                case ShapeType.CalloutOvalBox:
+                case ShapeType.CalloutOvalBoxLine:
+                case ShapeType.CalloutCloud:
                     ((ShapeCalloutBoxRect)shape).SetTipAndUpdateResource(data.CalloutBoxTip);
                     break;
-                case ShapeType.CalloutBoxRectLineByBase:
+                case ShapeType.CalloutRectBoxLine:
                     ((ShapeCalloutBoxRectLine)shape).SetCalloutBoxRectLineData(data.CalloutBoxTip, data.CalloutBoxBasePoint);
                     break;
-                case ShapeType.CalloutBoxRectLine2ByStraightLine:
+                case ShapeType.CalloutRectBoxLine2:
                     ((ShapeCalloutBoxRectLine2)shape).SetCalloutBoxRectLineData(data.CalloutBoxTip, data.CalloutBoxBasePoint, data.CalloutBoxMidPoint);
                     break;
-                case ShapeType.CalloutBoxRect1BarLineByBase:
+                case ShapeType.CalloutRectBoxLine1Bar:
                     ((ShapeCalloutBoxRectLine1Bar)shape).SetCalloutBoxRectLine1BarData(data.CalloutBoxTip, data.CalloutBoxBasePoint, data.CalloutBoxBaseBarPos);
                     break;
-                case ShapeType.CalloutBoxOvalCurveByBase:
+                case ShapeType.CalloutOvalBoxCurve:
                     ((ShapeCalloutBoxOvalCurve)shape).SetCalloutBoxOvalCurveData(data.CalloutBoxTip, data.CalloutBoxBasePointAngle, data.BezierControlPoint);
                     break;
-                case ShapeType.CalloutBoxOvalLine2ByLine:
+                case ShapeType.CalloutOvalBoxLine2:
                     ((ShapeCalloutBoxOvalLine2)shape).SetCalloutBoxOvalLine2Data(data.CalloutBoxTip, data.CalloutBoxMidPoint, data.CalloutBoxBasePointAngle);
                     break;
-                case ShapeType.Curve:
+                case ShapeType.BezierCurve:
                     ((ShapeBezierCurve)shape).SetCurveData(data.Points, data.BezierControlPoints);
                     break;
-                case ShapeType.BlockRightArrow:
-                case ShapeType.BlockLeftArrow:
-                case ShapeType.BlockThickUpArrow:
-                case ShapeType.BlockThickDownArrow:
-                case ShapeType.BlockNotchedRightArrow:
-                case ShapeType.BlockStripedRightArrow:
-                case ShapeType.BlockChevronArrow:
-                case ShapeType.BlockDoubleArrow:
+                case ShapeType.BlockArrow:
+                case ShapeType.BlockArrowL:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.NotchedArrow:
+                case ShapeType.PentagonArrow:
+                case ShapeType.ChevronArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
                     ((ShapeBlockArrow)shape).Direction = data.ArrowDirection;
                     break;
                 case ShapeType.BlockArrowCallout:
                     ((ShapeArrowCallout)shape).SetArrowCalloutData(data.ArrowDirection, data.TipPosition);
                     break;
-                case ShapeType.BarricadeLeft:
+                case ShapeType.Triangle:
                     ((ShapeTriangle)shape).SetTriangleData(data.VerticalDirection, data.XStartPosition);
                     break;
-                case ShapeType.DiagonalCrossCorner:
+                case ShapeType.Pentagon:
                     ((ShapePentagon)shape).Direction = data.VerticalDirection;
                     break;
             }

@@ -120,7 +120,7 @@ namespace valsaVia.Render
 
         public ShapeMeasureDistance()
         {
-            _type = ShapeType.Distance;
+            _type = ShapeType.MeasureDistance;
             _scaleInfo = new ImageLengthScaleInfo();
             _settings = new LengthUnitSettings();
         }

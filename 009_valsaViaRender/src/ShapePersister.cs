@@ -22,7 +22,7 @@ namespace valsaVia.Render
             // Each case casts to the concrete class named by Type. The cast yields null if the
             // object's class does not match its Type, and every Save method then returns without
             // writing.
-            switch (data.Type)
+            switch ((ShapeType)data.Type)
             {
                 case ShapeType.Line:
                     SaveShapeLine(node, data as ShapeLine);
@@ -4031,7 +4031,7 @@ namespace valsaVia.Render
 
                     // Children whose type is Group are read but never added, so nested groups do
                     // not appear in the restored group.
-                    if (childShape != null && childShape.Type != ShapeType.Group)
+                    if (childShape != null && (ShapeType)childShape.Type != ShapeType.Group)
                     {
                         PointF ptOriginalCenter = new PointF((float)originalCenterX, (float)originalCenterY);
                         data.AddShape(childShape, originalRotation, ptOriginalCenter);

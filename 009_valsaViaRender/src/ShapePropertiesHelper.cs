@@ -31,7 +31,7 @@ namespace valsaVia.Render
             }
 
 
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.LinearDimension:
                     SetLinearDimensionSettings(bucket, shape as ShapeLinearDimension);
@@ -45,14 +45,14 @@ namespace valsaVia.Render
                 case ShapeType.ScaleBar:
                     SetScaleBarSettings(bucket, shape as ShapeScaleBar);
                     break;
-                case ShapeType.PixelationPolyline:
-                case ShapeType.PixelationFreeline:
-                case ShapeType.PixelationCurvedPolyline:
+                case ShapeType.RectangularPixelation:
+                case ShapeType.OvalPixelation:
+                case ShapeType.PolygonPixelation:
                     SetPixelationSettings(bucket, shape as IPixelationSettings);
                     break;
-                case ShapeType.BlurPolyline:
-                case ShapeType.BlurFreeline:
-                case ShapeType.BlurCurvedPolyline:
+                case ShapeType.RectangularBlur:
+                case ShapeType.OvalBlur:
+                case ShapeType.PolygonBlur:
                     SetBlurSettings(bucket, shape as IBlurSettings);
                     break;
                 case ShapeType.RectangularHighlighter:
@@ -106,7 +106,7 @@ namespace valsaVia.Render
                 UpdateBlockText(settings, shape.BlockText);
             }
 
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.LinearDimension:
                     UpdateLinearDimensionSettings(settings, shape as ShapeLinearDimension);
@@ -120,14 +120,14 @@ namespace valsaVia.Render
                 case ShapeType.ScaleBar:
                     UpdateScaleBarSettings(settings, shape as ShapeScaleBar);
                     break;
-                case ShapeType.PixelationPolyline:
-                case ShapeType.PixelationFreeline:
-                case ShapeType.PixelationCurvedPolyline:
+                case ShapeType.RectangularPixelation:
+                case ShapeType.OvalPixelation:
+                case ShapeType.PolygonPixelation:
                     UpdatePixelationSettings(settings, shape as IPixelationSettings);
                     break;
-                case ShapeType.BlurPolyline:
-                case ShapeType.BlurFreeline:
-                case ShapeType.BlurCurvedPolyline:
+                case ShapeType.RectangularBlur:
+                case ShapeType.OvalBlur:
+                case ShapeType.PolygonBlur:
                     UpdateBlurSettings(settings, shape as IBlurSettings);
                     break;
                 case ShapeType.RectangularHighlighter:

@@ -193,14 +193,14 @@ namespace valsaVia.Render
             }
             return ShapeTraverse.TestShapes(shapes, delegate(IShape shape)
                                                         {
-                                                            return shape != null && ShapeTypeInfo.SupportBlockText(shape.Type);
+                                                            return shape != null && ShapeTypeInfo.SupportBlockText((ShapeType)shape.Type);
                                                         });
         }
         public static bool SupportBlockText(IShape shape)
         {
             return ShapeTraverse.TestShape(shape, delegate(IShape simpleShape)
                                                       {
-                                                          return simpleShape != null && ShapeTypeInfo.SupportBlockText(simpleShape.Type);
+                                                          return simpleShape != null && ShapeTypeInfo.SupportBlockText((ShapeType)simpleShape.Type);
                                                       });
         }
 
@@ -208,14 +208,14 @@ namespace valsaVia.Render
         {
             return ShapeTraverse.TestShapes(shapes, delegate(IShape shape)
                                                         {
-                                                            return shape != null && ShapeTypeInfo.SupportFillImage(shape.Type);
+                                                            return shape != null && ShapeTypeInfo.SupportFillImage((ShapeType)shape.Type);
                                                         });
         }
         public static bool SupportFillImage(IShape shape)
         {
             return ShapeTraverse.TestShape(shape, delegate(IShape simpleShape)
                                                       {
-                                                          return simpleShape != null && ShapeTypeInfo.SupportFillImage(simpleShape.Type);
+                                                          return simpleShape != null && ShapeTypeInfo.SupportFillImage((ShapeType)simpleShape.Type);
                                                       });
         }
 
@@ -223,7 +223,7 @@ namespace valsaVia.Render
         {
             return ShapeTraverse.TestShape(shape, delegate(IShape simpleShape)
                                                       {
-                                                          return simpleShape != null && ShapeTypeInfo.SupportOutline(simpleShape.Type);
+                                                          return simpleShape != null && ShapeTypeInfo.SupportOutline((ShapeType)simpleShape.Type);
                                                       });
         }
 
@@ -248,7 +248,7 @@ namespace valsaVia.Render
         {
             return ShapeTraverse.TestShapes(shapes, delegate(IShape shape)
             {
-                return shape != null && ShapeTypeInfo.SupportFormatting(shape.Type);
+                return shape != null && ShapeTypeInfo.SupportFormatting((ShapeType)shape.Type);
             });
         }
 
@@ -256,7 +256,7 @@ namespace valsaVia.Render
         {
             return ShapeTraverse.TestShape(shape, delegate(IShape simpleShape)
             {
-                return simpleShape != null && ShapeTypeInfo.SupportFormatting(simpleShape.Type);
+                return simpleShape != null && ShapeTypeInfo.SupportFormatting((ShapeType)simpleShape.Type);
             });
         }
 
@@ -268,7 +268,7 @@ namespace valsaVia.Render
         {
             return ShapeTraverse.FindShape(shapes, delegate(IShape shape)
             {
-                return shape != null && ShapeTypeInfo.SupportFormatting(shape.Type);
+                return shape != null && ShapeTypeInfo.SupportFormatting((ShapeType)shape.Type);
             });
         }
     }

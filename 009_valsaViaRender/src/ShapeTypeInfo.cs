@@ -1476,7 +1476,7 @@ namespace valsaVia.Render
 			// A group is recognised here by its type code, not by `is ShapeGroup`. If a shape
 			// carries the Group code but is not a ShapeGroup, `as` passes null and the result is
 			// None.
-			if (shape.Type == ShapeType.Group)
+			if ((ShapeType)shape.Type == ShapeType.Group)
 				return GetSupportedSettingsForShapeGroup(shape as ShapeGroup);
 
 			return GetSupportedSettings((ShapeType)shape.Type);
@@ -2186,7 +2186,7 @@ namespace valsaVia.Render
 			if (shape == null)
 				return false;
 
-			switch (shape.Type)
+			switch ((ShapeType)shape.Type)
 			{
 				case ShapeType.Rectangle:
 					// A rounded rectangle cannot be split.

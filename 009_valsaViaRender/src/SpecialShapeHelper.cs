@@ -57,7 +57,7 @@ namespace valsaVia.Render
 
             // A type in the special range but not listed here yields null. Each cast assumes the
             // concrete class matches the type and throws InvalidCastException otherwise.
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.SPECIAL_RECT:
                 case ShapeType.SPECIAL_MULT_RECT:

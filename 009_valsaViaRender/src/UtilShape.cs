@@ -326,7 +326,7 @@ namespace valsaVia.Render
             }
 
             // 根据Shape更新特殊的属性
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.LinearDimension:
                     // The casts assume the settings objects are these concrete types; a different
@@ -356,7 +356,7 @@ namespace valsaVia.Render
             settings.UpdateDefaultShapeSettingsWith(shape.StyleSettings, shape.BlockText);
 
             // 根据Shape收集特殊属性
-            switch (shape.Type)
+            switch ((ShapeType)shape.Type)
             {
                 case ShapeType.LinearDimension:
                     CollectSettingsFromLinearDimension((ExtendedLinearDimensionSettings)settings.DefaultLinearDimensionSettings, (ShapeLinearDimension)shape);
@@ -457,7 +457,7 @@ namespace valsaVia.Render
         // 检查并且自动调整TextShape的大小
         public static void CheckSimpleShapeAutoSizeForText(IShape shape)
         {
-            if (shape == null || shape.Type != ShapeType.Text)
+            if (shape == null || (ShapeType)shape.Type != ShapeType.Text)
             {
                 return;
             }
@@ -476,7 +476,7 @@ namespace valsaVia.Render
         // 检查并且自动调整TextShape的大小
         public static void CheckSimpleShapeAutoSizeForText(Graphics g, IShape shape)
         {
-            if (shape == null || shape.Type != ShapeType.Text)
+            if (shape == null || (ShapeType)shape.Type != ShapeType.Text)
             {
                 return;
             }

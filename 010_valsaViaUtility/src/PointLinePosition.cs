@@ -10,5 +10,12 @@ namespace valsaVia.Utility
         On,
         Left,
         Right,
+
+        // The same sides under the names the editors compare with.
+        OnLine = On,
+        LineLeft = Left,
+        OnLineLeft = Left,
+        LineRight = Right,
+        OnLineRight = Right,
     }
 }

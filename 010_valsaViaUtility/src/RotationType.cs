@@ -11,5 +11,11 @@ namespace valsaVia.Utility
         Deg180,
         Deg270,
         Arbitrary,
+
+        // The same kinds under the names the rotate command compares with; a full turn is none.
+        Rotation90 = Deg90,
+        Rotation180 = Deg180,
+        Rotation270 = Deg270,
+        Rotation360 = None,
     }
 }

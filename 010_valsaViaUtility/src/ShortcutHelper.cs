@@ -83,6 +83,14 @@ public class ShortcutHelper : IDisposable
         return result;
     }
 
+    /// <summary>
+    /// Reads a shortcut written as text, e.g. "Ctrl+Shift+S"; see ShortcutKeyHelper.ParseShortcutKey.
+    /// </summary>
+    public Keys ParseShortcutKey(string strText)
+    {
+        return ShortcutKeyHelper.ParseShortcutKey(strText);
+    }
+
     public void SetMenuItemShortcutString(ToolStripMenuItem menuItem)
     {
         if (menuItem == null)

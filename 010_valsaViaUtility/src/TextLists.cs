@@ -33,6 +33,19 @@ namespace valsaVia.Utility
             _symbolCharCodeDisplayFormat = default(NumeralSystem);
         }
 
+        /// <summary>
+        /// Keeps a copy of the list the user made, after the earlier ones.
+        /// </summary>
+        public void AddCustomBulletedList(BulletedListSettings data)
+        {
+            BulletedListSettings.AddCopyToArray(data, _customBulletedLists);
+        }
+
+        public void AddCustomNumberedList(NumberedListSettings data)
+        {
+            NumberedListSettings.AddCopyToArray(data, _customNumberedLists);
+        }
+
         public List<BulletedListSettings> SystemBulletedLists
         {
             get { return _systemBulletedLists; }

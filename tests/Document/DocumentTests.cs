@@ -202,6 +202,62 @@ namespace valsaVia.Tests.Document
         }
 
         [Fact]
+        public void GridOverlay_LinesAtTheSpacingOverOrUnderTheShapes()
+        {
+            Doc doc = NewDocument();
+            doc.AddShape(Rect(12, 12, 18, 18, Color.Red));
+            ImageGridOverlay grid = new ImageGridOverlay();
+            grid.Reset();
+            grid.HasGrid = true;
+            grid.HasBorder = false;
+            grid.VerticalLineSpacing = 10;
+            grid.HorizontalLineSpacing = 10;
+            doc.UpdateWithGridOverlay(grid);
+
+            // Over the shapes (the default): lines at 10 and 20 cross the red square.
+            Assert.NotEqual(Color.White.ToArgb(), DrawAndPick(doc, false, 10, 5));
+            Assert.Equal(Color.White.ToArgb(), DrawAndPick(doc, false, 15, 5));
+            Assert.NotEqual(Color.Red.ToArgb(), DrawAndPick(doc, false, 20, 25));
+
+            grid.ZOrder = GridOverlayZOrder.UnderneathShapes;
+            doc.UpdateWithGridOverlay(grid);
+            Assert.Equal(Color.Red.ToArgb(), DrawAndPick(doc, false, 20, 25));
+            Assert.NotEqual(Color.White.ToArgb(), DrawAndPick(doc, false, 10, 5));
+        }
+
+        [Fact]
+        public void Watermark_IsDrawnAtItsAnchorAndKeptThroughTheDocumentData()
+        {
+            WatermarkInfo watermark = new WatermarkInfo();
+            watermark.Name = "corner";
+            watermark.ShapeInfo.AssignShape(Rect(0, 0, 10, 10, Color.Red));
+            watermark.PositionInfo.Anchor.AnchorPosition = AnchorPosition.RightBottom;
+            watermark.PositionInfo.Anchor.XOffset = 2;
+            watermark.PositionInfo.Anchor.YOffset = 3;
+            WatermarkInfoGroup group = new WatermarkInfoGroup();
+            group.Add(watermark);
+            group.IsValid = true;
+
+            Doc doc = NewDocument();
+            doc.SetWatermarks(group);
+            Assert.True(doc.HasWatermark);
+            // 10 x 10 placed 2 from the right and 3 from the bottom of a 30 x 30 canvas.
+            Assert.Equal(Color.Red.ToArgb(), DrawAndPick(doc, false, 22, 21));
+            Assert.Equal(Color.White.ToArgb(), DrawAndPick(doc, false, 16, 21));
+
+            XmlDocument xml = DocumentPersister.SaveDocumentToXml(doc);
+            Doc opened = NewDocument();
+            DocumentPersister.ReadDocument(xml.DocumentElement, opened, new CommonExportImageSettings());
+
+            Assert.True(opened.HasWatermark);
+            Assert.Equal("corner", opened.Watermarks[0].Name);
+            Assert.Equal(Color.Red.ToArgb(), DrawAndPick(opened, false, 22, 21));
+
+            opened.RemoveWatermark();
+            Assert.Equal(Color.White.ToArgb(), DrawAndPick(opened, false, 22, 21));
+        }
+
+        [Fact]
         public void StampCounters_StartFromTheSettingsAndWrap()
         {
             NumberStampSettings numbers = new NumberStampSettings();

@@ -126,5 +126,48 @@ namespace valsaVia.Tests.Render
             }
             Assert.True(curve.Count > pts.Count);
         }
+        [Fact]
+        public void SoftShadowAndGlowDarkenAroundTheShape()
+        {
+            ShapeRectangle shape = RedRectangle(new RectangleF(30, 30, 30, 30));
+            ShadowSettings shadow = shape.StyleSettings.EffectSettings.ShadowSettings;
+            shadow.UseShadow = true;
+            shadow.BlurLevel = 3;
+            shadow.Angle = 0;
+            shadow.Offset = 20;
+            shadow.Color = SimpleColor.FromDotNetColor(Color.Black);
+            shape.UpdateShadowResource();
+            using (Bitmap bmp = new Bitmap(120, 120))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    shape.Draw(g, new ImageSpaceConverter(120, 120));
+                }
+                // The shadow lies 20 pixels to the right of the shape, blurred at its edges.
+                Assert.True(bmp.GetPixel(70, 45).R < 100, "shadow: " + bmp.GetPixel(70, 45));
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(45, 100).ToArgb());
+            }
+
+            ShapeRectangle glowing = RedRectangle(new RectangleF(30, 30, 30, 30));
+            GlowSettings glow = glowing.StyleSettings.EffectSettings.GlowSettings;
+            glow.UseGlow = true;
+            glow.BlurLevel = 2;
+            glow.Thickness = 8;
+            glow.Color = SimpleColor.FromDotNetColor(Color.Blue);
+            glowing.UpdateGlowResource();
+            using (Bitmap bmp = new Bitmap(120, 120))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    glowing.Draw(g, new ImageSpaceConverter(120, 120));
+                }
+                // The glow reaches a few pixels beyond the left edge (x = 30), and not far beyond it.
+                Color near = bmp.GetPixel(28, 45);
+                Assert.True(near.B > near.R + 40, "glow: " + near);
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 45).ToArgb());
+            }
+        }
     }
 }

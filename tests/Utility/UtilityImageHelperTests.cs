@@ -101,8 +101,8 @@ namespace valsaVia.Tests.Utility
         {
             foreach (Color cr in new[] { Color.FromArgb(200, 30, 90), Color.FromArgb(12, 240, 100), Color.Gray, Color.Black })
             {
-                HSLColor hsl = ColorConverter.FromRGB2HSL(cr);
-                Assert.Equal(cr.ToArgb(), ColorConverter.FromHSL2RGB(hsl).ToArgb());
+                HSLColor hsl = valsaVia.Utility.ColorConverter.FromRGB2HSL(cr);
+                Assert.Equal(cr.ToArgb(), valsaVia.Utility.ColorConverter.FromHSL2RGB(hsl).ToArgb());
             }
         }
     }

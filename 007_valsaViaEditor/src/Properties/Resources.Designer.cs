@@ -453,6 +453,15 @@ namespace valsaVia.Editor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rotate the image.
+        /// </summary>
+        internal static string CommandRotateImage_Name {
+            get {
+                return ResourceManager.GetString("CommandRotateImage_Name", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Set size to the same.
         /// </summary>
         internal static string CommandSameSize_Name {

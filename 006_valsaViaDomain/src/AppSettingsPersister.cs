@@ -1,0 +1,392 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+
+namespace valsaVia.Domain
+{
+    /// <summary>
+    /// Writes the program settings to an XML file and reads them back. Every public property of
+    /// the settings is stored under its name: values (numbers, text, enumerations and whatever a
+    /// type converter turns into text, such as colours and sizes) as attributes, settings objects
+    /// as elements holding their own properties, and lists as elements with one Item per entry.
+    /// Reading fills the settings objects in place, so references held elsewhere stay valid;
+    /// what the file lacks keeps its current value.
+    /// </summary>
+    internal static class AppSettingsPersister
+    {
+        private const string RootNodeName = "AppSettings";
+        private const string ItemNodeName = "Item";
+        private const string ValueAttrName = "Value";
+        private const int MaxDepth = 16;
+
+        public static void SaveSettingsToFile(string file, AppSettings settings)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.AppendChild(xml.CreateXmlDeclaration("1.0", "utf-8", null));
+            XmlElement root = xml.CreateElement(RootNodeName);
+            xml.AppendChild(root);
+            WriteObject(root, settings, 0, new HashSet<object>(ReferenceEqualityComparer.Instance));
+            string dir = Path.GetDirectoryName(file);
+            if (!string.IsNullOrEmpty(dir))
+            {
+                Directory.CreateDirectory(dir);
+            }
+            xml.Save(file);
+        }
+
+        public static void ReadSettingsFromFile(string file, AppSettings settings)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            if (xml.DocumentElement != null && xml.DocumentElement.Name == RootNodeName)
+            {
+                ReadObject(xml.DocumentElement, settings, 0);
+            }
+        }
+
+        #region Writing
+
+        private static void WriteObject(XmlElement node, object obj, int depth, HashSet<object> visited)
+        {
+            if (obj == null || depth > MaxDepth || !visited.Add(obj))
+            {
+                return;
+            }
+            foreach (PropertyInfo prop in GetProperties(obj.GetType()))
+            {
+                object value;
+                try
+                {
+                    value = prop.GetValue(obj, null);
+                }
+                catch (TargetInvocationException)
+                {
+                    // A property that cannot be read in the current state holds nothing to store.
+                    continue;
+                }
+                WriteValue(node, prop.Name, value, depth, visited);
+            }
+            visited.Remove(obj);
+        }
+
+        private static void WriteValue(XmlElement node, string name, object value, int depth, HashSet<object> visited)
+        {
+            if (value == null)
+            {
+                return;
+            }
+            Type type = value.GetType();
+            if (IsSimple(type))
+            {
+                node.SetAttribute(name, ToText(value));
+                return;
+            }
+            IList list = value as IList;
+            if (list != null)
+            {
+                Type itemType = GetItemType(list.GetType());
+                if (itemType == null || !(IsSimple(itemType) || IsPersistableObject(itemType)))
+                {
+                    return;
+                }
+                XmlElement listNode = AppendElement(node, name);
+                foreach (object item in list)
+                {
+                    XmlElement itemNode = AppendElement(listNode, ItemNodeName);
+                    if (item == null)
+                    {
+                        continue;
+                    }
+                    if (IsSimple(item.GetType()))
+                    {
+                        itemNode.SetAttribute(ValueAttrName, ToText(item));
+                    }
+                    else
+                    {
+                        WriteObject(itemNode, item, depth + 1, visited);
+                    }
+                }
+                return;
+            }
+            if (IsPersistableObject(type))
+            {
+                WriteObject(AppendElement(node, name), value, depth + 1, visited);
+            }
+        }
+
+        private static XmlElement AppendElement(XmlElement parent, string name)
+        {
+            XmlElement child = parent.OwnerDocument.CreateElement(name);
+            parent.AppendChild(child);
+            return child;
+        }
+
+        #endregion
+
+        #region Reading
+
+        private static void ReadObject(XmlElement node, object obj, int depth)
+        {
+            if (obj == null || depth > MaxDepth)
+            {
+                return;
+            }
+            foreach (PropertyInfo prop in GetProperties(obj.GetType()))
+            {
+                Type type = prop.PropertyType;
+                if (IsSimple(type))
+                {
+                    if (prop.CanWrite && node.HasAttribute(prop.Name))
+                    {
+                        object value;
+                        if (TryFromText(node.GetAttribute(prop.Name), type, out value))
+                        {
+                            SetValue(prop, obj, value);
+                        }
+                    }
+                    continue;
+                }
+                XmlElement child = node[prop.Name];
+                if (child == null)
+                {
+                    continue;
+                }
+                object current;
+                try
+                {
+                    current = prop.GetValue(obj, null);
+                }
+                catch (TargetInvocationException)
+                {
+                    continue;
+                }
+                if (typeof(IList).IsAssignableFrom(type))
+                {
+                    IList list = current as IList;
+                    if (list == null || list.IsReadOnly || list.IsFixedSize)
+                    {
+                        if (!prop.CanWrite || !HasDefaultConstructor(type))
+                        {
+                            continue;
+                        }
+                        list = (IList)Activator.CreateInstance(type);
+                        SetValue(prop, obj, list);
+                    }
+                    ReadList(child, list, depth);
+                    continue;
+                }
+                if (!IsPersistableObject(type))
+                {
+                    continue;
+                }
+                if (current == null)
+                {
+                    if (!prop.CanWrite || !HasDefaultConstructor(type))
+                    {
+                        continue;
+                    }
+                    current = Activator.CreateInstance(type);
+                    SetValue(prop, obj, current);
+                }
+                ReadObject(child, current, depth + 1);
+            }
+        }
+
+        private static void ReadList(XmlElement node, IList list, int depth)
+        {
+            Type itemType = GetItemType(list.GetType());
+            if (itemType == null)
+            {
+                return;
+            }
+            List<object> items = new List<object>();
+            foreach (XmlNode itemNode in node.ChildNodes)
+            {
+                XmlElement element = itemNode as XmlElement;
+                if (element == null || element.Name != ItemNodeName)
+                {
+                    continue;
+                }
+                if (IsSimple(itemType))
+                {
+                    object value;
+                    if (element.HasAttribute(ValueAttrName) && TryFromText(element.GetAttribute(ValueAttrName), itemType, out value))
+                    {
+                        items.Add(value);
+                    }
+                }
+                else if (HasDefaultConstructor(itemType))
+                {
+                    object item = Activator.CreateInstance(itemType);
+                    ReadObject(element, item, depth + 1);
+                    items.Add(item);
+                }
+            }
+            list.Clear();
+            foreach (object item in items)
+            {
+                list.Add(item);
+            }
+        }
+
+        private static void SetValue(PropertyInfo prop, object obj, object value)
+        {
+            try
+            {
+                prop.SetValue(obj, value, null);
+            }
+            catch (TargetInvocationException)
+            {
+                // The setter refused the stored value (out of range for this version); the
+                // current value stays.
+            }
+        }
+
+        #endregion
+
+        #region Types and values
+
+        private static IEnumerable<PropertyInfo> GetProperties(Type type)
+        {
+            foreach (PropertyInfo prop in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (prop.CanRead && prop.GetIndexParameters().Length == 0 && prop.GetGetMethod() != null)
+                {
+                    yield return prop;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Values stored as text: numbers, text, enumerations and types whose converter turns
+        /// them into text and back (colours, sizes, points, fonts ...).
+        /// </summary>
+        private static bool IsSimple(Type type)
+        {
+            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                || type == typeof(DateTime) || type == typeof(Guid) || type == typeof(TimeSpan))
+            {
+                return true;
+            }
+            if (typeof(IList).IsAssignableFrom(type) || type.IsInterface || type.IsAbstract)
+            {
+                return false;
+            }
+            TypeConverter converter = TypeDescriptor.GetConverter(type);
+            return converter != null && converter.GetType() != typeof(TypeConverter)
+                && !(converter is CollectionConverter) && !(converter is ExpandableObjectConverter)
+                && converter.CanConvertTo(typeof(string)) && converter.CanConvertFrom(typeof(string));
+        }
+
+        /// <summary>
+        /// Settings objects: classes of this program that can be filled in place.
+        /// </summary>
+        private static bool IsPersistableObject(Type type)
+        {
+            return type.IsClass && !type.IsAbstract && !typeof(Delegate).IsAssignableFrom(type)
+                && type.Namespace != null && type.Namespace.StartsWith("valsaVia", StringComparison.Ordinal);
+        }
+
+        private static bool HasDefaultConstructor(Type type)
+        {
+            return type.GetConstructor(Type.EmptyTypes) != null;
+        }
+
+        private static Type GetItemType(Type listType)
+        {
+            foreach (Type i in listType.GetInterfaces())
+            {
+                if (i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))
+                {
+                    return i.GetGenericArguments()[0];
+                }
+            }
+            return null;
+        }
+
+        private static string ToText(object value)
+        {
+            Type type = value.GetType();
+            if (type.IsEnum)
+            {
+                return value.ToString();
+            }
+            IConvertible convertible = value as IConvertible;
+            if (convertible != null && !(value is DateTime))
+            {
+                return convertible.ToString(CultureInfo.InvariantCulture);
+            }
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("o", CultureInfo.InvariantCulture);
+            }
+            return TypeDescriptor.GetConverter(type).ConvertToInvariantString(value);
+        }
+
+        private static bool TryFromText(string text, Type type, out object value)
+        {
+            value = null;
+            try
+            {
+                if (type.IsEnum)
+                {
+                    value = Enum.Parse(type, text);
+                }
+                else if (type == typeof(DateTime))
+                {
+                    value = DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+                }
+                else if (typeof(IConvertible).IsAssignableFrom(type))
+                {
+                    value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+                }
+                else
+                {
+                    value = TypeDescriptor.GetConverter(type).ConvertFromInvariantString(text);
+                }
+                return true;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+            catch (OverflowException)
+            {
+                return false;
+            }
+            catch (NotSupportedException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Compares objects by reference, to notice an object met again while writing.
+        /// </summary>
+        private sealed class ReferenceEqualityComparer : IEqualityComparer<object>
+        {
+            public static readonly ReferenceEqualityComparer Instance = new ReferenceEqualityComparer();
+
+            public new bool Equals(object x, object y)
+            {
+                return ReferenceEquals(x, y);
+            }
+
+            public int GetHashCode(object obj)
+            {
+                return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
+            }
+        }
+
+        #endregion
+    }
+}
