@@ -189,7 +189,9 @@ namespace valsaVia.ImageViewer
                                                     (int)Math.Round(viewHeight / 2.0 - yDisp));
             if (optimizePosition)
             {
-                OptimizePosition();
+                // a canvas smaller than the view is only kept inside it, so that the center of r
+                // stays where it was put
+                OptimizePosition(false);
             }
             return true;
         }
@@ -277,27 +279,36 @@ namespace valsaVia.ImageViewer
             OptimizePosition();
         }
 
-        /// <summary>
-        /// On each axis a canvas smaller than the view is centered in it, and a larger one is kept
-        /// from leaving a gap at either edge.
-        /// </summary>
         private void OptimizePosition()
+        {
+            OptimizePosition(true);
+        }
+
+        /// <summary>
+        /// On each axis a canvas larger than the view is kept from leaving a gap at either edge,
+        /// and a smaller one is centered in the view (centerSmall) or kept inside it.
+        /// </summary>
+        private void OptimizePosition(bool centerSmall)
         {
             int viewWidth, viewHeight, displayWidth, displayHeight, left, top;
             _imageSpaceConverter.GetViewSize(out viewWidth, out viewHeight);
             _imageSpaceConverter.GetDisplaySize(out displayWidth, out displayHeight);
             _imageSpaceConverter.GetDisplayPosition(out left, out top);
 
-            left = OptimizeAxis(left, displayWidth, viewWidth);
-            top = OptimizeAxis(top, displayHeight, viewHeight);
+            left = OptimizeAxis(left, displayWidth, viewWidth, centerSmall);
+            top = OptimizeAxis(top, displayHeight, viewHeight, centerSmall);
             _imageSpaceConverter.SetDisplayPosition(left, top);
         }
 
-        private static int OptimizeAxis(int position, int displaySize, int viewSize)
+        private static int OptimizeAxis(int position, int displaySize, int viewSize, bool centerSmall)
         {
             if (displaySize <= viewSize)
             {
-                return (viewSize - displaySize) / 2;
+                if (centerSmall)
+                {
+                    return (viewSize - displaySize) / 2;
+                }
+                return Math.Min(viewSize - displaySize, Math.Max(0, position));
             }
             return Math.Max(viewSize - displaySize, Math.Min(0, position));
         }

@@ -152,9 +152,10 @@ namespace valsaVia.Controls
             // 
             // _ucLineSettings
             // 
+            this._ucLineSettings.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this._ucLineSettings.Location = new System.Drawing.Point(0, 18);
             this._ucLineSettings.Name = "_ucLineSettings";
-            this._ucLineSettings.Size = new System.Drawing.Size(151, 68);
+            this._ucLineSettings.Size = new System.Drawing.Size(180, 68);
             // 
             // LineSettingsControl
             // 

@@ -11,7 +11,7 @@ namespace valsaVia.Document
         /// Returns false without touching disk when there is no saved packaged project with an
         /// embedded image, or the user cancels. destinationFile is empty on the early exits.
         /// </summary>
-        public static bool ExtractImageFile(IImageProjectManager project, out string destinationFile)
+        public static bool ExtractImageFile(IImageProjectManager project, ref string destinationFile)
         {
             destinationFile = string.Empty;
 

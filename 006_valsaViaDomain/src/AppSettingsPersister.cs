@@ -49,6 +49,64 @@ namespace valsaVia.Domain
             }
         }
 
+        /// <summary>
+        /// Writes any settings object under a root element of the given name, as the settings are.
+        /// </summary>
+        public static void SaveObjectToFile(string file, string rootName, object obj)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.AppendChild(xml.CreateXmlDeclaration("1.0", "utf-8", null));
+            XmlElement root = xml.CreateElement(rootName);
+            xml.AppendChild(root);
+            WriteObject(root, obj, 0, new HashSet<object>(ReferenceEqualityComparer.Instance));
+            string dir = Path.GetDirectoryName(file);
+            if (!string.IsNullOrEmpty(dir))
+            {
+                Directory.CreateDirectory(dir);
+            }
+            xml.Save(file);
+        }
+
+        /// <summary>
+        /// Fills a settings object from a file written by SaveObjectToFile.
+        /// </summary>
+        public static void ReadObjectFromFile(string file, object obj)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            if (xml.DocumentElement != null)
+            {
+                ReadObject(xml.DocumentElement, obj, 0);
+            }
+        }
+
+        /// <summary>
+        /// Writes the object's properties into the element (for persisters of lists of objects).
+        /// </summary>
+        public static void WriteObjectTo(XmlElement node, object obj)
+        {
+            node.SetAttribute(TypeAttrName, obj.GetType().AssemblyQualifiedName);
+            WriteObject(node, obj, 0, new HashSet<object>(ReferenceEqualityComparer.Instance));
+        }
+
+        /// <summary>
+        /// A new object of the type named in the element, filled from it; null when the type is
+        /// not known.
+        /// </summary>
+        public static object CreateObjectFrom(XmlElement node)
+        {
+            Type type = Type.GetType(node.GetAttribute(TypeAttrName), false);
+            if (type == null || !HasDefaultConstructor(type))
+            {
+                return null;
+            }
+            object obj = Activator.CreateInstance(type);
+            ReadObject(node, obj, 0);
+            return obj;
+        }
+
+        private const string TypeAttrName = "Type";
+
         #region Writing
 
         private static void WriteObject(XmlElement node, object obj, int depth, HashSet<object> visited)
@@ -115,7 +173,9 @@ namespace valsaVia.Domain
             }
             if (IsPersistableObject(type))
             {
-                WriteObject(AppendElement(node, name), value, depth + 1, visited);
+                XmlElement child = AppendElement(node, name);
+                child.SetAttribute(TypeAttrName, type.AssemblyQualifiedName);
+                WriteObject(child, value, depth + 1, visited);
             }
         }
 
@@ -178,6 +238,23 @@ namespace valsaVia.Domain
                         SetValue(prop, obj, list);
                     }
                     ReadList(child, list, depth);
+                    continue;
+                }
+                if (type.IsInterface || type.IsAbstract)
+                {
+                    // The element names the type that was stored; a new one is made when the
+                    // current object is of another type.
+                    Type stored = Type.GetType(child.GetAttribute(TypeAttrName), false);
+                    if (stored == null || !type.IsAssignableFrom(stored) || !IsPersistableObject(stored))
+                    {
+                        continue;
+                    }
+                    if ((current == null || current.GetType() != stored) && prop.CanWrite && HasDefaultConstructor(stored))
+                    {
+                        current = Activator.CreateInstance(stored);
+                        SetValue(prop, obj, current);
+                    }
+                    ReadObject(child, current, depth + 1);
                     continue;
                 }
                 if (!IsPersistableObject(type))

@@ -58,7 +58,7 @@ namespace valsaVia.Domain
 
             // The list keeps the order returned by the folder search; navigation order depends on
             // it.
-            string[] extensions = UtilImageFileName.AllSupportedImageFileExtensions;
+            List<string> extensions = UtilImageFileName.AllSupportedImageFileExtensions;
 
             foreach (string item in UtilPath.SearchFilesInFolder(folder, extensions))
             {

@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 using valsaVia.Render;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using valsaVia.Render.Data;
+// using valsaVia.Render.Data;  (no part declares this namespace and nothing here uses it)
 
 namespace valsaVia.Domain
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using valsaVia.BaseDef;
+// using valsaVia.BaseDef;  (no part declares this namespace and nothing here uses it)
 using valsaVia.Document;
 using valsaVia.Editor;
 

@@ -76,8 +76,8 @@ namespace valsaVia.Domain
                 _cboxDropListAutoType.Init(_cboxAutoType);
                 // Item ids are cast straight to AutoFileNameType, so they must equal its values;
                 // id 0 is the one that shows the numbering panel.
-                _cboxDropListAutoType.AddItem(0, valsaVia.Domain.Properties.Resources.FormScreenCaptureFileSettings_AutoNumber);
-                _cboxDropListAutoType.AddItem(1, valsaVia.Domain.Properties.Resources.FormScreenCaptureFileSettings_Timestamp);
+                _cboxDropListAutoType.AddItem(0, valsaVia.Domain.Properties.Resources.FormNewImageFileSettings_AutoNumber);
+                _cboxDropListAutoType.AddItem(1, valsaVia.Domain.Properties.Resources.FormNewImageFileSettings_Timestamp);
 
                 // Value is set before Minimum is raised to 3, so the designer value never lies
                 // outside the new range.

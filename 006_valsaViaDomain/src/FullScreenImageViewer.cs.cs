@@ -65,7 +65,7 @@ namespace valsaVia.Domain {
                 return;
             }
 
-            var bgColor = _picDoc.ImageSettings.CanvasSettings.BackColor.ToDotNetColor();
+            var bgColor = SimpleColor.ToDotNetColor(_picDoc.ImageSettings.CanvasSettings.BackColor);
             // Painting order matters: canvas colour first, then the image, then annotations last
             // so they stay on top.
             _imageDisplayer.FillSolidCanvas(g, _rScreen.Size, bgColor);

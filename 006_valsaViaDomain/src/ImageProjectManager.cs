@@ -70,7 +70,7 @@ namespace valsaVia.Domain
         /// </summary>
         public void SetNewImageFile(int width, int height)
         {
-            SetNewImageFile(width, height, false, Color.White);
+            SetNewImageFile(width, height, false, SimpleColor.FromDotNetColor(Color.White));
         }
 
         /// <summary>
@@ -87,13 +87,13 @@ namespace valsaVia.Domain
         /// <summary>
         /// A new image; a blank one keeps its background colour for a later valsaVia file.
         /// </summary>
-        public void SetNewImageFile(int width, int height, bool isBlankImage, Color backColor)
+        public void SetNewImageFile(int width, int height, bool isBlankImage, SimpleColor backColor)
         {
             SetImageFile(NewImageFileNameCreator.GenerateNewFileName(), true, false, null);
             _isBlankImage = isBlankImage;
             _ipdxFileInfo.ImageWidth = width;
             _ipdxFileInfo.ImageHeight = height;
-            _ipdxFileInfo.ImageBackgroundColor = SimpleColor.FromDotNetColor(backColor);
+            _ipdxFileInfo.ImageBackgroundColor = backColor;
         }
 
         /// <summary>

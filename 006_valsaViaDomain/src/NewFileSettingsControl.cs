@@ -134,7 +134,7 @@ namespace valsaVia.Domain
         {
             try
             {
-                using (FormNewImageFileSettings dlg = new FormNewImageFileSettings())
+                using (FormScreenCaptureFileSettings dlg = new FormScreenCaptureFileSettings())
                 {
                     dlg.SetData(_data.FileNameFormat);
                     // Nothing is applied when the user presses OK without changing anything, so no

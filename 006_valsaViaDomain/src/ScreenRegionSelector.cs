@@ -7,8 +7,8 @@ using valsaVia.Interface;
 namespace valsaVia.Domain
 {
     /// <summary>
-    /// Chooses a region of the screen still for a capture: dragging with the left button draws
-    /// the region; with a fixed size the region follows the cursor and a click places it; with
+    /// Chooses a region of the screen still for a capture: a left click sets one corner, the
+    /// region follows the cursor and a second click sets the other corner; with a fixed size the region follows the cursor and a click places it; with
     /// windows the window under the cursor is offered and a click takes it.
     /// </summary>
     internal class ScreenRegionSelector : ScreenOperator
@@ -48,7 +48,7 @@ namespace valsaVia.Domain
             {
                 _region = FindWindowAt(e.Location);
             }
-            else if (_dragStart.HasValue && (e.Button & MouseButtons.Left) != 0)
+            else if (_dragStart.HasValue)
             {
                 _region = MakeRectangle(_dragStart.Value, e.Location);
             }
@@ -71,15 +71,6 @@ namespace valsaVia.Domain
             return found;
         }
 
-        public void OnMouseDown(MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left && _fixedSize.IsEmpty)
-            {
-                _dragStart = e.Location;
-                _region = new Rectangle(e.Location, Size.Empty);
-            }
-        }
-
         public override void OnMouseClicked(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
@@ -96,6 +87,13 @@ namespace valsaVia.Domain
             {
                 _region = MakeRectangle(_dragStart.Value, e.Location);
                 _dragStart = null;
+            }
+            else if (_fixedSize.IsEmpty && (_windows == null || FindWindowAt(e.Location).IsEmpty))
+            {
+                // First corner of a region drawn by two clicks.
+                _dragStart = e.Location;
+                _region = new Rectangle(e.Location, Size.Empty);
+                return;
             }
             else if (!_fixedSize.IsEmpty)
             {

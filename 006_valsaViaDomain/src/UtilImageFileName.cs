@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using valsaVia.Interface;
 
 namespace valsaVia.Domain
@@ -8,7 +9,7 @@ namespace valsaVia.Domain
         /// Returns an empty string for any ImageType without a case here, which the caller treats
         /// as the signal to fall back.
         /// </summary>
-        private static string GetImageFileExt(ImageType type)
+        public static string GetImageFileExt(ImageType type)
         {
             string ext = "";
             switch (type)
@@ -41,6 +42,15 @@ namespace valsaVia.Domain
             }
 
             return ext;
+        }
+
+        /// <summary>
+        /// The extensions of the image files the program opens (valsaVia files included), as
+        /// the folder searches take them.
+        /// </summary>
+        public static List<string> AllSupportedImageFileExtensions
+        {
+            get { return new List<string> { ".bmp", ".gif", ".jpg", ".jpeg", ".png", ".tif", ".tiff", ".ipdx" }; }
         }
 
         /// <summary>

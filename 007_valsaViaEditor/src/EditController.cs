@@ -764,7 +764,7 @@ namespace valsaVia.Editor
         /// <summary>
         /// Pastes shapes.
         /// </summary>
-        public bool Paste(out string errMessage)
+        public bool Paste(ref string errMessage)
         {
             errMessage = String.Empty;
             // An empty clipboard gives null. That counts as success and changes nothing.

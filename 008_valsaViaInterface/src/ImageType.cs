@@ -14,7 +14,6 @@ namespace valsaVia.Interface
         Tiff,
         IPDX,
         Custom,
-        Otherwise,
         PngJpg,
         IMG_UNKNOWN = Unknown,
         Undefined = Unknown,
@@ -44,6 +43,8 @@ namespace valsaVia.Interface
         ImageTiff = Tiff,
         kTIFF = Tiff,
         IPDx = IPDX,
+        // The format that keeps an alpha channel when shapes are drawn to a bitmap (PNG).
+        Otherwise = Png,
         INVALID = Unknown,
     }
 }

@@ -106,6 +106,15 @@ namespace valsaVia.Tests.Document
                     }
                 }
                 Assert.Equal(new List<int> { 1 }, opened.Layers[1].GetLockedShapesIndex());
+
+                // Saving again into the same package (File > Save of an open .ipdx) replaces its data.
+                doc.AddShape(Oval(7, 7, 7, 7));
+                IPDXPersister.UpdateDataXml(file, doc);
+                IPDXPersister.Load(file, out bmp, out stream, out info, out xml);
+                Doc reopened = NewDocument();
+                DocumentPersister.ReadDocument(xml.DocumentElement, reopened, new CommonExportImageSettings());
+                Assert.Equal(3, reopened.Layers[1].ShapesCount);
+                Assert.Equal(3, reopened.Layers[0].ShapesCount);
             }
             finally
             {

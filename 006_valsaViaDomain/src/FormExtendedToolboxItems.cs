@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace valsaVia.Domain
+{
+    internal class FormExtendedToolboxItems : Form
+    {
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace valsaVia.Domain
+{
+    /// <summary>
+    /// A small dialog laid out as rows of a label and a control above OK and Cancel; the
+    /// dialogs of single settings build on it.
+    /// </summary>
+    internal class SettingsDialogBase : Form
+    {
+        private readonly TableLayoutPanel _table;
+        private readonly FlowLayoutPanel _buttons;
+        protected readonly Button _btnOK;
+        protected readonly Button _btnCancel;
+
+        public SettingsDialogBase(string title)
+        {
+            _table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(4) };
+            _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            _btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            _buttons.Controls.Add(_btnCancel);
+            _buttons.Controls.Add(_btnOK);
+            Controls.Add(_table);
+            Controls.Add(_buttons);
+            AcceptButton = _btnOK;
+            CancelButton = _btnCancel;
+            Text = title;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            MinimumSize = new Size(320, 0);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+        }
+
+        protected T AddRow<T>(string label, T control) where T : Control
+        {
+            _table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
+            control.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            _table.Controls.Add(control);
+            return control;
+        }
+
+        protected T AddWide<T>(T control) where T : Control
+        {
+            _table.Controls.Add(control);
+            _table.SetColumnSpan(control, 2);
+            return control;
+        }
+
+        protected static NumericUpDown Number(decimal min, decimal max, int decimals = 0)
+        {
+            return new NumericUpDown { Minimum = min, Maximum = max, DecimalPlaces = decimals, Width = 100 };
+        }
+
+        protected static decimal Clamp(NumericUpDown num, double value)
+        {
+            return Math.Max(num.Minimum, Math.Min(num.Maximum, (decimal)value));
+        }
+
+        /// <summary>
+        /// A slider with its value shown beside it.
+        /// </summary>
+        protected static TrackBar Slider(int min, int max)
+        {
+            return new TrackBar { Minimum = min, Maximum = max, TickFrequency = Math.Max(1, (max - min) / 10), Width = 240 };
+        }
+    }
+}
