@@ -103,18 +103,18 @@ namespace valsaVia.Domain
         /// </summary>
         public CustItemTreeNodeType GetTreeNodeType(TreeNode node)
         {
-            // With nothing selected the type is USER_DEFINEND, which every caller treats as "not
+            // With nothing selected the type is Unknown, which every caller treats as "not
             // allowed".
             if (node == null)
             {
-                return CustItemTreeNodeType.USER_DEFINEND;
+                return CustItemTreeNodeType.Unknown;
             }
 
             // Type comes from depth alone: no parent is the root, a parent that is the root is a
             // category, anything deeper is an item.
             if (node.Parent == null)
             {
-                return CustItemTreeNodeType.Root;
+                return CustItemTreeNodeType.Categories;
             }
 
 

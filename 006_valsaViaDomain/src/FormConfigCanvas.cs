@@ -91,7 +91,11 @@ namespace valsaVia.Domain
             data.CopyFrom(_original);
             data.SetSize((int)_numLeft.Value, (int)_numTop.Value, (int)_numWidth.Value, (int)_numHeight.Value);
             data.BackColor = SimpleColor.FromDotNetColor(_backColor);
-            data.IsTransparent = _cboxTransparent.Checked;
+            // Assigning IsTransparent always clears the colour, so it is only set when chosen.
+            if (_cboxTransparent.Checked)
+            {
+                data.IsTransparent = true;
+            }
         }
 
         /// <summary>

@@ -1,9 +1,144 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
+using valsaVia.Controls;
+using valsaVia.Interface;
+using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
+    /// <summary>
+    /// Manages the custom tool items of the extended toolbox: a tree of categories and their
+    /// items (new category, delete, move up and down), and the settings of the item or category
+    /// selected. It works on a copy; GetData hands the result back.
+    /// </summary>
     internal class FormExtendedToolboxItems : Form
     {
+        private readonly TreeView _tree = new TreeView();
+        private readonly Panel _panelGroups = new Panel();
+        private readonly Panel _panelGroup = new Panel();
+        private readonly Panel _panelItem = new Panel();
+        private readonly UCCustomToolImageItem _ucImageItem = new UCCustomToolImageItem();
+        private readonly UCCustomToolShapeItem _ucShapeItem = new UCCustomToolShapeItem();
+        private readonly CustomToolItemTreeController _treeController;
+        private readonly CustomToolItemContentOrganizer _organizer;
+        private readonly FormInputSimpleText _frmInput;
+        private TreeNode _shownNode;
+
+        public FormExtendedToolboxItems()
+        {
+            _tree.Location = new Point(8, 8);
+            _tree.Size = new Size(240, 330);
+            _tree.HideSelection = false;
+            foreach (Panel panel in new[] { _panelGroups, _panelGroup, _panelItem })
+            {
+                panel.Location = new Point(256, 8);
+                panel.Size = new Size(290, 330);
+                Controls.Add(panel);
+            }
+            _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", AutoSize = true, MaximumSize = new Size(280, 0) });
+            _panelGroup.Controls.Add(new Label { Text = "A category of custom tools.", AutoSize = true });
+            _panelItem.Controls.Add(_ucImageItem);
+            _panelItem.Controls.Add(_ucShapeItem);
+            Button btnNew = new Button { Text = "New Category", Location = new Point(8, 346), Width = 110 };
+            Button btnDelete = new Button { Text = "Delete", Location = new Point(124, 346), Width = 60 };
+            Button btnUp = new Button { Text = "Up", Location = new Point(190, 346), Width = 40 };
+            Button btnDown = new Button { Text = "Down", Location = new Point(236, 346), Width = 50 };
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(390, 346) };
+            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(471, 346) };
+            Controls.AddRange(new Control[] { _tree, btnNew, btnDelete, btnUp, btnDown, ok, cancel });
+            AcceptButton = ok;
+            CancelButton = cancel;
+            ClientSize = new Size(554, 380);
+            Text = "Custom Tools";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+
+            _treeController = new CustomToolItemTreeController(_tree);
+            _organizer = new CustomToolItemContentOrganizer(_panelGroups, _panelGroup, _panelItem, _ucImageItem, _ucShapeItem);
+            _frmInput = new FormInputSimpleText(null);
+            _tree.BeforeSelect += (s, e) => CollectShownItem();
+            _tree.AfterSelect += (s, e) => ShowNode(e.Node);
+            btnNew.Click += OnNewCategoryClick;
+            btnDelete.Click += (s, e) => { _shownNode = null; _treeController.RemoveCurrentNode(); };
+            btnUp.Click += (s, e) => _treeController.MoveUpCurrentNode();
+            btnDown.Click += (s, e) => _treeController.MoveDownCurrentNode();
+            FormClosing += (s, e) => CollectShownItem();
+        }
+
+        /// <summary>
+        /// Copies of the categories are edited.
+        /// </summary>
+        public void SetData(CustomToolItemCategories data)
+        {
+            List<CustomToolItemCategory> copies = new List<CustomToolItemCategory>();
+            foreach (CustomToolItemCategory category in data)
+            {
+                CustomToolItemCategory copy = new CustomToolItemCategory();
+                copy.CopyFrom(category);
+                copies.Add(copy);
+            }
+            _shownNode = null;
+            _treeController.PopluateTree(copies);
+        }
+
+        public void GetData(CustomToolItemCategories data)
+        {
+            CollectShownItem();
+            data.Clear();
+            foreach (CustomToolItemCategory category in _treeController.CollectDataFromTree())
+            {
+                data.AddCategory(category);
+            }
+        }
+
+        private void ShowNode(TreeNode node)
+        {
+            _shownNode = node;
+            _organizer.OrganizeContent(node != null ? node.Tag : null);
+        }
+
+        /// <summary>
+        /// The edited values of the item shown go back into it, and its node takes its name.
+        /// </summary>
+        private void CollectShownItem()
+        {
+            CustomToolItem item = _shownNode != null ? _shownNode.Tag as CustomToolItem : null;
+            if (item != null)
+            {
+                _organizer.CollectItemData(item);
+                _shownNode.Text = item.Name;
+            }
+        }
+
+        private void OnNewCategoryClick(object sender, EventArgs e)
+        {
+            try
+            {
+                string name;
+                CustomToolItemCategoryNameInputer inputer = new CustomToolItemCategoryNameInputer(_frmInput, _treeController, this);
+                if (inputer.InputNewCategoryName(out name))
+                {
+                    _treeController.AddNewCategory(name);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _frmInput.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

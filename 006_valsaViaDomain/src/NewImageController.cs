@@ -79,7 +79,12 @@ namespace valsaVia.Domain
             CanvasSettings canvas = new CanvasSettings();
             canvas.SetSize(width, height);
             canvas.BackColor = SimpleColor.FromDotNetColor(backColor);
-            canvas.IsTransparent = transparent;
+            // Assigning IsTransparent always clears the colour, so it is only set for a
+            // transparent canvas.
+            if (transparent)
+            {
+                canvas.IsTransparent = true;
+            }
             return canvas;
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 
+using System.Windows.Forms;
 using valsaVia.Domain;
 using valsaVia.Interface;
 using valsaVia.Render;
@@ -137,6 +138,81 @@ namespace valsaVia.Tests.Domain
                         Assert.Equal(expected[i].ToArgb(), tile.GetPixel(25, 15).ToArgb());
                     }
                 }
+            }
+        }
+
+        private class MainForm : Form, IMainForm
+        {
+            public void ShowException(Exception ex) { throw ex; }
+            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
+            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
+            public void ShowInfoBalloon(string msg) { }
+            public void ApplyLayoutToMainWindow() { }
+            public void OnLoadingCompleted() { }
+        }
+
+        /// <summary>
+        /// The main window's start: the domain controller joins its controls and controllers,
+        /// and a captured picture becomes the open image.
+        /// </summary>
+        [Fact]
+        public void DomainControllerStartsAndOpensACapturedImage()
+        {
+            using (MainForm frm = new MainForm())
+            {
+                MainImageControl img = new MainImageControl();
+                MainToolbarControl toolbar = new MainToolbarControl();
+                MainToolboxControl toolbox = new MainToolboxControl();
+                MainPropertyControl prop = new MainPropertyControl();
+                MainStatusBarControl status = new MainStatusBarControl();
+                frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
+                using (DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status))
+                {
+                    dc.InitUIControls();
+                    dc.UpdateControlsLayout();
+                    Assert.False(dc.HasImageOpened);
+
+                    Assert.True(dc.LoadScreenCaptureBitmap(new Bitmap(120, 80)));
+
+                    Assert.True(dc.HasImageOpened);
+                    Assert.Equal(new Size(120, 80), img.PicBoxControl.CanvasSize);
+                    dc.UpdateControlStatus();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sending to Word: the Office stand-in records the new document with the picture sent.
+        /// </summary>
+        [Fact]
+        public void ImageSentToANewWordDocumentIsRecorded()
+        {
+            string officeDir = Path.Combine(_folder, "office");
+            string picture = Path.Combine(_folder, "shot.png");
+            using (Bitmap bmp = new Bitmap(30, 20))
+            {
+                bmp.Save(picture, ImageFormat.Png);
+            }
+            Environment.SetEnvironmentVariable("VALSAVIA_OFFICE_DIR", officeDir);
+            try
+            {
+                ImageFileInfo data = new ImageFileInfo { FileName = picture, ImageName = "shot", Width = 30, Height = 20 };
+                MSWordSettings settings = new MSWordSettings();
+                settings.IncludeText = true;
+                settings.ImageText = "Screenshot";
+
+                Assert.True(OfficeExportManager.GetInstance().SendImageToNewDocument(data, settings));
+
+                string[] docs = Directory.GetFiles(Path.Combine(officeDir, "Word"), "*.txt");
+                Assert.Single(docs);
+                string text = File.ReadAllText(docs[0]);
+                Assert.Contains("Picture: ", text);
+                Assert.Contains("Screenshot", text);
+                Assert.Contains("wdOrientLandscape", text);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("VALSAVIA_OFFICE_DIR", null);
             }
         }
 
