@@ -175,6 +175,10 @@ namespace valsaVia.Editor
                 case ShapeType.ElbowLine:
                     hitted = HitTestElbowLine((ShapeElbowLine)shape, xImage, yImage, bufferInImage);
                     break;
+                // rectangle-based blur, highlighter and pixelation (the names Render gives them) take the test of their base class
+                case ShapeType.RectangularBlur:
+                case ShapeType.RectangularHighlighter:
+                case ShapeType.RectangularPixelation:
                 case ShapeType.Rectangle:
                     hitted = HitTestRectangle((ShapeRectangle)shape, xImage, yImage, bufferInImage);
                     break;
@@ -196,6 +200,9 @@ namespace valsaVia.Editor
                 case ShapeType.JaggedRect:
                     hitted = HitTestJaggedRect((ShapeJaggedRectangle)shape, xImage, yImage, bufferInImage);
                     break;
+                // oval-based blur and pixelation (the names Render gives them) take the test of their base class
+                case ShapeType.OvalBlur:
+                case ShapeType.OvalPixelation:
                 case ShapeType.Ellipse:
                     hitted = HitTestOval((ShapeOval)shape, xImage, yImage, bufferInImage);
                     break;
@@ -220,6 +227,10 @@ namespace valsaVia.Editor
                 case ShapeType.SemiStadium:
                     hitted = HitTestSemiStadium((ShapeSemiStadium)shape, xImage, yImage, bufferInImage);
                     break;
+                // polygon-based blur, pixelation and highlighter (the names Render gives them) take the test of their base class
+                case ShapeType.PolygonBlur:
+                case ShapeType.PolygonPixelation:
+                case ShapeType.PolygonHighlighter:
                 case ShapeType.Polygon:
                     hitted = HitTestPolygon((ShapePolygon)shape, xImage, yImage, bufferInImage);
                     break;
@@ -232,6 +243,11 @@ namespace valsaVia.Editor
                 case ShapeType.Cloud:
                     hitted = HitTestCloud((ShapeCloud)shape, xImage, yImage, bufferInImage);
                     break;
+                // the other block shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Ribbon:
+                case ShapeType.SemiRibbon:
+                case ShapeType.L:
+                case ShapeType.T:
                 case ShapeType.Cross:
                 case ShapeType.Folded:
                 case ShapeType.CornerTriangle:
@@ -254,22 +270,22 @@ namespace valsaVia.Editor
                 case ShapeType.CalloutBoxOval:
                     hitted = HitTestCalloutBoxOval((ShapeCalloutBoxOval)shape, xImage, yImage, bufferInImage);
                     break;
-                case ShapeType.CalloutBoxRectLine:
+                case ShapeType.CalloutRectBoxLine:
                     hitted = HitTestCalloutBoxRectLine((ShapeCalloutBoxRectLine)shape, xImage, yImage, bufferInImage);
                     break;
-                case ShapeType.CalloutBoxRectLine2:
+                case ShapeType.CalloutRectBoxLine2:
                     hitted = HitTestCalloutBoxRectLine2((ShapeCalloutBoxRectLine2)shape, xImage, yImage, bufferInImage);
                     break;
-                case ShapeType.CalloutBoxRectLine1Bar:
+                case ShapeType.CalloutRectBoxLine1Bar:
                     hitted = HitTestCalloutBoxRectLine1Bar((ShapeCalloutBoxRectLine1Bar)shape, xImage, yImage, bufferInImage);
                     break;
                 case ShapeType.CalloutBoxOvalCurve:
                     hitted = HitTestCalloutBoxOvalCurve((ShapeCalloutBoxOvalCurve)shape, xImage, yImage, bufferInImage);
                     break;
-                case ShapeType.CalloutBoxOvalLine:
+                case ShapeType.CalloutOvalBoxLine:
                     hitted = HitTestCalloutBoxOvalLine((ShapeCalloutBoxOvalLine)shape, xImage, yImage, bufferInImage);
                     break;
-                case ShapeType.CalloutBoxOvalLine2:
+                case ShapeType.CalloutOvalBoxLine2:
                     hitted = HitTestCalloutBoxOvalLine2((ShapeCalloutBoxOvalLine2)shape, xImage, yImage, bufferInImage);
                     break;
                 case ShapeType.CalloutCloud:
@@ -280,6 +296,17 @@ namespace valsaVia.Editor
                     // ShapeImage being usable where a ShapeRectangle is expected.
                     hitted = HitTestRectangle((ShapeImage)shape, xImage, yImage, bufferInImage);
                     break;
+                // the other block arrow shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Chevron:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.PentagonArrow:
+                case ShapeType.NotchedArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
+                case ShapeType.BlockArrowDouble:
+                case ShapeType.BlockArrowL:
+                case ShapeType.ArrowCallout:
                 case ShapeType.BlockArrowLeft:
                 case ShapeType.BlockArrowRight:
                 case ShapeType.BlockArrowUp:
@@ -302,6 +329,10 @@ namespace valsaVia.Editor
                 case ShapeType.AngularDimension:
                     hitted = HitTestAngularDimension((ShapeAngularDimension)shape, xImage, yImage, bufferInImage);
                     break;
+                // the curve shapes (the names Render gives them) take the test of their base class
+                case ShapeType.CardinalSpline:
+                case ShapeType.BezierCurve:
+                case ShapeType.CubicBezierCurve:
                 case ShapeType.Curve:
                 case ShapeType.OpenCurve:
                 case ShapeType.ClosedCurve:
@@ -309,6 +340,24 @@ namespace valsaVia.Editor
                     // polygons: their interpolation points are in view space.
                     hitted = HitTestCurve((ShapeCurve)shape, xView, yView, bufferInImage);
                     break;
+                // the regular polygon and star shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Triangle:
+                case ShapeType.Diamond:
+                case ShapeType.Pentagon:
+                case ShapeType.Hexagon:
+                case ShapeType.Heptagon:
+                case ShapeType.Octagon:
+                case ShapeType.Star5:
+                case ShapeType.Star6:
+                case ShapeType.Star7:
+                case ShapeType.Star8:
+                case ShapeType.Star10:
+                case ShapeType.Star12:
+                case ShapeType.Star16:
+                case ShapeType.Star24:
+                case ShapeType.Star32:
+                case ShapeType.Star48:
+                case ShapeType.Star64:
                 case ShapeType.RegularPolygonTriangle:
                 case ShapeType.RegularPolygonRightTriangle:
                 case ShapeType.RegularPolygonDiamond:
@@ -383,6 +432,10 @@ namespace valsaVia.Editor
                 case ShapeType.ElbowLine:
                     intersected = IntersectTestElbowLine((ShapeElbowLine)shape, rImage);
                     break;
+                // rectangle-based blur, highlighter and pixelation (the names Render gives them) take the test of their base class
+                case ShapeType.RectangularBlur:
+                case ShapeType.RectangularHighlighter:
+                case ShapeType.RectangularPixelation:
                 case ShapeType.Rectangle:
                     intersected = IntersectTestRectangle((ShapeRectangle)shape, rImage);
                     break;
@@ -404,6 +457,9 @@ namespace valsaVia.Editor
                 case ShapeType.JaggedRect:
                     intersected = IntersectTestJaggedRect((ShapeJaggedRectangle)shape, rImage);
                     break;
+                // oval-based blur and pixelation (the names Render gives them) take the test of their base class
+                case ShapeType.OvalBlur:
+                case ShapeType.OvalPixelation:
                 case ShapeType.Ellipse:
                     intersected = IntersectTestOval((ShapeOval)shape, rImage);
                     break;
@@ -428,6 +484,10 @@ namespace valsaVia.Editor
                 case ShapeType.SemiStadium:
                     intersected = IntersectTestSemiStadium((ShapeSemiStadium)shape, rImage);
                     break;
+                // polygon-based blur, pixelation and highlighter (the names Render gives them) take the test of their base class
+                case ShapeType.PolygonBlur:
+                case ShapeType.PolygonPixelation:
+                case ShapeType.PolygonHighlighter:
                 case ShapeType.Polygon:
                     intersected = IntersectTestPolygon((ShapePolygon)shape, rImage);
                     break;
@@ -439,6 +499,11 @@ namespace valsaVia.Editor
                 case ShapeType.Cloud:
                     intersected = IntersectTestCloud((ShapeCloud)shape, rImage);
                     break;
+                // the other block shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Ribbon:
+                case ShapeType.SemiRibbon:
+                case ShapeType.L:
+                case ShapeType.T:
                 case ShapeType.Cross:
                 case ShapeType.Folded:
                 case ShapeType.CornerTriangle:
@@ -461,22 +526,22 @@ namespace valsaVia.Editor
                 case ShapeType.CalloutBoxOval:
                     intersected = IntersectTestCalloutBoxOval((ShapeCalloutBoxOval)shape, rImage);
                     break;
-                case ShapeType.CalloutBoxRectLine:
+                case ShapeType.CalloutRectBoxLine:
                     intersected = IntersectTestCalloutBoxRectLine((ShapeCalloutBoxRectLine)shape, rImage);
                     break;
-                case ShapeType.CalloutBoxRectLine2:
+                case ShapeType.CalloutRectBoxLine2:
                     intersected = IntersectTestCalloutBoxRectLine2((ShapeCalloutBoxRectLine2)shape, rImage);
                     break;
-                case ShapeType.CalloutBoxRectLine1Bar:
+                case ShapeType.CalloutRectBoxLine1Bar:
                     intersected = IntersectTestCalloutBoxRectLine1Bar((ShapeCalloutBoxRectLine1Bar)shape, rImage);
                     break;
                 case ShapeType.CalloutBoxOvalCurve:
                     intersected = IntersectTestCalloutBoxOvalCurve((ShapeCalloutBoxOvalCurve)shape, rImage);
                     break;
-                case ShapeType.CalloutBoxOvalLine:
+                case ShapeType.CalloutOvalBoxLine:
                     intersected = IntersectTestCalloutBoxOvalLine((ShapeCalloutBoxOvalLine)shape, rImage);
                     break;
-                case ShapeType.CalloutBoxOvalLine2:
+                case ShapeType.CalloutOvalBoxLine2:
                     intersected = IntersectTestCalloutBoxOvalLine2((ShapeCalloutBoxOvalLine2)shape, rImage);
                     break;
                 case ShapeType.CalloutCloud:
@@ -485,6 +550,17 @@ namespace valsaVia.Editor
                 case ShapeType.Image:
                     intersected = IntersectTestRectangle((ShapeImage)shape, rImage);
                     break;
+                // the other block arrow shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Chevron:
+                case ShapeType.FlatArrow:
+                case ShapeType.FlatArrow2:
+                case ShapeType.PentagonArrow:
+                case ShapeType.NotchedArrow:
+                case ShapeType.ArrowHead:
+                case ShapeType.ArrowHead2:
+                case ShapeType.BlockArrowDouble:
+                case ShapeType.BlockArrowL:
+                case ShapeType.ArrowCallout:
                 case ShapeType.BlockArrowLeft:
                 case ShapeType.BlockArrowRight:
                 case ShapeType.BlockArrowUp:
@@ -507,12 +583,34 @@ namespace valsaVia.Editor
                 case ShapeType.AngularDimension:
                     intersected = IntersectTestAngularDimension((ShapeAngularDimension)shape, rImage);
                     break;
+                // the curve shapes (the names Render gives them) take the test of their base class
+                case ShapeType.CardinalSpline:
+                case ShapeType.BezierCurve:
+                case ShapeType.CubicBezierCurve:
                 case ShapeType.Curve:
                 case ShapeType.OpenCurve:
                 case ShapeType.ClosedCurve:
                     // Curves take the view rectangle for the same reason as smooth polygons.
                     intersected = IntersectTestCurve((ShapeCurve)shape, rView);
                     break;
+                // the regular polygon and star shapes (the names Render gives them) take the test of their base class
+                case ShapeType.Triangle:
+                case ShapeType.Diamond:
+                case ShapeType.Pentagon:
+                case ShapeType.Hexagon:
+                case ShapeType.Heptagon:
+                case ShapeType.Octagon:
+                case ShapeType.Star5:
+                case ShapeType.Star6:
+                case ShapeType.Star7:
+                case ShapeType.Star8:
+                case ShapeType.Star10:
+                case ShapeType.Star12:
+                case ShapeType.Star16:
+                case ShapeType.Star24:
+                case ShapeType.Star32:
+                case ShapeType.Star48:
+                case ShapeType.Star64:
                 case ShapeType.RegularPolygonTriangle:
                 case ShapeType.RegularPolygonRightTriangle:
                 case ShapeType.RegularPolygonDiamond:

@@ -56,7 +56,7 @@ namespace valsaVia.Editor
             int shapeType = (int)shape.Type;
             switch (shapeType)
             {
-                case (int)ShapeType.PolyLine:
+                case (int)ShapeType.Line:
                     editor = new PolylineEditor();
                     break;
                 case (int)ShapeType.ElbowLine:
@@ -125,7 +125,7 @@ namespace valsaVia.Editor
                 case (int)ShapeType.JaggedRectangle:
                     editor = new JaggedRectEditor();
                     break;
-                case (int)ShapeType.BuiltinRect:
+                case (int)ShapeType.Image:
                     editor = new RectangleEditor();
                     break;
                 case (int)ShapeType.Oval:
@@ -161,29 +161,29 @@ namespace valsaVia.Editor
                 case (int)ShapeType.CalloutBoxOval:
                     editor = new CalloutBoxOvalEditor();
                     break;
-                case (int)ShapeType.CalloutBoxLine1Edge:
+                case (int)ShapeType.CalloutRectBoxLine:
                     editor = new CalloutBoxLineEditor();
                     break;
-                case (int)ShapeType.CalloutBoxLines2Edge:
+                case (int)ShapeType.CalloutRectBoxLine2:
                     editor = new CalloutBoxLine2Editor();
                     break;
-                case (int)ShapeType.CalloutBoxLines1Bar:
+                case (int)ShapeType.CalloutRectBoxLine1Bar:
                     editor = new CalloutBoxLine1BarEditor();
                     break;
                 case (int)ShapeType.CalloutBoxOvalCurve:
                     editor = new CalloutBoxOvalCurveEditor();
                     break;
-                case (int)ShapeType.CalloutBoxOvalLine:
+                case (int)ShapeType.CalloutOvalBoxLine:
                     editor = new CalloutBoxOvalLineEditor();
                     break;
-                case (int)ShapeType.CalloutBoxOvalLines2Edge:
+                case (int)ShapeType.CalloutOvalBoxLine2:
                     editor = new CalloutBoxOvalLine2Editor();
                     break;
-                case (int)ShapeType.CalloutBoxCloud:
+                case (int)ShapeType.CalloutCloud:
                     editor = new CalloutCloudEditor();
                     break;
                 case (int)ShapeType.BlockArrow:
-                case (int)ShapeType.BlockArrowPLaceHolder:
+                case (int)ShapeType.BlockArrowL:
                     editor = new BlockArrowEditor();
                     break;
                 case (int)ShapeType.BlockArrowDouble:
@@ -232,6 +232,7 @@ namespace valsaVia.Editor
                 case (int)ShapeType.Pentagon:
                 case (int)ShapeType.Hexagon:
                 case (int)ShapeType.Heptagon:
+                case (int)ShapeType.Octagon:
                     // A single editor handles every listed regular polygon and star, told apart by
                     // the shape type passed in.
                     editor = new RegularPolygonEditor((ShapeType)shapeType);
@@ -243,12 +244,16 @@ namespace valsaVia.Editor
                 case (int)ShapeType.Star10:
                 case (int)ShapeType.Star12:
                 case (int)ShapeType.Star16:
+                case (int)ShapeType.Star24:
+                case (int)ShapeType.Star32:
+                case (int)ShapeType.Star48:
+                case (int)ShapeType.Star64:
                     editor = new StarPolygonEditor((ShapeType)shapeType);
                     break;
                 case (int)ShapeType.ScaleBar:
                     editor = new ScaleBarEditor();
                     break;
-                case (int)ShapeType.RectPixelation:
+                case (int)ShapeType.RectangularPixelation:
                     editor = new RectangularPixelationEditor();
                     break;
                 case (int)ShapeType.OvalPixelation:
@@ -266,7 +271,7 @@ namespace valsaVia.Editor
                 case (int)ShapeType.PolygonBlur:
                     editor = new PolygonBlurEditor();
                     break;
-                case (int)ShapeType.RectHighlighter:
+                case (int)ShapeType.RectangularHighlighter:
                     editor = new RectangularHighlighterEditor();
                     break;
                 case (int)ShapeType.PolygonHighlighter:

@@ -374,7 +374,7 @@ namespace valsaVia.Editor
                     case ShapeType.Triangle:
                         _shape = new ShapeTriangle();
                         break;
-                    case ShapeType.Rhombus:
+                    case ShapeType.Diamond:
                         _shape = new ShapeDiamond();
                         break;
                     case ShapeType.Pentagon:

@@ -167,7 +167,7 @@ namespace valsaVia.Editor
             int index = -1;
             switch ((int)shape.Type)
             {
-                case (int)ShapeType.PolyLine:
+                case (int)ShapeType.Line:
                     index = HitTestShapeStraightLine(shape, xImage, yImage);
                     break;
                 case (int)ShapeType.Polygon:

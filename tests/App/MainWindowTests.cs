@@ -128,7 +128,7 @@ namespace valsaVia.Tests.App
                     }
                 });
 
-            Assert.Empty(logger.Errors);
+            Assert.True(logger.Errors.Count == 0, string.Join(Environment.NewLine, logger.Errors));
         }
 
         [Fact]
