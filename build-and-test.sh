@@ -6,7 +6,7 @@ dotnet build valsaVia.sln -c Release -nologo -clp:NoSummary
 export MONO_IOMAP=all
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
-xvfb-run -a mono "$runner" tests/bin/Release/net48/valsaVia.Tests.dll -parallel none -nologo -xml tests/bin/test-results.xml
+timeout 1800 xvfb-run -a mono "$runner" tests/bin/Release/net48/valsaVia.Tests.dll -parallel none -nologo -xml tests/bin/test-results.xml
 rc=$?
 set -e
 python3 - tests/bin/test-results.xml <<'PY'

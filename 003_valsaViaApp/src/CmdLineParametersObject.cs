@@ -19,6 +19,7 @@ namespace valsaVia.App
         private static CmdLineParametersObject _instance;
 
         private StringDictionary _vParams = new StringDictionary();
+        private string[] _vArgs = new string[0];
         private string _openFileName = string.Empty;
 
         public static CmdLineParametersObject GetInstance()
@@ -44,20 +45,22 @@ namespace valsaVia.App
         public void UpdateParametersWithArguments(string[] args)
         {
             _vParams = new StringDictionary();
+            _vArgs = new string[0];
             _openFileName = string.Empty;
             if (args == null || args.Length <= 0)
             {
                 return;
             }
 
+            _vArgs = args;
             _vParams = UtilCommandLineParser.SplitArgString(args);
             if (HasCommand(CommandLineParameterType.Open))
             {
                 _openFileName = GetValue(CommandLineParameterType.Open);
             }
-            else if (_vParams.Count <= 0)
+            else if (!IsSwitch(args[0]))
             {
-                // A file dropped onto the program arrives as the only argument, with no switch.
+                // A file dropped onto the program arrives as the first argument, with no switch.
                 _openFileName = args[0];
             }
 
@@ -208,9 +211,46 @@ namespace valsaVia.App
             return HasCommand(type) && !string.IsNullOrEmpty(GetValue(type)) && !IsYes(GetValue(type));
         }
 
+        /// <summary>
+        /// The argument after a switch is its value even when the parser took it for a switch of its own,
+        /// as it does with a path that starts with "/" (e.g. -Open /home/me/photo.png).
+        /// </summary>
         private string GetValue(CommandLineParameterType type)
         {
+            for (int i = 0; i + 1 < _vArgs.Length; i++)
+            {
+                if (IsSwitch(_vArgs[i], type) && !IsSwitch(_vArgs[i + 1]))
+                {
+                    return _vArgs[i + 1];
+                }
+            }
             return _vParams[type.ToString()];
+        }
+
+        /// <summary>
+        /// "-Open", "--Open" or "/Open" (any letter case) for the type; any type when none is given. A path
+        /// that starts with "/" is no switch.
+        /// </summary>
+        private static bool IsSwitch(string arg, CommandLineParameterType? type = null)
+        {
+            string name = arg.TrimStart('-', '/');
+            if (name.Length == arg.Length)
+            {
+                return false;
+            }
+            if (arg.StartsWith("-"))
+            {
+                return type == null || name.Equals(type.ToString(), StringComparison.InvariantCultureIgnoreCase);
+            }
+            foreach (CommandLineParameterType t in Enum.GetValues(typeof(CommandLineParameterType)))
+            {
+                if ((type == null || t == type) && t != CommandLineParameterType.Unknown &&
+                    name.Equals(t.ToString(), StringComparison.InvariantCultureIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private List<double> GetNumbers(CommandLineParameterType type)

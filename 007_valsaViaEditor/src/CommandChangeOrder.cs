@@ -108,10 +108,11 @@ namespace valsaVia.Editor
                 case ReorderShapeOption.BringForward:  // index + 1
                     shapeIndex = _doc.GetShapeIndex((shapesData)[shapeCount - 1]);
                     // Mirrors SendBackward: stops if the last shape already sits at the last index
-                    // of the active layer.
+                    // of the active layer. Built from the top shape down, so that moving one shape
+                    // up never pushes a neighbour that is moved next.
                     if (shapeIndex < shapeActiveLayerCount - 1)
                     {
-                        for (int i = 0; i < shapeCount; i++)
+                        for (int i = shapeCount - 1; i >= 0; i--)
                         {
                             shapeIndex = _doc.GetShapeIndex((shapesData)[i]);
                             shapeIndexs.Add(new ShapeIndex(shapeIndex + 1, shapesData[i]));

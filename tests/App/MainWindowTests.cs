@@ -55,15 +55,9 @@ namespace valsaVia.Tests.App
             }
         }
 
-        /// <summary>
-        /// The command line reads paths starting with "/" as switches, so files are given relative to the
-        /// working folder, as a user types them.
-        /// </summary>
         private static string CreateImageFile(int width, int height)
         {
-            string folder = Path.Combine(Environment.CurrentDirectory, "AppTestImages");
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "photo " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".png");
+            string file = Path.Combine(Path.GetTempPath(), "photo " + Guid.NewGuid().ToString("N").Substring(0, 8) + ".png");
             using (Bitmap bmp = new Bitmap(width, height))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
@@ -72,12 +66,13 @@ namespace valsaVia.Tests.App
                 }
                 bmp.Save(file, ImageFormat.Png);
             }
-            return Path.Combine("AppTestImages", Path.GetFileName(file));
+            return file;
         }
 
         [Fact]
         public void MainWindowShowsItsControlsAndOpensTheFileFromTheCommandLine()
         {
+            // A full path, which on Linux starts with "/" like a switch.
             string file = CreateImageFile(120, 80);
             RecordingLogger logger = new RecordingLogger();
 
@@ -117,7 +112,7 @@ namespace valsaVia.Tests.App
                         IDomainController domain = (IDomainController)typeof(FormMain)
                             .GetField("_domainController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                         Assert.True(domain.HasImageOpened);
-                        Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(domain.CurrentImageFile));
+                        Assert.Equal(file, Path.GetFullPath(domain.CurrentImageFile));
                         Assert.Equal(Path.GetFileName(file) + " - " + Constants.AppName, form.Text);
 
                         Assert.Equal(new Size(900, 640), form.Size);
@@ -129,6 +124,7 @@ namespace valsaVia.Tests.App
                 });
 
             Assert.True(logger.Errors.Count == 0, string.Join(Environment.NewLine, logger.Errors));
+            File.Delete(file);
         }
 
         [Fact]

@@ -152,11 +152,11 @@ namespace valsaVia.Tests.Domain
         }
 
         /// <summary>
-        /// The main window's start: the domain controller joins its controls and controllers,
-        /// and a captured picture becomes the open image.
+        /// The main window's start: the domain controller joins its controls and controllers; an
+        /// image file opens, and a captured picture then becomes the open image.
         /// </summary>
         [Fact]
-        public void DomainControllerStartsAndOpensACapturedImage()
+        public void DomainControllerStartsOpensAFileAndACapturedImage()
         {
             using (MainForm frm = new MainForm())
             {
@@ -172,10 +172,20 @@ namespace valsaVia.Tests.Domain
                     dc.UpdateControlsLayout();
                     Assert.False(dc.HasImageOpened);
 
-                    Assert.True(dc.LoadScreenCaptureBitmap(new Bitmap(120, 80)));
-
+                    string file = Path.Combine(_folder, "opened.png");
+                    using (Bitmap bmp = new Bitmap(64, 48))
+                    {
+                        bmp.Save(file, ImageFormat.Png);
+                    }
+                    Assert.True(dc.LoadImage(file));
                     Assert.True(dc.HasImageOpened);
+                    Assert.Equal(new Size(64, 48), img.PicBoxControl.CanvasSize);
+                    Assert.Equal(file, dc.CurrentImageFile);
+
+                    // A captured picture replaces the open (unchanged) image as a new one.
+                    Assert.True(dc.LoadScreenCaptureBitmap(new Bitmap(120, 80)));
                     Assert.Equal(new Size(120, 80), img.PicBoxControl.CanvasSize);
+                    Assert.NotEqual(file, dc.CurrentImageFile);
                     dc.UpdateControlStatus();
                 }
             }

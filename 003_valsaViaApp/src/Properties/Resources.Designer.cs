@@ -257,42 +257,6 @@ namespace valsaVia.App.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Auto Detect.
-        /// </summary>
-        internal static string CultureManager_AutoDetect {
-            get {
-                return ResourceManager.GetString("CultureManager_AutoDetect", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to English.
-        /// </summary>
-        internal static string CultureManager_English {
-            get {
-                return ResourceManager.GetString("CultureManager_English", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Polish.
-        /// </summary>
-        internal static string CultureManager_Polish {
-            get {
-                return ResourceManager.GetString("CultureManager_Polish", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Simplified Chinese.
-        /// </summary>
-        internal static string CultureManager_SimplifiedChinese {
-            get {
-                return ResourceManager.GetString("CultureManager_SimplifiedChinese", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to Name of the new item:.
         /// </summary>
         internal static string CustDrawItemNameInputer_NewText {
