@@ -41,6 +41,7 @@ namespace valsaVia.Domain
 
         public bool ExportImageToClipboard()
         {
+            // Not disposed: the clipboard keeps the bitmap and reads it when asked (Mono reads it late).
             using (Bitmap bmp = CreateOutputImage())
             {
                 if (bmp == null)
@@ -73,7 +74,8 @@ namespace valsaVia.Domain
                 {
                     return false;
                 }
-                using (Bitmap part = new Bitmap(region.Width, region.Height, PixelFormat.Format32bppArgb))
+                // Not disposed: the clipboard keeps the bitmap (Mono reads it late).
+                Bitmap part = new Bitmap(region.Width, region.Height, PixelFormat.Format32bppArgb);
                 {
                     using (Graphics g = Graphics.FromImage(part))
                     {

@@ -85,7 +85,8 @@ namespace valsaVia.Domain
         public bool CaptureScreenRegionToClipboard()
         {
             Rectangle region;
-            using (Bitmap bmp = SelectAndCapture(new ScreenRegionSelector(), out region))
+            // Not disposed: the clipboard keeps the bitmap and reads it when asked (Mono reads it late).
+            Bitmap bmp = SelectAndCapture(new ScreenRegionSelector(), out region);
             {
                 if (bmp == null)
                 {

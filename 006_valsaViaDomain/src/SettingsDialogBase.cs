@@ -50,8 +50,10 @@ namespace valsaVia.Domain
 
         protected T AddWide<T>(T control) where T : Control
         {
+            // Mono's TableLayoutPanel leaves a control spanning two columns out of the table's width
+            // (the dialog shrank to a sliver), so a wide control takes the second cell of its own row.
+            _table.Controls.Add(new Label { AutoSize = true });
             _table.Controls.Add(control);
-            _table.SetColumnSpan(control, 2);
             return control;
         }
 

@@ -45,7 +45,8 @@ namespace valsaVia.Editor
 			}
 			List<IShape> shapesListInZOrder = shapes.GetShapesListInZOrder();
 			string persisted = PersistHelper.PersistShapesToString(shapesListInZOrder);
-			using (Bitmap associatedImage = _bitmapCreator.CreateBitmapFromShapes(shapesListInZOrder, ImageType.Png))
+			// Not disposed: the clipboard keeps the bitmap and reads it when asked (Mono reads it late).
+			Bitmap associatedImage = _bitmapCreator.CreateBitmapFromShapes(shapesListInZOrder, ImageType.Png);
 			{
 				UtilClipBoard.CopyCustomDataClipboard("valsaVia_ShapesData", persisted, associatedImage);
 			}
@@ -62,7 +63,8 @@ namespace valsaVia.Editor
 			}
 			List<IShape> shapesListInZOrder = shapes.GetShapesListInZOrder();
 			string persisted = PersistHelper.PersistShapesToString(shapesListInZOrder);
-			using (Bitmap associatedImage = _bitmapCreator.CreateBitmapFromShapes(shapesListInZOrder, ImageType.Png))
+			// Not disposed: the clipboard keeps the bitmap and reads it when asked (Mono reads it late).
+			Bitmap associatedImage = _bitmapCreator.CreateBitmapFromShapes(shapesListInZOrder, ImageType.Png);
 			{
 				UtilClipBoard.CopyCustomDataClipboard("valsaVia_ShapesData", persisted, associatedImage);
 			}

@@ -274,7 +274,7 @@ namespace valsaVia.Editor
                     // symbols.
                     creator = new TextCreator(_settings.SpecialCharSymbolSettings);
                     break;
-                case ImageActionType.BLOCK_ARROW:
+                case ImageActionType.BlockArrowRight:
                     creator = new BlockArrowCreator(ArrowDirection.TOP);
                     break;
                 case ImageActionType.BLOCK_ARROW_BOTTOM:
@@ -307,7 +307,7 @@ namespace valsaVia.Editor
                 case ImageActionType.ARROW_HEAD2:
                     creator = new ArrowHead2Creator(ArrowDirection.RIGHT);
                     break;
-                case ImageActionType.ARROW_CALLOUT:
+                case ImageActionType.ArrowCalloutRight:
                     creator = new ArrowCalloutCreator(ArrowDirection.TOP);
                     break;
                 case ImageActionType.ARROW_CALLOUT_TOP:
@@ -371,6 +371,24 @@ namespace valsaVia.Editor
                     break;
                 case ImageActionType.STAR10:
                     creator = new StarPolygonCreator(ShapeType.STAR10);
+                    break;
+                case ImageActionType.Star8:
+                    creator = new StarPolygonCreator(ShapeType.Star8);
+                    break;
+                case ImageActionType.Star12:
+                    creator = new StarPolygonCreator(ShapeType.Star12);
+                    break;
+                case ImageActionType.Star24:
+                    creator = new StarPolygonCreator(ShapeType.Star24);
+                    break;
+                case ImageActionType.Star32:
+                    creator = new StarPolygonCreator(ShapeType.Star32);
+                    break;
+                case ImageActionType.Star48:
+                    creator = new StarPolygonCreator(ShapeType.Star48);
+                    break;
+                case ImageActionType.Star64:
+                    creator = new StarPolygonCreator(ShapeType.Star64);
                     break;
                 case ImageActionType.EXPLOSION1:
                     creator = new ExplosionCreator(ExplosionShapeType.EXPLOSION1);

@@ -447,12 +447,18 @@ namespace valsaVia.Editor
             {
                 switch (_shapeType)
                 {
+                    case ShapeType.STAR4_CONVEX:
+                    case ShapeType.STAR4_CONCAVE:
                     case ShapeType.Star8:
                         _shape = new ShapeStar8Polygon();
                         break;
+                    case ShapeType.STAR5_CONVEX:
+                    case ShapeType.STAR5_CONCAVE:
                     case ShapeType.Star10:
                         _shape = new ShapeStar10Polygon();
                         break;
+                    case ShapeType.STAR6_CONVEX:
+                    case ShapeType.STAR6_CONCAVE:
                     case ShapeType.Star12:
                         _shape = new ShapeStar12Polygon();
                         break;

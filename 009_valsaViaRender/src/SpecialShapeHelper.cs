@@ -62,15 +62,23 @@ namespace valsaVia.Render
                 case ShapeType.SPECIAL_RECT:
                 case ShapeType.SPECIAL_MULT_RECT:
                 case ShapeType.SPECIAL_PINNED:
+                case ShapeType.RectangularPixelation:
+                case ShapeType.RectangularBlur:
+                case ShapeType.RectangularHighlighter:
                     result = CreateDummyShape((ShapeRectangle)shape);
                     break;
                 case ShapeType.SPECIAL_ELLIPSE:
                 case ShapeType.SPECIAL_MULT_ELLIPSE:
+                case ShapeType.OvalPixelation:
+                case ShapeType.OvalBlur:
                     result = CreateDummyShape((ShapeOval)shape);
                     break;
                 case ShapeType.SPECIAL_POLYGON:
                 case ShapeType.SPECIAL_MULT_POLYGON:
                 case ShapeType.SPECIAL_MULT_PLINE:
+                case ShapeType.PolygonPixelation:
+                case ShapeType.PolygonBlur:
+                case ShapeType.PolygonHighlighter:
                     result = CreateDummyShape((ShapePolygon)shape);
                     break;
             }

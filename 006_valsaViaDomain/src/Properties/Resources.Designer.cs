@@ -1647,12 +1647,18 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Some shapes lie outside the canvas. Resize the canvas to hold them first?.
+        /// </summary>
         internal static string DomainController_ConfirmResizeCanvas {
             get {
                 return ResourceManager.GetString("DomainController_ConfirmResizeCanvas", resourceCulture);
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The image or its shapes have changed. Save the changes?.
+        /// </summary>
         internal static string DomainController_ConfirmSave {
             get {
                 return ResourceManager.GetString("DomainController_ConfirmSave", resourceCulture);
@@ -1665,6 +1671,9 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The image or its shapes have changed. Save the changes before reopening the file?.
+        /// </summary>
         internal static string DomainController_ConfirmSaveBeforeReopen {
             get {
                 return ResourceManager.GetString("DomainController_ConfirmSaveBeforeReopen", resourceCulture);

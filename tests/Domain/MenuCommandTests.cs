@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+
+using valsaVia.Domain;
+using valsaVia.Interface;
+using Xunit;
+
+namespace valsaVia.Tests.Domain
+{
+    /// <summary>
+    /// Faults found by running every menu command of the main window under Mono.
+    /// </summary>
+    public class MenuCommandTests
+    {
+        private class MainForm : Form, IMainForm
+        {
+            public void ShowException(Exception ex) { throw ex; }
+            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
+            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
+            public void ShowInfoBalloon(string msg) { }
+            public void ApplyLayoutToMainWindow() { }
+            public void OnLoadingCompleted() { }
+        }
+
+        /// <summary>
+        /// Image > Copy Whole Image: the copied picture must stay readable on the clipboard (Mono
+        /// reads it only when the clipboard is asked, so a disposed bitmap failed the next Paste).
+        /// </summary>
+        [Fact]
+        public void CopiedWholeImageCanBeReadBackFromTheClipboard()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "valsaVia-copy-" + Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bmp = new Bitmap(64, 48))
+            {
+                bmp.Save(file, ImageFormat.Png);
+            }
+            using (MainForm frm = new MainForm())
+            {
+                MainImageControl img = new MainImageControl();
+                MainToolbarControl toolbar = new MainToolbarControl();
+                MainToolboxControl toolbox = new MainToolboxControl();
+                MainPropertyControl prop = new MainPropertyControl();
+                MainStatusBarControl status = new MainStatusBarControl();
+                frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
+                using (DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status))
+                {
+                    dc.InitUIControls();
+                    Assert.True(dc.LoadImage(file));
+                    dc.UpdateControlStatus();
+                    Assert.True(dc.DoAction(UICommandID.ImageCopyWhole));
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    // Asking the clipboard makes Mono hand the stored picture over (serialised).
+                    Assert.False(Clipboard.ContainsData("valsaVia_ShapesData"));
+                    Assert.True(Clipboard.ContainsImage());
+                }
+            }
+            File.Delete(file);
+        }
+
+        /// <summary>
+        /// Image > Image Information and Help > About are built of wide rows only; under Mono they
+        /// opened as a sliver a few pixels wide, narrower than their rows.
+        /// </summary>
+        [Fact]
+        public void DialogsOfWideRowsAreAsWideAsTheirContent()
+        {
+            using (Bitmap bmp = new Bitmap(30, 20))
+            using (FormImageInfo info = new FormImageInfo())
+            using (FormAbout about = new FormAbout())
+            {
+                info.Init(bmp, null, new Size(30, 20));
+                foreach (Form frm in new Form[] { info, about })
+                {
+                    frm.StartPosition = FormStartPosition.Manual;
+                    frm.Show();
+                    Application.DoEvents();
+                    int widest = 0;
+                    foreach (Control c in frm.Controls[0].Controls)
+                    {
+                        widest = Math.Max(widest, c.Width);
+                    }
+                    Assert.True(widest > 100 && frm.ClientSize.Width >= widest, frm.Text + " is " + frm.ClientSize.Width + " wide, its widest row " + widest);
+                    frm.Close();
+                }
+            }
+        }
+    }
+}
