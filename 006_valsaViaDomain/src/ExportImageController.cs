@@ -42,7 +42,7 @@ namespace valsaVia.Domain
         public bool ExportImageToClipboard()
         {
             // Not disposed: the clipboard keeps the bitmap and reads it when asked (Mono reads it late).
-            using (Bitmap bmp = CreateOutputImage())
+            Bitmap bmp = CreateOutputImage();
             {
                 if (bmp == null)
                 {

@@ -16,7 +16,7 @@ namespace valsaVia.Domain
     internal class LayoutManager
     {
         /// <summary>
-        /// Owns a new CustomToolItemManager and hands it to the toolbox manager as its extended
+        /// Owns a new CustDrawItemManager and hands it to the toolbox manager as its extended
         /// buttons manager, so both share one instance.
         /// </summary>
         public LayoutManager(IMainForm frmMain, AppEnvironment appEnv, MainImageControl imageControl, ToolBoxManager toolbarMng)
@@ -28,7 +28,7 @@ namespace valsaVia.Domain
             _picBox = imageControl.PicBoxControl;
             _toolbarMng = toolbarMng;
 
-            _custItemManager = new CustomToolItemManager(_appEnv.CustomToolItemCategories);
+            _custItemManager = new CustDrawItemManager(_appEnv.CustomToolItemCategories);
             _toolbarMng.ExtendedButtonsManager = _custItemManager;
         }
     
@@ -235,7 +235,7 @@ namespace valsaVia.Domain
         private Form _frmMain;
         private MainImageControl _imageControl;
         private ToolBoxManager _toolbarMng;
-        private CustomToolItemManager _custItemManager;
+        private CustDrawItemManager _custItemManager;
         private IPicBox _picBox;
     }
 }

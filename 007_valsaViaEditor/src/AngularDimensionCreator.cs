@@ -18,8 +18,8 @@ namespace valsaVia.Editor
         #region status
 
         /// <summary>
-        /// Unknown and Done are both terminal here; no mouse handler in this file moves out of
-        /// them, so a new dimension needs a fresh status set elsewhere.
+        /// Unknown and Done are both terminal here; a new creator starts at WillCreateCenterPoint
+        /// (the field's initial value), so each dimension is drawn by a fresh creator.
         /// </summary>
         private enum CreateAngularDimensionStatus
         {
@@ -46,7 +46,7 @@ namespace valsaVia.Editor
 
         private ISpecialCharSymbolSettings _specialCharSettings;
 
-        private CreateAngularDimensionStatus _status;
+        private CreateAngularDimensionStatus _status = CreateAngularDimensionStatus.WillCreateCenterPoint;
 
         private IConfigShapeProperties _configShapeProperties;
 

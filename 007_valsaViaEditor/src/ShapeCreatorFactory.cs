@@ -275,7 +275,7 @@ namespace valsaVia.Editor
                     creator = new TextCreator(_settings.SpecialCharSymbolSettings);
                     break;
                 case ImageActionType.BlockArrowRight:
-                    creator = new BlockArrowCreator(ArrowDirection.TOP);
+                    creator = new BlockArrowCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.BLOCK_ARROW_BOTTOM:
                     creator = new BlockArrowCreator(ArrowDirection.BOTTOM);
@@ -290,16 +290,16 @@ namespace valsaVia.Editor
                     creator = new BlockArrowLCreator();
                     break;
                 case ImageActionType.FLAT_ARROW:
-                    creator = new FlatArrowCreator(ArrowDirection.TOP);
+                    creator = new FlatArrowCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.FLAT_ARROW2:
-                    creator = new FlatArrow2Creator(ArrowDirection.TOP);
+                    creator = new FlatArrow2Creator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.PENTAGON_ARROW:
-                    creator = new PentagonArrowCreator(ArrowDirection.TOP);
+                    creator = new PentagonArrowCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.CHEVRON:
-                    creator = new ChevronCreator(ArrowDirection.TOP);
+                    creator = new ChevronCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.ARROW_HEAD:
                     creator = new ArrowHeadCreator(ArrowDirection.RIGHT);
@@ -308,15 +308,14 @@ namespace valsaVia.Editor
                     creator = new ArrowHead2Creator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.ArrowCalloutRight:
-                    creator = new ArrowCalloutCreator(ArrowDirection.TOP);
+                    creator = new ArrowCalloutCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.ARROW_CALLOUT_TOP:
-                    // Despite the name, this case passes BOTTOM and the plain ARROW_CALLOUT passes
-                    // TOP.
+                    // Despite the name, this case passes BOTTOM (the toolbox's down arrow callout).
                     creator = new ArrowCalloutCreator(ArrowDirection.BOTTOM);
                     break;
                 case ImageActionType.NOTCHED_ARROW:
-                    creator = new NotchedArrowCreator(ArrowDirection.TOP);
+                    creator = new NotchedArrowCreator(ArrowDirection.RIGHT);
                     break;
                 case ImageActionType.LINEAR_DIMENSION:
                     // The scale and units are read at creation time, so a creator made before the

@@ -123,6 +123,34 @@ namespace valsaVia.Tests.Editor
         }
 
         [Fact]
+        public void ToolboxStarAndRightArrowToolsDrawTheirShapes()
+        {
+            using (PicBoxControl picBox = new PicBoxControl())
+            {
+                var doc = NewDocument();
+                var toolbox = new Toolbox();
+                OpenEditor(picBox, doc, toolbox);
+
+                var tools = new Dictionary<ImageActionType, Type> {
+                    { ImageActionType.Star8, typeof(ShapeStar8Polygon) }, { ImageActionType.Star64, typeof(ShapeStar64Polygon) },
+                    { ImageActionType.BlockArrowRight, typeof(ShapeBlockArrow) }, { ImageActionType.ArrowCalloutRight, typeof(ShapeArrowCallout) } };
+                foreach (var tool in tools)
+                {
+                    toolbox.Select(tool.Key);
+                    Drag(picBox, 50, 40, 150, 120);
+                    IShape shape = doc.ActiveLayerShapes[doc.ActiveLayerShapeCount - 1];
+                    Assert.IsType(tool.Value, shape);
+                    // the toolbox's right arrows point right
+                    if (shape is ShapeBlockArrow)
+                    {
+                        Assert.Equal(valsaVia.Interface.ArrowDirection.Right, ((ShapeBlockArrow)shape).Direction);
+                    }
+                }
+                Assert.Equal(tools.Count, doc.ActiveLayerShapeCount);
+            }
+        }
+
+        [Fact]
         public void DrawRectangleThenMoveItUndoAndRedo()
         {
             using (PicBoxControl picBox = new PicBoxControl())

@@ -169,5 +169,26 @@ namespace valsaVia.Tests.Render
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(5, 45).ToArgb());
             }
         }
+
+        [Fact]
+        public void BlurPixelationAndHighlighterRegionsGetADragPreviewOfTheirOutline()
+        {
+            // the editors drag a plain copy of these regions (SpecialShapeHelper.CreateDummyShape)
+            var rect = new RectangleF(10, 20, 60, 40);
+            var regions = new List<IShape> { new ShapeRectangularPixelation(), new ShapeRectangularBlur(), new ShapeRectangularHighlighter(),
+                                             new ShapeOvalPixelation(), new ShapeOvalBlur() };
+            foreach (IShape region in regions)
+            {
+                region.Extent = rect;
+                using (IShape preview = SpecialShapeHelper.CreateDummyShape(region))
+                {
+                    Assert.NotNull(preview);
+                    Assert.Equal(rect, preview.Extent);
+                }
+            }
+            var polygon = new ShapePolygonBlur();
+            polygon.Points = new List<PointF> { new PointF(0, 0), new PointF(50, 0), new PointF(25, 40) };
+            Assert.NotNull(SpecialShapeHelper.CreateDummyShape(polygon));
+        }
     }
 }

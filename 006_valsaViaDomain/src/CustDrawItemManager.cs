@@ -10,10 +10,10 @@ using valsaVia.Controls;
 namespace valsaVia.Domain
 {
     /// <summary>
-    /// Serves categories of user-defined draw buttons (the custom tool items of the settings) to
-    /// the toolbox; a category is exposed only if at least one of its items has a loadable image.
+    /// Serves categories of user-defined draw buttons to the toolbar; a category is exposed only if
+    /// at least one of its items has a loadable image.
     /// </summary>
-    public class CustomToolItemManager : IExtendedButtonsProvider, IEnumerable<ExtendedButtonCategoryInfo>, IEnumerable
+    public class CustDrawItemManager : IExtendedButtonsProvider, IEnumerable<ExtendedButtonCategoryInfo>, IEnumerable
     {
         private Dictionary<Guid, ImageStorage> _vImages;
         private CustomToolItemCategories _data;
@@ -23,7 +23,7 @@ namespace valsaVia.Domain
 
         public event EventHandler DataChanged;
 
-        public CustomToolItemManager(CustomToolItemCategories source)
+        public CustDrawItemManager(CustomToolItemCategories source)
         {
             _vImages = new Dictionary<Guid, ImageStorage>();
             _data = new CustomToolItemCategories();
