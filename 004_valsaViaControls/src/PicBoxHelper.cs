@@ -245,7 +245,9 @@ namespace valsaVia.Controls
             float hr = imgSrc.HorizontalResolution;
             float vr = imgSrc.VerticalResolution;
 
-            bmp.SetResolution(hr, vr);
+            // Under Mono a bitmap made in memory has no resolution (0); the target keeps its own then.
+            if (hr > 0 && vr > 0)
+                bmp.SetResolution(hr, vr);
         }
     }
 }

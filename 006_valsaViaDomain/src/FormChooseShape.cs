@@ -10,7 +10,7 @@ namespace valsaVia.Domain
     /// <summary>
     /// Lets the user choose one of the shapes of the image (listed with a picture of each).
     /// </summary>
-    internal class FormChooseShape : SettingsDialogBase
+    internal class FormChooseShape : SettingsDialogBase, IChooseShape
     {
         private readonly ListView _list;
         private readonly ImageList _images = new ImageList { ImageSize = new Size(48, 48), ColorDepth = ColorDepth.Depth32Bit };

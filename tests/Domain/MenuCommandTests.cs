@@ -88,5 +88,28 @@ namespace valsaVia.Tests.Domain
                 }
             }
         }
-    }
+
+        /// <summary>
+        /// File > Screen Capture > Region: the screen still must show, with no panel of another
+        /// screen tool over it (the magnifier, which is drawn on the still, covered it all in white).
+        /// </summary>
+        [Fact]
+        public void RegionSelectionShowsTheScreenStillUncovered()
+        {
+            using (Bitmap still = new Bitmap(320, 240))
+            using (FormScreenOperation frm = new FormScreenOperation(new ScreenRegionSelector()))
+            {
+                frm.StartPosition = FormStartPosition.Manual;
+                frm.Bounds = new Rectangle(0, 0, 320, 240);
+                frm.SetScreenImage(still);
+                frm.Show();
+                Application.DoEvents();
+                foreach (Control c in frm.Controls)
+                {
+                    Assert.False(c.Visible, c.Name + " covers the still");
+                }
+                frm.Close();
+            }
+        }
+}
 }
