@@ -68,6 +68,13 @@ namespace valsaVia.App
             }
 
             _shown.Reset();
+            // Under Mono the first WindowsFormsSynchronizationContext of the process delivers every thread's
+            // posts to the thread that made it: make it here, on the UI thread, before the splash thread makes
+            // one, so asynchronous completions still arrive once the splash has closed.
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            }
             _thread = new Thread(() =>
                 {
                     FormSplashScreen frm = new FormSplashScreen(imgSplash);
