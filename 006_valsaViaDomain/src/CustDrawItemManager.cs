@@ -6,6 +6,7 @@ using System.Drawing;
 using valsaVia.Interface;
 using valsaVia.Utility;
 using valsaVia.Controls;
+using valsaVia.Render;
 
 namespace valsaVia.Domain
 {
@@ -15,6 +16,10 @@ namespace valsaVia.Domain
     /// </summary>
     public class CustDrawItemManager : IExtendedButtonsProvider, IEnumerable<ExtendedButtonCategoryInfo>, IEnumerable
     {
+        // Side of the icon drawn for a shape item, the image size of the toolbox buttons.
+        private const int ShapeIconSize = 24;
+        private const float ShapeIconMargin = 2f;
+
         private Dictionary<Guid, ImageStorage> _vImages;
         private CustomToolItemCategories _data;
         private bool _isDirty;
@@ -252,7 +257,15 @@ namespace valsaVia.Domain
             }
 
             ImageStorage image = new ImageStorage();
-            image.SetImage(item.ImageData);
+            if (item.ItemType == ExtendedToolboxItemType.Shape)
+            {
+                // A shape item keeps no picture of its own: its icon is drawn from its shape.
+                image.Image = CreateIconForShape(item.ShapeData);
+            }
+            else
+            {
+                image.SetImage(item.ImageData);
+            }
             if (image.Image != null)
             {
                 // A repeated item ID keeps the image of the item seen last.
@@ -266,6 +279,28 @@ namespace valsaVia.Domain
                 }
             }
          
+        }
+
+        private static Image CreateIconForShape(string shapeData)
+        {
+            using (IShape shape = PersistHelper.RestoreShapeFromString(shapeData))
+            {
+                if (shape == null)
+                {
+                    return null;
+                }
+
+                shape.UpdateResource();
+                Bitmap icon = new Bitmap(ShapeIconSize, ShapeIconSize);
+                using (Graphics g = Graphics.FromImage(icon))
+                {
+                    UtilDrawing.SetHighQualityForGraphics(g);
+                    // The margin keeps the outline of the shape inside the icon.
+                    UtilShape.DrawShape(g, new Rectangle(0, 0, ShapeIconSize, ShapeIconSize), new Margin(ShapeIconMargin),
+                        shape, 0f);
+                }
+                return icon;
+            }
         }
 
         //移除没有图片资源的项目，并移除空的类别

@@ -16,6 +16,7 @@ namespace valsaVia.Domain
     internal class FormExtendedToolboxItems : Form
     {
         private readonly TreeView _tree = new TreeView();
+        private readonly Panel _panelContent = new Panel();
         private readonly Panel _panelGroups = new Panel();
         private readonly Panel _panelGroup = new Panel();
         private readonly Panel _panelItem = new Panel();
@@ -31,11 +32,13 @@ namespace valsaVia.Domain
             _tree.Location = new Point(8, 8);
             _tree.Size = new Size(240, 330);
             _tree.HideSelection = false;
+            // The organizer docks the three panels to fill their parent, so they share one host
+            // panel right of the tree instead of filling the form over the tree and the buttons.
+            _panelContent.Location = new Point(256, 8);
+            _panelContent.Size = new Size(290, 330);
             foreach (Panel panel in new[] { _panelGroups, _panelGroup, _panelItem })
             {
-                panel.Location = new Point(256, 8);
-                panel.Size = new Size(290, 330);
-                Controls.Add(panel);
+                _panelContent.Controls.Add(panel);
             }
             _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", AutoSize = true, MaximumSize = new Size(280, 0) });
             _panelGroup.Controls.Add(new Label { Text = "A category of custom tools.", AutoSize = true });
@@ -47,7 +50,7 @@ namespace valsaVia.Domain
             Button btnDown = new Button { Text = "Down", Location = new Point(236, 346), Width = 50 };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(390, 346) };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(471, 346) };
-            Controls.AddRange(new Control[] { _tree, btnNew, btnDelete, btnUp, btnDown, ok, cancel });
+            Controls.AddRange(new Control[] { _tree, _panelContent, btnNew, btnDelete, btnUp, btnDown, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
             ClientSize = new Size(554, 380);

@@ -30,6 +30,8 @@ namespace valsaVia.Domain
 
             _custItemManager = new CustDrawItemManager(_appEnv.CustomToolItemCategories);
             _toolbarMng.ExtendedButtonsManager = _custItemManager;
+            // Items added or edited elsewhere raise DataChanged; the toolbox shows them at once.
+            _custItemManager.DataChanged += OnExtendedButtonsDataChanged;
         }
     
         /// <summary>
@@ -104,6 +106,11 @@ namespace valsaVia.Domain
             _custItemManager.SetupButtonsResource();
             _toolbarMng.UpdateExtendedButtons();
             _custItemManager.IsDirty = false;
+        }
+
+        private void OnExtendedButtonsDataChanged(object sender, EventArgs e)
+        {
+            ApplyExtendedButtons();
         }
 
         public void ReleaseResources()
