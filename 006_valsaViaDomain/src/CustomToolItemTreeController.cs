@@ -195,8 +195,9 @@ namespace valsaVia.Domain
             if (node != null)
             {
                 // Removing a node also removes its child nodes, so removing a category drops its
-                // items from the collected data.
-                _tree.Nodes.Remove(node);
+                // items from the collected data. The node removes itself from its parent's
+                // collection: the tree's own collection holds only the root.
+                node.Remove();
                 ret = true;
             }
 

@@ -40,7 +40,7 @@ namespace valsaVia.Domain
             {
                 _panelContent.Controls.Add(panel);
             }
-            _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", AutoSize = true, MaximumSize = new Size(280, 0) });
+            _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", Dock = DockStyle.Fill });
             _panelGroup.Controls.Add(new Label { Text = "A category of custom tools.", AutoSize = true });
             _panelItem.Controls.Add(_ucImageItem);
             _panelItem.Controls.Add(_ucShapeItem);
