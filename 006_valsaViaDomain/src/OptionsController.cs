@@ -74,14 +74,15 @@ namespace valsaVia.Domain
                 {
                     return false;
                 }
+                // Collected before the dialog is disposed: disposing it empties the paper-size grid.
+                general.GetData(settings.GeneralSettings);
+                units.GetData(settings.UnitSettings);
+                newFile.GetData(settings.NewImageSettings);
+                NewImageFileNameCreator.CheckNewImageDefaultFolderChange();
+                export.GetData(settings.CommonExportImageSettings);
+                externalApps.GetData(settings.ExternalAppSettings);
+                sizes.GetData(settings.PageSizes, settings.DisplaySizes);
             }
-            general.GetData(settings.GeneralSettings);
-            units.GetData(settings.UnitSettings);
-            newFile.GetData(settings.NewImageSettings);
-            NewImageFileNameCreator.CheckNewImageDefaultFolderChange();
-            export.GetData(settings.CommonExportImageSettings);
-            externalApps.GetData(settings.ExternalAppSettings);
-            sizes.GetData(settings.PageSizes, settings.DisplaySizes);
             return true;
         }
 

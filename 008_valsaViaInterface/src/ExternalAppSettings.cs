@@ -82,7 +82,9 @@ namespace valsaVia.Interface
         }
 
         /// <summary>
-        /// Returns null when the list is empty, rather than throwing.
+        /// Returns null when the list is empty, rather than throwing. Setting stores the item by
+        /// reference as the first entry (the settings file is read back through it); null is
+        /// ignored.
         /// </summary>
         public ExternalApp FirstExternalApp
         {
@@ -92,6 +94,16 @@ namespace valsaVia.Interface
                     return null;
 
                 return _items[0];
+            }
+            set
+            {
+                if (value == null)
+                    return;
+
+                if (HasItems)
+                    _items[0] = value;
+                else
+                    _items.Add(value);
             }
         }
 
