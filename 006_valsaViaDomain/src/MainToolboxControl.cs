@@ -39,6 +39,7 @@ namespace valsaVia.Domain
             this._toolStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             this._toolStrip.Name = "_toolStrip";
             this._toolStrip.ImageScalingSize = new Size(24, 24);
+            this._toolStrip.MouseDown += OnToolStripMouseDown;
             this.Controls.Add(this._toolStrip);
             this.Name = "MainToolboxControl";
             this.Size = new Size(36, 500);
@@ -224,6 +225,27 @@ namespace valsaVia.Domain
             try
             {
                 PushButton(sender as ToolStripItem);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Mono hands a split button the mouse in the strip's coordinates but keeps its arrow's
+        /// bounds at the strip's top, so in this vertical strip only the topmost arrow opened its
+        /// list by itself; the click on any other group's arrow reaches the strip and opens it here.
+        /// </summary>
+        private void OnToolStripMouseDown(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                ToolStripSplitButton split = _toolStrip.GetItemAt(e.Location) as ToolStripSplitButton;
+                if (split != null && split.Enabled && e.X >= split.DropDownButtonBounds.Left && !split.DropDownButtonBounds.Contains(e.Location))
+                {
+                    split.ShowDropDown();
+                }
             }
             catch (Exception ex)
             {

@@ -313,7 +313,7 @@ namespace valsaVia.Domain
 
         /// <summary>
         /// Pushes the select tool; the sub action (format painter, region copy, measuring) is
-        /// handed on with the selection event.
+        /// handed on with the selection event, the measuring ones with no tool (None).
         /// </summary>
         public void PushDefaultButton(SubActionType subAction)
         {
@@ -432,6 +432,12 @@ namespace valsaVia.Domain
         public void FireSelectedButtonChangedEvent()
         {
             ImageActionType action = CurrentAction;
+            // The scale and measuring tools are creators, which the editor builds for no tool (None)
+            // with the sub-action; format painter and region copy stay with the select tool.
+            if (_subAction >= SubActionType.DefineImageLengthScale && _subAction <= SubActionType.MeasureImageDistanceWithDPI)
+            {
+                action = ImageActionType.None;
+            }
             ImageActionInfo data = new ImageActionInfo(action, null);
             data.SubActionType = _subAction;
 
