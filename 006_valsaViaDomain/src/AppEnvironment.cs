@@ -55,7 +55,7 @@ namespace valsaVia.Domain
             _watermarkCollection = new WatermarkCollection();
             _lineArrowHeadCollection = new StyleItemCollection();
             _mapURL = new MapURL();
-            _units = new UnitSettings();
+            _units = _settings.UnitSettings;
 
             // Palettes start from the predefined set, and LoadColorPalettes reads the file over
             // them.
