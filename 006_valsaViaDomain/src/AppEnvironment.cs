@@ -55,6 +55,7 @@ namespace valsaVia.Domain
             _watermarkCollection = new WatermarkCollection();
             _lineArrowHeadCollection = new StyleItemCollection();
             _mapURL = new MapURL();
+            // The units are those of the settings, which the editor and the settings file use.
             _units = _settings.UnitSettings;
 
             // Palettes start from the predefined set, and LoadColorPalettes reads the file over
