@@ -156,6 +156,9 @@ namespace valsaVia.Editor
             _editEventHandlers.Add(ImageActionType.Edit, _modifyController);
             _editEventHandlers.Add(ImageActionType.TransCoordOrigin, _modifyController);
             _editEventHandlers.Add(ImageActionType.RotateCentralPoint, _modifyController);
+            // The toolbox's vertex tools edit the selected shape's points in the modify controller.
+            _editEventHandlers.Add(ImageActionType.AddVertex, _modifyController);
+            _editEventHandlers.Add(ImageActionType.DelVertex, _modifyController);
 
             // create shape from a drawing creator
             _editEventHandlers.Add(ImageActionType.DrawLine, _createController);
