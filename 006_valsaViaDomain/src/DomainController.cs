@@ -178,7 +178,7 @@ namespace valsaVia.Domain
             this._controllersProxy = new ControllersProxy(this._owner, this._picBox, this._picDoc, this._edtController, this._projectManager, this._dialogFactory);
             this._historyFileManager = new HistoryFileManager(this._appEnv);
             this._saveAsController = new SaveAsController();
-            this._findReplaceController = new FindReplaceController(this._dialogFactory);
+            this._findReplaceController = new FindReplaceController(this._edtController, this._dialogFactory);
             this._replaceColorsController = new ReplaceColorsController(this._owner, this._dialogFactory, this._picBox, this._picDoc);
 
             // SystemEnv holds the global lookups used by dialogs and controls elsewhere. It is

@@ -20,9 +20,11 @@ namespace valsaVia.Domain
     {
         TextSearchSettings _textSearchSettings;
         IDialogFactory _dialogFactory;
+        EditController _edtController;
 
-        public FindReplaceController(IDialogFactory dialogFactory)
+        public FindReplaceController(EditController edtController, IDialogFactory dialogFactory)
         {
+            _edtController = edtController;
             _dialogFactory = dialogFactory;
             _textSearchSettings = AppEnvironment.GetInstance().AppSettings.TextSearchSettings;
         }
@@ -30,7 +32,7 @@ namespace valsaVia.Domain
         public void FindText()
         {
             // The using block disposes the modal dialog once ShowDialog returns.
-            using (FormFindText formFindText = new FormFindText(this, SearchDialogMode.Search))
+            using (FormFindText formFindText = new FormFindText(this, SearchDialogMode.Search, _edtController))
             {
                 formFindText.ShowDialog();
             }
@@ -38,7 +40,7 @@ namespace valsaVia.Domain
 
         public void ReplaceText()
         {
-            using (FormFindText formFindText = new FormFindText(this, SearchDialogMode.Replace))
+            using (FormFindText formFindText = new FormFindText(this, SearchDialogMode.Replace, _edtController))
             {
                 formFindText.ShowDialog();
             }

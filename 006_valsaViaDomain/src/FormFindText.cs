@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using valsaVia.Editor;
 using valsaVia.Interface;
 using valsaVia.Utility;
 
@@ -15,16 +16,18 @@ namespace valsaVia.Domain
     {
         private readonly ISearchTextProxy _proxy;
         private readonly SearchDialogMode _mode;
+        private readonly EditController _edtController;
         private readonly ComboBox _cboxSearch;
         private readonly ComboBox _cboxReplace;
         private readonly CheckBox _cboxMatchCase;
         private readonly Label _lblResult;
 
-        public FormFindText(ISearchTextProxy proxy, SearchDialogMode mode)
+        public FormFindText(ISearchTextProxy proxy, SearchDialogMode mode, EditController edtController)
             : base(mode == SearchDialogMode.Replace ? Properties.Resources.FormFindText_Replace : Properties.Resources.FormFindText_Find)
         {
             _proxy = proxy;
             _mode = mode;
+            _edtController = edtController;
             _cboxSearch = AddRow("Find:", new ComboBox { Width = 240 });
             _cboxSearch.Items.AddRange(proxy.GetSearchItems().ToArray());
             _cboxReplace = AddRow("Replace with:", new ComboBox { Width = 240 });
@@ -61,7 +64,7 @@ namespace valsaVia.Domain
                     found++;
                     if (_mode == SearchDialogMode.Replace)
                     {
-                        shape.BlockText.Text = ReplaceAll(shape.BlockText.Text, text, _cboxReplace.Text, comparison);
+                        _edtController.SetTextForShape(shape, ReplaceAll(shape.BlockText.Text, text, _cboxReplace.Text, comparison));
                     }
                 }
                 if (_mode == SearchDialogMode.Replace)

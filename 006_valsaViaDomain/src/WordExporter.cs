@@ -69,10 +69,12 @@ namespace valsaVia.Domain
 			{
 				ActivateDocument(doc);
 
-				// Two paragraph breaks go after the current selection so the caption lands below
-				// it rather than replacing the selected content.
+				// Two paragraph breaks go after the current selection: the picture goes into the
+				// first new paragraph and the caption into the second, below it, rather than
+				// replacing the selected content.
 				Microsoft.Office.Interop.Word.Range pRange = app.Selection.Range;
 				pRange.InsertParagraphAfter();
+				AddImageToLastParagraph(pRange, data.FileName);
 				pRange.InsertParagraphAfter();
 
 				AddImageTextToParagraph(pRange, data, settings, true);

@@ -769,7 +769,10 @@ namespace valsaVia.Editor
             errMessage = String.Empty;
             // An empty clipboard gives null. That counts as success and changes nothing.
             List<IShape> shapes = _pasteController.GetShapesFromClipboard();
-            if (shapes != null)
+            // An item that could not be read comes as null (under Mono the clipboard can give no
+            // image while it says it holds one); it is dropped, and with none left nothing is pasted.
+            shapes?.RemoveAll(shape => shape == null);
+            if (shapes != null && shapes.Count > 0)
             {
                 // A scale bar is meaningful only with a defined image scale, so such a paste is
                 // refused and the error text is returned.
@@ -2291,6 +2294,17 @@ namespace valsaVia.Editor
             // these shapes have been settled down, should update editors' selections for new shapes.
             _modifyController.UpdateCurrentEditor();
 
+            RedrawAndNotifyChange();
+        }
+
+        /// <summary>
+        /// Sets the text of one shape through the text command, so the change can be undone and
+        /// the document is marked changed.
+        /// </summary>
+        public void SetTextForShape(IShape shape, string strText)
+        {
+            _commandManager.AddCommandSetText(new List<IShape> { shape }, strText);
+            _modifyController.UpdateCurrentEditor();
             RedrawAndNotifyChange();
         }
 

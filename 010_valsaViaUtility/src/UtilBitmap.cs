@@ -180,7 +180,7 @@ namespace valsaVia.Utility
             {
                 return null;
             }
-            // Only the rect's origin is tested here. LockBits throws when the rect extends past
+            // Only the rect's origin is tested here. Clone throws when the rect extends past
             // the right or bottom edge of the bitmap.
             if(rect.X < 0 || rect.X >= bmp.Width || rect.Y < 0 ||rect.Y >=bmp.Height)
             {
@@ -190,7 +190,11 @@ namespace valsaVia.Utility
             int nBytesPerRow = UtilPixelFormat.CalcBytesForImageRow(bmp.PixelFormat, rect.Width);
             byte[] buf = new byte[UtilPixelFormat.CalcBytesForImageBlock(bmp.PixelFormat, rect.Width, rect.Height)]; ;
 
-            BitmapData bmpData = bmp.LockBits(rect, ImageLockMode.ReadOnly, bmp.PixelFormat);
+            // libgdiplus writes a locked sub-rectangle back at (0,0) when it is unlocked, even a
+            // read-only one, so the area is copied out first and the copy is locked whole; the
+            // source bitmap is left untouched.
+            Bitmap area = bmp.Clone(rect, bmp.PixelFormat);
+            BitmapData bmpData = area.LockBits(new Rectangle(0, 0, rect.Width, rect.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
             IntPtr scan0 = bmpData.Scan0;
 
             int nWidth = rect.Width;
@@ -210,7 +214,8 @@ namespace valsaVia.Utility
             }
 
             // The lock must be released before anything else uses the bitmap.
-            bmp.UnlockBits(bmpData);
+            area.UnlockBits(bmpData);
+            area.Dispose();
             return buf;
         }
 

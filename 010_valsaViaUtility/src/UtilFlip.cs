@@ -423,11 +423,11 @@ namespace valsaVia.Utility
         public static ArrowDirection FlipArrow(ArrowDirection direction, FlipResult flip)
         {
             ArrowDirection result = direction;
-            // FlipX swaps Up and Down while FlipY swaps Left and Right, the reverse of what the
-            // axis names suggest, so callers rely on this pairing. FlipXY reverses all four.
+            // FlipX swaps Left and Right and FlipY swaps Up and Down, as in the other flips of
+            // this class. FlipXY reverses all four.
             switch(flip)
             {
-                case FlipResult.FlipX:
+                case FlipResult.FlipY:
                     if(direction == ArrowDirection.Up)
                     {
                         result = ArrowDirection.Down;
@@ -437,7 +437,7 @@ namespace valsaVia.Utility
                         result = ArrowDirection.Up;
                     }
                     break;
-                case FlipResult.FlipY:
+                case FlipResult.FlipX:
                     if (direction == ArrowDirection.Left)
                     {
                         result = ArrowDirection.Right;
