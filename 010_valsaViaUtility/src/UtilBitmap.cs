@@ -262,8 +262,14 @@ namespace valsaVia.Utility
                 return;
             }
 
-            BitmapData bmpData = bmp.LockBits(rect, ImageLockMode.WriteOnly, bmp.PixelFormat);
-            IntPtr scan0 = bmpData.Scan0;
+            // libgdiplus also writes a locked sub-rectangle at (0,0) when it unlocks it, so the whole
+            // bitmap is locked and the rows are written at the rectangle's place.
+            if (rect.Right > bmp.Width || rect.Bottom > bmp.Height)
+            {
+                throw new ArgumentOutOfRangeException(nameof(rect));
+            }
+            BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadWrite, bmp.PixelFormat);
+            IntPtr scan0 = UtilPointer.Add(bmpData.Scan0, rect.Y * bmpData.Stride + UtilPixelFormat.CalcBytesForImageRow(bmp.PixelFormat, rect.X));
 
             int nWidth = rect.Width;
             int nHeight = rect.Height;
