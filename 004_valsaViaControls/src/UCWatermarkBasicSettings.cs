@@ -222,20 +222,28 @@ namespace valsaVia.Controls
         {
             try
             {
-                // A clone of the current shape is kept so that cancelling the text dialog restores
-                // it. A null Shape ends in the error handler.
+                // A clone of the current shape is kept so that cancelling the text dialog, or its
+                // failing, restores it. A null Shape ends in the error handler.
                 IShape old = ((ICloneable)_data.Shape).Clone() as IShape;
                 ShapeText shape = WatermarkHelper.ConstructDefaultWatermarkShape();
                 shape.BlockText.Text = "";
                 _data.AssignShape(shape);
-                if (_propertyController.ShowProperties(this, ShapeSettingsType.Text))
+                bool confirmed = false;
+                try
                 {
-                    _data.ZoomFactor = 1;
+                    confirmed = _propertyController.ShowProperties(this, ShapeSettingsType.Text);
                 }
-                else
+                finally
                 {
-                    _data.AssignShape(old);
-                    WatermarkHelper.UpdateImageShapeSizeWithZoom(_data);
+                    if (confirmed)
+                    {
+                        _data.ZoomFactor = 1;
+                    }
+                    else
+                    {
+                        _data.AssignShape(old);
+                        WatermarkHelper.UpdateImageShapeSizeWithZoom(_data);
+                    }
                 }
                 // DataChanged is raised whether the dialog was confirmed or cancelled.
                 FireEvent_DataChanged();
@@ -260,6 +268,7 @@ namespace valsaVia.Controls
                 {
                     ShapeImage shapeImg = new ShapeImage();
                     shapeImg.UpdateImageData(System.IO.Path.GetFileName(fileName), data);
+                    shapeImg.UpdateSizeWithImage();
                     shapeImg.StyleSettings.LineSettings.Thickness = 0f;
                     shapeImg.SetOrgiginPosition(0, 0);
                     _data.AssignShape(shapeImg);

@@ -72,10 +72,12 @@ namespace valsaVia.Document
         }
 
         /// <summary>
-        /// The shape drawn at its own size on a transparent bitmap that just holds its extent.
+        /// The shape drawn at its own size on a transparent bitmap that just holds its extent. A
+        /// text that sizes itself is sized to its text first (a new one has no size yet).
         /// </summary>
         private static Bitmap CreateShapeBitmap(IShape shape)
         {
+            UtilShape.CheckShapeAutoSizeForText(shape);
             RectangleF extent = UtilShape.CalcShapeExtents(shape);
             int width = (int)Math.Ceiling(extent.Width);
             int height = (int)Math.Ceiling(extent.Height);

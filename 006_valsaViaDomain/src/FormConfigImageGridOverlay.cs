@@ -7,14 +7,16 @@ using valsaVia.Utility;
 namespace valsaVia.Domain
 {
     /// <summary>
-    /// The grid laid over the image: which lines, their spacing (pixels), the border, the line
-    /// colour and width, where the grid starts and whether it lies over or under the shapes.
+    /// The grid laid over the image: whether it is shown, which lines, their spacing (pixels), the
+    /// border, the line colour and width, where the grid starts and whether it lies over or under
+    /// the shapes.
     /// Every change is previewed on the image; the grid can be kept as the default of new images.
     /// </summary>
     internal class FormConfigImageGridOverlay : SettingsDialogBase
     {
         private readonly IPersistGridOverlay _persister;
         private readonly IPreviewGridOverlay _previewer;
+        private readonly CheckBox _cboxHasGrid;
         private readonly CheckBox _cboxVertical;
         private readonly CheckBox _cboxHorizontal;
         private readonly NumericUpDown _vSpacing;
@@ -34,6 +36,7 @@ namespace valsaVia.Domain
         {
             _persister = persister;
             _previewer = previewer;
+            _cboxHasGrid = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_ShowGrid, AutoSize = true });
             _cboxVertical = AddWide(new CheckBox { Text = "Vertical lines", AutoSize = true });
             _vSpacing = AddRow("Vertical spacing:", Number(1, 100000, 1));
             _cboxHorizontal = AddWide(new CheckBox { Text = "Horizontal lines", AutoSize = true });
@@ -56,7 +59,7 @@ namespace valsaVia.Domain
             Button btnDefault = AddWide(new Button { Text = "Save as Default", AutoSize = true });
             btnDefault.Click += (s, e) => { CollectData(); _persister.PersistGridOverlay(_data); };
             _btnColor.Click += OnColorClick;
-            foreach (Control c in new Control[] { _cboxVertical, _cboxHorizontal, _cboxLock, _cboxBorder })
+            foreach (Control c in new Control[] { _cboxHasGrid, _cboxVertical, _cboxHorizontal, _cboxLock, _cboxBorder })
             {
                 ((CheckBox)c).CheckedChanged += OnDataChanged;
             }
@@ -78,6 +81,7 @@ namespace valsaVia.Domain
             _changedByCode = true;
             try
             {
+                _cboxHasGrid.Checked = _data.HasGrid;
                 _cboxVertical.Checked = _data.ShowVerticalLines;
                 _cboxHorizontal.Checked = _data.ShowHorizontalLines;
                 _vSpacing.Value = Clamp(_vSpacing, _data.VerticalLineSpacing);
@@ -103,6 +107,7 @@ namespace valsaVia.Domain
 
         private void CollectData()
         {
+            _data.HasGrid = _cboxHasGrid.Checked;
             _data.ShowVerticalLines = _cboxVertical.Checked;
             _data.ShowHorizontalLines = _cboxHorizontal.Checked;
             _data.LockSpacing = _cboxLock.Checked;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using valsaVia.Controls;
 using valsaVia.Interface;
+using valsaVia.Render;
 using valsaVia.Utility;
 
 namespace valsaVia.Domain
@@ -11,8 +12,9 @@ namespace valsaVia.Domain
     /// <summary>
     /// Edits a list of watermarks: the list on the left (add, delete, move), the settings of the
     /// selected watermark on the right. It works on copies; GetData hands the result back.
+    /// The shape of the selected watermark is the one the shape properties dialog edits.
     /// </summary>
-    public class FormConfigWatermark : Form
+    public class FormConfigWatermark : Form, IShapeProvider
     {
         private readonly List<WatermarkInfo> _items = new List<WatermarkInfo>();
         private ListBox _listWatermarks;
@@ -67,7 +69,7 @@ namespace valsaVia.Domain
             IGradientCollections gradients, IDashCollections dashCollections, ISpecialCharSymbolSettings specialCharSymbols,
             IStyleItemCollection lineArrowHeads, ILineStyleCollection lineStyles)
         {
-            _ucConfigWatermark.Init(picDoc, null, fileService, dialogFactory, gradients, dashCollections,
+            _ucConfigWatermark.Init(picDoc, this, fileService, dialogFactory, gradients, dashCollections,
                 specialCharSymbols, lineArrowHeads, lineStyles);
         }
 
@@ -216,5 +218,87 @@ namespace valsaVia.Domain
             _items[target] = tmp;
             RefreshList(target);
         }
+
+        #region IShapeProvider
+        public IShape CurrentShape
+        {
+            get
+            {
+                int index = _listWatermarks.SelectedIndex;
+                return (index >= 0 && index < _items.Count) ? _items[index].ShapeInfo.Shape : null;
+            }
+        }
+
+        public List<IShape> SelectedShapes
+        {
+            get
+            {
+                List<IShape> shapes = new List<IShape>();
+                if (CurrentShape != null)
+                {
+                    shapes.Add(CurrentShape);
+                }
+                return shapes;
+            }
+        }
+
+        public List<IShape> GetSelectedShapesInZOrder()
+        {
+            return SelectedShapes;
+        }
+
+        public IAngularDimensionProvider AngularDimensionProvider { get { return null; } }
+        #endregion
+
+        #region IPropertyEventListener
+        // The settings chosen in the shape properties dialog go to the watermark's shape; a text
+        // that sizes itself is measured again.
+        public void OnDataChanged(ISettingBucket settingBucketNew, ISettingBucketMap settingBucketOld)
+        {
+            List<IShape> shapes = SelectedShapes;
+            ShapeSettingsHelper.UpdateShapesSettings(shapes, settingBucketNew);
+            UtilShape.CheckShapesAutoSizeForText(shapes);
+        }
+
+        public void OnDataChanged(ShapeDataSettings settingsNew, ShapeDataSettings settingsOld)
+        {
+            IShape shape = CurrentShape;
+            if ((shape != null) && (settingsNew != null))
+            {
+                ShapeDataSettingsHelper.ConfigShapeWithSettings(shape, settingsNew);
+                UtilShape.CheckShapeAutoSizeForText(shape);
+            }
+        }
+
+        public void OnDataUnchanged(ISettingBucketMap settingBucketOld)
+        {
+            List<IShape> shapes = SelectedShapes;
+            ShapeSettingsHelper.UpdateShapesSettings(shapes, settingBucketOld);
+            UtilShape.CheckShapesAutoSizeForText(shapes);
+        }
+
+        public void OnTransientDataChanged(ShapeDataSettings settings, bool bGroupLevel)
+        {
+            IShape shape = CurrentShape;
+            if ((shape != null) && (settings != null))
+            {
+                ShapeSettingsHelper.UpdateShapeSettings(shape, settings, bGroupLevel);
+                UtilShape.CheckShapeAutoSizeForText(shape);
+            }
+        }
+
+        public void OnTransientDataChanged(ISettingBucketMap settingBucket, bool bGroupLevel)
+        {
+            if (settingBucket == null)
+            {
+                return;
+            }
+            foreach (KeyValuePair<IShape, ISettingBucket> pair in settingBucket)
+            {
+                ShapeSettingsHelper.UpdateShapeSettings(pair.Key, pair.Value, bGroupLevel);
+                UtilShape.CheckShapeAutoSizeForText(pair.Key);
+            }
+        }
+        #endregion
     }
 }

@@ -43,8 +43,10 @@ namespace valsaVia.Domain
         protected T AddRow<T>(string label, T control) where T : Control
         {
             _table.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
-            control.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-            _table.Controls.Add(control);
+            // A slider comes in the holder that shows its value beside it (see Slider).
+            Control cell = control.Parent ?? control;
+            cell.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+            _table.Controls.Add(cell);
             return control;
         }
 
@@ -72,7 +74,13 @@ namespace valsaVia.Domain
         /// </summary>
         protected static TrackBar Slider(int min, int max)
         {
-            return new TrackBar { Minimum = min, Maximum = max, TickFrequency = Math.Max(1, (max - min) / 10), Width = 240 };
+            TrackBar slider = new TrackBar { Minimum = min, Maximum = max, TickFrequency = Math.Max(1, (max - min) / 10), Width = 240 };
+            Label value = new Label { Text = slider.Value.ToString(), AutoSize = true, Anchor = AnchorStyles.Left };
+            slider.ValueChanged += (s, e) => value.Text = slider.Value.ToString();
+            FlowLayoutPanel holder = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
+            holder.Controls.Add(slider);
+            holder.Controls.Add(value);
+            return slider;
         }
     }
 }

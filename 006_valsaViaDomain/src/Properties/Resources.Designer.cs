@@ -2278,6 +2278,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConfigImageGridOverlay_ShowGrid {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_ShowGrid", resourceCulture);
+            }
+        }
+        
         internal static string FormConfigLetterStamps_ErrInvalidStartLetter {
             get {
                 return ResourceManager.GetString("FormConfigLetterStamps_ErrInvalidStartLetter", resourceCulture);
