@@ -162,7 +162,9 @@ namespace valsaVia.Controls
         public void SetCurrentTabPage(ShapeSettingsType settingsType)
         {
             TabPage page = GetTabPageForType(settingsType);
-            if (_tabPageController.IsTabPageVisible(page))
+            // A type that has no page of its own (the watermark's Edit asks for Shadow) leaves the
+            // current page as it is.
+            if (page != null && _tabPageController.IsTabPageVisible(page))
                 _tabPageController.SetCurrentPage(page);
         }
         #region event handler

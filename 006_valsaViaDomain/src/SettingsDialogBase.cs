@@ -75,7 +75,7 @@ namespace valsaVia.Domain
         protected static TrackBar Slider(int min, int max)
         {
             TrackBar slider = new TrackBar { Minimum = min, Maximum = max, TickFrequency = Math.Max(1, (max - min) / 10), Width = 240 };
-            Label value = new Label { Text = slider.Value.ToString(), AutoSize = true, Anchor = AnchorStyles.Left };
+            Label value = new Label { Text = slider.Value.ToString(), AutoSize = true, MinimumSize = new Size(36, 0), Anchor = AnchorStyles.Left };
             slider.ValueChanged += (s, e) => value.Text = slider.Value.ToString();
             FlowLayoutPanel holder = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = Padding.Empty };
             holder.Controls.Add(slider);
