@@ -251,6 +251,7 @@ namespace valsaVia.Document
         {
             using (Stream stream = part.GetStream())
             {
+                stream.SetLength(0);
                 UtilXML.SaveXmlToStream(xml, stream);
             } //using
         } //function: WriteXmlContentToPart

@@ -156,7 +156,11 @@ namespace valsaVia.Domain
         private static Bitmap ScaleImage(Bitmap bmp, int width, int height)
         {
             Bitmap scaled = new Bitmap(width, height, bmp.PixelFormat == PixelFormat.Format32bppArgb ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
-            scaled.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+            // Under Mono an image without a resolution reports 0, which SetResolution refuses; the scaled one keeps its own then.
+            if (bmp.HorizontalResolution > 0 && bmp.VerticalResolution > 0)
+            {
+                scaled.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+            }
             using (Graphics g = Graphics.FromImage(scaled))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -28,7 +28,11 @@ namespace valsaVia.Domain
                 {
                     Size size = CalcOutputSize(source.Size, settings.Options);
                     bmp = new Bitmap(size.Width, size.Height);
-                    bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                    // Under Mono a BMP or a JPEG without DPI reports 0, which SetResolution refuses; the output keeps its own then.
+                    if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                    {
+                        bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                    }
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -57,7 +58,17 @@ namespace valsaVia.Domain
                 _progressUpdater.ShowStatus(file);
             }
             stream = new MemoryStream(File.ReadAllBytes(file));
-            bmp = new Bitmap(stream);
+            // Under Mono new Bitmap(stream) takes bad data without an error and libgdiplus fills
+            // PropertyItems (EXIF) only for an image read from a file path: the file itself is read
+            // too, which throws for a non-image and gives its metadata to the bitmap.
+            using (Image fromFile = Image.FromFile(file))
+            {
+                bmp = new Bitmap(stream);
+                foreach (PropertyItem item in fromFile.PropertyItems)
+                {
+                    bmp.SetPropertyItem(item);
+                }
+            }
             return true;
         }
 

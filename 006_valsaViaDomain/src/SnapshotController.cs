@@ -88,7 +88,8 @@ namespace valsaVia.Domain
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(snapshot.XmlString);
             DocumentPersister.ReadDocument2(xml, doc);
-            _picBox.RefreshImage();
+            // The restored image options (flip, colours, canvas) go to the view, which redraws with them.
+            _picBox.SetImageSettings(doc.ImageSettings);
             return true;
         }
     }
