@@ -49,6 +49,8 @@ namespace valsaVia.Domain
             _ftpConnectionInfo = new FtpConnectionInfo();
             _gradients = new GradientCollections();
             _dashCollections = new DashCollections();
+            // The dash list is the settings' own list, so it is saved with them even without a settings file at start.
+            _dashCollections.Data = _settings.CustomLineDashItems;
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
             _specialCharSymbols = new SpecialCharSymbolSettings();

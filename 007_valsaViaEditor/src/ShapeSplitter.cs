@@ -698,7 +698,9 @@ namespace valsaVia.Editor
         {
             SplitShapeOperation data = new SplitShapeOperation();
             data.JaggedLine.CopyFrom(_jaggedLine);
-            data.SplitDirection = _splitDirection;
+            // _splitDirection is the orientation of the split line; SplitShapeHelper takes the
+            // direction the pieces are cut apart, so a horizontal line is a vertical split.
+            data.SplitDirection = (_splitDirection == LineOrientation.Horizontal) ? LineOrientation.Vertical : LineOrientation.Horizontal;
             // Positions are sent as fractions of the body, not as image coordinates.
             data.StartPosition = _startPos;
             data.EndPosition = _endPos;

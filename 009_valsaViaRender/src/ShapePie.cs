@@ -85,6 +85,7 @@ namespace valsaVia.Render
                 switch (fillType)
                 {
                     case FillType.Color:
+                    case FillType.Gradient:
                     case FillType.None:
                         // 实心颜色填充，或透明填充
 

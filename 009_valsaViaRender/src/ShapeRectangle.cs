@@ -601,11 +601,12 @@ namespace valsaVia.Render
              * 5. 绘制现状边框
              *************************************************************************************************************************/
             FillType fillType = this._styleSettings.FillSettings.FillType;
-            // A fill type not listed here draws no fill, but the text and outline below are still
-            // drawn.
+            // Color and gradient fills go through DrawHelper.CreateBrush; None draws no fill, but the
+            // text and outline below are still drawn.
             switch (fillType)
             {
                 case FillType.Color:
+                case FillType.Gradient:
                 case FillType.None:
                     // 实心颜色填充，或透明填充
                     using (Brush brush = DrawHelper.CreateBrush(this._styleSettings.FillSettings, r))
@@ -647,6 +648,7 @@ namespace valsaVia.Render
             switch (fillType)
             {
                 case FillType.Color:
+                case FillType.Gradient:
                 case FillType.None:
                     // 实心颜色填充，或透明填充
                     using (Brush brush = DrawHelper.CreateBrush(styleSettings.FillSettings, r))
