@@ -466,11 +466,13 @@ namespace valsaVia.Controls
             // Errors while painting are only logged, whereas the click handler shows them.
             try
             {
-                LineArrowHead arrow = this.SearchLineArrowByMenuItem(sender as ToolStripMenuItem);
+                ToolStripMenuItem item = sender as ToolStripMenuItem;
+                LineArrowHead arrow = this.SearchLineArrowByMenuItem(item);
                 if (arrow != null)
                 {
                     Graphics g = e.Graphics;
-                    Rectangle r = e.ClipRectangle;
+                    // the item's own bounds: the clip rectangle is only the part being repainted
+                    Rectangle r = new Rectangle(Point.Empty, item.Size);
                     r.Inflate(-this._contentPaddingX, -this._contentPaddingY);
                     _previewer.DrawArrowHeadWithLine(g,r,arrow,this._arrowType);
                 }

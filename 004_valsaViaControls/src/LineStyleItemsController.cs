@@ -231,12 +231,14 @@ namespace valsaVia.Controls
             Graphics g = e.Graphics;
             try
             {               
-                LineStyleGalleryItem item = GetLineStyleForMenuItem(sender as ToolStripMenuItem);
+                ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
+                LineStyleGalleryItem item = GetLineStyleForMenuItem(menuItem);
                 using (new AutoRestoreGraphics(g, GraphicsQuality.HighQuality))
                 {
                     if (item != null)
                     {
-                        Rectangle rc = e.ClipRectangle;
+                        // the item's own bounds: the clip rectangle is only the part being repainted
+                        Rectangle rc = new Rectangle(Point.Empty, menuItem.Size);
                         // The sample line is drawn 5 pixels in from each side. A 100-pixel-wide
                         // rectangle at x=0 becomes 90 pixels wide, starting at x=5.
                         rc.Inflate(-_contentPaddingX, 0);

@@ -42,7 +42,7 @@ namespace valsaVia.Domain
             }
             catch (Exception ex)
             {
-                LogHelper.ShowError(CommonErrorMessage.FailedToLoadFile(fileName), ex);
+                LogHelper.ShowError(string.Format(Properties.Resources.ColorPalettesImporter_ErrLoadFile, fileName), ex);
             }
             return saved;
         }
@@ -64,6 +64,8 @@ namespace valsaVia.Domain
                         // Each copy gets a fresh Guid so repeated imports of one file never
                         // collide with existing palette ids.
                         newPalette.Id = Guid.NewGuid();
+                        // kept as the user's own palette, the kind that is saved
+                        newPalette.PaletteType = ColorPaletteType.Custom;
                         data.AddPalette(newPalette);
                     }
                 }

@@ -97,6 +97,7 @@ namespace valsaVia.Domain
         {
             UCLineDash control = new UCLineDash();
             control.Pattern = item.Pattern;
+            control.IsEnabled = true;
             if (!ListEditDialog.ShowControl(owner, "Line Dash", control))
             {
                 return false;
@@ -135,7 +136,25 @@ namespace valsaVia.Domain
             styles.CopyTo(items);
             UCLineStyles control = new UCLineStyles();
             control.SetData(items);
-            if (!ListEditDialog.ShowControl(_owner, "Line Styles", control))
+            control.AskToEditCurrentItem += (s, e) => EditLineStyle(control.CurrentItem);
+            control.AskToDeleteCurrentItem += (s, e) => control.RemoveCurrentItem();
+            Panel host = new Panel { Size = control.Size };
+            Button btnAdd = new Button { Text = Properties.Resources.ConfigStyleController_AddLineStyle, Dock = DockStyle.Bottom };
+            btnAdd.Click += (s, e) =>
+            {
+                // a new style starts as a copy of the current one
+                LineStyleGalleryItem item = new LineStyleGalleryItem();
+                item.CopyFrom(control.CurrentItem);
+                if (EditLineStyle(item))
+                {
+                    control.AddItem(item);
+                    control.CurrentItemIndex = control.ItemCount - 1;
+                }
+            };
+            control.Dock = DockStyle.Fill;
+            host.Controls.Add(control);
+            host.Controls.Add(btnAdd);
+            if (!ListEditDialog.ShowControl(_owner, "Line Styles", host))
             {
                 return false;
             }
@@ -144,6 +163,11 @@ namespace valsaVia.Domain
             styles.TriggerEvent_DataChanged();
             _appEnv.SaveLineStyles();
             return true;
+        }
+
+        private bool EditLineStyle(LineStyleGalleryItem item)
+        {
+            return item != null && SystemEnv.GetInstance().ConfigureSettingsService.ConfigLineStyle(_dialogFactory, item.Data, null);
         }
 
         /// <summary>
@@ -156,7 +180,16 @@ namespace valsaVia.Domain
             {
                 return false;
             }
+            ColorPalettes palettes = _appEnv.ColorPalettes;
+            int countBefore = palettes.Count;
+            importer.MergePalettes(palettes);
+            if (palettes.Count > countBefore)
+            {
+                // the colour pop-ups show the default palette: the first one imported
+                palettes.DefaultPaletteId = palettes[countBefore].Id;
+            }
             _appEnv.SaveColorPalettes(null);
+            SystemEnv.GetInstance().ShowInfoBalloon(string.Format(Properties.Resources.ColorPalettesImporter_Imported, palettes.Count - countBefore));
             return true;
         }
 
@@ -172,6 +205,14 @@ namespace valsaVia.Domain
             {
                 return false;
             }
+            // the picked bullet is kept as one of the user's own
+            if (control.CurrentItemIndex < 0)
+            {
+                return false;
+            }
+            BulletedListSettings picked = new BulletedListSettings();
+            control.GetCurrentData(picked);
+            _appEnv.AppSettings.TextLists.AddCustomBulletedList(picked);
             _appEnv.SaveSettings();
             return true;
         }

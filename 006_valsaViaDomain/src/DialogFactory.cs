@@ -81,7 +81,7 @@ namespace valsaVia.Domain
                 case "Dialog_ConfigCanvas":
                     return new FormConfigCanvas();
                 case "Dialog_CustomToolItems":
-                    return new FormExtendedToolboxItems();
+                    return new FormExtendedToolboxItems(_sysService, _picDoc, this, _projectManager);
                 case "Dialog_ExportImage":
                     return new FormExportImage();
                 case "Dialog_FtpImage":

@@ -24,9 +24,11 @@ namespace valsaVia.Domain
         private readonly CustomToolItemTreeController _treeController;
         private readonly CustomToolItemContentOrganizer _organizer;
         private readonly FormInputSimpleText _frmInput;
+        private readonly NewToolBoxItemController _newItemController;
         private TreeNode _shownNode;
 
-        public FormExtendedToolboxItems()
+        public FormExtendedToolboxItems(IFileService service, IPicDocument picDoc, DialogFactory dialogFactory,
+            Interface.IImageProjectManager projectManager)
         {
             _tree.Location = new Point(8, 8);
             _tree.Size = new Size(240, 330);
@@ -45,9 +47,11 @@ namespace valsaVia.Domain
             Button btnDelete = new Button { Text = "Delete", Location = new Point(124, 346), Width = 60 };
             Button btnUp = new Button { Text = "Up", Location = new Point(190, 346), Width = 40 };
             Button btnDown = new Button { Text = "Down", Location = new Point(236, 346), Width = 50 };
+            // a new image or shape item goes into the selected category
+            Button btnNewItem = new Button { Text = Properties.Resources.FormExtendedToolboxItems_NewItem, Location = new Point(292, 346), Width = 92, Enabled = false };
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(390, 346) };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(471, 346) };
-            Controls.AddRange(new Control[] { _tree, btnNew, btnDelete, btnUp, btnDown, ok, cancel });
+            Controls.AddRange(new Control[] { _tree, btnNew, btnDelete, btnUp, btnDown, btnNewItem, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
             ClientSize = new Size(554, 380);
@@ -61,8 +65,11 @@ namespace valsaVia.Domain
             _treeController = new CustomToolItemTreeController(_tree);
             _organizer = new CustomToolItemContentOrganizer(_panelGroups, _panelGroup, _panelItem, _ucImageItem, _ucShapeItem);
             _frmInput = new FormInputSimpleText(null);
+            _newItemController = new NewToolBoxItemController(service, picDoc, dialogFactory, projectManager, this);
             _tree.BeforeSelect += (s, e) => CollectShownItem();
             _tree.AfterSelect += (s, e) => ShowNode(e.Node);
+            _tree.AfterSelect += (s, e) => btnNewItem.Enabled = _treeController.GetTreeNodeType(e.Node) == CustItemTreeNodeType.Category;
+            btnNewItem.Click += OnNewItemClick;
             btnNew.Click += OnNewCategoryClick;
             btnDelete.Click += (s, e) => { _shownNode = null; _treeController.RemoveCurrentNode(); };
             btnUp.Click += (s, e) => _treeController.MoveUpCurrentNode();
@@ -124,6 +131,22 @@ namespace valsaVia.Domain
                 if (inputer.InputNewCategoryName(out name))
                 {
                     _treeController.AddNewCategory(name);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        private void OnNewItemClick(object sender, EventArgs e)
+        {
+            try
+            {
+                CustomToolItem item = _newItemController.CreateNewItem();
+                if (item != null)
+                {
+                    _treeController.AddNewItem(item);
                 }
             }
             catch (Exception ex)

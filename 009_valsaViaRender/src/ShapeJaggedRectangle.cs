@@ -287,6 +287,7 @@ namespace valsaVia.Render
             switch (fillType)
             {
                 case FillType.None:
+                case FillType.Color:
                 case FillType.Gradient:
                     // The brush is sized to the bounds of the points, since this shape has no
                     // rectangle in view space.

@@ -875,6 +875,30 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string ColorPalettesImporter_ErrLoadFile {
+            get {
+                return ResourceManager.GetString("ColorPalettesImporter_ErrLoadFile", resourceCulture);
+            }
+        }
+        
+        internal static string ColorPalettesImporter_Imported {
+            get {
+                return ResourceManager.GetString("ColorPalettesImporter_Imported", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_AddLineStyle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_AddLineStyle", resourceCulture);
+            }
+        }
+        
+        internal static string FormExtendedToolboxItems_NewItem {
+            get {
+                return ResourceManager.GetString("FormExtendedToolboxItems_NewItem", resourceCulture);
+            }
+        }
+        
         internal static string ConfigImageGridOverlayController_SaveAsDefaultSuccessful {
             get {
                 return ResourceManager.GetString("ConfigImageGridOverlayController_SaveAsDefaultSuccessful", resourceCulture);
