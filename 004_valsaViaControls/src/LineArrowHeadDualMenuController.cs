@@ -391,6 +391,8 @@ namespace valsaVia.Controls
             try
             {
                 this.DetermineLastChangedProperty(sender);
+                // a pick in a submenu commits the change, so closing the menu does not undo it
+                _isDataChanged = true;
                 FireEvent_DataChanged();
             }
             catch (Exception ex)

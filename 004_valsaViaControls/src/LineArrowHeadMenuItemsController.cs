@@ -379,6 +379,8 @@ namespace valsaVia.Controls
             item.Font = this._fntItem;
             item.Text = _fakeMenuText;
             item.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            // the text only sizes the row; a renderer that draws it anyway draws it unseen
+            item.ForeColor = Color.Transparent;
             item.Paint += OnMenuItem_Paint;
             return item;
         }

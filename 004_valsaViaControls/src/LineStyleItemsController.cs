@@ -335,6 +335,8 @@ namespace valsaVia.Controls
             item.Text = _fakeMenuText;
 
             item.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            // the text only sizes the row; a renderer that draws it anyway draws it unseen
+            item.ForeColor = Color.Transparent;
             item.Paint += new PaintEventHandler(OnMenuItem_Paint);
 
             return item;
