@@ -33,11 +33,15 @@ namespace valsaVia.Domain
             _tree.Location = new Point(8, 8);
             _tree.Size = new Size(240, 330);
             _tree.HideSelection = false;
+            // the content organizer docks the three panels to fill their parent: a host keeps them
+            // beside the tree
+            Panel panelHost = new Panel { Location = new Point(256, 8), Size = new Size(290, 330) };
+            Controls.Add(panelHost);
             foreach (Panel panel in new[] { _panelGroups, _panelGroup, _panelItem })
             {
                 panel.Location = new Point(256, 8);
                 panel.Size = new Size(290, 330);
-                Controls.Add(panel);
+                panelHost.Controls.Add(panel);
             }
             _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", AutoSize = true, MaximumSize = new Size(280, 0) });
             _panelGroup.Controls.Add(new Label { Text = "A category of custom tools.", AutoSize = true });
