@@ -218,17 +218,16 @@ namespace valsaVia.Editor
         }
 
         /// <summary>
-        /// All four sides start out straight, as the original's are. CopyFrom later gives just the
-        /// cut side the split settings' jagged line.
+        /// All four sides start out as Random. CopyFrom later replaces just the torn side.
         /// </summary>
         private static JaggedRectData CreateNewJaggedRectData()
         {
             return new JaggedRectData
             {
-                LeftSide = {PatternType = JaggedEdgeType.None},
-                TopSide = {PatternType = JaggedEdgeType.None},
-                RightSide = {PatternType = JaggedEdgeType.None},
-                BottomSide = {PatternType = JaggedEdgeType.None}
+                LeftSide = {PatternType = JaggedEdgeType.Random},
+                TopSide = {PatternType = JaggedEdgeType.Random},
+                RightSide = {PatternType = JaggedEdgeType.Random},
+                BottomSide = {PatternType = JaggedEdgeType.Random}
             };
         }
 

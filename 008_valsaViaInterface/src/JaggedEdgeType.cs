@@ -16,6 +16,8 @@ namespace valsaVia.Interface
         IrregularLine1,
         IrregularLine2,
         SlashLine,
+        // Split pieces give their outer sides this type; it is no pattern of its own, so they stay straight.
+        Random,
         Wave1 = Sine,
         Wavy = Sine,
         SquareWave = Square,
@@ -23,7 +25,6 @@ namespace valsaVia.Interface
         ZigZag2 = UpperSawTooth,
         Wave2 = LowerSawTooth,
         HalfWave = Arc,
-        Random = IrregularLine1,
         IrregularLine3 = SlashLine,
     }
 }
