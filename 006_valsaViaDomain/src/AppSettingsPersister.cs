@@ -21,6 +21,7 @@ namespace valsaVia.Domain
     {
         private const string RootNodeName = "AppSettings";
         private const string ItemNodeName = "Item";
+        private const string ItemsNodeName = "Items";
         private const string ValueAttrName = "Value";
         private const int MaxDepth = 16;
 
@@ -128,6 +129,16 @@ namespace valsaVia.Domain
                     continue;
                 }
                 WriteValue(node, prop.Name, value, depth, visited);
+            }
+            Type entryType;
+            if (GetAddItem(obj.GetType(), out entryType) != null)
+            {
+                IList entries = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(entryType));
+                foreach (object entry in (IEnumerable)obj)
+                {
+                    entries.Add(entry);
+                }
+                WriteValue(node, ItemsNodeName, entries, depth, visited);
             }
             visited.Remove(obj);
         }
@@ -272,6 +283,19 @@ namespace valsaVia.Domain
                 }
                 ReadObject(child, current, depth + 1);
             }
+            Type entryType;
+            MethodInfo addItem = GetAddItem(obj.GetType(), out entryType);
+            XmlElement entriesNode = node[ItemsNodeName];
+            if (addItem != null && entriesNode != null)
+            {
+                IList entries = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(entryType));
+                ReadList(entriesNode, entries, depth);
+                obj.GetType().GetMethod("Clear", Type.EmptyTypes).Invoke(obj, null);
+                foreach (object entry in entries)
+                {
+                    addItem.Invoke(obj, new object[] { entry });
+                }
+            }
         }
 
         private static void ReadList(XmlElement node, IList list, int depth)
@@ -374,11 +398,28 @@ namespace valsaVia.Domain
             return type.GetConstructor(Type.EmptyTypes) != null;
         }
 
-        private static Type GetItemType(Type listType)
+        /// <summary>
+        /// Lists of this program that are no IList (paper sizes, display sizes, length units,
+        /// external programs, hotkeys, line styles) keep their entries as an Items list: they are
+        /// enumerated when written and given back through Clear and AddItem when read. Null for
+        /// other types, and for those whose entries an Items property already keeps.
+        /// </summary>
+        private static MethodInfo GetAddItem(Type type, out Type itemType)
+        {
+            itemType = GetItemType(type, typeof(IEnumerable<>));
+            if (itemType == null || typeof(IList).IsAssignableFrom(type) || type.GetProperty(ItemsNodeName) != null
+                || type.GetMethod("Clear", Type.EmptyTypes) == null)
+            {
+                return null;
+            }
+            return type.GetMethod("AddItem", new Type[] { itemType });
+        }
+
+        private static Type GetItemType(Type listType, Type genericList = null)
         {
             foreach (Type i in listType.GetInterfaces())
             {
-                if (i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>))
+                if (i.IsGenericType && i.GetGenericTypeDefinition() == (genericList ?? typeof(IList<>)))
                 {
                     return i.GetGenericArguments()[0];
                 }
