@@ -40,7 +40,7 @@ namespace valsaVia.Controls
             _propertyController = new ShapePropertySettingsController();
             _tabPageController = new TabPageController(tabControlProperties);
             _vTabPageItems = new List<TabPageItem>();
-            _vTabPageItems.Add(new TabPageItem(ShapeSettingsType.Text, tabPageText));
+            _vTabPageItems.Add(new TabPageItem(ShapeSettingsType.BlockText, tabPageText));
             _vTabPageItems.Add(new TabPageItem(ShapeSettingsType.Font, tabPageFont));
             _vTabPageItems.Add(new TabPageItem(ShapeSettingsType.TextEffects, tabPageTextEffect));
             _vTabPageItems.Add(new TabPageItem(ShapeSettingsType.Fill, tabPageFill));

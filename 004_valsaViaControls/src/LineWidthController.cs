@@ -120,15 +120,18 @@ namespace valsaVia.Controls
 			{
 				System.Drawing.Graphics g = e.Graphics;
 
-				int index = GetItemIndex(sender as ToolStripMenuItem);
+				ToolStripMenuItem item = sender as ToolStripMenuItem;
+				int index = GetItemIndex(item);
 				int lineWidth = FromItemIndexToLineWidth(index);
 
-				// The line starts 30 px in, leaving room for the number at x+5, and stops 4 px
-				// short of the right edge.
-				int lineWidthXMin = e.ClipRectangle.Left + 2 * 15;
-				int lineWidthXMax = e.ClipRectangle.Right - 2 * 2;
-				int y = e.ClipRectangle.Top + e.ClipRectangle.Height / 2;
-				int textX = e.ClipRectangle.Left + 5;
+				// The row is the item's own area (the graphics start at its corner); the clip
+				// rectangle is not the row under Mono. The line starts 30 px in, leaving room for
+				// the number at x+5, and stops 4 px short of the right edge.
+				System.Drawing.Rectangle r = new System.Drawing.Rectangle(System.Drawing.Point.Empty, item.Size);
+				int lineWidthXMin = r.Left + 2 * 15;
+				int lineWidthXMax = r.Right - 2 * 2;
+				int y = r.Top + r.Height / 2;
+				int textX = r.Left + 5;
 
 				UtilDrawing.DrawTextCenterAtY(g, lineWidth.ToString(), textX, y, _drawColor, _menu.Font);
 

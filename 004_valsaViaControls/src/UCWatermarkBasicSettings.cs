@@ -228,7 +228,7 @@ namespace valsaVia.Controls
                 ShapeText shape = WatermarkHelper.ConstructDefaultWatermarkShape();
                 shape.BlockText.Text = "";
                 _data.AssignShape(shape);
-                if (_propertyController.ShowProperties(this, ShapeSettingsType.Text))
+                if (_propertyController.ShowProperties(this, ShapeSettingsType.BlockText))
                 {
                     _data.ZoomFactor = 1;
                 }

@@ -5,7 +5,10 @@ namespace valsaVia.Interface
     /// <summary>
     /// Groups of shape settings, as bits: a shape type's supported settings are several of them
     /// or-ed together, and a settings change names one (or All). Members that several callers
-    /// name differently share one value.
+    /// name differently share one value: the shape types (ShapeTypeInfo) declare Text for the
+    /// font, TextPath for the text effects, WavyLine for the jagged edge and an ending for each
+    /// dimension kind, which the settings buckets and the properties pages call Font,
+    /// TextEffect(s), JaggedEdge, LinearDimension (Dimension), LeaderLine and AngularDimension.
     /// </summary>
     [Flags]
     public enum ShapeSettingsType
@@ -15,9 +18,7 @@ namespace valsaVia.Interface
         Outline = 1 << 0,
         Fill = 1 << 1,
         Font = 1 << 2,
-        Text = 1 << 3,
         TextEffect = 1 << 4,
-        TextPath = 1 << 5,
         BlockText = 1 << 6,
         Shadow = 1 << 7,
         Glow = 1 << 8,
@@ -25,11 +26,8 @@ namespace valsaVia.Interface
         WavyLine = 1 << 10,
         JaggedRect = 1 << 11,
         LeaderLine = 1 << 12,
-        LeaderLineEnding = 1 << 13,
         LinearDimension = 1 << 14,
-        DimensionEnding = 1 << 15,
         AngularDimension = 1 << 16,
-        AngularEnding = 1 << 17,
         ScaleBar = 1 << 18,
         Blur = 1 << 19,
         Pixelation = 1 << 20,
@@ -39,7 +37,7 @@ namespace valsaVia.Interface
         Shape = 1 << 24,
 
         OutlineAndFill = Outline | Fill,
-        StyleSettings = Outline | Fill | Font | Text | TextEffect | BlockText | Shadow | Glow,
+        StyleSettings = Outline | Fill | Font | TextEffect | BlockText | Shadow | Glow,
         All = (1 << 25) - 1,
         NONE = None,
         NULL = None,
@@ -50,9 +48,14 @@ namespace valsaVia.Interface
         Pen = Outline,
         BodyFill = Fill,
         Character = Font,
+        Text = Font,
         TextEffects = TextEffect,
-        JaggedEdge = JaggedRect,
+        TextPath = TextEffect,
+        JaggedEdge = WavyLine,
         Dimension = LinearDimension,
+        DimensionEnding = LinearDimension,
+        LeaderLineEnding = LeaderLine,
+        AngularEnding = AngularDimension,
         ScaleBarSettings = ScaleBar,
         BlurSettings = Blur,
         PixelationSettings = Pixelation,

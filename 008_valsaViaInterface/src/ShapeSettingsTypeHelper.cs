@@ -17,7 +17,7 @@ namespace valsaVia.Interface
                 case ShapeSettingsType.Font:
                 case ShapeSettingsType.Outline:
                 case ShapeSettingsType.Fill:
-                case ShapeSettingsType.Text:
+                case ShapeSettingsType.BlockText:
                 case ShapeSettingsType.TextEffect:
                      value = true;
                     break;

@@ -524,14 +524,17 @@ namespace valsaVia.Utility
                 return;
             }
 
+            // A kept press switches before base.OnMouseUp raises Click, so Click handlers read
+            // the new state.
+            if (wasDown && inside && Enabled && _keepPress && mevent.Button == MouseButtons.Left)
+            {
+                _isPressed = !_isPressed;
+            }
+
             base.OnMouseUp(mevent);
 
             if (wasDown && inside && Enabled)
             {
-                if (_keepPress && mevent.Button == MouseButtons.Left)
-                {
-                    _isPressed = !_isPressed;
-                }
                 OnBaseClicked(mevent);
             }
             Invalidate();
