@@ -210,6 +210,16 @@ namespace valsaVia.Utility
             this.Height = marginTop + nHeightTheme + nHeightStandard + nHeightRecent;
         }
 
+        /// <summary>
+        /// The size ArrangeLayout gave. The menu that hosts the picker lays it out at its preferred
+        /// size (under Mono), and the docked panels alone would leave out the theme area, which
+        /// fills the rest.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return this.Size;
+        }
+
         public void SetColors(ColorPalettes systemColorPalettes, List<Color> recentColors)
         {
             _systemColorPalettes = systemColorPalettes;

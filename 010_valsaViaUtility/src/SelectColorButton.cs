@@ -613,7 +613,9 @@ namespace valsaVia.Utility
                     strText = _strNoColorCaption;
                 }
 
-                DrawItem(e.Graphics, e.ClipRectangle, img, strText, _menu.Font, _menu.ForeColor);
+                // The item's own area: the graphics start at its corner, and under Mono the clip
+                // rectangle is not the item.
+                DrawItem(e.Graphics, new Rectangle(Point.Empty, ((ToolStripItem)sender).Size), img, strText, _menu.Font, _menu.ForeColor);
             }
             catch (Exception ex)
             {

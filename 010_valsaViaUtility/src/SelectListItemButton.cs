@@ -75,13 +75,19 @@ namespace valsaVia.Utility
         public void UpdateContent()
         {
             // The host is removed and added again after the picker is resized, and the menu is
-            // sized to match afterwards.
-            _menu.Items.Clear();
+            // sized to match afterwards. A host already in the menu stays: under Mono, taking it
+            // out takes the picker out of the menu, and adding it again puts the picker back only
+            // when the menu's size changes, so a second call (the Load of a reused dialog) left
+            // the drop-down empty.
+            bool hostInMenu = _menu.Items.Contains(_host);
+            if (!hostInMenu)
+                _menu.Items.Clear();
             _ucPicker.Width = _ucPicker.PreferedWidth;
             int height = _ucPicker.PreferedHeight;
             _ucPicker.MinimumSize = new Size(_ucPicker.PreferedWidth, height);
             _ucPicker.Height = height;
-            _menu.Items.Add(_host);
+            if (!hostInMenu)
+                _menu.Items.Add(_host);
             _menu.BackColor = _ucPicker.BackColor;
             // Menu size is the host size plus the menu padding on each side.
             UpdateMenuSize();
