@@ -164,12 +164,15 @@ namespace valsaVia.Domain
                 Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
                 Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
                 Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+                // The designed size is read before docking: once docked and added, the control
+                // takes the size of the form's client area.
+                Size designed = control.Size;
                 control.Dock = DockStyle.Fill;
                 frm.Controls.Add(control);
                 frm.Controls.Add(bottom);
                 bottom.Controls.Add(ok);
                 bottom.Controls.Add(cancel);
-                frm.ClientSize = new Size(Math.Max(control.Width, 240), control.Height + bottom.Height);
+                frm.ClientSize = new Size(Math.Max(designed.Width, 240), designed.Height + bottom.Height);
                 ok.Location = new Point(frm.ClientSize.Width - 170, 8);
                 cancel.Location = new Point(frm.ClientSize.Width - 88, 8);
                 frm.AcceptButton = ok;
