@@ -74,11 +74,10 @@ namespace valsaVia.Utility
         /// </summary>
         public void UpdateContent()
         {
-            // The host is removed and added again after the picker is resized, and the menu is
-            // sized to match afterwards. A host already in the menu stays: under Mono, taking it
-            // out takes the picker out of the menu, and adding it again puts the picker back only
-            // when the menu's size changes, so a second call (the Load of a reused dialog) left
-            // the drop-down empty.
+            // The picker is resized, and the menu is sized to match afterwards. The host goes into
+            // the menu once and stays: under Mono, taking it out takes the picker out of the menu,
+            // and adding it again puts the picker back only when the menu's size changes, so a
+            // second call (the Load of a reused dialog) left the drop-down empty.
             bool hostInMenu = _menu.Items.Contains(_host);
             if (!hostInMenu)
                 _menu.Items.Clear();
