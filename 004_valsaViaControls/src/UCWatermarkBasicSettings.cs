@@ -231,7 +231,7 @@ namespace valsaVia.Controls
                 bool confirmed = false;
                 try
                 {
-                    confirmed = _propertyController.ShowProperties(this, ShapeSettingsType.Text);
+                    confirmed = _propertyController.ShowProperties(this, ShapeSettingsType.BlockText);
                 }
                 finally
                 {
