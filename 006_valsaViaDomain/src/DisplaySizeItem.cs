@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using valsaVia.Interface;
 
 namespace valsaVia.Domain
@@ -38,10 +39,10 @@ namespace valsaVia.Domain
         }
 
         /// <summary>
-        /// Setters pass no name, so the event carries an empty name, which binding treats as all
-        /// properties changed.
+        /// The event carries the name of the setter's property, so binding refreshes only that
+        /// cell; an empty name would reset all rows while the edited cell is being saved.
         /// </summary>
-        void NotifyPropertyChanged(string propertyName = "")
+        void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
         {
             if (PropertyChanged != null)
             {
