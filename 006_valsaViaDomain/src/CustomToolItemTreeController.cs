@@ -192,7 +192,8 @@ namespace valsaVia.Domain
             bool ret = false;
 
             TreeNode node = _tree.SelectedNode;
-            if (node != null)
+            // The root stays, like in moving and dragging: collecting the data starts from it.
+            if (node != null && GetTreeNodeType(node) != CustItemTreeNodeType.Categories)
             {
                 // Removing a node also removes its child nodes, so removing a category drops its
                 // items from the collected data. The node removes itself from its parent's

@@ -74,7 +74,7 @@ namespace valsaVia.Domain
             _tree.AfterSelect += (s, e) => btnNewItem.Enabled = _treeController.GetTreeNodeType(e.Node) == CustItemTreeNodeType.Category;
             btnNewItem.Click += OnNewItemClick;
             btnNew.Click += OnNewCategoryClick;
-            btnDelete.Click += (s, e) => { _shownNode = null; _treeController.RemoveCurrentNode(); };
+            btnDelete.Click += (s, e) => { _shownNode = null; _treeController.RemoveCurrentNode(); ShowNode(_tree.SelectedNode); };
             btnUp.Click += (s, e) => _treeController.MoveUpCurrentNode();
             btnDown.Click += (s, e) => _treeController.MoveDownCurrentNode();
             FormClosing += (s, e) => CollectShownItem();
