@@ -73,6 +73,13 @@ namespace valsaVia.Controls
                 // the spin box and 46 on the slider.
                 _sliderScaleFactor.Value = (int)(_data.ZoomFactor * 100 + 0.5);
                 _alphaControl.Value = _data.Alpha;
+                // The source option follows the watermark's shape: text, image, or another shape.
+                if (_data.Shape != null)
+                {
+                    _rbText.Checked = _data.Shape is ShapeText;
+                    _rbImage.Checked = _data.Shape is ShapeImage;
+                    _rbShape.Checked = !_rbText.Checked && !_rbImage.Checked;
+                }
             }
             finally
             {
