@@ -39,8 +39,10 @@ namespace valsaVia.Domain
                 _lblUrl.Text = string.Empty;
                 return;
             }
-            _lblPosition.Text = string.Format(CultureInfo.CurrentCulture, "Latitude {0:0.######}, longitude {1:0.######}, altitude {2:0.#} m{3}",
-                gpsData.Latitude, gpsData.Longitude, gpsData.Altitude,
+            // Altitude has no validity property: double.MaxValue marks it missing, and then it is left out.
+            _lblPosition.Text = string.Format(CultureInfo.CurrentCulture, "Latitude {0:0.######}, longitude {1:0.######}{2}{3}",
+                gpsData.Latitude, gpsData.Longitude,
+                gpsData.Altitude != double.MaxValue ? string.Format(CultureInfo.CurrentCulture, ", altitude {0:0.#} m", gpsData.Altitude) : string.Empty,
                 gpsData.HasValidImageDirection ? string.Format(CultureInfo.CurrentCulture, ", direction {0:0.#}\u00B0", gpsData.ImageDirection) : string.Empty);
             _lblUrl.Text = BuildUrl();
         }
