@@ -6,6 +6,7 @@ using valsaVia.Controls;
 using valsaVia.Interface;
 using valsaVia.Render;
 using Xunit;
+using static valsaVia.Tests.Controls.PropertyDialogHarness;
 
 namespace valsaVia.Tests.Controls
 {
@@ -28,48 +29,6 @@ namespace valsaVia.Tests.Controls
             public void OnDataUnchanged(ISettingBucketMap settingBucketOld) { }
             public void OnTransientDataChanged(ShapeDataSettings settings, bool bGroupLevel) { }
             public void OnTransientDataChanged(ISettingBucketMap settingBucket, bool bGroupLevel) { }
-        }
-
-        // The program's own collections (gradients, dashes, symbols) live in the domain part; these
-        // hold the same items in a list.
-        private class Gradients : List<GradientGalleryItem>, IGradientCollections
-        {
-            public List<GradientGalleryItem> Data { get { return this; } set { Clear(); AddRange(value); } }
-            public void AddItem(GradientGalleryItem item) { Add(item); }
-            public void SetValue(List<GradientGalleryItem> vItems) { Data = vItems; }
-            public bool DeleteItem(int index) { RemoveAt(index); return true; }
-            public int FindByName(string name) { return FindIndex(i => i.Name == name); }
-            public bool SwitchItems(int index0, int index1) { return false; }
-            public void CopyFrom(IGradientCollections data) { Data = data.Data; }
-        }
-
-        private class Dashes : List<DashDef>, IDashCollections
-        {
-            public event EventHandler DataChanged;
-            public List<DashDef> Data { get { return this; } set { Clear(); AddRange(value); } }
-            public void UpdateWithData(List<DashDef> vItems) { Data = vItems; }
-            public void AddItem(DashDef item) { Add(item); }
-            public bool DeleteItem(int index) { RemoveAt(index); return true; }
-            public void TriggerEvent_DataChanged() { if (DataChanged != null) DataChanged(this, EventArgs.Empty); }
-        }
-
-        private class Symbols : List<SpecialCharSymbol>, ISpecialCharSymbolSettings
-        {
-            public List<SpecialCharSymbol> Items { get { return this; } set { Clear(); AddRange(value); } }
-            public bool ShowNameAsHint { get; set; }
-            public void AddItem(SpecialCharSymbol item) { Add(item); }
-            public void SetValue(List<SpecialCharSymbol> vItems) { Items = vItems; }
-            public bool DeleteItem(int index) { RemoveAt(index); return true; }
-            public int FindByName(string name) { return FindIndex(i => i.Name == name); }
-            public bool SwitchItems(int index0, int index1) { return false; }
-            public void CopyFrom(ISpecialCharSymbolSettings data) { Items = data.Items; }
-        }
-
-        private class Dialogs : IDialogFactory
-        {
-            public readonly FormShapeProperties Form = new FormShapeProperties();
-            public Form FetchDialog(string name) { return Form; }
-            public Form CreateNewDialog(string nameDialog) { return Form; }
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
@@ -112,12 +71,6 @@ namespace valsaVia.Tests.Controls
             ok = controller.ShowProperties(null);
             dialogs.Form.VisibleChanged -= shown;
             return pages;
-        }
-
-        private static PropertyDialogController Controller(Selection selection, Dialogs dialogs)
-        {
-            return new PropertyDialogController(selection, null, dialogs, null,
-                new Gradients(), new Dashes(), new Symbols(), null, null);
         }
 
         [Fact]

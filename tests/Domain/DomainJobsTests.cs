@@ -141,16 +141,6 @@ namespace valsaVia.Tests.Domain
             }
         }
 
-        private class MainForm : Form, IMainForm
-        {
-            public void ShowException(Exception ex) { throw ex; }
-            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
-            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
-            public void ShowInfoBalloon(string msg) { }
-            public void ApplyLayoutToMainWindow() { }
-            public void OnLoadingCompleted() { }
-        }
-
         /// <summary>
         /// The main window's start: the domain controller joins its controls and controllers; an
         /// image file opens, and a captured picture then becomes the open image.
@@ -158,36 +148,23 @@ namespace valsaVia.Tests.Domain
         [Fact]
         public void DomainControllerStartsOpensAFileAndACapturedImage()
         {
-            using (MainForm frm = new MainForm())
+            using (MainWindowHarness.MainForm frm = new MainWindowHarness.MainForm())
+            using (DomainController dc = MainWindowHarness.Start(frm, out MainImageControl img))
             {
-                MainImageControl img = new MainImageControl();
-                MainToolbarControl toolbar = new MainToolbarControl();
-                MainToolboxControl toolbox = new MainToolboxControl();
-                MainPropertyControl prop = new MainPropertyControl();
-                MainStatusBarControl status = new MainStatusBarControl();
-                frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
-                using (DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status))
-                {
-                    dc.InitUIControls();
-                    dc.UpdateControlsLayout();
-                    Assert.False(dc.HasImageOpened);
+                dc.UpdateControlsLayout();
+                Assert.False(dc.HasImageOpened);
 
-                    string file = Path.Combine(_folder, "opened.png");
-                    using (Bitmap bmp = new Bitmap(64, 48))
-                    {
-                        bmp.Save(file, ImageFormat.Png);
-                    }
-                    Assert.True(dc.LoadImage(file));
-                    Assert.True(dc.HasImageOpened);
-                    Assert.Equal(new Size(64, 48), img.PicBoxControl.CanvasSize);
-                    Assert.Equal(file, dc.CurrentImageFile);
+                string file = MainWindowHarness.SaveBlankPng(Path.Combine(_folder, "opened.png"), 64, 48);
+                Assert.True(dc.LoadImage(file));
+                Assert.True(dc.HasImageOpened);
+                Assert.Equal(new Size(64, 48), img.PicBoxControl.CanvasSize);
+                Assert.Equal(file, dc.CurrentImageFile);
 
-                    // A captured picture replaces the open (unchanged) image as a new one.
-                    Assert.True(dc.LoadScreenCaptureBitmap(new Bitmap(120, 80)));
-                    Assert.Equal(new Size(120, 80), img.PicBoxControl.CanvasSize);
-                    Assert.NotEqual(file, dc.CurrentImageFile);
-                    dc.UpdateControlStatus();
-                }
+                // A captured picture replaces the open (unchanged) image as a new one.
+                Assert.True(dc.LoadScreenCaptureBitmap(new Bitmap(120, 80)));
+                Assert.Equal(new Size(120, 80), img.PicBoxControl.CanvasSize);
+                Assert.NotEqual(file, dc.CurrentImageFile);
+                dc.UpdateControlStatus();
             }
         }
 
@@ -198,11 +175,7 @@ namespace valsaVia.Tests.Domain
         public void ImageSentToANewWordDocumentIsRecorded()
         {
             string officeDir = Path.Combine(_folder, "office");
-            string picture = Path.Combine(_folder, "shot.png");
-            using (Bitmap bmp = new Bitmap(30, 20))
-            {
-                bmp.Save(picture, ImageFormat.Png);
-            }
+            string picture = MainWindowHarness.SaveBlankPng(Path.Combine(_folder, "shot.png"), 30, 20);
             Environment.SetEnvironmentVariable("VALSAVIA_OFFICE_DIR", officeDir);
             try
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
@@ -15,16 +14,6 @@ namespace valsaVia.Tests.Domain
     /// </summary>
     public class MenuCommandTests
     {
-        private class MainForm : Form, IMainForm
-        {
-            public void ShowException(Exception ex) { throw ex; }
-            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
-            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
-            public void ShowInfoBalloon(string msg) { }
-            public void ApplyLayoutToMainWindow() { }
-            public void OnLoadingCompleted() { }
-        }
-
         /// <summary>
         /// Image > Copy Whole Image: the copied picture must stay readable on the clipboard (Mono
         /// reads it only when the clipboard is asked, so a disposed bitmap failed the next Paste).
@@ -32,31 +21,18 @@ namespace valsaVia.Tests.Domain
         [Fact]
         public void CopiedWholeImageCanBeReadBackFromTheClipboard()
         {
-            string file = Path.Combine(Path.GetTempPath(), "valsaVia-copy-" + Guid.NewGuid().ToString("N") + ".png");
-            using (Bitmap bmp = new Bitmap(64, 48))
+            string file = MainWindowHarness.NewTempPng("copy", 64, 48);
+            using (MainWindowHarness.MainForm frm = new MainWindowHarness.MainForm())
+            using (DomainController dc = MainWindowHarness.Start(frm, out MainImageControl img))
             {
-                bmp.Save(file, ImageFormat.Png);
-            }
-            using (MainForm frm = new MainForm())
-            {
-                MainImageControl img = new MainImageControl();
-                MainToolbarControl toolbar = new MainToolbarControl();
-                MainToolboxControl toolbox = new MainToolboxControl();
-                MainPropertyControl prop = new MainPropertyControl();
-                MainStatusBarControl status = new MainStatusBarControl();
-                frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
-                using (DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status))
-                {
-                    dc.InitUIControls();
-                    Assert.True(dc.LoadImage(file));
-                    dc.UpdateControlStatus();
-                    Assert.True(dc.DoAction(UICommandID.ImageCopyWhole));
-                    GC.Collect();
-                    GC.WaitForPendingFinalizers();
-                    // Asking the clipboard makes Mono hand the stored picture over (serialised).
-                    Assert.False(Clipboard.ContainsData("valsaVia_ShapesData"));
-                    Assert.True(Clipboard.ContainsImage());
-                }
+                Assert.True(dc.LoadImage(file));
+                dc.UpdateControlStatus();
+                Assert.True(dc.DoAction(UICommandID.ImageCopyWhole));
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                // Asking the clipboard makes Mono hand the stored picture over (serialised).
+                Assert.False(Clipboard.ContainsData("valsaVia_ShapesData"));
+                Assert.True(Clipboard.ContainsImage());
             }
             File.Delete(file);
         }

@@ -21,16 +21,6 @@ namespace valsaVia.Tests.Domain
     /// </summary>
     public class OpeningImageFilesTests : IDisposable
     {
-        private class MainForm : Form, IMainForm
-        {
-            public void ShowException(Exception ex) { throw ex; }
-            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
-            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
-            public void ShowInfoBalloon(string msg) { }
-            public void ApplyLayoutToMainWindow() { }
-            public void OnLoadingCompleted() { }
-        }
-
         private class RecordingLogger : ILogger
         {
             public readonly List<string> Errors = new List<string>();
@@ -60,11 +50,7 @@ namespace valsaVia.Tests.Domain
         [Fact]
         public void TextFileNamedPngFailsAndLeavesTheOpenPicture()
         {
-            string png = Path.Combine(_folder, "a.png");
-            using (Bitmap bmp = new Bitmap(64, 48))
-            {
-                bmp.Save(png, ImageFormat.Png);
-            }
+            string png = MainWindowHarness.SaveBlankPng(Path.Combine(_folder, "a.png"), 64, 48);
             string text = Path.Combine(_folder, "notes.png");
             File.WriteAllText(text, "This is not a picture.");
             ILogger previous = LogHelper.GetLogger();
@@ -72,24 +58,15 @@ namespace valsaVia.Tests.Domain
             LogHelper.Init(logger);
             try
             {
-                using (MainForm frm = new MainForm())
+                using (MainWindowHarness.MainForm frm = new MainWindowHarness.MainForm())
+                using (DomainController dc = MainWindowHarness.Start(frm, out MainImageControl img))
                 {
-                    MainImageControl img = new MainImageControl();
-                    MainToolbarControl toolbar = new MainToolbarControl();
-                    MainToolboxControl toolbox = new MainToolboxControl();
-                    MainPropertyControl prop = new MainPropertyControl();
-                    MainStatusBarControl status = new MainStatusBarControl();
-                    frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
-                    using (DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status))
-                    {
-                        dc.InitUIControls();
-                        Assert.True(dc.LoadImage(png));
-                        Assert.False(dc.LoadImage(text));
-                        Assert.Single(logger.Errors);
-                        Assert.True(dc.HasImageOpened);
-                        Assert.Equal(png, dc.CurrentImageFile);
-                        Assert.Equal(new Size(64, 48), img.PicBoxControl.GetOriginalImage().Size);
-                    }
+                    Assert.True(dc.LoadImage(png));
+                    Assert.False(dc.LoadImage(text));
+                    Assert.Single(logger.Errors);
+                    Assert.True(dc.HasImageOpened);
+                    Assert.Equal(png, dc.CurrentImageFile);
+                    Assert.Equal(new Size(64, 48), img.PicBoxControl.GetOriginalImage().Size);
                 }
             }
             finally

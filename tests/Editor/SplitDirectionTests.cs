@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,56 +7,12 @@ using valsaVia.ImageViewer;
 using valsaVia.Interface;
 using valsaVia.Render;
 using Xunit;
+using static valsaVia.Tests.Editor.EditorHarness;
 
 namespace valsaVia.Tests.Editor
 {
     public class SplitDirectionTests
     {
-        private class Toolbox : IToolBoxManager
-        {
-            public event SelectedButtonChangedEventHandler SelectedButtonChanged;
-            public ImageActionType CurrentAction { get; set; }
-            public bool Enabled { get { return true; } }
-            public IExtendedButtonsProvider ExtendedButtonsManager { set { } }
-            public Color ToolboxBackColor { get; set; }
-            public void Select(ImageActionType action)
-            {
-                CurrentAction = action;
-                if (SelectedButtonChanged != null) SelectedButtonChanged(this, new SelectedButtonChangedEventArgs(action));
-            }
-            public void PushDefaultButton() { Select(ImageActionType.Edit); }
-            public void UpdateButtons() { }
-            public void InitButtons() { }
-            public List<ButtonCategoryAction> GetDefaultActions() { return new List<ButtonCategoryAction>(); }
-            public void UpdateWithDefaultActions(List<ButtonCategoryAction> vActions) { }
-            public void UpdateExtendedButtons() { }
-            public void SetStatus(bool hasImage, IShape selectedShape) { }
-        }
-
-        private class NoGridGuides : IPositioningController
-        {
-            public void Draw(Graphics g) { }
-            public void GetSuggestedPosition(IShape shape, ref float xImage, ref float yImage) { }
-            public void GetSuggestedHorizontalPosition(ref float xImage) { }
-            public void GetSuggestedVerticalPosition(ref float yImage) { }
-            public void GetSuggestedDeltaToMoveShape(IShape shape, ref float xDelta, ref float yDelta) { }
-            public bool HitTestGuideLines(float xImage, float yImage, out LineOrientation o) { o = default(LineOrientation); return false; }
-            public bool HitTestBoundary(float xImage, float yImage, out EightWayDirection d) { d = default(EightWayDirection); return false; }
-            public int GridSpacing { get { return 0; } }
-            public double HorizontalGuideLinePosition { get; set; }
-            public double VerticalGuideLinePosition { get; set; }
-            public RectangleF Boundary { get; set; }
-        }
-
-        private class NoShapeDialogs : IConfigShapeProperties
-        {
-            public IShapeProvider ShapeProvider { get; set; }
-            public bool ConfigLeaderLine(IDataSettings data) { return false; }
-            public bool ConfigScaleBar(IDataSettings data) { return false; }
-            public bool ConfigAngularDimension(IDataSettings data, IAngularDimensionProvider provider) { return false; }
-            public bool ConfigHighlighter(IDataSettings data, IHighlighterProvider provider) { return false; }
-        }
-
         private static void Mouse(PicBoxControl picBox, string what, MouseButtons button, int x, int y)
         {
             MethodInfo raise = typeof(Control).GetMethod("On" + what, BindingFlags.Instance | BindingFlags.NonPublic);
@@ -76,16 +31,9 @@ namespace valsaVia.Tests.Editor
         {
             using (PicBoxControl picBox = new PicBoxControl())
             {
-                picBox.Init();
-                picBox.Size = new Size(400, 300);
-                picBox.SetImage(new Bitmap(400, 300), null, null);
-                var doc = new valsaVia.Document.Document(new NumberStampSettings(), new LetterStampSettings());
+                var doc = NewDocument();
                 var toolbox = new Toolbox();
-                var settings = new EditorFacadeSettings(new DrawingSettings(null, null, null), new EditSettings(),
-                    new ShapeAsPictureSettings(), null, new NumberStampSettings(), new LetterStampSettings(),
-                    new UnitSettings(), new GeneralSettings());
-                var editor = new EditController(picBox, toolbox, doc, null, null, settings, new NoGridGuides(), new NoShapeDialogs());
-                toolbox.SelectedButtonChanged += (s, e) => editor.CurrentActionChanged(e.Data);
+                var editor = OpenEditor(picBox, doc, toolbox);
 
                 // a rectangle (50, 40) 100 x 80, selected, split horizontally at y = 60 and y = 100
                 toolbox.Select(ImageActionType.Rectangle);

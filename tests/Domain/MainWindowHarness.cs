@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+
+using valsaVia.Domain;
+using valsaVia.Interface;
+
+namespace valsaVia.Tests.Domain
+{
+    /// <summary>
+    /// The main window as the tests build it (its form, its five controls and the domain
+    /// controller joining them) and blank pictures to open in it.
+    /// </summary>
+    internal static class MainWindowHarness
+    {
+        internal class MainForm : Form, IMainForm
+        {
+            public void ShowException(Exception ex) { throw ex; }
+            public void ShowErrorMessage(string msg) { throw new InvalidOperationException(msg); }
+            public void ShowNotifyBalloon(string msg, ToolTipIcon iconType) { }
+            public void ShowInfoBalloon(string msg) { }
+            public void ApplyLayoutToMainWindow() { }
+            public void OnLoadingCompleted() { }
+        }
+
+        /// <summary>
+        /// Puts the main window's controls on the form and starts a domain controller on them
+        /// (InitUIControls); the caller disposes it.
+        /// </summary>
+        internal static DomainController Start(MainForm frm, out MainImageControl img)
+        {
+            img = new MainImageControl();
+            MainToolbarControl toolbar = new MainToolbarControl();
+            MainToolboxControl toolbox = new MainToolboxControl();
+            MainPropertyControl prop = new MainPropertyControl();
+            MainStatusBarControl status = new MainStatusBarControl();
+            frm.Controls.AddRange(new Control[] { img, toolbar, toolbox, prop, status });
+            DomainController dc = new DomainController(frm, img, toolbar, toolbox, prop, status);
+            try
+            {
+                dc.InitUIControls();
+            }
+            catch
+            {
+                dc.Dispose();
+                throw;
+            }
+            return dc;
+        }
+
+        /// <summary>
+        /// Saves a blank PNG of the size as the file and gives the file back.
+        /// </summary>
+        internal static string SaveBlankPng(string file, int width, int height)
+        {
+            using (Bitmap bmp = new Bitmap(width, height))
+            {
+                bmp.Save(file, ImageFormat.Png);
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// A blank PNG in the temp folder, named "valsaVia-{name}-{guid}.png".
+        /// </summary>
+        internal static string NewTempPng(string name, int width, int height)
+        {
+            return SaveBlankPng(Path.Combine(Path.GetTempPath(), "valsaVia-" + name + "-" + Guid.NewGuid().ToString("N") + ".png"), width, height);
+        }
+    }
+}
