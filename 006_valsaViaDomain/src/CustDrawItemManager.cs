@@ -16,7 +16,8 @@ namespace valsaVia.Domain
     /// </summary>
     public class CustDrawItemManager : IExtendedButtonsProvider, IEnumerable<ExtendedButtonCategoryInfo>, IEnumerable
     {
-        // Side of the icon drawn for a shape item, the image size of the toolbox buttons.
+        // Side of the icon drawn for a shape or image item, the image size of the toolbox buttons,
+        // which draw their image unscaled.
         private const int ShapeIconSize = 24;
         private const float ShapeIconMargin = 2f;
 
@@ -265,6 +266,10 @@ namespace valsaVia.Domain
             else
             {
                 image.SetImage(item.ImageData);
+                if (image.Image != null)
+                {
+                    image.Image = CreateIconForImage(image.Image);
+                }
             }
             if (image.Image != null)
             {
@@ -301,6 +306,18 @@ namespace valsaVia.Domain
                 }
                 return icon;
             }
+        }
+
+        // The picture is fitted into the icon with its aspect ratio kept and centred.
+        private static Image CreateIconForImage(Image img)
+        {
+            Bitmap icon = new Bitmap(ShapeIconSize, ShapeIconSize);
+            using (Graphics g = Graphics.FromImage(icon))
+            {
+                UtilDrawing.SetHighQualityForGraphics(g);
+                g.DrawImage(img, UtilGraphic.ZoomToFullExtent(new Rectangle(0, 0, ShapeIconSize, ShapeIconSize), img.Size));
+            }
+            return icon;
         }
 
         //移除没有图片资源的项目，并移除空的类别

@@ -66,7 +66,9 @@ namespace valsaVia.Domain
                 // each rebuild.
                 btnNew.Name = string.Format("Extended{0}", iButtonIndex++);
                 btnNew.Size = new Size(27, 25);
-                btnNew.AutoSize = false;
+                // Sized by the toolstrip like the category buttons: under Mono a fixed-size button in
+                // the vertical toolbox draws its frame at 27 pixels but its image across the strip.
+                btnNew.AutoSize = true;
                 btnNew.ImageScaling = ToolStripItemImageScaling.None;
                 btnNew.DisplayStyle = ToolStripItemDisplayStyle.Image;
                 // The category info in Tag is what every lookup below reads back; a button without
