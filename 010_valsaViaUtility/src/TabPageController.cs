@@ -107,7 +107,15 @@ namespace valsaVia.Utility
 			// Hiding removes the page from the control only; it stays in _vTabPages so it can be
 			// shown again.
 			if (_tabControl.TabPages.Contains(page))
+			{
+				// The form's active control may still sit in the page (the dialog closed by Escape
+				// keeps it there). Mono then selects the tab control on removal and, once its last
+				// page is gone, fails reading the selected page, so the tab control takes it first.
+				IContainerControl container = _tabControl.GetContainerControl();
+				if (container != null && page.Contains(container.ActiveControl))
+					container.ActiveControl = _tabControl;
 				_tabControl.TabPages.Remove(page);
+			}
 		}
 		/// <summary>
 		/// Add the specified page.
