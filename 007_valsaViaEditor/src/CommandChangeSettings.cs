@@ -1,3 +1,4 @@
+using System.Drawing;
 using valsaVia.Interface;
 using valsaVia.Render;
 
@@ -32,6 +33,12 @@ namespace valsaVia.Editor
             if (_shape != null)
             {
                 ShapeSettingsUpdater.UpdateShapeWithSettings(_shape, _dataNew);
+                // A new font, size or bold resizes an auto-size text shape, as the properties
+                // dialog's command (CommandChangeProperties) does.
+                using (Graphics g = _modifyController.CreateGraphicsFromControl())
+                {
+                    UtilShape.CheckShapeAutoSizeForText(g, _shape);
+                }
             }
 
             // Runs even with a null shape; the modifier check and selection receive null then.
@@ -45,6 +52,10 @@ namespace valsaVia.Editor
             if (_shape != null)
             {
                 ShapeSettingsUpdater.UpdateShapeWithSettings(_shape, _dataOld);
+                using (Graphics g = _modifyController.CreateGraphicsFromControl())
+                {
+                    UtilShape.CheckShapeAutoSizeForText(g, _shape);
+                }
             }
 
             CommandHelper.CheckUpdateImageForModifier(_shape);
