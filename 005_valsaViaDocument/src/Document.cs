@@ -514,6 +514,7 @@ namespace valsaVia.Document
             _gridOverlay.Reset();
             _snapshots.Clear();
             _imageCopyRegion = Rectangle.Empty;
+            _exportImageSettings.Clear();
             ResetStampCounters();
         }
 
