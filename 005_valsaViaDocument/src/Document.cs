@@ -500,7 +500,7 @@ namespace valsaVia.Document
 
         /// <summary>
         /// Returns the document to the state of a new one: one empty layer, no watermarks, no
-        /// snapshots, no scale, no grid, no copy region, default image settings and metadata, and
+        /// snapshots, no scale, no grid, no copy region, no export file name, default image settings and metadata, and
         /// stamp counters back at their start values.
         /// </summary>
         public void Clear()
