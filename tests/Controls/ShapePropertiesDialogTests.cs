@@ -38,13 +38,6 @@ namespace valsaVia.Tests.Controls
             public void OnTransientDataChanged(ISettingBucketMap settingBucket, bool bGroupLevel) { }
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            Control[] found = parent.Controls.Find(name, true);
-            Assert.True(found.Length > 0, name + " not found");
-            return (T)found[0];
-        }
-
         /// <summary>
         /// Opens the dialog for the shape, runs <paramref name="onShown"/> on it once it is shown,
         /// and returns what ShowProperties returned.
