@@ -460,6 +460,9 @@ namespace valsaVia.Domain
 
             if (_settings.DisplaySizes.Count <= 0)
                 DisplaySizeHelper.InitWithSystemDisplaySizes(_settings.DisplaySizes);
+
+            // Every global hotkey the settings lack gets its default key.
+            GlobalHotkeyHelper.CheckAgainstDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
         }
 
         /// <summary>
@@ -496,9 +499,6 @@ namespace valsaVia.Domain
         private void LoadSettings(string file)
         {
             AppSettingsPersister.ReadSettingsFromFile(file, _settings);
-
-            // Check the validation of global hotkeys
-            GlobalHotkeyHelper.CheckAgainstDefaultHotkeys(_settings.ScreenCaptureSettings.GlobalHotkeys);
 
             _gradients.Data = _settings.GradientItems;
             _dashCollections.Data = _settings.CustomLineDashItems;

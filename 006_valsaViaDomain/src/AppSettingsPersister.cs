@@ -40,14 +40,19 @@ namespace valsaVia.Domain
             xml.Save(file);
         }
 
-        public static void ReadSettingsFromFile(string file, AppSettings settings)
+        /// <summary>
+        /// Fills the settings from the file; false, reading nothing, when the file is no settings file.
+        /// </summary>
+        public static bool ReadSettingsFromFile(string file, AppSettings settings)
         {
             XmlDocument xml = new XmlDocument();
             xml.Load(file);
             if (xml.DocumentElement != null && xml.DocumentElement.Name == RootNodeName)
             {
                 ReadObject(xml.DocumentElement, settings, 0);
+                return true;
             }
+            return false;
         }
 
         /// <summary>

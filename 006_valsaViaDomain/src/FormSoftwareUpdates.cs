@@ -200,6 +200,7 @@ namespace valsaVia.Domain
                 return;
 
             try{
+                _downloadFolder = _txtDownloadFolder.Text.Trim();
                 SetControlStatus();
             }
             catch (Exception ex)

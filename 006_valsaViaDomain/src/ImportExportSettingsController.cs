@@ -48,7 +48,7 @@ namespace valsaVia.Domain
 
         /// <summary>
         /// Reads the settings from the chosen file into the program's settings and saves them as
-        /// the program's own; false when cancelled.
+        /// the program's own; false when cancelled or when the file is no settings file.
         /// </summary>
         public bool ImportSettings()
         {
@@ -59,10 +59,14 @@ namespace valsaVia.Domain
             }
             if (!File.Exists(file))
             {
-                UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.ImagePersister_ErrFileNotExists, file));
+                UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.FormImportSettings_ErrFileNotExisting, file));
                 return false;
             }
-            AppSettingsPersister.ReadSettingsFromFile(file, _appEnv.AppSettings);
+            if (!AppSettingsPersister.ReadSettingsFromFile(file, _appEnv.AppSettings))
+            {
+                UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.FormImportSettings_ErrFileFormat, file));
+                return false;
+            }
             _appEnv.AppSettings.ImportExportSettings.LastFile = file;
             _appEnv.Gradients.Data = _appEnv.AppSettings.GradientItems;
             _commandShortcutController.UpdateShortcutSettingsWithDefaultValue();

@@ -10,8 +10,8 @@ namespace valsaVia.Domain
 {
     /// <summary>
     /// Restores the main window layout from the app settings and writes the live state back into
-    /// the same settings object. Apply and Update are mirrors, except that the ruler and background
-    /// colour are only applied, never read back here.
+    /// the same settings object. Apply and Update are mirrors, except that the ruler's display unit
+    /// and the background colour are only applied, never read back here.
     /// </summary>
     internal class LayoutManager
     {
@@ -67,8 +67,8 @@ namespace valsaVia.Domain
         }
 
         /// <summary>
-        /// Copies the current window, toolbar and recent colour state into the settings
-        /// Layout in place; saving it is left to the caller.
+        /// Copies the current window, toolbar, ruler visibility and recent colour state into the
+        /// settings Layout in place; saving it is left to the caller.
         /// </summary>
         public void UpdateLayoutData()
         {
@@ -78,6 +78,7 @@ namespace valsaVia.Domain
                 UpdateWindowSize(layout);
             }
             UpdateToolButtons(layout);
+            layout.RulerSettings.Visible = _imageControl.RulerVisible;
             UpdateRecentColors(layout);
         }
 

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using valsaVia.Domain;
+using valsaVia.Interface;
+using Xunit;
+
+namespace valsaVia.Tests.Domain
+{
+    /// <summary>
+    /// Tools > Settings > Import Settings of an XML file that is no settings file.
+    /// </summary>
+    public class ImportSettingsRefusedTests
+    {
+        /// <summary>
+        /// The program's file service, whose open dialog for settings files answers with the given file.
+        /// </summary>
+        private class SettingsFileChooser : SysService, IFileService
+        {
+            public string File;
+            public new string ChooseOpenAppSettingsFile() { return File; }
+        }
+
+        [Fact]
+        public void AnotherXmlFileIsRefusedWithAMessage()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "valsaVia-other-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<Shapes><Item Name=\"Box\" /></Shapes>");
+            AppEnvironment env = AppEnvironment.GetInstance();
+            string lastFile = env.AppSettings.ImportExportSettings.LastFile;
+            bool imported = true;
+            int messages = 0;
+            Thread thread = new Thread(() =>
+            {
+                // The message box is closed as soon as it shows.
+                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
+                close.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                close.Start();
+                imported = new ImportExportSettingsController(null, env, new SettingsFileChooser { File = file },
+                    new CommandShortcutController(env.AppSettings.ShortcutSettings)).ImportSettings();
+                close.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            File.Delete(file);
+
+            Assert.False(imported);
+            Assert.Equal(1, messages);
+            Assert.Equal(lastFile, env.AppSettings.ImportExportSettings.LastFile);
+        }
+    }
+}
