@@ -144,6 +144,8 @@ namespace valsaVia.Domain
             // The document is bound to the picture box before any controller that takes both is
             // created.
             this._picDoc.SetPictureBox(this._picBox);
+            // The view applies the document's highlighters each time it rebuilds its image.
+            this._picBox.FinalImageModifier = new DocumentImageModifier(this._picDoc);
             this._imgExporter = new ExportImageController(this._picBox, this._picDoc, this._owner);
             this._fullScreenViewController = new FullScreenViewController(frmOwner, this._picBox, this._picDoc);
             this._positioningController = new PositioningController(this._picBox);

@@ -30,6 +30,7 @@ namespace valsaVia.Editor
         public override void Execute()
         {
             _doc.AddShape(_shape);
+            CommandHelper.CheckUpdateImageForModifier(_shape);
             // Redo selects the re-added shape, so the user sees what came back.
             _modifyController.SetSelectedShape(_shape);
         }
@@ -40,6 +41,7 @@ namespace valsaVia.Editor
         {
             // Undo clears the selection so nothing points at the removed shape.
             _doc.DeleteShape(_shape);
+            CommandHelper.CheckUpdateImageForModifier(_shape);
             _modifyController.SetSelectedShape(null);
         }
 
