@@ -205,7 +205,7 @@ namespace valsaVia.Domain
 
             this._cmdManager = new AppCommandManager(this._appEnv, this, this._mainImageControl,
                 this._edtController, this._positioningController, this._projectManager, this._controllersProxy.CurrentFolderFiles, this._picDoc);
-            this._shapePictureSaver = new ShapePictureSaver(this._appEnv.AppSettings.ShapeAsPictureSettings, this._picDoc, this._sysService);
+            this._shapePictureSaver = new ShapePictureSaver(this._appEnv.AppSettings.ShapeAsPictureSettings, this._picDoc, this._picBox, this._sysService);
 
             this._snapshotController = new SnapshotController(this._picBox, this._docControl, this._dialogFactory,
                 this._owner);

@@ -17,12 +17,14 @@ namespace valsaVia.Domain
     {
         private readonly ShapeAsPictureSettings _settings;
         private readonly IPicDocument _picDoc;
+        private readonly IPicBox _picBox;
         private readonly IFileService _fileService;
 
-        public ShapePictureSaver(ShapeAsPictureSettings settings, IPicDocument picDoc, IFileService fileService)
+        public ShapePictureSaver(ShapeAsPictureSettings settings, IPicDocument picDoc, IPicBox picBox, IFileService fileService)
         {
             _settings = settings;
             _picDoc = picDoc;
+            _picBox = picBox;
             _fileService = fileService;
         }
 
@@ -63,7 +65,28 @@ namespace valsaVia.Domain
             Margin margin = _settings.Margin;
             int width = (int)Math.Ceiling(extent.Width + margin.Left + margin.Right);
             int height = (int)Math.Ceiling(extent.Height + margin.Top + margin.Bottom);
-            return UtilShape.CreateShapeImage(shape, width, height, GetBackColor());
+            if (width <= 0 || height <= 0)
+            {
+                return null;
+            }
+            // The shape stays where it is: it is drawn at zoom 1 through a copy of the view's
+            // converter (the image and canvas a shape filled with the current image takes its part
+            // from), shifted so that its extent lies within the margins.
+            ImageSpaceConverter converter = new ImageSpaceConverter();
+            converter.CopyFrom(_picBox.ImageSpaceConverter);
+            converter.ZoomFactor = 1f;
+            converter.UpdateViewSize(width, height);
+            float xCanvas, yCanvas;
+            converter.ImageToCanvas(extent.X, extent.Y, out xCanvas, out yCanvas);
+            converter.SetDisplayPosition((int)Math.Round(margin.Left - xCanvas), (int)Math.Round(margin.Top - yCanvas));
+            Bitmap bmp = new Bitmap(width, height);
+            UtilDrawing.ClearImage(bmp, GetBackColor());
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                UtilDrawing.SetHighQualityForGraphics(g);
+                shape.Draw(g, converter);
+            }
+            return bmp;
         }
 
         private Color GetBackColor()
