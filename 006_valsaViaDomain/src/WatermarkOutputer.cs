@@ -57,7 +57,11 @@ namespace valsaVia.Domain
             using (Image source = Image.FromFile(imageFile))
             {
                 bmp = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-                bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                // Under Mono a BMP or a JPEG without DPI reports 0, which SetResolution refuses; the output keeps its own then.
+                if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                {
+                    bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                }
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.DrawImage(source, new Rectangle(0, 0, source.Width, source.Height));
