@@ -508,6 +508,7 @@ namespace valsaVia.Domain
                     this._controllersProxy.CurrentFolderFiles.UpdateFileList();
                     this._historyFileManager.AddFileToHistory(imageFile);
                     FireEvent_HistoryFileListChanged();
+                    FireEvent_TitleChanged();
                     this._edtController.IsDirty = false;
                     UpdateControlStatus();
                     return true;
