@@ -144,6 +144,8 @@ namespace valsaVia.Domain
             // The document is bound to the picture box before any controller that takes both is
             // created.
             this._picDoc.SetPictureBox(this._picBox);
+            // The view applies the document's highlighters each time it rebuilds its image.
+            this._picBox.FinalImageModifier = new DocumentImageModifier(this._picDoc);
             this._imgExporter = new ExportImageController(this._picBox, this._picDoc, this._owner);
             this._fullScreenViewController = new FullScreenViewController(frmOwner, this._picBox, this._picDoc);
             this._positioningController = new PositioningController(this._picBox);
@@ -203,7 +205,7 @@ namespace valsaVia.Domain
 
             this._cmdManager = new AppCommandManager(this._appEnv, this, this._mainImageControl,
                 this._edtController, this._positioningController, this._projectManager, this._controllersProxy.CurrentFolderFiles, this._picDoc);
-            this._shapePictureSaver = new ShapePictureSaver(this._appEnv.AppSettings.ShapeAsPictureSettings, this._picDoc, this._sysService);
+            this._shapePictureSaver = new ShapePictureSaver(this._appEnv.AppSettings.ShapeAsPictureSettings, this._picDoc, this._picBox, this._sysService);
 
             this._snapshotController = new SnapshotController(this._picBox, this._docControl, this._dialogFactory,
                 this._owner);
@@ -506,6 +508,7 @@ namespace valsaVia.Domain
                     this._controllersProxy.CurrentFolderFiles.UpdateFileList();
                     this._historyFileManager.AddFileToHistory(imageFile);
                     FireEvent_HistoryFileListChanged();
+                    FireEvent_TitleChanged();
                     this._edtController.IsDirty = false;
                     UpdateControlStatus();
                     return true;
