@@ -21,6 +21,9 @@ namespace valsaVia.Domain
         public bool Config()
         {
             bool ret = false;
+            // A default picked in the toolbox is written back first, as the items are saved and
+            // the buttons rebuilt from them below.
+            SaveDataWithExtendedButtonsProvider(_extendedButtonsProvider);
             FormExtendedToolboxItems frm = (FormExtendedToolboxItems)_dialogFactory.FetchDialog("Dialog_CustomToolItems");
             frm.SetData(_env.CustomToolItemCategories);
             if (frm.ShowDialog(_frmOwner) == DialogResult.OK)
@@ -139,6 +142,8 @@ namespace valsaVia.Domain
         /// </summary>
         private void AddShapeToToolbox(IShape shape, string nameCategory, string nameItem)
         {
+            // As in Config, a default picked in the toolbox is written back before the rebuild.
+            SaveDataWithExtendedButtonsProvider(_extendedButtonsProvider);
             // CheckCategoryByName is expected to return a category for any name, including a new
             // one typed in the dialog; the result is used without a null check.
             CustomToolItemCategory category1 = _env.CustomToolItemCategories.CheckCategoryByName(nameCategory);

@@ -34,9 +34,8 @@ namespace valsaVia.Domain
         {
             RevokeEventForButtons();
 
-            // The loop casts to ToolStripButton; every item in _vButtons is one, since only
-            // SetupExtendedButtons adds to it.
-            foreach (ToolStripButton b in _vButtons)
+            // Only SetupExtendedButtons adds to _vButtons: buttons and split buttons.
+            foreach (ToolStripItem b in _vButtons)
             {
                 _toolstrip.Items.Remove(b);
                 b.Dispose();
@@ -61,7 +60,9 @@ namespace valsaVia.Domain
             foreach (ExtendedButtonCategoryInfo cat in extendedButtons)
             {
                 /* Create the buttons and add fixed properties */
-                ToolStripButton btnNew = new ToolStripButton();
+                // A category with several items is a split button like the fixed groups; its list
+                // offers the items.
+                ToolStripItem btnNew = extendedButtons.GetButtonNumForCategory(cat.ID) > 1 ? new ToolStripSplitButton() : (ToolStripItem)new ToolStripButton();
                 // Names run Extended0, Extended1, ... in provider order and restart at zero on
                 // each rebuild.
                 btnNew.Name = string.Format("Extended{0}", iButtonIndex++);
@@ -76,6 +77,15 @@ namespace valsaVia.Domain
                 btnNew.Tag = cat;
                 // Called after Tag is set, because it reads the category from Tag.
                 SetImageAndTextForCatButton(btnNew);
+                ToolStripSplitButton split = btnNew as ToolStripSplitButton;
+                if (split != null)
+                {
+                    foreach (ExtendedButtonInfo child in extendedButtons.GetButtonsForCategory(cat.ID))
+                    {
+                        // The item's info in Tag tells which item the pick makes the default.
+                        split.DropDownItems.Add(child.Name, extendedButtons.GetImageForButton(child.ID)).Tag = child;
+                    }
+                }
 
                 _toolstrip.Items.Add(btnNew);
 

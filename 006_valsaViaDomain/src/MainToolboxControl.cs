@@ -193,11 +193,25 @@ namespace valsaVia.Domain
 
         public void HookupEventForButton(ToolStripItem item)
         {
+            ToolStripSplitButton split = item as ToolStripSplitButton;
+            if (split != null)
+            {
+                split.ButtonClick += OnExtendedButtonClicked;
+                split.DropDownItemClicked += OnExtendedItemClicked;
+                return;
+            }
             item.Click += OnExtendedButtonClicked;
         }
 
         public void RemoveEventForButton(ToolStripItem item)
         {
+            ToolStripSplitButton split = item as ToolStripSplitButton;
+            if (split != null)
+            {
+                split.ButtonClick -= OnExtendedButtonClicked;
+                split.DropDownItemClicked -= OnExtendedItemClicked;
+                return;
+            }
             item.Click -= OnExtendedButtonClicked;
         }
 
@@ -264,6 +278,25 @@ namespace valsaVia.Domain
                 {
                     _manager.SetDefaultAction(type, (ImageActionType)menuItem.Tag);
                 }
+                PushButton(owner);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// The item picked from a custom category's list becomes the category's default, is shown
+        /// on its button and the button is pushed, so the item is drawn next.
+        /// </summary>
+        private void OnExtendedItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            try
+            {
+                ToolStripItem owner = sender as ToolStripItem;
+                bool changed;
+                _extendedButtonsController.SetDefaultButton(owner, ((ExtendedButtonInfo)e.ClickedItem.Tag).ID, out changed);
                 PushButton(owner);
             }
             catch (Exception ex)

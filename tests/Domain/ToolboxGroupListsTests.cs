@@ -1,7 +1,11 @@
+using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
+using valsaVia.Controls;
 using valsaVia.Domain;
+using valsaVia.Interface;
+using valsaVia.Render;
 using Xunit;
 
 namespace valsaVia.Tests.Domain
@@ -41,6 +45,48 @@ namespace valsaVia.Tests.Domain
                     lists++;
                 }
                 Assert.Equal(11, lists);
+            }
+        }
+
+        /// <summary>
+        /// A custom category with several items offers them in its list as the tool groups do; the
+        /// pick becomes the category's default, shows on its button and is the item drawn next.
+        /// </summary>
+        [Fact]
+        public void CustomCategoryListPicksTheItemToDraw()
+        {
+            CustomToolItemCategories items = new CustomToolItemCategories();
+            CustomToolItemCategory category = items.CheckCategoryByName("MyTools");
+            foreach (Color color in new[] { Color.Red, Color.Blue })
+            {
+                ShapeRectangle shape = new ShapeRectangle();
+                shape.SetData(new RectangleF(10, 10, 200, 200));
+                shape.StyleSettings.FillSettings.FillType = FillType.Color;
+                shape.StyleSettings.FillSettings.Color = SimpleColor.FromDotNetColor(color);
+                category.AddItem(new CustomToolItem(color.Name, PersistHelper.PersistShapeToString(shape)));
+            }
+            using (Form frm = new Form())
+            {
+                MainToolboxControl toolbox = new MainToolboxControl();
+                frm.Controls.Add(toolbox);
+                ToolBoxManager manager = new ToolBoxManager(toolbox);
+                CustDrawItemManager custom = new CustDrawItemManager(items);
+                custom.SetupButtonsResource();
+                manager.ExtendedButtonsManager = custom;
+                manager.UpdateExtendedButtons();
+                frm.Show();
+                CustomToolItem drawn = null;
+                manager.SelectedButtonChanged += (s, e) => drawn = e.Data.CustomToolItem;
+
+                ToolStrip strip = (ToolStrip)toolbox.Controls[0];
+                ToolStripSplitButton split = strip.Items[strip.Items.Count - 1] as ToolStripSplitButton;
+                Assert.NotNull(split);
+                Assert.Equal(2, split.DropDownItems.Count);
+                split.DropDownItems[1].PerformClick();
+
+                Assert.Equal("Blue", drawn.Name);
+                Color centre = ((Bitmap)split.Image).GetPixel(12, 12);
+                Assert.True(centre.B > 200 && centre.R < 60, "button: " + centre);
             }
         }
     }
