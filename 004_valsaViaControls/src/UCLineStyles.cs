@@ -454,6 +454,9 @@ namespace valsaVia.Controls
             {
                 this.AskToEditCurrentItem(this, new EventArgs());
             }
+            // The host's editor is owned by the main window, which keeps the keyboard when it
+            // closes; the grid takes it back, so Enter and Delete reach it again.
+            _gridItems.Focus();
         }
 
         private void _gridItems_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -516,7 +519,12 @@ namespace valsaVia.Controls
                 {
                     case Keys.Enter:
                         {
+                            int index = CurrentItemIndex;
                             FireEvent_AskToEditCurrentItem();
+                            // Mono's grid still moves to the next row after this handler (it
+                            // ignores Handled), so the edited row is made current again: Delete
+                            // then removes the row that was edited, not the one below it.
+                            BeginInvoke(new MethodInvoker(() => CurrentItemIndex = index));
                             break;
                         }
                     case Keys.Delete:
@@ -542,6 +550,23 @@ namespace valsaVia.Controls
                 {
                     FireEvent_AskToEditCurrentItem();
                 }
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ShowError(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Under Mono a click does not focus the grid while it is already this control's active
+        /// control (after a dialog or the host's buttons took the keyboard), so the click does it
+        /// and Enter and Delete reach _gridItems_KeyDown.
+        /// </summary>
+        private void _gridItems_MouseDown(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                _gridItems.Focus();
             }
             catch (Exception ex)
             {
@@ -647,6 +672,7 @@ namespace valsaVia.Controls
             this._gridItems.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this._gridItems_CellPainting);
             this._gridItems.SelectionChanged += new System.EventHandler(this._gridItems_SelectionChanged);
             this._gridItems.KeyDown += new System.Windows.Forms.KeyEventHandler(this._gridItems_KeyDown);
+            this._gridItems.MouseDown += new System.Windows.Forms.MouseEventHandler(this._gridItems_MouseDown);
             // 
             // UCMultiLayerLines
             // 
