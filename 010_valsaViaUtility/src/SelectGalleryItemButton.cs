@@ -72,7 +72,15 @@ namespace valsaVia.Utility
 
         public void UpdateContent()
         {
-            _menu.Items.Clear();
+            // The host goes into the menu once and stays; only the items after it are cleared.
+            // Under Mono, taking the host out takes the picker out of the menu, and adding it
+            // again puts the picker back only when the menu's size changes, so a later call (the
+            // Load of a reused dialog) left the drop-down empty.
+            for (int i = _menu.Items.Count - 1; i >= 0; i--)
+            {
+                if (_menu.Items[i] != _host)
+                    _menu.Items.RemoveAt(i);
+            }
 
             // A positive preferred width from the picker overrides the configured content width,
             // so the menu follows the picker rather than the other way round.
@@ -96,7 +104,8 @@ namespace valsaVia.Utility
 
             // The picker host is always the first menu item; subclasses add theirs after it
             // through AddNormalMenuItems.
-            _menu.Items.Add(_host);
+            if (!_menu.Items.Contains(_host))
+                _menu.Items.Add(_host);
             this.AddNormalMenuItems(_menu, _contentWidth);
 
             UpdateMenuSize();
