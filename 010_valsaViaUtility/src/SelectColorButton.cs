@@ -352,7 +352,11 @@ namespace valsaVia.Utility
         {
             UpdateNoColorItem();
 
-            _itemChooseColor.Width = _colorPicker.Width;
+            // The host takes the picker's arranged size, height too: under Mono the host gives the
+            // picker its own size, so a host left at an earlier height (before a recent colours
+            // row came) shrank the picker, and the theme area, which fills what the rows below
+            // leave, lost its lower shades.
+            _itemChooseColor.Size = _colorPicker.Size;
             SetMenuItemWidth(_itemChooseColor.Width);
 
             _menu.Width = _itemChooseColor.Width + _menu.Padding.Left + _menu.Padding.Right;
