@@ -30,7 +30,8 @@ namespace valsaVia.Domain
             _images.Images.Clear();
             for (int i = 0; i < _shapes.Count; i++)
             {
-                Bitmap picture = UtilShape.CreateShapeImage(_shapes[i], 48, 48, Color.White);
+                // The picture is drawn from a copy, as CreateShapeImage moves the shape it draws.
+                Bitmap picture = UtilShape.CreateShapeImage((IShape)_shapes[i].Clone(), 48, 48, Color.White);
                 _images.Images.Add(picture ?? new Bitmap(48, 48));
                 _list.Items.Add(new ListViewItem(string.Format("{0} {1}", _shapes[i].Type, i + 1), i));
             }
