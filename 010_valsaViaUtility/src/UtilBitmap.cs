@@ -192,8 +192,9 @@ namespace valsaVia.Utility
 
             // libgdiplus writes a locked sub-rectangle back at (0,0) when it is unlocked, even a
             // read-only one, so the area is copied out first and the copy is locked whole; the
-            // source bitmap is left untouched.
-            Bitmap area = bmp.Clone(rect, bmp.PixelFormat);
+            // source bitmap is left untouched. libgdiplus's Clone copies only whole bytes of 1bpp and
+            // 4bpp rows, so a whole bitmap is locked in place instead.
+            Bitmap area = rect == new Rectangle(0, 0, bmp.Width, bmp.Height) ? bmp : bmp.Clone(rect, bmp.PixelFormat);
             BitmapData bmpData = area.LockBits(new Rectangle(0, 0, rect.Width, rect.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
             IntPtr scan0 = bmpData.Scan0;
 
@@ -215,7 +216,10 @@ namespace valsaVia.Utility
 
             // The lock must be released before anything else uses the bitmap.
             area.UnlockBits(bmpData);
-            area.Dispose();
+            if (area != bmp)
+            {
+                area.Dispose();
+            }
             return buf;
         }
 
