@@ -198,6 +198,12 @@ namespace valsaVia.Utility
                 _ucPicker.SupportToolTip = _showItemToolTip;
                 _ucPicker.CurrentSelectedIndex = -1;
 
+                // The picker takes its row's place and size. Under Mono the menu makes the row as
+                // wide as the picker's preferred (minimum) size plus a text margin and as high as
+                // that size, and centres the picker in it: the picker, enlarged once by its font
+                // scaling, stood above the row (the first presets cut at the top); after a later
+                // UpdateContent, narrower than the row, it stood off the left edge.
+                _ucPicker.Bounds = _host.Bounds;
                 _ucPicker.UpdateUI();
             }
             catch (Exception ex)
