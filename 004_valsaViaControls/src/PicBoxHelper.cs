@@ -240,12 +240,13 @@ namespace valsaVia.Controls
                                                                                                  CanvasSettings.BackColor));
         }
 
-        static void SetImageInfo(Image imgSrc, Bitmap bmp)
+        public static void SetImageInfo(Image imgSrc, Bitmap bmp)
         {
             float hr = imgSrc.HorizontalResolution;
             float vr = imgSrc.VerticalResolution;
 
-            // Under Mono a bitmap made in memory has no resolution (0); the target keeps its own then.
+            // Under Mono a bitmap made in memory, a BMP or a JPEG without DPI has no resolution (0),
+            // which SetResolution refuses; the target keeps its own then.
             if (hr > 0 && vr > 0)
                 bmp.SetResolution(hr, vr);
         }

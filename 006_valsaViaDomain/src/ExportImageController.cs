@@ -156,11 +156,7 @@ namespace valsaVia.Domain
         private static Bitmap ScaleImage(Bitmap bmp, int width, int height)
         {
             Bitmap scaled = new Bitmap(width, height, bmp.PixelFormat == PixelFormat.Format32bppArgb ? PixelFormat.Format32bppArgb : PixelFormat.Format24bppRgb);
-            // Under Mono an image without a resolution reports 0, which SetResolution refuses; the scaled one keeps its own then.
-            if (bmp.HorizontalResolution > 0 && bmp.VerticalResolution > 0)
-            {
-                scaled.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
-            }
+            PicBoxHelper.SetImageInfo(bmp, scaled);
             using (Graphics g = Graphics.FromImage(scaled))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using valsaVia.Controls;
 using valsaVia.Interface;
 using valsaVia.Utility;
 
@@ -28,11 +29,7 @@ namespace valsaVia.Domain
                 {
                     Size size = CalcOutputSize(source.Size, settings.Options);
                     bmp = new Bitmap(size.Width, size.Height);
-                    // Under Mono a BMP or a JPEG without DPI reports 0, which SetResolution refuses; the output keeps its own then.
-                    if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
-                    {
-                        bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
-                    }
+                    PicBoxHelper.SetImageInfo(source, bmp);
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using valsaVia.Controls;
 using valsaVia.Document;
 using valsaVia.Interface;
 using valsaVia.Utility;
@@ -57,11 +58,7 @@ namespace valsaVia.Domain
             using (Image source = Image.FromFile(imageFile))
             {
                 bmp = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-                // Under Mono a BMP or a JPEG without DPI reports 0, which SetResolution refuses; the output keeps its own then.
-                if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
-                {
-                    bmp.SetResolution(source.HorizontalResolution, source.VerticalResolution);
-                }
+                PicBoxHelper.SetImageInfo(source, bmp);
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.DrawImage(source, new Rectangle(0, 0, source.Width, source.Height));
