@@ -14,20 +14,28 @@ namespace valsaVia.Tests.Controls
     /// </summary>
     public class GradientGalleryReuseTests
     {
+        /// <summary>
+        /// Shows a gradient panel with the given number of presets in the form; its gallery button.
+        /// </summary>
+        private static SelectGalleryItemButton ShowGallery(Form form, int presets)
+        {
+            Gradients gradients = new Gradients();
+            for (int i = 0; i < presets; i++)
+                gradients.AddItem(new GradientGalleryItem { Name = "g" + i });
+            UCGradientColor panel = new UCGradientColor();
+            panel.Init(gradients);
+            form.Controls.Add(panel);
+            form.Show();
+            return Find<SelectGalleryItemButton>(panel, "_btnGradients");
+        }
+
         [Fact]
         public void GalleryDropDownKeepsItsPickerWhenThePanelLoadsAgain()
         {
-            Gradients gradients = new Gradients();
-            gradients.AddItem(new GradientGalleryItem { Name = "one" });
-            gradients.AddItem(new GradientGalleryItem { Name = "two" });
             using (Form form = new Form())
             {
-                UCGradientColor panel = new UCGradientColor();
-                panel.Init(gradients);
-                form.Controls.Add(panel);
                 // The first Load fills the drop-down.
-                form.Show();
-                SelectGalleryItemButton gallery = Find<SelectGalleryItemButton>(panel, "_btnGradients");
+                SelectGalleryItemButton gallery = ShowGallery(form, 2);
                 using (ContextMenuStrip menu = gallery.DropDownControl)
                 {
                     Control picker = ((ToolStripControlHost)menu.Items[0]).Control;
@@ -43,16 +51,9 @@ namespace valsaVia.Tests.Controls
         [Fact]
         public void GalleryPickerFillsItsRowInEveryOpening()
         {
-            Gradients gradients = new Gradients();
-            for (int i = 0; i < 7; i++)
-                gradients.AddItem(new GradientGalleryItem { Name = "g" + i });
             using (Form form = new Form())
             {
-                UCGradientColor panel = new UCGradientColor();
-                panel.Init(gradients);
-                form.Controls.Add(panel);
-                form.Show();
-                SelectGalleryItemButton gallery = Find<SelectGalleryItemButton>(panel, "_btnGradients");
+                SelectGalleryItemButton gallery = ShowGallery(form, 7);
                 using (ContextMenuStrip menu = gallery.DropDownControl)
                 {
                     ToolStripControlHost row = (ToolStripControlHost)menu.Items[0];
