@@ -66,6 +66,9 @@ namespace valsaVia.App
             try
             {
                 InitializeComponent();
+                // Mono's NotifyIcon(IContainer) does not add itself to the container (.NET's does, and
+                // then this is no change); in it, the tray icon is disposed with the form.
+                components.Add(_notifyIconMain);
                 InitMembers();
                 InitMenuItems();
                 SetupMenuEvents();

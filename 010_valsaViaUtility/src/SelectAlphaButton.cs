@@ -197,6 +197,18 @@ public class SelectAlphaButton : RibbonMenuButton
 			DataUnchanged(this, new EventArgs());
 		}
 	}
+
+	// As in SelectColorButton, the drop-down and its picker are disposed with the button.
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			if (_alphaControl != null) { _alphaControl.Dispose(); _alphaControl = null; }
+			if (_menu != null) { _menu.Dispose(); _menu = null; }
+		}
+
+		base.Dispose(disposing);
+	}
 }
 
 }

@@ -313,5 +313,18 @@ namespace valsaVia.Utility
                 FireEvent_DataChanged();
             }
         }
+
+        // The drop-down and its picker are no children of the button: they are disposed with it,
+        // so that no finalizer disposes them later (Mono's finalizers fail on them).
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_ucPicker != null) { _ucPicker.Dispose(); _ucPicker = null; }
+                if (_menu != null) { _menu.Dispose(); _menu = null; }
+            }
+
+            base.Dispose(disposing);
+        }
     }
 }
