@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using valsaVia.Interface;
 using valsaVia.Utility;
 
@@ -62,7 +63,17 @@ namespace valsaVia.Domain
                 UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.FormImportSettings_ErrFileNotExisting, file));
                 return false;
             }
-            if (!AppSettingsPersister.ReadSettingsFromFile(file, _appEnv.AppSettings))
+            bool read;
+            try
+            {
+                read = AppSettingsPersister.ReadSettingsFromFile(file, _appEnv.AppSettings);
+            }
+            catch (XmlException)
+            {
+                // A file that is no XML at all is no settings file either.
+                read = false;
+            }
+            if (!read)
             {
                 UtilMsgBox.ShowErrorMsg(string.Format(Properties.Resources.FormImportSettings_ErrFileFormat, file));
                 return false;

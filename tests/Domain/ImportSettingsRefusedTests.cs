@@ -10,7 +10,7 @@ using Xunit;
 namespace valsaVia.Tests.Domain
 {
     /// <summary>
-    /// Tools > Settings > Import Settings of an XML file that is no settings file.
+    /// Tools > Settings > Import Settings of a file that is no settings file: another XML file, or no XML at all.
     /// </summary>
     public class ImportSettingsRefusedTests
     {
@@ -23,11 +23,13 @@ namespace valsaVia.Tests.Domain
             public new string ChooseOpenAppSettingsFile() { return File; }
         }
 
-        [Fact]
-        public void AnotherXmlFileIsRefusedWithAMessage()
+        [Theory]
+        [InlineData("<Shapes><Item Name=\"Box\" /></Shapes>")]
+        [InlineData("Name=Box")]
+        public void OtherFileIsRefusedWithAMessage(string content)
         {
             string file = Path.Combine(Path.GetTempPath(), "valsaVia-other-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(file, "<Shapes><Item Name=\"Box\" /></Shapes>");
+            File.WriteAllText(file, content);
             AppEnvironment env = AppEnvironment.GetInstance();
             string lastFile = env.AppSettings.ImportExportSettings.LastFile;
             bool imported = true;
