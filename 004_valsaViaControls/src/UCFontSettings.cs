@@ -183,7 +183,7 @@ namespace valsaVia.Controls
             this._lblFontName.AutoSize = true;
             this._lblFontName.Location = new System.Drawing.Point(12, 16);
             this._lblFontName.Name = "_lblFontName";
-            this._lblFontName.Text = "Font:";
+            this._lblFontName.Text = Properties.Resources.UCFontSettings_FontName;
             this._comboBoxFont.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this._comboBoxFont.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this._comboBoxFont.Location = new System.Drawing.Point(90, 12);
@@ -196,7 +196,7 @@ namespace valsaVia.Controls
             this._lblFontSize.AutoSize = true;
             this._lblFontSize.Location = new System.Drawing.Point(12, 48);
             this._lblFontSize.Name = "_lblFontSize";
-            this._lblFontSize.Text = "Size:";
+            this._lblFontSize.Text = Properties.Resources.UCFontSettings_FontSize;
             this._comboBoxSize.Location = new System.Drawing.Point(90, 44);
             this._comboBoxSize.Name = "_comboBoxSize";
             this._comboBoxSize.Size = new System.Drawing.Size(70, 21);
@@ -206,18 +206,18 @@ namespace valsaVia.Controls
             this._lblStyle.AutoSize = true;
             this._lblStyle.Location = new System.Drawing.Point(12, 80);
             this._lblStyle.Name = "_lblStyle";
-            this._lblStyle.Text = "Style:";
-            InitStyleButton(this._btnBold, "_btnBold", "B", System.Drawing.FontStyle.Bold, 90);
-            InitStyleButton(this._btnItalic, "_btnItalic", "I", System.Drawing.FontStyle.Italic, 116);
-            InitStyleButton(this._btnUnderline, "_btnUnderline", "U", System.Drawing.FontStyle.Underline, 142);
-            InitStyleButton(this._btnStrikeout, "_btnStrikeout", "S", System.Drawing.FontStyle.Strikeout, 168);
+            this._lblStyle.Text = Properties.Resources.UCFontSettings_Style;
+            InitStyleButton(this._btnBold, "_btnBold", Properties.Resources.UCFontSettings_Bold, System.Drawing.FontStyle.Bold, 90);
+            InitStyleButton(this._btnItalic, "_btnItalic", Properties.Resources.UCFontSettings_Italic, System.Drawing.FontStyle.Italic, 116);
+            InitStyleButton(this._btnUnderline, "_btnUnderline", Properties.Resources.UCFontSettings_Underline, System.Drawing.FontStyle.Underline, 142);
+            InitStyleButton(this._btnStrikeout, "_btnStrikeout", Properties.Resources.UCFontSettings_Strikeout, System.Drawing.FontStyle.Strikeout, 168);
             // 
             // _lblColor / _btnColor / _btnAlpha
             // 
             this._lblColor.AutoSize = true;
             this._lblColor.Location = new System.Drawing.Point(12, 112);
             this._lblColor.Name = "_lblColor";
-            this._lblColor.Text = "Color:";
+            this._lblColor.Text = Properties.Resources.UCFontSettings_Color;
             this._btnColor.BackColor = System.Drawing.Color.Transparent;
             this._btnColor.CurrentColor = System.Drawing.Color.Black;
             this._btnColor.HasColor = true;

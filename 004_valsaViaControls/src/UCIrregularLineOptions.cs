@@ -121,7 +121,7 @@ namespace valsaVia.Controls
             this._cboxAutoHeight.Checked = true;
             this._cboxAutoHeight.Location = new System.Drawing.Point(10, 9);
             this._cboxAutoHeight.Name = "_cboxAutoHeight";
-            this._cboxAutoHeight.Text = "Automatic height";
+            this._cboxAutoHeight.Text = Properties.Resources.UCIrregularLineOptions_AutoHeight;
             this._cboxAutoHeight.CheckedChanged += new System.EventHandler(this.OnValueChanged);
             // 
             // _lblHeight / _spinHeight: fixed height
@@ -129,7 +129,7 @@ namespace valsaVia.Controls
             this._lblHeight.AutoSize = true;
             this._lblHeight.Location = new System.Drawing.Point(8, 38);
             this._lblHeight.Name = "_lblHeight";
-            this._lblHeight.Text = "Height:";
+            this._lblHeight.Text = Properties.Resources.UCIrregularLineOptions_Height;
             this._spinHeight.DecimalPlaces = 1;
             this._spinHeight.Enabled = false;
             this._spinHeight.Location = new System.Drawing.Point(130, 35);
@@ -143,7 +143,7 @@ namespace valsaVia.Controls
             this._cboxVerticalFlip.AutoSize = true;
             this._cboxVerticalFlip.Location = new System.Drawing.Point(10, 63);
             this._cboxVerticalFlip.Name = "_cboxVerticalFlip";
-            this._cboxVerticalFlip.Text = "Flip vertically";
+            this._cboxVerticalFlip.Text = Properties.Resources.UCIrregularLineOptions_FlipVertically;
             this._cboxVerticalFlip.CheckedChanged += new System.EventHandler(this.OnValueChanged);
             // 
             // _cboxHorizontalFlip
@@ -151,7 +151,7 @@ namespace valsaVia.Controls
             this._cboxHorizontalFlip.AutoSize = true;
             this._cboxHorizontalFlip.Location = new System.Drawing.Point(10, 87);
             this._cboxHorizontalFlip.Name = "_cboxHorizontalFlip";
-            this._cboxHorizontalFlip.Text = "Flip horizontally";
+            this._cboxHorizontalFlip.Text = Properties.Resources.UCIrregularLineOptions_FlipHorizontally;
             this._cboxHorizontalFlip.CheckedChanged += new System.EventHandler(this.OnValueChanged);
             // 
             // _lblOffsetStart / _spinOffsetStart: straight part at the start point
@@ -159,7 +159,7 @@ namespace valsaVia.Controls
             this._lblOffsetStart.AutoSize = true;
             this._lblOffsetStart.Location = new System.Drawing.Point(8, 118);
             this._lblOffsetStart.Name = "_lblOffsetStart";
-            this._lblOffsetStart.Text = "Offset at start point:";
+            this._lblOffsetStart.Text = Properties.Resources.UCIrregularLineOptions_OffsetStart;
             this._spinOffsetStart.DecimalPlaces = 1;
             this._spinOffsetStart.Location = new System.Drawing.Point(130, 115);
             this._spinOffsetStart.Maximum = 10000;
@@ -172,7 +172,7 @@ namespace valsaVia.Controls
             this._lblOffsetEnd.AutoSize = true;
             this._lblOffsetEnd.Location = new System.Drawing.Point(8, 146);
             this._lblOffsetEnd.Name = "_lblOffsetEnd";
-            this._lblOffsetEnd.Text = "Offset at end point:";
+            this._lblOffsetEnd.Text = Properties.Resources.UCIrregularLineOptions_OffsetEnd;
             this._spinOffsetEnd.DecimalPlaces = 1;
             this._spinOffsetEnd.Location = new System.Drawing.Point(130, 143);
             this._spinOffsetEnd.Maximum = 10000;

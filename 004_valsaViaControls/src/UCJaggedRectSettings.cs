@@ -321,13 +321,13 @@ namespace valsaVia.Controls
             this._btnPatternBottom = new valsaVia.Utility.SelectListItemButton();
             this._btnOptionsBottom = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            InitSideRow(this._lblLeft, "_lblLeft", "Left side:", this._btnPatternLeft, "_btnPatternLeft",
+            InitSideRow(this._lblLeft, "_lblLeft", Properties.Resources.UCJaggedRectSettings_LeftSide, this._btnPatternLeft, "_btnPatternLeft",
                 this._btnOptionsLeft, "_btnOptionsLeft", 12);
-            InitSideRow(this._lblTop, "_lblTop", "Top side:", this._btnPatternTop, "_btnPatternTop",
+            InitSideRow(this._lblTop, "_lblTop", Properties.Resources.UCJaggedRectSettings_TopSide, this._btnPatternTop, "_btnPatternTop",
                 this._btnOptionsTop, "_btnOptionsTop", 44);
-            InitSideRow(this._lblRight, "_lblRight", "Right side:", this._btnPatternRight, "_btnPatternRight",
+            InitSideRow(this._lblRight, "_lblRight", Properties.Resources.UCJaggedRectSettings_RightSide, this._btnPatternRight, "_btnPatternRight",
                 this._btnOptionsRight, "_btnOptionsRight", 76);
-            InitSideRow(this._lblBottom, "_lblBottom", "Bottom side:", this._btnPatternBottom, "_btnPatternBottom",
+            InitSideRow(this._lblBottom, "_lblBottom", Properties.Resources.UCJaggedRectSettings_BottomSide, this._btnPatternBottom, "_btnPatternBottom",
                 this._btnOptionsBottom, "_btnOptionsBottom", 108);
             // 
             // UCJaggedRectSettings
@@ -357,7 +357,7 @@ namespace valsaVia.Controls
             btnOptions.Location = new System.Drawing.Point(230, y);
             btnOptions.Name = optionsName;
             btnOptions.Size = new System.Drawing.Size(85, 24);
-            btnOptions.Text = "Options...";
+            btnOptions.Text = Properties.Resources.UCJaggedRectSettings_Options;
             btnOptions.UseVisualStyleBackColor = true;
 
             this.Controls.Add(lbl);

@@ -291,7 +291,7 @@ namespace valsaVia.Controls
             this._lblColor.AutoSize = true;
             this._lblColor.Location = new System.Drawing.Point(12, 16);
             this._lblColor.Name = "_lblColor";
-            this._lblColor.Text = "Color:";
+            this._lblColor.Text = Properties.Resources.UCLineSettings_Color;
             // 
             // _btnColor
             // 
@@ -317,7 +317,7 @@ namespace valsaVia.Controls
             this._lblWidth.AutoSize = true;
             this._lblWidth.Location = new System.Drawing.Point(12, 48);
             this._lblWidth.Name = "_lblWidth";
-            this._lblWidth.Text = "Width:";
+            this._lblWidth.Text = Properties.Resources.UCLineSettings_Width;
             // 
             // _spinWidth
             // 
@@ -331,7 +331,7 @@ namespace valsaVia.Controls
             this._lblDash.AutoSize = true;
             this._lblDash.Location = new System.Drawing.Point(12, 80);
             this._lblDash.Name = "_lblDash";
-            this._lblDash.Text = "Dash:";
+            this._lblDash.Text = Properties.Resources.UCLineSettings_Dash;
             // 
             // _btnDash
             // 
@@ -346,7 +346,7 @@ namespace valsaVia.Controls
             this._lblJoin.AutoSize = true;
             this._lblJoin.Location = new System.Drawing.Point(12, 112);
             this._lblJoin.Name = "_lblJoin";
-            this._lblJoin.Text = "Join type:";
+            this._lblJoin.Text = Properties.Resources.UCLineSettings_JoinType;
             // 
             // _cboxJoin
             // 
@@ -361,7 +361,7 @@ namespace valsaVia.Controls
             this._lblArrows.AutoSize = true;
             this._lblArrows.Location = new System.Drawing.Point(12, 144);
             this._lblArrows.Name = "_lblArrows";
-            this._lblArrows.Text = "Arrow heads:";
+            this._lblArrows.Text = Properties.Resources.UCLineSettings_ArrowHeads;
             // 
             // _btnArrows
             // 
@@ -381,7 +381,7 @@ namespace valsaVia.Controls
             this._lblLineStyle.AutoSize = true;
             this._lblLineStyle.Location = new System.Drawing.Point(12, 176);
             this._lblLineStyle.Name = "_lblLineStyle";
-            this._lblLineStyle.Text = "Line style:";
+            this._lblLineStyle.Text = Properties.Resources.UCLineSettings_LineStyle;
             // 
             // _btnLineStyle
             // 

@@ -113,7 +113,7 @@ namespace valsaVia.Controls
             this._lblRidges.AutoSize = true;
             this._lblRidges.Location = new System.Drawing.Point(8, 12);
             this._lblRidges.Name = "_lblRidges";
-            this._lblRidges.Text = "Ridges:";
+            this._lblRidges.Text = Properties.Resources.UCWavyLineOptions_Ridges;
             this._spinRidges.Location = new System.Drawing.Point(130, 9);
             this._spinRidges.Minimum = 1;
             this._spinRidges.Maximum = 1000;
@@ -127,7 +127,7 @@ namespace valsaVia.Controls
             this._lblHeight.AutoSize = true;
             this._lblHeight.Location = new System.Drawing.Point(8, 40);
             this._lblHeight.Name = "_lblHeight";
-            this._lblHeight.Text = "Height:";
+            this._lblHeight.Text = Properties.Resources.UCWavyLineOptions_Height;
             this._spinHeight.DecimalPlaces = 1;
             this._spinHeight.Location = new System.Drawing.Point(130, 37);
             this._spinHeight.Maximum = 10000;
@@ -141,7 +141,7 @@ namespace valsaVia.Controls
             this._cboxVerticalFlip.AutoSize = true;
             this._cboxVerticalFlip.Location = new System.Drawing.Point(10, 65);
             this._cboxVerticalFlip.Name = "_cboxVerticalFlip";
-            this._cboxVerticalFlip.Text = "Flip vertically";
+            this._cboxVerticalFlip.Text = Properties.Resources.UCWavyLineOptions_FlipVertically;
             this._cboxVerticalFlip.CheckedChanged += new System.EventHandler(this.OnValueChanged);
             // 
             // _lblOffsetStart / _spinOffsetStart: straight part at the start point
@@ -149,7 +149,7 @@ namespace valsaVia.Controls
             this._lblOffsetStart.AutoSize = true;
             this._lblOffsetStart.Location = new System.Drawing.Point(8, 96);
             this._lblOffsetStart.Name = "_lblOffsetStart";
-            this._lblOffsetStart.Text = "Offset at start point:";
+            this._lblOffsetStart.Text = Properties.Resources.UCWavyLineOptions_OffsetStart;
             this._spinOffsetStart.DecimalPlaces = 1;
             this._spinOffsetStart.Location = new System.Drawing.Point(130, 93);
             this._spinOffsetStart.Maximum = 10000;
@@ -162,7 +162,7 @@ namespace valsaVia.Controls
             this._lblOffsetEnd.AutoSize = true;
             this._lblOffsetEnd.Location = new System.Drawing.Point(8, 124);
             this._lblOffsetEnd.Name = "_lblOffsetEnd";
-            this._lblOffsetEnd.Text = "Offset at end point:";
+            this._lblOffsetEnd.Text = Properties.Resources.UCWavyLineOptions_OffsetEnd;
             this._spinOffsetEnd.DecimalPlaces = 1;
             this._spinOffsetEnd.Location = new System.Drawing.Point(130, 121);
             this._spinOffsetEnd.Maximum = 10000;

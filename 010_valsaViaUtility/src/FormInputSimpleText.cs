@@ -76,14 +76,14 @@ namespace valsaVia.Utility
             _btnOK.Location = new Point(172, 70);
             _btnOK.Size = new Size(75, 25);
             _btnOK.Name = "_btnOK";
-            _btnOK.Text = "OK";
+            _btnOK.Text = Properties.Resources.Dialog_OK;
             _btnOK.TabIndex = 1;
             _btnOK.Click += new EventHandler(_btnOK_Click);
 
             _btnCancel.Location = new Point(253, 70);
             _btnCancel.Size = new Size(75, 25);
             _btnCancel.Name = "_btnCancel";
-            _btnCancel.Text = "Cancel";
+            _btnCancel.Text = Properties.Resources.Dialog_Cancel;
             _btnCancel.TabIndex = 2;
             _btnCancel.DialogResult = DialogResult.Cancel;
 

@@ -1075,6 +1075,18 @@ namespace valsaVia.Controls.Properties {
             }
         }
         
+        internal static string UCFontSettings_Bold {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Bold", resourceCulture);
+            }
+        }
+        
+        internal static string UCFontSettings_Color {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Color", resourceCulture);
+            }
+        }
+        
         internal static string UCFontSettings_FontName {
             get {
                 return ResourceManager.GetString("UCFontSettings_FontName", resourceCulture);
@@ -1084,6 +1096,30 @@ namespace valsaVia.Controls.Properties {
         internal static string UCFontSettings_FontSize {
             get {
                 return ResourceManager.GetString("UCFontSettings_FontSize", resourceCulture);
+            }
+        }
+        
+        internal static string UCFontSettings_Italic {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Italic", resourceCulture);
+            }
+        }
+        
+        internal static string UCFontSettings_Strikeout {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Strikeout", resourceCulture);
+            }
+        }
+        
+        internal static string UCFontSettings_Style {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Style", resourceCulture);
+            }
+        }
+        
+        internal static string UCFontSettings_Underline {
+            get {
+                return ResourceManager.GetString("UCFontSettings_Underline", resourceCulture);
             }
         }
         
@@ -1141,9 +1177,105 @@ namespace valsaVia.Controls.Properties {
             }
         }
         
+        internal static string UCIrregularLineOptions_AutoHeight {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_AutoHeight", resourceCulture);
+            }
+        }
+        
+        internal static string UCIrregularLineOptions_FlipHorizontally {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_FlipHorizontally", resourceCulture);
+            }
+        }
+        
+        internal static string UCIrregularLineOptions_FlipVertically {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_FlipVertically", resourceCulture);
+            }
+        }
+        
+        internal static string UCIrregularLineOptions_Height {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_Height", resourceCulture);
+            }
+        }
+        
+        internal static string UCIrregularLineOptions_OffsetEnd {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_OffsetEnd", resourceCulture);
+            }
+        }
+        
+        internal static string UCIrregularLineOptions_OffsetStart {
+            get {
+                return ResourceManager.GetString("UCIrregularLineOptions_OffsetStart", resourceCulture);
+            }
+        }
+        
+        internal static string UCJaggedRectSettings_BottomSide {
+            get {
+                return ResourceManager.GetString("UCJaggedRectSettings_BottomSide", resourceCulture);
+            }
+        }
+        
+        internal static string UCJaggedRectSettings_LeftSide {
+            get {
+                return ResourceManager.GetString("UCJaggedRectSettings_LeftSide", resourceCulture);
+            }
+        }
+        
+        internal static string UCJaggedRectSettings_Options {
+            get {
+                return ResourceManager.GetString("UCJaggedRectSettings_Options", resourceCulture);
+            }
+        }
+        
+        internal static string UCJaggedRectSettings_RightSide {
+            get {
+                return ResourceManager.GetString("UCJaggedRectSettings_RightSide", resourceCulture);
+            }
+        }
+        
+        internal static string UCJaggedRectSettings_TopSide {
+            get {
+                return ResourceManager.GetString("UCJaggedRectSettings_TopSide", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_ArrowHeads {
+            get {
+                return ResourceManager.GetString("UCLineSettings_ArrowHeads", resourceCulture);
+            }
+        }
+        
         internal static string UCLineSettings_Bevel {
             get {
                 return ResourceManager.GetString("UCLineSettings_Bevel", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_Color {
+            get {
+                return ResourceManager.GetString("UCLineSettings_Color", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_Dash {
+            get {
+                return ResourceManager.GetString("UCLineSettings_Dash", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_JoinType {
+            get {
+                return ResourceManager.GetString("UCLineSettings_JoinType", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_LineStyle {
+            get {
+                return ResourceManager.GetString("UCLineSettings_LineStyle", resourceCulture);
             }
         }
         
@@ -1162,6 +1294,12 @@ namespace valsaVia.Controls.Properties {
         internal static string UCLineSettings_Round {
             get {
                 return ResourceManager.GetString("UCLineSettings_Round", resourceCulture);
+            }
+        }
+        
+        internal static string UCLineSettings_Width {
+            get {
+                return ResourceManager.GetString("UCLineSettings_Width", resourceCulture);
             }
         }
         
@@ -1348,6 +1486,36 @@ namespace valsaVia.Controls.Properties {
         internal static string UCWatermarkBasicSettings_WarningNoShape {
             get {
                 return ResourceManager.GetString("UCWatermarkBasicSettings_WarningNoShape", resourceCulture);
+            }
+        }
+        
+        internal static string UCWavyLineOptions_FlipVertically {
+            get {
+                return ResourceManager.GetString("UCWavyLineOptions_FlipVertically", resourceCulture);
+            }
+        }
+        
+        internal static string UCWavyLineOptions_Height {
+            get {
+                return ResourceManager.GetString("UCWavyLineOptions_Height", resourceCulture);
+            }
+        }
+        
+        internal static string UCWavyLineOptions_OffsetEnd {
+            get {
+                return ResourceManager.GetString("UCWavyLineOptions_OffsetEnd", resourceCulture);
+            }
+        }
+        
+        internal static string UCWavyLineOptions_OffsetStart {
+            get {
+                return ResourceManager.GetString("UCWavyLineOptions_OffsetStart", resourceCulture);
+            }
+        }
+        
+        internal static string UCWavyLineOptions_Ridges {
+            get {
+                return ResourceManager.GetString("UCWavyLineOptions_Ridges", resourceCulture);
             }
         }
         
