@@ -45,7 +45,7 @@ namespace valsaVia.Domain
                 copy.CopyFrom(item);
                 items.Add(copy);
             }
-            bool ok = ListEditDialog.Show(_owner, "Gradients", items, item => item.Name, EditGradient, null);
+            bool ok = ListEditDialog.Show(_owner, Properties.Resources.ConfigStyleController_GradientsTitle, items, item => item.Name, EditGradient, null);
             if (ok)
             {
                 ((GradientCollections)_appEnv.Gradients).SetValue(items);
@@ -82,7 +82,7 @@ namespace valsaVia.Domain
                 copy.CopyFrom(item);
                 items.Add(copy);
             }
-            bool ok = ListEditDialog.Show(_owner, "Line Dashes", items, item => item.Pattern, EditDash,
+            bool ok = ListEditDialog.Show(_owner, Properties.Resources.ConfigStyleController_LineDashesTitle, items, item => item.Pattern, EditDash,
                 () => new DashDef("4 2", 0));
             if (ok)
             {
@@ -98,7 +98,7 @@ namespace valsaVia.Domain
             UCLineDash control = new UCLineDash();
             control.Pattern = item.Pattern;
             control.IsEnabled = true;
-            if (!ListEditDialog.ShowControl(owner, "Line Dash", control))
+            if (!ListEditDialog.ShowControl(owner, Properties.Resources.ConfigStyleController_LineDashTitle, control))
             {
                 return false;
             }
@@ -117,7 +117,7 @@ namespace valsaVia.Domain
             {
                 items.Add(item);
             }
-            bool ok = ListEditDialog.Show(_owner, "Line Arrow Heads", items, item => item.Name, null, null);
+            bool ok = ListEditDialog.Show(_owner, Properties.Resources.ConfigStyleController_LineArrowHeadsTitle, items, item => item.Name, null, null);
             if (ok)
             {
                 arrows.UpdateWithDataReference(items);
@@ -154,7 +154,7 @@ namespace valsaVia.Domain
             control.Dock = DockStyle.Fill;
             host.Controls.Add(control);
             host.Controls.Add(btnAdd);
-            if (!ListEditDialog.ShowControl(_owner, "Line Styles", host))
+            if (!ListEditDialog.ShowControl(_owner, Properties.Resources.ConfigStyleController_LineStylesTitle, host))
             {
                 return false;
             }
@@ -201,7 +201,7 @@ namespace valsaVia.Domain
             UCBulletedLists control = new UCBulletedLists();
             control.SetList(_appEnv.AppSettings.TextLists);
             control.Init();
-            if (!ListEditDialog.ShowControl(_owner, "Bullets", control))
+            if (!ListEditDialog.ShowControl(_owner, Properties.Resources.ConfigStyleController_BulletsTitle, control))
             {
                 return false;
             }
@@ -230,13 +230,13 @@ namespace valsaVia.Domain
             using (Form frm = new Form())
             {
                 ListBox list = new ListBox { Location = new Point(8, 8), Size = new Size(240, 260), IntegralHeight = false };
-                Button btnEdit = new Button { Text = "Edit...", Location = new Point(256, 8), Width = 90, Enabled = edit != null };
-                Button btnAdd = new Button { Text = "Add", Location = new Point(256, 38), Width = 90, Enabled = create != null };
-                Button btnDelete = new Button { Text = "Delete", Location = new Point(256, 68), Width = 90 };
-                Button btnUp = new Button { Text = "Up", Location = new Point(256, 98), Width = 90 };
-                Button btnDown = new Button { Text = "Down", Location = new Point(256, 128), Width = 90 };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(190, 278) };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(271, 278) };
+                Button btnEdit = new Button { Text = Properties.Resources.ListEditDialog_Edit, Location = new Point(256, 8), Width = 90, Enabled = edit != null };
+                Button btnAdd = new Button { Text = Properties.Resources.Dialog_Add, Location = new Point(256, 38), Width = 90, Enabled = create != null };
+                Button btnDelete = new Button { Text = Properties.Resources.Dialog_Delete, Location = new Point(256, 68), Width = 90 };
+                Button btnUp = new Button { Text = Properties.Resources.Dialog_Up, Location = new Point(256, 98), Width = 90 };
+                Button btnDown = new Button { Text = Properties.Resources.Dialog_Down, Location = new Point(256, 128), Width = 90 };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Location = new Point(190, 278) };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Location = new Point(271, 278) };
                 Action<int> refresh = selected =>
                 {
                     list.Items.Clear();
@@ -303,8 +303,8 @@ namespace valsaVia.Domain
             using (Form frm = new Form())
             {
                 FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK };
                 buttons.Controls.Add(cancel);
                 buttons.Controls.Add(ok);
                 Size size = control.Size;

@@ -24,18 +24,18 @@ namespace valsaVia.Domain
                     Location = new Point(8, 8), Size = new Size(360, 200), AllowUserToAddRows = false,
                     RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
                 };
-                grid.Columns.Add("Thickness", "Thickness");
-                grid.Columns.Add("Dash", "Dash pattern");
-                grid.Columns.Add(new DataGridViewButtonColumn { Name = "Color", HeaderText = "Color" });
-                Button add = new Button { Text = "Add", Location = new Point(8, 216) };
-                Button delete = new Button { Text = "Delete", Location = new Point(89, 216) };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(212, 216) };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(293, 216) };
+                grid.Columns.Add("Thickness", Properties.Resources.ConfigureSettingsService_Thickness);
+                grid.Columns.Add("Dash", Properties.Resources.ConfigureSettingsService_DashPattern);
+                grid.Columns.Add(new DataGridViewButtonColumn { Name = "Color", HeaderText = Properties.Resources.ConfigureSettingsService_Color });
+                Button add = new Button { Text = Properties.Resources.Dialog_Add, Location = new Point(8, 216) };
+                Button delete = new Button { Text = Properties.Resources.Dialog_Delete, Location = new Point(89, 216) };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Location = new Point(212, 216) };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Location = new Point(293, 216) };
                 frm.Controls.AddRange(new Control[] { grid, add, delete, ok, cancel });
                 frm.AcceptButton = ok;
                 frm.CancelButton = cancel;
                 frm.ClientSize = new Size(376, 250);
-                frm.Text = "Line Style";
+                frm.Text = Properties.Resources.ConfigureSettingsService_LineStyleTitle;
                 frm.FormBorderStyle = FormBorderStyle.FixedDialog;
                 frm.StartPosition = FormStartPosition.CenterParent;
                 frm.MinimizeBox = false;

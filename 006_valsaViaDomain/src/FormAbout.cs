@@ -11,9 +11,8 @@ namespace valsaVia.Domain
     internal class FormAbout : SettingsDialogBase
     {
         public FormAbout()
-            : base("About")
+            : base(string.Format(Properties.Resources.FormAbout_Title, SystemEnv.GetInstance().ApplicationName))
         {
-            Text = "About " + SystemEnv.GetInstance().ApplicationName;
             AddWide(new Label { Text = SystemEnv.GetInstance().ApplicationName, Font = new Font(Font.FontFamily, 14, FontStyle.Bold), AutoSize = true });
             AddWide(new Label { Text = UtilApp.GetCurrentVersionString(), AutoSize = true });
             AddWide(new Label { Text = string.Format(Properties.Resources.FormAbout_Build, UtilApp.GetCurrentBuildVersion()), AutoSize = true });

@@ -33,7 +33,7 @@ namespace valsaVia.Domain
         private void InitializeComponent()
         {
             NumericUpDown[] nums = { _numLeft, _numTop, _numWidth, _numHeight };
-            string[] labels = { "Left:", "Top:", "Width:", "Height:" };
+            string[] labels = { Properties.Resources.FormConfigCanvas_Left, Properties.Resources.FormConfigCanvas_Top, Properties.Resources.Dialog_Width, Properties.Resources.Dialog_Height };
             for (int i = 0; i < nums.Length; i++)
             {
                 nums[i].Minimum = i < 2 ? -100000 : 1;
@@ -42,17 +42,17 @@ namespace valsaVia.Domain
                 Controls.Add(new Label { Text = labels[i], Location = new Point(12, 12 + i * 28), AutoSize = true });
                 Controls.Add(nums[i]);
             }
-            Controls.Add(new Label { Text = "Background:", Location = new Point(12, 128), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.FormConfigCanvas_Background, Location = new Point(12, 128), AutoSize = true });
             _btnColor.Location = new Point(100, 124);
             _btnColor.Width = 60;
             _btnColor.Click += OnColorClick;
-            _cboxTransparent.Text = "Transparent";
+            _cboxTransparent.Text = Properties.Resources.Dialog_Transparent;
             _cboxTransparent.Location = new Point(170, 128);
             _cboxTransparent.AutoSize = true;
-            _btnOK.Text = "OK";
+            _btnOK.Text = Properties.Resources.Dialog_OK;
             _btnOK.DialogResult = DialogResult.OK;
             _btnOK.Location = new Point(110, 164);
-            _btnCancel.Text = "Cancel";
+            _btnCancel.Text = Properties.Resources.Dialog_Cancel;
             _btnCancel.DialogResult = DialogResult.Cancel;
             _btnCancel.Location = new Point(191, 164);
             Controls.AddRange(new Control[] { _btnColor, _cboxTransparent, _btnOK, _btnCancel });
@@ -64,7 +64,7 @@ namespace valsaVia.Domain
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Canvas";
+            Text = Properties.Resources.FormConfigCanvas_Title;
         }
 
         public void Init(IPicBox picBox, IPicDocument picDoc)

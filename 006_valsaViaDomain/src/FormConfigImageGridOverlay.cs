@@ -32,20 +32,20 @@ namespace valsaVia.Domain
         private bool _changedByCode;
 
         public FormConfigImageGridOverlay(IPersistGridOverlay persister, IPreviewGridOverlay previewer)
-            : base("Grid Overlay")
+            : base(Properties.Resources.FormConfigImageGridOverlay_Title)
         {
             _persister = persister;
             _previewer = previewer;
             _cboxHasGrid = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_ShowGrid, AutoSize = true });
-            _cboxVertical = AddWide(new CheckBox { Text = "Vertical lines", AutoSize = true });
-            _vSpacing = AddRow("Vertical spacing:", Number(1, 100000, 1));
-            _cboxHorizontal = AddWide(new CheckBox { Text = "Horizontal lines", AutoSize = true });
-            _hSpacing = AddRow("Horizontal spacing:", Number(1, 100000, 1));
-            _cboxLock = AddWide(new CheckBox { Text = "Same spacing", AutoSize = true });
-            _cboxBorder = AddWide(new CheckBox { Text = "Border", AutoSize = true });
-            _thickness = AddRow("Line width:", Number(0, 100, 1));
-            _btnColor = AddRow("Line color:", new Button { Width = 60 });
-            _cboxAlign = AddRow("Start at:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            _cboxVertical = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_VerticalLines, AutoSize = true });
+            _vSpacing = AddRow(Properties.Resources.FormConfigImageGridOverlay_VerticalSpacing, Number(1, 100000, 1));
+            _cboxHorizontal = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_HorizontalLines, AutoSize = true });
+            _hSpacing = AddRow(Properties.Resources.FormConfigImageGridOverlay_HorizontalSpacing, Number(1, 100000, 1));
+            _cboxLock = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_SameSpacing, AutoSize = true });
+            _cboxBorder = AddWide(new CheckBox { Text = Properties.Resources.FormConfigImageGridOverlay_Border, AutoSize = true });
+            _thickness = AddRow(Properties.Resources.FormConfigImageGridOverlay_LineWidth, Number(0, 100, 1));
+            _btnColor = AddRow(Properties.Resources.FormConfigImageGridOverlay_LineColor, new Button { Width = 60 });
+            _cboxAlign = AddRow(Properties.Resources.FormConfigImageGridOverlay_StartAt, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             _cboxAlign.Items.AddRange(new object[] { GridOverlayAlignType.LeftTop, GridOverlayAlignType.RightTop });
             foreach (GridOverlayAlignType type in Enum.GetValues(typeof(GridOverlayAlignType)))
             {
@@ -54,9 +54,9 @@ namespace valsaVia.Domain
                     _cboxAlign.Items.Add(type);
                 }
             }
-            _cboxZOrder = AddRow("Order:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            _cboxZOrder = AddRow(Properties.Resources.FormConfigImageGridOverlay_Order, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             _cboxZOrder.Items.AddRange(new object[] { GridOverlayZOrder.OverShapes, GridOverlayZOrder.UnderneathShapes });
-            Button btnDefault = AddWide(new Button { Text = "Save as Default", AutoSize = true });
+            Button btnDefault = AddWide(new Button { Text = Properties.Resources.FormConfigImageGridOverlay_SaveAsDefault, AutoSize = true });
             btnDefault.Click += (s, e) => { CollectData(); _persister.PersistGridOverlay(_data); };
             _btnColor.Click += OnColorClick;
             foreach (Control c in new Control[] { _cboxHasGrid, _cboxVertical, _cboxHorizontal, _cboxLock, _cboxBorder })

@@ -36,12 +36,12 @@ namespace valsaVia.Domain
         {
             _listWatermarks = new ListBox { Location = new Point(8, 8), Size = new Size(160, 330), IntegralHeight = false };
             _ucConfigWatermark = new UCConfigWatermark { Location = new Point(176, 8) };
-            _btnAdd = new Button { Text = "Add", Location = new Point(8, 346), Width = 76 };
-            _btnDelete = new Button { Text = "Delete", Location = new Point(92, 346), Width = 76 };
-            _btnUp = new Button { Text = "Up", Location = new Point(8, 376), Width = 76 };
-            _btnDown = new Button { Text = "Down", Location = new Point(92, 376), Width = 76 };
-            _btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            _btnAdd = new Button { Text = Properties.Resources.Dialog_Add, Location = new Point(8, 346), Width = 76 };
+            _btnDelete = new Button { Text = Properties.Resources.Dialog_Delete, Location = new Point(92, 346), Width = 76 };
+            _btnUp = new Button { Text = Properties.Resources.Dialog_Up, Location = new Point(8, 376), Width = 76 };
+            _btnDown = new Button { Text = Properties.Resources.Dialog_Down, Location = new Point(92, 376), Width = 76 };
+            _btnOK = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK };
+            _btnCancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel };
             Controls.AddRange(new Control[] { _listWatermarks, _ucConfigWatermark, _btnAdd, _btnDelete, _btnUp, _btnDown, _btnOK, _btnCancel });
             int width = Math.Max(_ucConfigWatermark.Right + 8, 480);
             int height = Math.Max(_ucConfigWatermark.Bottom, 400) + 44;
@@ -55,7 +55,7 @@ namespace valsaVia.Domain
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Watermarks";
+            Text = Properties.Resources.FormConfigWatermark_Title;
             _listWatermarks.SelectedIndexChanged += OnSelectedWatermarkChanged;
             _ucConfigWatermark.DataChanged += OnWatermarkDataChanged;
             _btnAdd.Click += OnAddClick;
@@ -114,7 +114,7 @@ namespace valsaVia.Domain
                 _listWatermarks.Items.Clear();
                 foreach (WatermarkInfo item in _items)
                 {
-                    _listWatermarks.Items.Add(string.IsNullOrEmpty(item.Name) ? "(unnamed)" : item.Name);
+                    _listWatermarks.Items.Add(string.IsNullOrEmpty(item.Name) ? Properties.Resources.FormConfigWatermark_Unnamed : item.Name);
                 }
                 _listWatermarks.SelectedIndex = selected;
             }
@@ -166,7 +166,7 @@ namespace valsaVia.Domain
                 _changedByCode = true;
                 try
                 {
-                    _listWatermarks.Items[index] = string.IsNullOrEmpty(_items[index].Name) ? "(unnamed)" : _items[index].Name;
+                    _listWatermarks.Items[index] = string.IsNullOrEmpty(_items[index].Name) ? Properties.Resources.FormConfigWatermark_Unnamed : _items[index].Name;
                 }
                 finally
                 {
@@ -181,7 +181,7 @@ namespace valsaVia.Domain
             {
                 _ucConfigWatermark.CollectDataFromUI();
                 WatermarkInfo info = new WatermarkInfo();
-                info.Name = string.Format("Watermark {0}", _items.Count + 1);
+                info.Name = string.Format(Properties.Resources.FormConfigWatermark_NewName, _items.Count + 1);
                 info.ShapeInfo.AssignShape(WatermarkHelper.ConstructDefaultWatermarkShape());
                 _items.Add(info);
                 RefreshList(_items.Count - 1);

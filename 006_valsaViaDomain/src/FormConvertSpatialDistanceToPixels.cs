@@ -19,7 +19,7 @@ namespace valsaVia.Domain
         private double _pixelValue;
 
         public FormConvertSpatialDistanceToPixels(ImageLengthScaleInfo scaleInfo, LengthUnitSettings units, int precision, bool showPixels)
-            : this("Distance to Pixels", scaleInfo, units, precision, showPixels)
+            : this(Properties.Resources.FormConvertSpatialDistanceToPixels_Title, scaleInfo, units, precision, showPixels)
         {
         }
 
@@ -28,8 +28,8 @@ namespace valsaVia.Domain
         {
             _scaleInfo = scaleInfo;
             _units = units;
-            _distance = AddRow("Distance:", Number(0, 1000000000, Math.Max(0, Math.Min(10, precision))));
-            _cboxUnit = AddRow("Unit:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            _distance = AddRow(Properties.Resources.FormConvertSpatialDistanceToPixels_Distance, Number(0, 1000000000, Math.Max(0, Math.Min(10, precision))));
+            _cboxUnit = AddRow(Properties.Resources.FormConvertSpatialDistanceToPixels_Unit, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             foreach (LengthUnitType type in new[] { LengthUnitType.Metric, LengthUnitType.Imperial })
             {
                 foreach (LengthUnit unit in units.GetUnitsForType(type))
@@ -37,7 +37,7 @@ namespace valsaVia.Domain
                     _cboxUnit.Items.Add(new UnitItem(unit));
                 }
             }
-            _lblPixels = AddRow("Pixels:", new Label { AutoSize = true });
+            _lblPixels = AddRow(Properties.Resources.FormConvertSpatialDistanceToPixels_Pixels, new Label { AutoSize = true });
             _lblPixels.Visible = showPixels;
             SelectUnit(scaleInfo != null && !string.IsNullOrEmpty(scaleInfo.UnitID) ? scaleInfo.UnitID : units.DefaultUnit);
             _distance.ValueChanged += (s, e) => UpdatePixels();

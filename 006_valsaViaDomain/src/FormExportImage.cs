@@ -27,21 +27,21 @@ namespace valsaVia.Domain
         private string _folder = string.Empty;
 
         public FormExportImage()
-            : base("Export Image")
+            : base(Properties.Resources.FormExportImage_Title)
         {
-            _txtFolder = AddRow("Folder:", new TextBox { Width = 280 });
-            Button btnBrowse = AddRow(string.Empty, new Button { Text = "Browse...", AutoSize = true });
+            _txtFolder = AddRow(Properties.Resources.Dialog_Folder, new TextBox { Width = 280 });
+            Button btnBrowse = AddRow(string.Empty, new Button { Text = Properties.Resources.Dialog_Browse, AutoSize = true });
             btnBrowse.Click += OnBrowseClick;
-            _txtName = AddRow("File name:", new TextBox { Width = 280 });
-            _cboxType = AddRow("Type:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            _txtName = AddRow(Properties.Resources.FormExportImage_FileName, new TextBox { Width = 280 });
+            _cboxType = AddRow(Properties.Resources.FormExportImage_Type, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             foreach (ImageType type in s_types)
             {
                 _cboxType.Items.Add(GetExtension(type).TrimStart('.').ToUpperInvariant());
             }
-            _width = AddRow("Width:", Number(1, 100000));
-            _height = AddRow("Height:", Number(1, 100000));
-            _quality = AddRow("JPEG quality:", Number(1, 100));
-            _btnOK.Text = "Export";
+            _width = AddRow(Properties.Resources.Dialog_Width, Number(1, 100000));
+            _height = AddRow(Properties.Resources.Dialog_Height, Number(1, 100000));
+            _quality = AddRow(Properties.Resources.Dialog_JpegQuality, Number(1, 100));
+            _btnOK.Text = Properties.Resources.FormExportImage_Export;
             _btnOK.DialogResult = DialogResult.None;
             _btnOK.Click += OnExportClick;
         }

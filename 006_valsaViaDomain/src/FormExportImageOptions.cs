@@ -30,13 +30,13 @@ namespace valsaVia.Domain
         {
             _numWidth = new NumericUpDown { Minimum = 1, Maximum = 100000, Location = new Point(120, 12), Width = 90 };
             _numHeight = new NumericUpDown { Minimum = 1, Maximum = 100000, Location = new Point(120, 42), Width = 90 };
-            _cboxKeepRatio = new CheckBox { Text = "Keep aspect ratio", Checked = true, Location = new Point(12, 72), AutoSize = true };
+            _cboxKeepRatio = new CheckBox { Text = Properties.Resources.FormExportImageOptions_KeepAspectRatio, Checked = true, Location = new Point(12, 72), AutoSize = true };
             _numQuality = new NumericUpDown { Minimum = 1, Maximum = 100, Location = new Point(120, 100), Width = 90 };
-            _btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(54, 140) };
-            _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(135, 140) };
-            Controls.Add(new Label { Text = "Width (pixels):", Location = new Point(12, 14), AutoSize = true });
-            Controls.Add(new Label { Text = "Height (pixels):", Location = new Point(12, 44), AutoSize = true });
-            Controls.Add(new Label { Text = "JPEG quality:", Location = new Point(12, 102), AutoSize = true });
+            _btnOK = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Location = new Point(54, 140) };
+            _btnCancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Location = new Point(135, 140) };
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_WidthPixels, Location = new Point(12, 14), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_HeightPixels, Location = new Point(12, 44), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_JpegQuality, Location = new Point(12, 102), AutoSize = true });
             Controls.AddRange(new Control[] { _numWidth, _numHeight, _cboxKeepRatio, _numQuality, _btnOK, _btnCancel });
             _numWidth.ValueChanged += OnWidthChanged;
             _numHeight.ValueChanged += OnHeightChanged;
@@ -48,7 +48,7 @@ namespace valsaVia.Domain
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(230, 176);
-            Text = "Image Options";
+            Text = Properties.Resources.FormExportImageOptions_Title;
         }
 
         /// <summary>

@@ -42,23 +42,23 @@ namespace valsaVia.Domain
             {
                 _panelContent.Controls.Add(panel);
             }
-            _panelGroups.Controls.Add(new Label { Text = "Categories of custom tools. Add a category, or select one.", Dock = DockStyle.Fill });
-            _panelGroup.Controls.Add(new Label { Text = "A category of custom tools.", AutoSize = true });
+            _panelGroups.Controls.Add(new Label { Text = Properties.Resources.FormExtendedToolboxItems_CategoriesInfo, Dock = DockStyle.Fill });
+            _panelGroup.Controls.Add(new Label { Text = Properties.Resources.FormExtendedToolboxItems_CategoryInfo, AutoSize = true });
             _panelItem.Controls.Add(_ucImageItem);
             _panelItem.Controls.Add(_ucShapeItem);
-            Button btnNew = new Button { Text = "New Category", Location = new Point(8, 346), Width = 110 };
-            Button btnDelete = new Button { Text = "Delete", Location = new Point(124, 346), Width = 60 };
-            Button btnUp = new Button { Text = "Up", Location = new Point(190, 346), Width = 40 };
-            Button btnDown = new Button { Text = "Down", Location = new Point(236, 346), Width = 50 };
+            Button btnNew = new Button { Text = Properties.Resources.FormExtendedToolboxItems_NewCategory, Location = new Point(8, 346), Width = 110 };
+            Button btnDelete = new Button { Text = Properties.Resources.Dialog_Delete, Location = new Point(124, 346), Width = 60 };
+            Button btnUp = new Button { Text = Properties.Resources.Dialog_Up, Location = new Point(190, 346), Width = 40 };
+            Button btnDown = new Button { Text = Properties.Resources.Dialog_Down, Location = new Point(236, 346), Width = 50 };
             // a new image or shape item goes into the selected category
             Button btnNewItem = new Button { Text = Properties.Resources.FormExtendedToolboxItems_NewItem, Location = new Point(292, 346), Width = 92, Enabled = false };
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(390, 346) };
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(471, 346) };
+            Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Location = new Point(390, 346) };
+            Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Location = new Point(471, 346) };
             Controls.AddRange(new Control[] { _tree, _panelContent, btnNew, btnDelete, btnUp, btnDown, btnNewItem, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
             ClientSize = new Size(554, 380);
-            Text = "Custom Tools";
+            Text = Properties.Resources.FormExtendedToolboxItems_Title;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;

@@ -28,17 +28,17 @@ namespace valsaVia.Domain
             _proxy = proxy;
             _mode = mode;
             _edtController = edtController;
-            _cboxSearch = AddRow("Find:", new ComboBox { Width = 240 });
+            _cboxSearch = AddRow(Properties.Resources.Dialog_FindLabel, new ComboBox { Width = 240 });
             _cboxSearch.Items.AddRange(proxy.GetSearchItems().ToArray());
-            _cboxReplace = AddRow("Replace with:", new ComboBox { Width = 240 });
+            _cboxReplace = AddRow(Properties.Resources.FormFindText_ReplaceWith, new ComboBox { Width = 240 });
             _cboxReplace.Items.AddRange(proxy.GetRepleaceItems().ToArray());
             _cboxReplace.Enabled = mode == SearchDialogMode.Replace;
-            _cboxMatchCase = AddWide(new CheckBox { Text = "Match case", AutoSize = true });
+            _cboxMatchCase = AddWide(new CheckBox { Text = Properties.Resources.FormFindText_MatchCase, AutoSize = true });
             _lblResult = AddWide(new Label { AutoSize = true });
             _btnOK.Text = mode == SearchDialogMode.Replace ? Properties.Resources.FormFindText_Replace : Properties.Resources.FormFindText_Find;
             _btnOK.DialogResult = DialogResult.None;
             _btnOK.Click += OnRunClick;
-            _btnCancel.Text = "Close";
+            _btnCancel.Text = Properties.Resources.Dialog_Close;
         }
 
         private void OnRunClick(object sender, EventArgs e)
@@ -79,7 +79,7 @@ namespace valsaVia.Domain
                 {
                     _proxy.SearchForText(text);
                 }
-                _lblResult.Text = string.Format("{0} shape(s) with \"{1}\".", found, text);
+                _lblResult.Text = string.Format(Properties.Resources.FormFindText_Result, found, text);
             }
             catch (Exception ex)
             {

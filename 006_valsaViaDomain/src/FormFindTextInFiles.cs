@@ -22,18 +22,18 @@ namespace valsaVia.Domain
         private ISearchTextProxy _proxy;
 
         public FormFindTextInFiles()
-            : base("Find in Files")
+            : base(Properties.Resources.FormFindTextInFiles_Title)
         {
-            _cboxSearch = AddRow("Find:", new ComboBox { Width = 280 });
-            _txtFolder = AddRow("Folder:", new TextBox { Width = 280 });
-            Button btnFolder = AddRow(string.Empty, new Button { Text = "Browse...", AutoSize = true });
+            _cboxSearch = AddRow(Properties.Resources.Dialog_FindLabel, new ComboBox { Width = 280 });
+            _txtFolder = AddRow(Properties.Resources.Dialog_Folder, new TextBox { Width = 280 });
+            Button btnFolder = AddRow(string.Empty, new Button { Text = Properties.Resources.Dialog_Browse, AutoSize = true });
             btnFolder.Click += OnBrowseClick;
             _listResults = AddWide(new ListBox { Height = 200, Width = 380, HorizontalScrollbar = true });
             _listResults.DoubleClick += OnResultDoubleClick;
             _btnOK.Text = Properties.Resources.FormFindText_Find;
             _btnOK.DialogResult = DialogResult.None;
             _btnOK.Click += OnFindClick;
-            _btnCancel.Text = "Close";
+            _btnCancel.Text = Properties.Resources.Dialog_Close;
         }
 
         public void Init(ISearchTextProxy proxy)

@@ -18,14 +18,14 @@ namespace valsaVia.Domain
         private ImageGPSData _gpsData;
 
         public FormMap()
-            : base("Map")
+            : base(Properties.Resources.FormMap_Title)
         {
             _lblPosition = AddWide(new Label { AutoSize = true });
             _lblUrl = AddWide(new Label { AutoSize = true, MaximumSize = new System.Drawing.Size(420, 0) });
-            _btnOK.Text = "Open Map";
+            _btnOK.Text = Properties.Resources.FormMap_OpenMap;
             _btnOK.DialogResult = DialogResult.None;
             _btnOK.Click += OnOpenMapClick;
-            _btnCancel.Text = "Close";
+            _btnCancel.Text = Properties.Resources.Dialog_Close;
         }
 
         public void Init(ImageGPSData gpsData)
@@ -35,15 +35,15 @@ namespace valsaVia.Domain
             _btnOK.Enabled = valid;
             if (!valid)
             {
-                _lblPosition.Text = "The image has no GPS position.";
+                _lblPosition.Text = Properties.Resources.FormMap_NoGpsPosition;
                 _lblUrl.Text = string.Empty;
                 return;
             }
             // Altitude has no validity property: double.MaxValue marks it missing, and then it is left out.
-            _lblPosition.Text = string.Format(CultureInfo.CurrentCulture, "Latitude {0:0.######}, longitude {1:0.######}{2}{3}",
+            _lblPosition.Text = string.Format(CultureInfo.CurrentCulture, Properties.Resources.FormMap_Position,
                 gpsData.Latitude, gpsData.Longitude,
-                gpsData.Altitude != double.MaxValue ? string.Format(CultureInfo.CurrentCulture, ", altitude {0:0.#} m", gpsData.Altitude) : string.Empty,
-                gpsData.HasValidImageDirection ? string.Format(CultureInfo.CurrentCulture, ", direction {0:0.#}\u00B0", gpsData.ImageDirection) : string.Empty);
+                gpsData.Altitude != double.MaxValue ? string.Format(CultureInfo.CurrentCulture, Properties.Resources.FormMap_Altitude, gpsData.Altitude) : string.Empty,
+                gpsData.HasValidImageDirection ? string.Format(CultureInfo.CurrentCulture, Properties.Resources.FormMap_Direction, gpsData.ImageDirection) : string.Empty);
             _lblUrl.Text = BuildUrl();
         }
 

@@ -83,11 +83,11 @@ namespace valsaVia.Domain
                 label.AutoSize = true;
                 frm.Controls.Add(label);
                 Size textSize = label.GetPreferredSize(new Size(360, 0));
-                check.Text = "Do not show this again";
+                check.Text = Properties.Resources.KnowAboutMsgBoxBoxController_DoNotShowAgain;
                 check.AutoSize = true;
                 check.Location = new Point(12, 24 + textSize.Height);
                 frm.Controls.Add(check);
-                ok.Text = "OK";
+                ok.Text = Properties.Resources.Dialog_OK;
                 ok.DialogResult = DialogResult.OK;
                 ok.Location = new Point(297, 20 + textSize.Height);
                 frm.Controls.Add(ok);

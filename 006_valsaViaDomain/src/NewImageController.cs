@@ -129,11 +129,11 @@ namespace valsaVia.Domain
 
         private void InitializeComponent()
         {
-            _rbtnBlank.Text = "Blank image";
+            _rbtnBlank.Text = Properties.Resources.FormNewImage_BlankImage;
             _rbtnBlank.Checked = true;
             _rbtnBlank.Location = new Point(12, 10);
             _rbtnBlank.AutoSize = true;
-            _rbtnClipboard.Text = "Image on the clipboard";
+            _rbtnClipboard.Text = Properties.Resources.FormNewImage_ClipboardImage;
             _rbtnClipboard.Location = new Point(12, 178);
             _rbtnClipboard.AutoSize = true;
             _cboxPageSize.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -157,18 +157,18 @@ namespace valsaVia.Domain
             _btnColor.Location = new Point(130, 124);
             _btnColor.Width = 60;
             _btnColor.Click += OnColorClick;
-            _cboxTransparent.Text = "Transparent";
+            _cboxTransparent.Text = Properties.Resources.Dialog_Transparent;
             _cboxTransparent.Location = new Point(200, 128);
             _cboxTransparent.AutoSize = true;
-            _btnOK.Text = "OK";
+            _btnOK.Text = Properties.Resources.Dialog_OK;
             _btnOK.DialogResult = DialogResult.OK;
             _btnOK.Location = new Point(124, 210);
-            _btnCancel.Text = "Cancel";
+            _btnCancel.Text = Properties.Resources.Dialog_Cancel;
             _btnCancel.DialogResult = DialogResult.Cancel;
             _btnCancel.Location = new Point(205, 210);
-            Controls.Add(new Label { Text = "Page size:", Location = new Point(30, 39), AutoSize = true });
-            Controls.Add(new Label { Text = "Width (pixels):", Location = new Point(30, 68), AutoSize = true });
-            Controls.Add(new Label { Text = "Height (pixels):", Location = new Point(30, 98), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.FormNewImage_PageSize, Location = new Point(30, 39), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_WidthPixels, Location = new Point(30, 68), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_HeightPixels, Location = new Point(30, 98), AutoSize = true });
             Controls.Add(new Label { Text = Properties.Resources.FormNewImage_BackgroundColor, Location = new Point(30, 128), AutoSize = true });
             Controls.AddRange(new Control[] { _rbtnBlank, _cboxPageSize, _numWidth, _numHeight, _btnColor, _cboxTransparent, _rbtnClipboard, _btnOK, _btnCancel });
             AcceptButton = _btnOK;
@@ -179,7 +179,7 @@ namespace valsaVia.Domain
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(296, 246);
-            Text = "New Image";
+            Text = Properties.Resources.FormNewImage_Title;
         }
 
         public bool FromClipboard

@@ -50,22 +50,22 @@ namespace valsaVia.Domain
             using (Form frm = new Form())
             {
                 TabControl tabs = new TabControl { Dock = DockStyle.Fill };
-                AddPage(tabs, "General", general);
-                AddPage(tabs, "Units", units);
-                AddPage(tabs, "New Image", newFile);
-                AddPage(tabs, "Export", export);
-                AddPage(tabs, "External Applications", externalApps);
-                AddPage(tabs, "Image Sizes", sizes);
+                AddPage(tabs, Properties.Resources.OptionsController_General, general);
+                AddPage(tabs, Properties.Resources.OptionsController_Units, units);
+                AddPage(tabs, Properties.Resources.OptionsController_NewImage, newFile);
+                AddPage(tabs, Properties.Resources.OptionsController_Export, export);
+                AddPage(tabs, Properties.Resources.OptionsController_ExternalApplications, externalApps);
+                AddPage(tabs, Properties.Resources.OptionsController_ImageSizes, sizes);
                 FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK };
                 buttons.Controls.Add(cancel);
                 buttons.Controls.Add(ok);
                 frm.Controls.Add(tabs);
                 frm.Controls.Add(buttons);
                 frm.AcceptButton = ok;
                 frm.CancelButton = cancel;
-                frm.Text = "Options";
+                frm.Text = Properties.Resources.OptionsController_Title;
                 frm.ClientSize = new Size(640, 480);
                 frm.StartPosition = FormStartPosition.CenterParent;
                 frm.ShowInTaskbar = false;

@@ -21,8 +21,8 @@ namespace valsaVia.Domain
             _table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             _table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(4) };
-            _btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            _btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            _btnCancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel };
+            _btnOK = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK };
             _buttons.Controls.Add(_btnCancel);
             _buttons.Controls.Add(_btnOK);
             Controls.Add(_table);

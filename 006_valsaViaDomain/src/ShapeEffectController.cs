@@ -63,7 +63,7 @@ namespace valsaVia.Domain
                 : AppEnvironment.GetInstance().AppSettings.PreferredShadow);
             UCShadowSettings control = new UCShadowSettings();
             control.SetData(data);
-            if (!ShowEffectDialog(owner, control, "Shadow"))
+            if (!ShowEffectDialog(owner, control, Properties.Resources.ShapeEffectController_ShadowTitle))
             {
                 return false;
             }
@@ -88,7 +88,7 @@ namespace valsaVia.Domain
             }
             UCGlowSettings control = new UCGlowSettings();
             control.SetData(data);
-            if (!ShowEffectDialog(owner, control, "Glow"))
+            if (!ShowEffectDialog(owner, control, Properties.Resources.ShapeEffectController_GlowTitle))
             {
                 return false;
             }
@@ -162,8 +162,8 @@ namespace valsaVia.Domain
             using (Form frm = new Form())
             {
                 Panel bottom = new Panel { Dock = DockStyle.Bottom, Height = 40 };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
                 // The designed size is read before docking: once docked and added, the control
                 // takes the size of the form's client area.
                 Size designed = control.Size;

@@ -48,7 +48,7 @@ namespace valsaVia.Domain
             UCSecondLevelNumberSettings secondLevel = new UCSecondLevelNumberSettings();
             secondLevel.SetData(data.SecondLevelNumberSettings, data.StartNumber);
             NumericUpDown numStart = new NumericUpDown { Minimum = -1000000, Maximum = 1000000, Value = data.StartNumber };
-            if (!ShowStampDialog(data, "Number Stamps", "Start number:", numStart, secondLevel))
+            if (!ShowStampDialog(data, Properties.Resources.StampController_NumberStampsTitle, Properties.Resources.StampController_StartNumber, numStart, secondLevel))
             {
                 return false;
             }
@@ -65,7 +65,7 @@ namespace valsaVia.Domain
             LetterStampSettings data = new LetterStampSettings();
             data.CopyFrom(_appSettings.LetterStampSettings);
             TextBox txtStart = new TextBox { MaxLength = 1, Text = data.StartChar.ToString(), Width = 40 };
-            if (!ShowStampDialog(data, "Letter Stamps", "Start letter:", txtStart, null))
+            if (!ShowStampDialog(data, Properties.Resources.StampController_LetterStampsTitle, Properties.Resources.StampController_StartLetter, txtStart, null))
             {
                 return false;
             }
@@ -97,10 +97,10 @@ namespace valsaVia.Domain
                 NumericUpDown numHeight = new NumericUpDown { Minimum = 1, Maximum = 1000, DecimalPlaces = 1, Value = (decimal)Math.Max(1, data.Height) };
                 NumericUpDown numRotation = new NumericUpDown { Minimum = -360, Maximum = 360, DecimalPlaces = 1, Value = (decimal)data.Rotation };
                 TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
-                AddRow(table, "Shape:", cboxShape);
-                AddRow(table, "Width:", numWidth);
-                AddRow(table, "Height:", numHeight);
-                AddRow(table, "Rotation:", numRotation);
+                AddRow(table, Properties.Resources.StampController_Shape, cboxShape);
+                AddRow(table, Properties.Resources.Dialog_Width, numWidth);
+                AddRow(table, Properties.Resources.Dialog_Height, numHeight);
+                AddRow(table, Properties.Resources.Dialog_Rotation, numRotation);
                 AddRow(table, startLabel, startControl);
                 if (extra != null)
                 {
@@ -108,8 +108,8 @@ namespace valsaVia.Domain
                     table.SetColumnSpan(extra, 2);
                 }
                 FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK };
                 buttons.Controls.Add(cancel);
                 buttons.Controls.Add(ok);
                 frm.Controls.Add(table);

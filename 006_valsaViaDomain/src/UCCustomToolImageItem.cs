@@ -32,9 +32,9 @@ namespace valsaVia.Domain
             _picImage.Size = new Size(262, 150);
             _picImage.SizeMode = PictureBoxSizeMode.Zoom;
             _picImage.BorderStyle = BorderStyle.FixedSingle;
-            Controls.Add(new Label { Text = "Name:", Location = new Point(8, 11), AutoSize = true });
-            Controls.Add(new Label { Text = "Rotation:", Location = new Point(8, 38), AutoSize = true });
-            Controls.Add(new Label { Text = "Opacity:", Location = new Point(8, 66), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_Name, Location = new Point(8, 11), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_Rotation, Location = new Point(8, 38), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.UCCustomToolImageItem_Opacity, Location = new Point(8, 66), AutoSize = true });
             Controls.AddRange(new Control[] { _txtName, _numRotation, _numAlpha, _picImage });
             Size = new Size(280, 256);
         }

@@ -16,7 +16,7 @@ namespace valsaVia.Domain
         {
             _txtName.Location = new Point(90, 8);
             _txtName.Width = 180;
-            Controls.Add(new Label { Text = "Name:", Location = new Point(8, 11), AutoSize = true });
+            Controls.Add(new Label { Text = Properties.Resources.Dialog_Name, Location = new Point(8, 11), AutoSize = true });
             Controls.Add(_txtName);
             Size = new Size(280, 40);
         }

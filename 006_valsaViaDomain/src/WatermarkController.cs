@@ -75,8 +75,8 @@ namespace valsaVia.Domain
             {
                 Label label = new Label { Text = Properties.Resources.WatermarkController_WatermarkNameInput, Location = new Point(12, 12), AutoSize = true };
                 TextBox txt = new TextBox { Text = defaultName, Location = new Point(12, 34), Width = 280 };
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(136, 66) };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(217, 66) };
+                Button ok = new Button { Text = Properties.Resources.Dialog_OK, DialogResult = DialogResult.OK, Location = new Point(136, 66) };
+                Button cancel = new Button { Text = Properties.Resources.Dialog_Cancel, DialogResult = DialogResult.Cancel, Location = new Point(217, 66) };
                 frm.Controls.AddRange(new Control[] { label, txt, ok, cancel });
                 frm.AcceptButton = ok;
                 frm.CancelButton = cancel;

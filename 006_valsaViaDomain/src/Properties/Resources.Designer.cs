@@ -905,6 +905,66 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string ConfigStyleController_BulletsTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_BulletsTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_GradientsTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_GradientsTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_LineArrowHeadsTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_LineArrowHeadsTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_LineDashesTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_LineDashesTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_LineDashTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_LineDashTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigStyleController_LineStylesTitle {
+            get {
+                return ResourceManager.GetString("ConfigStyleController_LineStylesTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigureSettingsService_Color {
+            get {
+                return ResourceManager.GetString("ConfigureSettingsService_Color", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigureSettingsService_DashPattern {
+            get {
+                return ResourceManager.GetString("ConfigureSettingsService_DashPattern", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigureSettingsService_LineStyleTitle {
+            get {
+                return ResourceManager.GetString("ConfigureSettingsService_LineStyleTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigureSettingsService_Thickness {
+            get {
+                return ResourceManager.GetString("ConfigureSettingsService_Thickness", resourceCulture);
+            }
+        }
+        
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
@@ -1276,6 +1336,114 @@ namespace valsaVia.Domain.Properties {
             get {
                 object obj = ResourceManager.GetObject("DiagonalStripe", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string Dialog_Add {
+            get {
+                return ResourceManager.GetString("Dialog_Add", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Browse {
+            get {
+                return ResourceManager.GetString("Dialog_Browse", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Cancel {
+            get {
+                return ResourceManager.GetString("Dialog_Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Close {
+            get {
+                return ResourceManager.GetString("Dialog_Close", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Delete {
+            get {
+                return ResourceManager.GetString("Dialog_Delete", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Down {
+            get {
+                return ResourceManager.GetString("Dialog_Down", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_FindLabel {
+            get {
+                return ResourceManager.GetString("Dialog_FindLabel", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Folder {
+            get {
+                return ResourceManager.GetString("Dialog_Folder", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Height {
+            get {
+                return ResourceManager.GetString("Dialog_Height", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_HeightPixels {
+            get {
+                return ResourceManager.GetString("Dialog_HeightPixels", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_JpegQuality {
+            get {
+                return ResourceManager.GetString("Dialog_JpegQuality", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Name {
+            get {
+                return ResourceManager.GetString("Dialog_Name", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_OK {
+            get {
+                return ResourceManager.GetString("Dialog_OK", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Rotation {
+            get {
+                return ResourceManager.GetString("Dialog_Rotation", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Transparent {
+            get {
+                return ResourceManager.GetString("Dialog_Transparent", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Up {
+            get {
+                return ResourceManager.GetString("Dialog_Up", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_Width {
+            get {
+                return ResourceManager.GetString("Dialog_Width", resourceCulture);
+            }
+        }
+        
+        internal static string Dialog_WidthPixels {
+            get {
+                return ResourceManager.GetString("Dialog_WidthPixels", resourceCulture);
             }
         }
         
@@ -2028,6 +2196,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormAbout_Title {
+            get {
+                return ResourceManager.GetString("FormAbout_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormAbout_WebLink {
             get {
                 return ResourceManager.GetString("FormAbout_WebLink", resourceCulture);
@@ -2290,6 +2464,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConfigCanvas_Background {
+            get {
+                return ResourceManager.GetString("FormConfigCanvas_Background", resourceCulture);
+            }
+        }
+        
         internal static string FormConfigCanvas_ConfirmSmallCanvas {
             get {
                 return ResourceManager.GetString("FormConfigCanvas_ConfirmSmallCanvas", resourceCulture);
@@ -2302,9 +2482,99 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConfigCanvas_Left {
+            get {
+                return ResourceManager.GetString("FormConfigCanvas_Left", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigCanvas_Title {
+            get {
+                return ResourceManager.GetString("FormConfigCanvas_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigCanvas_Top {
+            get {
+                return ResourceManager.GetString("FormConfigCanvas_Top", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_Border {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_Border", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_HorizontalLines {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_HorizontalLines", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_HorizontalSpacing {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_HorizontalSpacing", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_LineColor {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_LineColor", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_LineWidth {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_LineWidth", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_Order {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_Order", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_SameSpacing {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_SameSpacing", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_SaveAsDefault {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_SaveAsDefault", resourceCulture);
+            }
+        }
+        
         internal static string FormConfigImageGridOverlay_ShowGrid {
             get {
                 return ResourceManager.GetString("FormConfigImageGridOverlay_ShowGrid", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_StartAt {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_StartAt", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_Title {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_VerticalLines {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_VerticalLines", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigImageGridOverlay_VerticalSpacing {
+            get {
+                return ResourceManager.GetString("FormConfigImageGridOverlay_VerticalSpacing", resourceCulture);
             }
         }
         
@@ -2368,6 +2638,24 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConfigWatermark_NewName {
+            get {
+                return ResourceManager.GetString("FormConfigWatermark_NewName", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigWatermark_Title {
+            get {
+                return ResourceManager.GetString("FormConfigWatermark_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormConfigWatermark_Unnamed {
+            get {
+                return ResourceManager.GetString("FormConfigWatermark_Unnamed", resourceCulture);
+            }
+        }
+        
         internal static string FormConvertDPIDistanceToPixels_CurrentDPIText {
             get {
                 return ResourceManager.GetString("FormConvertDPIDistanceToPixels_CurrentDPIText", resourceCulture);
@@ -2392,15 +2680,39 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConvertSpatialDistanceToPixels_Distance {
+            get {
+                return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_Distance", resourceCulture);
+            }
+        }
+        
         internal static string FormConvertSpatialDistanceToPixels_ErrTooSmall {
             get {
                 return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_ErrTooSmall", resourceCulture);
             }
         }
         
+        internal static string FormConvertSpatialDistanceToPixels_Pixels {
+            get {
+                return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_Pixels", resourceCulture);
+            }
+        }
+        
         internal static string FormConvertSpatialDistanceToPixels_SpatialConversionInfo {
             get {
                 return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_SpatialConversionInfo", resourceCulture);
+            }
+        }
+        
+        internal static string FormConvertSpatialDistanceToPixels_Title {
+            get {
+                return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormConvertSpatialDistanceToPixels_Unit {
+            get {
+                return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_Unit", resourceCulture);
             }
         }
         
@@ -2494,9 +2806,45 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormExportImage_Export {
+            get {
+                return ResourceManager.GetString("FormExportImage_Export", resourceCulture);
+            }
+        }
+        
+        internal static string FormExportImage_FileName {
+            get {
+                return ResourceManager.GetString("FormExportImage_FileName", resourceCulture);
+            }
+        }
+        
+        internal static string FormExportImage_Title {
+            get {
+                return ResourceManager.GetString("FormExportImage_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormExportImage_Type {
+            get {
+                return ResourceManager.GetString("FormExportImage_Type", resourceCulture);
+            }
+        }
+        
         internal static string FormExportImageOptions_ErrorImageSize {
             get {
                 return ResourceManager.GetString("FormExportImageOptions_ErrorImageSize", resourceCulture);
+            }
+        }
+        
+        internal static string FormExportImageOptions_KeepAspectRatio {
+            get {
+                return ResourceManager.GetString("FormExportImageOptions_KeepAspectRatio", resourceCulture);
+            }
+        }
+        
+        internal static string FormExportImageOptions_Title {
+            get {
+                return ResourceManager.GetString("FormExportImageOptions_Title", resourceCulture);
             }
         }
         
@@ -2530,6 +2878,30 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormExtendedToolboxItems_CategoriesInfo {
+            get {
+                return ResourceManager.GetString("FormExtendedToolboxItems_CategoriesInfo", resourceCulture);
+            }
+        }
+        
+        internal static string FormExtendedToolboxItems_CategoryInfo {
+            get {
+                return ResourceManager.GetString("FormExtendedToolboxItems_CategoryInfo", resourceCulture);
+            }
+        }
+        
+        internal static string FormExtendedToolboxItems_NewCategory {
+            get {
+                return ResourceManager.GetString("FormExtendedToolboxItems_NewCategory", resourceCulture);
+            }
+        }
+        
+        internal static string FormExtendedToolboxItems_Title {
+            get {
+                return ResourceManager.GetString("FormExtendedToolboxItems_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormFindText_ErrNoSearchText {
             get {
                 return ResourceManager.GetString("FormFindText_ErrNoSearchText", resourceCulture);
@@ -2542,9 +2914,27 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormFindText_MatchCase {
+            get {
+                return ResourceManager.GetString("FormFindText_MatchCase", resourceCulture);
+            }
+        }
+        
         internal static string FormFindText_Replace {
             get {
                 return ResourceManager.GetString("FormFindText_Replace", resourceCulture);
+            }
+        }
+        
+        internal static string FormFindText_ReplaceWith {
+            get {
+                return ResourceManager.GetString("FormFindText_ReplaceWith", resourceCulture);
+            }
+        }
+        
+        internal static string FormFindText_Result {
+            get {
+                return ResourceManager.GetString("FormFindText_Result", resourceCulture);
             }
         }
         
@@ -2557,6 +2947,12 @@ namespace valsaVia.Domain.Properties {
         internal static string FormFindTextInFiles_ErrFolderNotExists {
             get {
                 return ResourceManager.GetString("FormFindTextInFiles_ErrFolderNotExists", resourceCulture);
+            }
+        }
+        
+        internal static string FormFindTextInFiles_Title {
+            get {
+                return ResourceManager.GetString("FormFindTextInFiles_Title", resourceCulture);
             }
         }
         
@@ -2680,9 +3076,39 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormMap_Altitude {
+            get {
+                return ResourceManager.GetString("FormMap_Altitude", resourceCulture);
+            }
+        }
+        
+        internal static string FormMap_Direction {
+            get {
+                return ResourceManager.GetString("FormMap_Direction", resourceCulture);
+            }
+        }
+        
         internal static string FormMap_HybridMap {
             get {
                 return ResourceManager.GetString("FormMap_HybridMap", resourceCulture);
+            }
+        }
+        
+        internal static string FormMap_NoGpsPosition {
+            get {
+                return ResourceManager.GetString("FormMap_NoGpsPosition", resourceCulture);
+            }
+        }
+        
+        internal static string FormMap_OpenMap {
+            get {
+                return ResourceManager.GetString("FormMap_OpenMap", resourceCulture);
+            }
+        }
+        
+        internal static string FormMap_Position {
+            get {
+                return ResourceManager.GetString("FormMap_Position", resourceCulture);
             }
         }
         
@@ -2698,15 +3124,45 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormMap_Title {
+            get {
+                return ResourceManager.GetString("FormMap_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormNewImage_BackgroundColor {
             get {
                 return ResourceManager.GetString("FormNewImage_BackgroundColor", resourceCulture);
             }
         }
         
+        internal static string FormNewImage_BlankImage {
+            get {
+                return ResourceManager.GetString("FormNewImage_BlankImage", resourceCulture);
+            }
+        }
+        
+        internal static string FormNewImage_ClipboardImage {
+            get {
+                return ResourceManager.GetString("FormNewImage_ClipboardImage", resourceCulture);
+            }
+        }
+        
         internal static string FormNewImage_NoCBImage {
             get {
                 return ResourceManager.GetString("FormNewImage_NoCBImage", resourceCulture);
+            }
+        }
+        
+        internal static string FormNewImage_PageSize {
+            get {
+                return ResourceManager.GetString("FormNewImage_PageSize", resourceCulture);
+            }
+        }
+        
+        internal static string FormNewImage_Title {
+            get {
+                return ResourceManager.GetString("FormNewImage_Title", resourceCulture);
             }
         }
         
@@ -3065,6 +3521,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string KnowAboutMsgBoxBoxController_DoNotShowAgain {
+            get {
+                return ResourceManager.GetString("KnowAboutMsgBoxBoxController_DoNotShowAgain", resourceCulture);
+            }
+        }
+        
         internal static string KnowAboutMsgBoxBoxController_MeasureArea {
             get {
                 return ResourceManager.GetString("KnowAboutMsgBoxBoxController_MeasureArea", resourceCulture);
@@ -3160,6 +3622,12 @@ namespace valsaVia.Domain.Properties {
             get {
                 object obj = ResourceManager.GetObject("LineWithArrow", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string ListEditDialog_Edit {
+            get {
+                return ResourceManager.GetString("ListEditDialog_Edit", resourceCulture);
             }
         }
         
@@ -3436,6 +3904,48 @@ namespace valsaVia.Domain.Properties {
             get {
                 object obj = ResourceManager.GetObject("OfficeWord", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string OptionsController_Export {
+            get {
+                return ResourceManager.GetString("OptionsController_Export", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_ExternalApplications {
+            get {
+                return ResourceManager.GetString("OptionsController_ExternalApplications", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_General {
+            get {
+                return ResourceManager.GetString("OptionsController_General", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_ImageSizes {
+            get {
+                return ResourceManager.GetString("OptionsController_ImageSizes", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_NewImage {
+            get {
+                return ResourceManager.GetString("OptionsController_NewImage", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_Title {
+            get {
+                return ResourceManager.GetString("OptionsController_Title", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsController_Units {
+            get {
+                return ResourceManager.GetString("OptionsController_Units", resourceCulture);
             }
         }
         
@@ -4104,6 +4614,18 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string ShapeEffectController_GlowTitle {
+            get {
+                return ResourceManager.GetString("ShapeEffectController_GlowTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ShapeEffectController_ShadowTitle {
+            get {
+                return ResourceManager.GetString("ShapeEffectController_ShadowTitle", resourceCulture);
+            }
+        }
+        
         internal static string ShortcutControl_ErrDuplications {
             get {
                 return ResourceManager.GetString("ShortcutControl_ErrDuplications", resourceCulture);
@@ -4194,6 +4716,36 @@ namespace valsaVia.Domain.Properties {
             get {
                 object obj = ResourceManager.GetObject("Stadium", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string StampController_LetterStampsTitle {
+            get {
+                return ResourceManager.GetString("StampController_LetterStampsTitle", resourceCulture);
+            }
+        }
+        
+        internal static string StampController_NumberStampsTitle {
+            get {
+                return ResourceManager.GetString("StampController_NumberStampsTitle", resourceCulture);
+            }
+        }
+        
+        internal static string StampController_Shape {
+            get {
+                return ResourceManager.GetString("StampController_Shape", resourceCulture);
+            }
+        }
+        
+        internal static string StampController_StartLetter {
+            get {
+                return ResourceManager.GetString("StampController_StartLetter", resourceCulture);
+            }
+        }
+        
+        internal static string StampController_StartNumber {
+            get {
+                return ResourceManager.GetString("StampController_StartNumber", resourceCulture);
             }
         }
         
@@ -5274,6 +5826,12 @@ namespace valsaVia.Domain.Properties {
         internal static string UCConfigColorSwatches_RGB {
             get {
                 return ResourceManager.GetString("UCConfigColorSwatches_RGB", resourceCulture);
+            }
+        }
+        
+        internal static string UCCustomToolImageItem_Opacity {
+            get {
+                return ResourceManager.GetString("UCCustomToolImageItem_Opacity", resourceCulture);
             }
         }
         
