@@ -12,7 +12,7 @@ namespace valsaVia.Domain
         private readonly double _dpi;
 
         public FormConvertDPIDistanceToPixels(ImageLengthScaleInfo scaleInfo, LengthUnitSettings units, int precision, double dpi, bool showPixels)
-            : base("Distance to Pixels (DPI)", scaleInfo, units, precision, showPixels)
+            : base(Properties.Resources.FormConvertDPIDistanceToPixels_Title, scaleInfo, units, precision, showPixels)
         {
             _dpi = dpi;
         }

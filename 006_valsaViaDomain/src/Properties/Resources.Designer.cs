@@ -2704,6 +2704,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormConvertDPIDistanceToPixels_Title {
+            get {
+                return ResourceManager.GetString("FormConvertDPIDistanceToPixels_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormConvertSpatialDistanceToPixels_Title {
             get {
                 return ResourceManager.GetString("FormConvertSpatialDistanceToPixels_Title", resourceCulture);
