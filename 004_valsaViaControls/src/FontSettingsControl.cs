@@ -192,7 +192,7 @@ namespace valsaVia.Controls
             this._gboxContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this._gboxContent.Name = "_gboxContent";
             this._gboxContent.Radius = 0;
-            this._gboxContent.Title = "Font";
+            this._gboxContent.Title = Properties.Resources.FontSettingsControl_Title;
             this._gboxContent.TitleBarColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this._gboxContent.TitleBarHeight = 18;
             this._gboxContent.TitleColor = System.Drawing.Color.Black;
@@ -215,10 +215,10 @@ namespace valsaVia.Controls
             // 
             // _btnBold, _btnItalic, _btnUnderline, _btnStrikeout: toggle buttons read by FontStyleControl
             // 
-            InitStyleButton(this._btnBold, "_btnBold", "B", System.Drawing.FontStyle.Bold, 58);
-            InitStyleButton(this._btnItalic, "_btnItalic", "I", System.Drawing.FontStyle.Italic, 80);
-            InitStyleButton(this._btnUnderline, "_btnUnderline", "U", System.Drawing.FontStyle.Underline, 102);
-            InitStyleButton(this._btnStrikeout, "_btnStrikeout", "S", System.Drawing.FontStyle.Strikeout, 124);
+            InitStyleButton(this._btnBold, "_btnBold", Properties.Resources.FontSettingsControl_Bold, System.Drawing.FontStyle.Bold, 58);
+            InitStyleButton(this._btnItalic, "_btnItalic", Properties.Resources.FontSettingsControl_Italic, System.Drawing.FontStyle.Italic, 80);
+            InitStyleButton(this._btnUnderline, "_btnUnderline", Properties.Resources.FontSettingsControl_Underline, System.Drawing.FontStyle.Underline, 102);
+            InitStyleButton(this._btnStrikeout, "_btnStrikeout", Properties.Resources.FontSettingsControl_Strikeout, System.Drawing.FontStyle.Strikeout, 124);
             // 
             // _btnColor
             // 

@@ -144,7 +144,7 @@ namespace valsaVia.Controls
             this._gboxContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this._gboxContent.Name = "_gboxContent";
             this._gboxContent.Radius = 0;
-            this._gboxContent.Title = "Line";
+            this._gboxContent.Title = Properties.Resources.LineSettingsControl_Title;
             this._gboxContent.TitleBarColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this._gboxContent.TitleBarHeight = 18;
             this._gboxContent.TitleColor = System.Drawing.Color.Black;

@@ -17,7 +17,7 @@ namespace valsaVia.Domain
         private List<IShape> _shapes = new List<IShape>();
 
         public FormChooseShape()
-            : base("Choose Shape")
+            : base(Properties.Resources.FormChooseShape_Title)
         {
             _list = AddWide(new ListView { View = View.LargeIcon, LargeImageList = _images, MultiSelect = false, Width = 420, Height = 300 });
             _list.DoubleClick += (s, e) => { if (_list.SelectedIndices.Count > 0) { DialogResult = DialogResult.OK; } };

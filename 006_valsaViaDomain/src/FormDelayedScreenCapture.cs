@@ -12,9 +12,9 @@ namespace valsaVia.Domain
         private readonly NumericUpDown _seconds;
 
         public FormDelayedScreenCapture()
-            : base("Delayed Capture")
+            : base(Properties.Resources.FormDelayedScreenCapture_Title)
         {
-            _seconds = AddRow("Delay (seconds):", Number(1, 3600));
+            _seconds = AddRow(Properties.Resources.FormDelayedScreenCapture_Delay, Number(1, 3600));
         }
 
         public void SetData(DelayedCaptureSettings data)

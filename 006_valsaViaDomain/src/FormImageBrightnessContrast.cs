@@ -14,10 +14,10 @@ namespace valsaVia.Domain
         private readonly TrackBar _contrast;
 
         public FormImageBrightnessContrast()
-            : base("Brightness / Contrast")
+            : base(Properties.Resources.FormImageBrightnessContrast_Title)
         {
-            _brightness = AddRow("Brightness:", Slider(-100, 100));
-            _contrast = AddRow("Contrast:", Slider(-100, 100));
+            _brightness = AddRow(Properties.Resources.FormImageBrightnessContrast_Brightness, Slider(-100, 100));
+            _contrast = AddRow(Properties.Resources.FormImageBrightnessContrast_Contrast, Slider(-100, 100));
         }
 
         public void Init(ImageDisplaySettings settings)

@@ -15,11 +15,11 @@ namespace valsaVia.Domain
         private readonly NumericUpDown _quality;
 
         public FormImageConversionOptions()
-            : base("Conversion Options")
+            : base(Properties.Resources.FormImageConversionOptions_Title)
         {
-            _width = AddRow("Width (0: original):", Number(0, 100000));
-            _height = AddRow("Height (0: original):", Number(0, 100000));
-            _quality = AddRow("JPEG quality:", Number(0, 100));
+            _width = AddRow(Properties.Resources.FormImageConversionOptions_Width, Number(0, 100000));
+            _height = AddRow(Properties.Resources.FormImageConversionOptions_Height, Number(0, 100000));
+            _quality = AddRow(Properties.Resources.Dialog_JpegQuality, Number(0, 100));
         }
 
         public void SetData(ExportImageOptions data)

@@ -15,11 +15,11 @@ namespace valsaVia.Domain
         private readonly NumericUpDown _greyLevel;
 
         public FormImageEmbossEffect()
-            : base("Emboss")
+            : base(Properties.Resources.FormImageEmbossEffect_Title)
         {
-            _angle = AddRow("Angle:", Number(0, 360, 1));
-            _strength = AddRow("Strength:", Number(1, 100));
-            _greyLevel = AddRow("Grey level:", Number(0, 255));
+            _angle = AddRow(Properties.Resources.FormImageEmbossEffect_Angle, Number(0, 360, 1));
+            _strength = AddRow(Properties.Resources.FormImageEmbossEffect_Strength, Number(1, 100));
+            _greyLevel = AddRow(Properties.Resources.FormImageEmbossEffect_GreyLevel, Number(0, 255));
         }
 
         public void Init(ImageDisplaySettings settings)

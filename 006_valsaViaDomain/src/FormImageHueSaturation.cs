@@ -15,11 +15,11 @@ namespace valsaVia.Domain
         private readonly TrackBar _lightness;
 
         public FormImageHueSaturation()
-            : base("Hue / Saturation")
+            : base(Properties.Resources.FormImageHueSaturation_Title)
         {
-            _hue = AddRow("Hue:", Slider(-180, 180));
-            _saturation = AddRow("Saturation:", Slider(-100, 100));
-            _lightness = AddRow("Lightness:", Slider(-100, 100));
+            _hue = AddRow(Properties.Resources.FormImageHueSaturation_Hue, Slider(-180, 180));
+            _saturation = AddRow(Properties.Resources.FormImageHueSaturation_Saturation, Slider(-100, 100));
+            _lightness = AddRow(Properties.Resources.FormImageHueSaturation_Lightness, Slider(-100, 100));
         }
 
         public void Init(ImageDisplaySettings settings)

@@ -18,7 +18,7 @@ namespace valsaVia.Domain
         private readonly ListView _list;
 
         public FormImageInfo()
-            : base("Image Information")
+            : base(Properties.Resources.FormImageInfo_Title)
         {
             _list = AddWide(new ListView { View = View.Details, FullRowSelect = true, Width = 460, Height = 320 });
             _list.Columns.Add(Properties.Resources.FormImageInfo_ColName, 160);
@@ -32,10 +32,10 @@ namespace valsaVia.Domain
             _list.Items.Clear();
             if (!string.IsNullOrEmpty(file))
             {
-                Add("File", file);
+                Add(Properties.Resources.FormImageInfo_File, file);
                 if (File.Exists(file))
                 {
-                    Add("File size", UtilByteConvert.ToString(new FileInfo(file).Length, AppConstants.DefaultDecimalForFileSize));
+                    Add(Properties.Resources.FormImageInfo_FileSize, UtilByteConvert.ToString(new FileInfo(file).Length, AppConstants.DefaultDecimalForFileSize));
                 }
             }
             if (bmp == null)
@@ -43,14 +43,14 @@ namespace valsaVia.Domain
                 return;
             }
             Add(Properties.Resources.FormImageInfo_ImageSize, string.Format("{0} x {1}", bmp.Width, bmp.Height));
-            Add("Resolution", string.Format(CultureInfo.CurrentCulture, "{0:0.#} x {1:0.#} DPI", bmp.HorizontalResolution, bmp.VerticalResolution));
+            Add(Properties.Resources.FormImageInfo_Resolution, string.Format(CultureInfo.CurrentCulture, Properties.Resources.FormImageInfo_ResolutionValue, bmp.HorizontalResolution, bmp.VerticalResolution));
             if (bmp.HorizontalResolution > 0 && bmp.VerticalResolution > 0)
             {
-                Add(Properties.Resources.FormImageInfo_PrintSize, string.Format(CultureInfo.CurrentCulture, "{0:0.##} x {1:0.##} in",
+                Add(Properties.Resources.FormImageInfo_PrintSize, string.Format(CultureInfo.CurrentCulture, Properties.Resources.FormImageInfo_PrintSizeValue,
                     bmp.Width / bmp.HorizontalResolution, bmp.Height / bmp.VerticalResolution));
             }
-            Add("Pixel format", bmp.PixelFormat.ToString());
-            Add("Canvas", string.Format("{0} x {1}", canvasSize.Width, canvasSize.Height));
+            Add(Properties.Resources.FormImageInfo_PixelFormat, bmp.PixelFormat.ToString());
+            Add(Properties.Resources.FormImageInfo_Canvas, string.Format("{0} x {1}", canvasSize.Width, canvasSize.Height));
             foreach (PropertyItem item in bmp.PropertyItems)
             {
                 string name = Enum.IsDefined(typeof(ImagePropertyType), item.Id) ? ((ImagePropertyType)item.Id).ToString() : string.Format("0x{0:X4}", item.Id);
@@ -86,7 +86,7 @@ namespace valsaVia.Domain
                     }
                     return string.Empty;
                 default:
-                    return string.Format("({0} bytes)", v.Length);
+                    return string.Format(Properties.Resources.FormImageInfo_PropertyBytes, v.Length);
             }
         }
     }

@@ -24,9 +24,9 @@ namespace valsaVia.Domain
             _grid.AllowUserToDeleteRows = true;
             _grid.RowHeadersVisible = false;
             _grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            _grid.Columns.Add("Name", "Name");
-            _grid.Columns.Add("Width", "Width (in)");
-            _grid.Columns.Add("Height", "Height (in)");
+            _grid.Columns.Add("Name", Properties.Resources.PageSizesControl_ColumnName);
+            _grid.Columns.Add("Width", Properties.Resources.PageSizesControl_ColumnWidth);
+            _grid.Columns.Add("Height", Properties.Resources.PageSizesControl_ColumnHeight);
             _grid.CellValueChanged += OnGridChanged;
             _grid.RowsRemoved += OnGridChanged;
             Controls.Add(_grid);

@@ -128,7 +128,7 @@ namespace valsaVia.Domain
 
         public string ChooseOpenTextFile()
         {
-            return ShowOpen("Text (*.txt)|*.txt|*.*|*.*");
+            return ShowOpen(Properties.Resources.SysService_TextFiles + " (*.txt)|*.txt|*.*|*.*");
         }
 
         public string ChooseOpenImageFile(bool allowIPDXFile = false)

@@ -29,7 +29,7 @@ namespace valsaVia.Domain
 
         public void ShowDistance(Point start, Point end)
         {
-            _lblValues.Text = string.Format("Distance: {0:0.##} px\r\nX: {1} px, Y: {2} px\r\n({3}, {4}) - ({5}, {6})",
+            _lblValues.Text = string.Format(Properties.Resources.UCMeasureDistancePanel_Values,
                 ScreenDistanceMeasurer.CalcDistance(start, end), Math.Abs(end.X - start.X), Math.Abs(end.Y - start.Y),
                 start.X, start.Y, end.X, end.Y);
         }

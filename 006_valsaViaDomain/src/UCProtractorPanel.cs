@@ -28,7 +28,7 @@ namespace valsaVia.Domain
 
         public void ShowAngle(double degrees)
         {
-            _lblValues.Text = string.Format("Angle: {0:0.##}\u00B0", degrees);
+            _lblValues.Text = string.Format(Properties.Resources.UCProtractorPanel_Angle, degrees);
         }
     }
 }

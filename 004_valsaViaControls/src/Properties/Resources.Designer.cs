@@ -349,6 +349,12 @@ namespace valsaVia.Controls.Properties {
             }
         }
         
+        internal static string FontSettingsControl_Bold {
+            get {
+                return ResourceManager.GetString("FontSettingsControl_Bold", resourceCulture);
+            }
+        }
+        
         internal static string FontSettingsControl_FontName {
             get {
                 return ResourceManager.GetString("FontSettingsControl_FontName", resourceCulture);
@@ -361,9 +367,27 @@ namespace valsaVia.Controls.Properties {
             }
         }
         
+        internal static string FontSettingsControl_Italic {
+            get {
+                return ResourceManager.GetString("FontSettingsControl_Italic", resourceCulture);
+            }
+        }
+        
+        internal static string FontSettingsControl_Strikeout {
+            get {
+                return ResourceManager.GetString("FontSettingsControl_Strikeout", resourceCulture);
+            }
+        }
+        
         internal static string FontSettingsControl_Title {
             get {
                 return ResourceManager.GetString("FontSettingsControl_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FontSettingsControl_Underline {
+            get {
+                return ResourceManager.GetString("FontSettingsControl_Underline", resourceCulture);
             }
         }
         

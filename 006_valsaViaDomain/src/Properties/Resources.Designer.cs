@@ -2392,6 +2392,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormChooseShape_Title {
+            get {
+                return ResourceManager.GetString("FormChooseShape_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormColorPalettes_NewPalette {
             get {
                 return ResourceManager.GetString("FormColorPalettes_NewPalette", resourceCulture);
@@ -2752,6 +2758,18 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormDelayedScreenCapture_Delay {
+            get {
+                return ResourceManager.GetString("FormDelayedScreenCapture_Delay", resourceCulture);
+            }
+        }
+        
+        internal static string FormDelayedScreenCapture_Title {
+            get {
+                return ResourceManager.GetString("FormDelayedScreenCapture_Title", resourceCulture);
+            }
+        }
+        
         internal static string FormEditGradients_ErrEmptyName {
             get {
                 return ResourceManager.GetString("FormEditGradients_ErrEmptyName", resourceCulture);
@@ -3016,6 +3034,96 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormImageBrightnessContrast_Brightness {
+            get {
+                return ResourceManager.GetString("FormImageBrightnessContrast_Brightness", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageBrightnessContrast_Contrast {
+            get {
+                return ResourceManager.GetString("FormImageBrightnessContrast_Contrast", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageBrightnessContrast_Title {
+            get {
+                return ResourceManager.GetString("FormImageBrightnessContrast_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageConversionOptions_Height {
+            get {
+                return ResourceManager.GetString("FormImageConversionOptions_Height", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageConversionOptions_Title {
+            get {
+                return ResourceManager.GetString("FormImageConversionOptions_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageConversionOptions_Width {
+            get {
+                return ResourceManager.GetString("FormImageConversionOptions_Width", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageEmbossEffect_Angle {
+            get {
+                return ResourceManager.GetString("FormImageEmbossEffect_Angle", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageEmbossEffect_GreyLevel {
+            get {
+                return ResourceManager.GetString("FormImageEmbossEffect_GreyLevel", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageEmbossEffect_Strength {
+            get {
+                return ResourceManager.GetString("FormImageEmbossEffect_Strength", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageEmbossEffect_Title {
+            get {
+                return ResourceManager.GetString("FormImageEmbossEffect_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageHueSaturation_Hue {
+            get {
+                return ResourceManager.GetString("FormImageHueSaturation_Hue", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageHueSaturation_Lightness {
+            get {
+                return ResourceManager.GetString("FormImageHueSaturation_Lightness", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageHueSaturation_Saturation {
+            get {
+                return ResourceManager.GetString("FormImageHueSaturation_Saturation", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageHueSaturation_Title {
+            get {
+                return ResourceManager.GetString("FormImageHueSaturation_Title", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_Canvas {
+            get {
+                return ResourceManager.GetString("FormImageInfo_Canvas", resourceCulture);
+            }
+        }
+        
         internal static string FormImageInfo_ColName {
             get {
                 return ResourceManager.GetString("FormImageInfo_ColName", resourceCulture);
@@ -3028,15 +3136,63 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string FormImageInfo_File {
+            get {
+                return ResourceManager.GetString("FormImageInfo_File", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_FileSize {
+            get {
+                return ResourceManager.GetString("FormImageInfo_FileSize", resourceCulture);
+            }
+        }
+        
         internal static string FormImageInfo_ImageSize {
             get {
                 return ResourceManager.GetString("FormImageInfo_ImageSize", resourceCulture);
             }
         }
         
+        internal static string FormImageInfo_PixelFormat {
+            get {
+                return ResourceManager.GetString("FormImageInfo_PixelFormat", resourceCulture);
+            }
+        }
+        
         internal static string FormImageInfo_PrintSize {
             get {
                 return ResourceManager.GetString("FormImageInfo_PrintSize", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_PrintSizeValue {
+            get {
+                return ResourceManager.GetString("FormImageInfo_PrintSizeValue", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_PropertyBytes {
+            get {
+                return ResourceManager.GetString("FormImageInfo_PropertyBytes", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_Resolution {
+            get {
+                return ResourceManager.GetString("FormImageInfo_Resolution", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_ResolutionValue {
+            get {
+                return ResourceManager.GetString("FormImageInfo_ResolutionValue", resourceCulture);
+            }
+        }
+        
+        internal static string FormImageInfo_Title {
+            get {
+                return ResourceManager.GetString("FormImageInfo_Title", resourceCulture);
             }
         }
         
@@ -3684,6 +3840,66 @@ namespace valsaVia.Domain.Properties {
             get {
                 object obj = ResourceManager.GetObject("LShape", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string MainToolbarControl_Copy {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Copy", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Delete {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Delete", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Fit {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Fit", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_New {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_New", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Open {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Open", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Redo {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Redo", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Save {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Save", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_Undo {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_Undo", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_ZoomIn {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_ZoomIn", resourceCulture);
+            }
+        }
+        
+        internal static string MainToolbarControl_ZoomOut {
+            get {
+                return ResourceManager.GetString("MainToolbarControl_ZoomOut", resourceCulture);
             }
         }
         
@@ -4866,6 +5082,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string SysService_TextFiles {
+            get {
+                return ResourceManager.GetString("SysService_TextFiles", resourceCulture);
+            }
+        }
+        
         internal static string SystemGradients_Cyan {
             get {
                 return ResourceManager.GetString("SystemGradients_Cyan", resourceCulture);
@@ -5868,6 +6090,18 @@ namespace valsaVia.Domain.Properties {
         internal static string UCImageItem_ErrImageFormat {
             get {
                 return ResourceManager.GetString("UCImageItem_ErrImageFormat", resourceCulture);
+            }
+        }
+        
+        internal static string UCMeasureDistancePanel_Values {
+            get {
+                return ResourceManager.GetString("UCMeasureDistancePanel_Values", resourceCulture);
+            }
+        }
+        
+        internal static string UCProtractorPanel_Angle {
+            get {
+                return ResourceManager.GetString("UCProtractorPanel_Angle", resourceCulture);
             }
         }
         
