@@ -79,10 +79,10 @@ namespace valsaVia.Domain
                 frm.ShowInTaskbar = false;
                 label.Text = text;
                 label.Location = new Point(12, 12);
-                label.MaximumSize = new Size(360, 0);
-                label.AutoSize = true;
+                // The text wraps at 360 px; Mono's auto-sized label doesn't wrap at its maximum width.
+                Size textSize = TextRenderer.MeasureText(text, label.Font, new Size(360, 0), TextFormatFlags.WordBreak);
+                label.Size = new Size(360, textSize.Height);
                 frm.Controls.Add(label);
-                Size textSize = label.GetPreferredSize(new Size(360, 0));
                 check.Text = Properties.Resources.KnowAboutMsgBoxBoxController_DoNotShowAgain;
                 check.AutoSize = true;
                 check.Location = new Point(12, 24 + textSize.Height);
