@@ -3843,12 +3843,6 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
-        internal static string MainToolbarControl_Copy {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_Copy", resourceCulture);
-            }
-        }
-        
         internal static string MainToolbarControl_Delete {
             get {
                 return ResourceManager.GetString("MainToolbarControl_Delete", resourceCulture);
@@ -3858,36 +3852,6 @@ namespace valsaVia.Domain.Properties {
         internal static string MainToolbarControl_Fit {
             get {
                 return ResourceManager.GetString("MainToolbarControl_Fit", resourceCulture);
-            }
-        }
-        
-        internal static string MainToolbarControl_New {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_New", resourceCulture);
-            }
-        }
-        
-        internal static string MainToolbarControl_Open {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_Open", resourceCulture);
-            }
-        }
-        
-        internal static string MainToolbarControl_Redo {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_Redo", resourceCulture);
-            }
-        }
-        
-        internal static string MainToolbarControl_Save {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_Save", resourceCulture);
-            }
-        }
-        
-        internal static string MainToolbarControl_Undo {
-            get {
-                return ResourceManager.GetString("MainToolbarControl_Undo", resourceCulture);
             }
         }
         
