@@ -105,6 +105,7 @@ namespace valsaVia.Domain
 
         private void OnExportClick(object sender, EventArgs e)
         {
+            string file = _txtName.Text;
             try
             {
                 string name = _txtName.Text.Trim();
@@ -115,7 +116,7 @@ namespace valsaVia.Domain
                 }
                 string folder = _txtFolder.Text.Trim();
                 ImageType type = s_types[Math.Max(0, _cboxType.SelectedIndex)];
-                string file = Path.Combine(folder, name + GetExtension(type));
+                file = Path.Combine(folder, name + GetExtension(type));
                 if (File.Exists(file) && UtilMsgBox.ShowConfirmMsg2(string.Format(Properties.Resources.FormExportImage_ConfirmOverwrite, file)) != DialogResult.Yes)
                 {
                     return;
@@ -138,7 +139,7 @@ namespace valsaVia.Domain
             }
             catch (Exception ex)
             {
-                LogHelper.ShowError(string.Format(Properties.Resources.FormExportImage_ErrorFileAccess, _txtName.Text), ex);
+                LogHelper.ShowError(string.Format(Properties.Resources.FormExportImage_ErrorFileAccess, file), ex);
             }
         }
 

@@ -78,13 +78,14 @@ namespace valsaVia.Domain
                 case 4:
                     return v.Length >= 4 ? BitConverter.ToUInt32(v, 0).ToString(CultureInfo.CurrentCulture) : string.Empty;
                 case 5:
-                    if (v.Length >= 8)
+                    string[] parts = new string[v.Length / 8];
+                    for (int i = 0; i < parts.Length; i++)
                     {
-                        uint num = BitConverter.ToUInt32(v, 0);
-                        uint den = BitConverter.ToUInt32(v, 4);
-                        return den == 0 ? num.ToString(CultureInfo.CurrentCulture) : ((double)num / den).ToString("0.####", CultureInfo.CurrentCulture);
+                        uint num = BitConverter.ToUInt32(v, 8 * i);
+                        uint den = BitConverter.ToUInt32(v, 8 * i + 4);
+                        parts[i] = den == 0 ? num.ToString(CultureInfo.CurrentCulture) : ((double)num / den).ToString("0.####", CultureInfo.CurrentCulture);
                     }
-                    return string.Empty;
+                    return string.Join(CultureInfo.CurrentCulture.TextInfo.ListSeparator + " ", parts);
                 default:
                     return string.Format(Properties.Resources.FormImageInfo_PropertyBytes, v.Length);
             }

@@ -67,5 +67,34 @@ namespace valsaVia.Tests.Domain
                 Assert.Equal(Color.White.ToArgb(), ExportedPixelAfterDialog(picBox, doc, false, 100, 50).ToArgb());
             }
         }
+
+        [Fact]
+        public void BorderOfWidthZeroHasItsRightAndBottomSidesInTheExport()
+        {
+            using (PicBoxControl picBox = new PicBoxControl())
+            using (Bitmap white = new Bitmap(300, 200))
+            {
+                using (Graphics g = Graphics.FromImage(white))
+                {
+                    g.Clear(Color.White);
+                }
+                picBox.Init();
+                picBox.Size = new Size(300, 200);
+                picBox.SetImage(white, null, null);
+                var doc = new valsaVia.Document.Document(new NumberStampSettings(), new LetterStampSettings());
+                ImageGridOverlay grid = new ImageGridOverlay();
+                grid.VerticalLineSpacing = grid.HorizontalLineSpacing = 1000;
+                grid.LineSettings.Color = SimpleColor.FromDotNetColor(Color.Black);
+                grid.LineSettings.Thickness = 0;
+                grid.HasBorder = grid.HasGrid = true;
+                doc.UpdateWithGridOverlay(grid);
+
+                using (Bitmap output = new ExportImageController(picBox, doc, null).CreateOutputImage())
+                {
+                    Assert.Equal(Color.Black.ToArgb(), output.GetPixel(299, 50).ToArgb());
+                    Assert.Equal(Color.Black.ToArgb(), output.GetPixel(150, 199).ToArgb());
+                }
+            }
+        }
     }
 }
