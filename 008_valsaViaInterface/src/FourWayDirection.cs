@@ -9,8 +9,10 @@ namespace valsaVia.Interface
         Down,
         Left,
         Right,
-        Top = Up,
-        Bottom = Down,
+        // Top and Bottom name the way a slider pointer points: Top points up from below its tip
+        // (Down in SliderPointer.DrawAt), Bottom points down from above it (Up).
+        Top = Down,
+        Bottom = Up,
         North = Up,
         South = Down,
         East = Right,
