@@ -73,6 +73,7 @@ namespace valsaVia.Controls
             _comboBox = comboBox;
             _comboBox.DropDownClosed += new EventHandler(OnComboBox_DropDownClosed);
             _comboBox.KeyDown += new KeyEventHandler(OnComboBox_KeyDown);
+            _comboBox.PreviewKeyDown += new PreviewKeyDownEventHandler(OnComboBox_PreviewKeyDown);
             _comboBox.LostFocus += new EventHandler(OnComboBox_LostFocus);
 
             _comboBox.HighLightedItemChanged += new EventHandler(OnComboBox_HighLightedItemChanged);
@@ -198,6 +199,18 @@ namespace valsaVia.Controls
             catch (Exception ex)
             {
                 LogHelper.ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Delete and Ctrl+A/C/V/X/Z edit the typed size; they are not the main menu's shortcuts for
+        /// the shapes while the box has the focus.
+        /// </summary>
+        private void OnComboBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (UtilKeyboard.IsTextEditKey(e.KeyData))
+            {
+                e.IsInputKey = true;
             }
         }
 

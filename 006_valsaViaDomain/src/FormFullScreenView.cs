@@ -8,8 +8,8 @@ namespace valsaVia.Domain
 {
     /// <summary>
     /// Shows the current image with its shapes over the whole screen: it starts fitted to the
-    /// screen; the wheel or +/- zoom, dragging pans, 0 fits again, Escape (or any other key or a
-    /// double click) closes. The mouse pointer is hidden while it does not move.
+    /// screen; the wheel or +/- zoom, dragging pans, 0 fits again, Escape (or any other key but a
+    /// modifier alone, or a double click) closes. The mouse pointer is hidden while it does not move.
     /// </summary>
     internal class FormFullScreenView : Form
     {
@@ -81,6 +81,13 @@ namespace valsaVia.Domain
                 case Keys.Down:
                     _viewer.Pan(0, -40);
                     break;
+                case Keys.ShiftKey:
+                case Keys.ControlKey:
+                case Keys.Menu:
+                case Keys.LWin:
+                case Keys.RWin:
+                    // A modifier alone (as Shift for the main keyboard's "+") does not close.
+                    return;
                 default:
                     Close();
                     return;

@@ -63,6 +63,7 @@ namespace valsaVia.Domain
             }
             this._cboxZoom.SelectedIndexChanged += OnZoomSelected;
             this._cboxZoom.KeyDown += OnZoomKeyDown;
+            this._cboxZoom.ComboBox.PreviewKeyDown += OnZoomPreviewKeyDown;
             this._toolStrip.Items.Add(this._cboxZoom);
             this.Controls.Add(this._toolStrip);
             this.Name = "MainToolbarControl";
@@ -245,6 +246,18 @@ namespace valsaVia.Domain
             catch (Exception ex)
             {
                 LogHelper.ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// Delete and Ctrl+A/C/V/X/Z edit the typed text; they are not the menus' shortcuts for the
+        /// shapes while the box has the focus.
+        /// </summary>
+        private void OnZoomPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (UtilKeyboard.IsTextEditKey(e.KeyData))
+            {
+                e.IsInputKey = true;
             }
         }
 

@@ -153,6 +153,31 @@ namespace valsaVia.Utility
 			return ret;
 		}
 
+		/// <summary>
+		/// The keys a text box edits its text with: Delete, Ctrl+A, Ctrl+C, Ctrl+V, Ctrl+X, Ctrl+Z.
+		/// </summary>
+		public static bool IsTextEditKey(Keys keyData)
+		{
+			bool ret = false;
+
+			switch (keyData)
+			{
+				case Keys.Delete:
+				case Keys.Control | Keys.A:
+				case Keys.Control | Keys.C:
+				case Keys.Control | Keys.V:
+				case Keys.Control | Keys.X:
+				case Keys.Control | Keys.Z:
+					ret = true;
+					break;
+
+				default:
+					break;
+			}
+
+			return ret;
+		}
+
 		#region Key state-Get/Set
 		public static bool IsKeyDown(Keys key)
 		{
