@@ -429,6 +429,7 @@ namespace valsaVia.Utility
             Point pt = _menuPos.IsEmpty ? new Point(0, Height) : _menuPos;
             _dropDownShown = true;
             Invalidate();
+            TakeKeysAsInput(menu);
             menu.Show(this, pt);
             if (!menu.Visible)
             {
@@ -436,6 +437,30 @@ namespace valsaVia.Utility
                 _dropDownShown = false;
                 Invalidate();
             }
+        }
+
+        /// <summary>
+        /// Keys typed in a box of the drop-down (the alpha box, the indent box) go to the box as its
+        /// input. Under Mono the open drop-down took Return as a click on its hovered item and
+        /// closed before the box had the typed value, and ToolStripMenuItem.ProcessCmdKey casts the
+        /// box's TopLevelControl, the drop-down, to Form: the InvalidCastException ended the
+        /// dialog's message loop at the first key typed in the box.
+        /// </summary>
+        private static void TakeKeysAsInput(Control control)
+        {
+            control.PreviewKeyDown -= OnDropDownPreviewKeyDown;
+            control.PreviewKeyDown += OnDropDownPreviewKeyDown;
+            foreach (Control child in control.Controls)
+            {
+                TakeKeysAsInput(child);
+            }
+        }
+
+        private static void OnDropDownPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            // The drop-down keeps Escape, and its item keys while the focus is outside its boxes.
+            ToolStripDropDown dropDown = sender as ToolStripDropDown;
+            e.IsInputKey = dropDown == null || (dropDown.ContainsFocus && e.KeyCode != Keys.Escape);
         }
 
         #endregion
