@@ -57,19 +57,49 @@ namespace valsaVia.Domain
             {
                 _progressUpdater.ShowStatus(file);
             }
-            stream = new MemoryStream(File.ReadAllBytes(file));
+            byte[] data = File.ReadAllBytes(file);
+            stream = new MemoryStream(data);
             // Under Mono new Bitmap(stream) takes bad data without an error and libgdiplus fills
             // PropertyItems (EXIF) only for an image read from a file path: the file itself is read
             // too, which throws for a non-image and gives its metadata to the bitmap.
             using (Image fromFile = Image.FromFile(file))
             {
                 bmp = new Bitmap(stream);
-                foreach (PropertyItem item in fromFile.PropertyItems)
+                PropertyItem[] items = fromFile.PropertyItems;
+                ToLittleEndian(items, data);
+                foreach (PropertyItem item in items)
                 {
                     bmp.SetPropertyItem(item);
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Evens out libgdiplus's byte order: under Mono the values of a JPEG's big-endian ("MM")
+        /// EXIF come in the file's order, where GDI+ gives them (and every reader here takes them)
+        /// little-endian. The numbers are turned around unit by unit; bytes and text stay.
+        /// </summary>
+        private static void ToLittleEndian(PropertyItem[] items, byte[] data)
+        {
+            bool bigEndian = false;
+            for (int i = 2; !bigEndian && i + 12 <= data.Length && data[0] == 0xFF && data[1] == 0xD8 && data[i] == 0xFF;
+                i += 2 + (data[i + 2] << 8 | data[i + 3]))
+            {
+                bigEndian = data[i + 1] == 0xE1 && System.Text.Encoding.ASCII.GetString(data, i + 4, 8) == "Exif\0\0MM";
+            }
+            if (!bigEndian || Type.GetType("Mono.Runtime") == null)
+            {
+                return;
+            }
+            foreach (PropertyItem item in items)
+            {
+                int size = item.Type == 3 || item.Type == 8 ? 2 : item.Type == 12 ? 8 : item.Type == 4 || item.Type == 5 || item.Type >= 9 ? 4 : 0;
+                for (int j = 0; size > 0 && item.Value != null && j + size <= item.Value.Length; j += size)
+                {
+                    Array.Reverse(item.Value, j, size);
+                }
+            }
         }
 
         /// <summary>

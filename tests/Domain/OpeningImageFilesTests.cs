@@ -16,8 +16,8 @@ using Xunit;
 namespace valsaVia.Tests.Domain
 {
     /// <summary>
-    /// Opening files: a file that is not an image, a JPEG's EXIF under libgdiplus, and a snapshot
-    /// that restores a flip.
+    /// Opening files: a file that is not an image, a JPEG's EXIF under libgdiplus (in either byte
+    /// order), and a snapshot that restores a flip.
     /// </summary>
     public class OpeningImageFilesTests : IDisposable
     {
@@ -106,6 +106,25 @@ namespace valsaVia.Tests.Domain
             {
                 Assert.NotNull(stream);
                 Assert.Equal("Canon\0", System.Text.Encoding.ASCII.GetString(loaded.GetPropertyItem(0x010F).Value));
+            }
+        }
+
+        /// <summary>
+        /// A JPEG whose EXIF is big-endian ("MM", as exiftool writes it) reads as one in the
+        /// little-endian order: GPS 0.1246 W has 28.56 seconds and ResolutionUnit is 1.
+        /// </summary>
+        [Fact]
+        public void BigEndianExifReadsItsNumbers()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Domain", "Data", "gps-bigendian.jpg");
+            Bitmap loaded;
+            Stream stream;
+            Assert.True(new ImagePersister(null, null, null).LoadImage(file, out loaded, out stream));
+            using (loaded)
+            using (stream)
+            {
+                Assert.Equal(28.56, ImagePropertyHelper.GetMeasureDMSValue(loaded.GetPropertyItem(0x0004)).Second, 6);
+                Assert.Equal(1, BitConverter.ToUInt16(loaded.GetPropertyItem(0x0128).Value, 0));
             }
         }
 
