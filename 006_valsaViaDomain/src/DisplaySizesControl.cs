@@ -337,6 +337,15 @@ namespace valsaVia.Domain
 
         private void _gridSizes_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            ValidateSizeCell(_gridSizes, e);
+        }
+
+        /// <summary>
+        /// Checks a cell of a sizes grid (name in the first column, numbers after it); the paper
+        /// sizes grid checks its cells the same way.
+        /// </summary>
+        internal static void ValidateSizeCell(DataGridView grid, DataGridViewCellValidatingEventArgs e)
+        {
             try
             {
                 int rowIndex = e.RowIndex;
@@ -349,7 +358,7 @@ namespace valsaVia.Domain
 
                 string text = Convert.ToString(e.FormattedValue);
                 // The header text names the field in validation messages.
-                string colName = _gridSizes.Columns[colIndex].HeaderText;
+                string colName = grid.Columns[colIndex].HeaderText;
                 if (colIndex == ColIndex_Name)
                 {
                     if (!UtilValidation.ValidateNonEmptyTextInput(text, colName))

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using valsaVia.Interface;
-using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
@@ -85,35 +84,14 @@ namespace valsaVia.Domain
         }
 
         /// <summary>
-        /// As in DisplaySizesControl: a name must not be empty, and a width or height must be a
-        /// number greater than 0. A refused value shows a message and keeps the cell in edit mode.
-        /// The row for a new item is not checked until something is typed into it.
+        /// Each cell is checked as in DisplaySizesControl; the row for a new item is not checked
+        /// until something is typed into it.
         /// </summary>
         private void OnGridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            try
+            if (e.RowIndex < 0 || !_grid.Rows[e.RowIndex].IsNewRow)
             {
-                if (e.RowIndex < 0 || e.ColumnIndex < 0 || _grid.Rows[e.RowIndex].IsNewRow)
-                {
-                    return;
-                }
-
-                string text = Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture);
-                // The header text names the field in validation messages.
-                string colName = _grid.Columns[e.ColumnIndex].HeaderText;
-                if (e.ColumnIndex == 0)
-                {
-                    e.Cancel = !UtilValidation.ValidateNonEmptyTextInput(text, colName);
-                }
-                else
-                {
-                    e.Cancel = !UtilValidation.ValidateNumericFieldGreaterThan(text, 0, colName);
-                }
-            }
-            catch (Exception exc)
-            {
-                LogHelper.ShowError(exc);
-                e.Cancel = true;
+                DisplaySizesControl.ValidateSizeCell(_grid, e);
             }
         }
 
