@@ -21,7 +21,7 @@ namespace valsaVia.Domain
             : base(Properties.Resources.FormMap_Title)
         {
             _lblPosition = AddWide(new Label { AutoSize = true });
-            _lblUrl = AddWide(new Label { AutoSize = true, MaximumSize = new System.Drawing.Size(420, 0) });
+            _lblUrl = AddWide(new Label { AutoSize = true, UseMnemonic = false, MaximumSize = new System.Drawing.Size(420, 0) });
             _btnOK.Text = Properties.Resources.FormMap_OpenMap;
             _btnOK.DialogResult = DialogResult.None;
             _btnOK.Click += OnOpenMapClick;

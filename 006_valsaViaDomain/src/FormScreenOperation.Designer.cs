@@ -116,6 +116,7 @@ namespace valsaVia.Domain
             this.Controls.Add(this._pnlColorPicker);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
             this.Name = "FormScreenOperation";
             this.ShowInTaskbar = false;
             this.FormClosing += new FormClosingEventHandler(this.FormScreenOperation_FormClosing);

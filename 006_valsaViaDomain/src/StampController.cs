@@ -46,7 +46,7 @@ namespace valsaVia.Domain
             NumberStampSettings data = new NumberStampSettings();
             data.CopyFrom(_appSettings.NumberStampSettings);
             UCSecondLevelNumberSettings secondLevel = new UCSecondLevelNumberSettings();
-            secondLevel.SetData(data.SecondLevelNumberSettings, data.StartNumber);
+            secondLevel.SetData(data.SecondLevelNumberSettings, _picDoc.NextNumberStampValue.SecondLevelNumber);
             NumericUpDown numStart = new NumericUpDown { Minimum = -1000000, Maximum = 1000000, Value = data.StartNumber };
             if (!ShowStampDialog(data, Properties.Resources.StampController_NumberStampsTitle, Properties.Resources.StampController_StartNumber, numStart, secondLevel))
             {
@@ -55,9 +55,19 @@ namespace valsaVia.Domain
             int nextNumber;
             secondLevel.GetData(data.SecondLevelNumberSettings, out nextNumber);
             data.StartNumber = (int)numStart.Value;
+            ApplyNumberStamps(data, nextNumber);
+            return true;
+        }
+
+        /// <summary>
+        /// Keeps the new settings (a new image starts from them) and restarts the open image's
+        /// counter at the start number and the next second-level number.
+        /// </summary>
+        internal void ApplyNumberStamps(NumberStampSettings data, int nextNumber)
+        {
             StampHelper.CheckStampShape(data);
             _appSettings.NumberStampSettings.CopyFrom(data);
-            return true;
+            _picDoc.NextNumberStampValue = new NumberStampCounter(data.StartNumber, nextNumber);
         }
 
         public bool ConfigLetterStamps()
@@ -75,6 +85,7 @@ namespace valsaVia.Domain
             }
             StampHelper.CheckStampShape(data);
             _appSettings.LetterStampSettings.CopyFrom(data);
+            _picDoc.NextLetterStampValue = data.StartChar;
             return true;
         }
 
