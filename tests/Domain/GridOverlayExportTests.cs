@@ -25,6 +25,20 @@ namespace valsaVia.Tests.Domain
             public void UpdateWithGridOverlay(ImageGridOverlay data) { PicDoc.UpdateWithGridOverlay(data); }
         }
 
+        /// <summary>
+        /// The picture box shows the bitmap, cleared to white, at its size.
+        /// </summary>
+        private static void ShowWhite(PicBoxControl picBox, Bitmap white)
+        {
+            using (Graphics g = Graphics.FromImage(white))
+            {
+                g.Clear(Color.White);
+            }
+            picBox.Init();
+            picBox.Size = white.Size;
+            picBox.SetImage(white, null, null);
+        }
+
         private static Color ExportedPixelAfterDialog(PicBoxControl picBox, IPicDocument doc, bool showGrid, int x, int y)
         {
             using (FormConfigImageGridOverlay form = new FormConfigImageGridOverlay(null, new Preview { PicDoc = doc }))
@@ -53,13 +67,7 @@ namespace valsaVia.Tests.Domain
             using (PicBoxControl picBox = new PicBoxControl())
             using (Bitmap white = new Bitmap(300, 200))
             {
-                using (Graphics g = Graphics.FromImage(white))
-                {
-                    g.Clear(Color.White);
-                }
-                picBox.Init();
-                picBox.Size = new Size(300, 200);
-                picBox.SetImage(white, null, null);
+                ShowWhite(picBox, white);
                 var doc = new valsaVia.Document.Document(new NumberStampSettings(), new LetterStampSettings());
 
                 Assert.Equal(Color.Black.ToArgb(), ExportedPixelAfterDialog(picBox, doc, true, 100, 50).ToArgb());
@@ -74,13 +82,7 @@ namespace valsaVia.Tests.Domain
             using (PicBoxControl picBox = new PicBoxControl())
             using (Bitmap white = new Bitmap(300, 200))
             {
-                using (Graphics g = Graphics.FromImage(white))
-                {
-                    g.Clear(Color.White);
-                }
-                picBox.Init();
-                picBox.Size = new Size(300, 200);
-                picBox.SetImage(white, null, null);
+                ShowWhite(picBox, white);
                 var doc = new valsaVia.Document.Document(new NumberStampSettings(), new LetterStampSettings());
                 ImageGridOverlay grid = new ImageGridOverlay();
                 grid.VerticalLineSpacing = grid.HorizontalLineSpacing = 1000;

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using valsaVia.Domain;
 using valsaVia.Interface;
@@ -33,27 +31,11 @@ namespace valsaVia.Tests.Domain
             AppEnvironment env = AppEnvironment.GetInstance();
             string lastFile = env.AppSettings.ImportExportSettings.LastFile;
             bool imported = true;
-            int messages = 0;
-            Thread thread = new Thread(() =>
+            int messages = MainWindowHarness.RunClosingMessageBoxes(() =>
             {
-                // The message box is closed as soon as it shows.
-                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
-                close.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        messages++;
-                        box.Close();
-                    }
-                };
-                close.Start();
                 imported = new ImportExportSettingsController(null, env, new SettingsFileChooser { File = file },
                     new CommandShortcutController(env.AppSettings.ShortcutSettings)).ImportSettings();
-                close.Dispose();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
             File.Delete(file);
 
             Assert.False(imported);

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 using valsaVia.Domain;
@@ -48,6 +50,34 @@ namespace valsaVia.Tests.Domain
                 throw;
             }
             return dc;
+        }
+
+        /// <summary>
+        /// Runs the action on a thread of its own with a timer that closes each modal form (a
+        /// message box) as soon as it shows; gives back how many it closed.
+        /// </summary>
+        internal static int RunClosingMessageBoxes(Action action)
+        {
+            int messages = 0;
+            Thread thread = new Thread(() =>
+            {
+                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
+                close.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        messages++;
+                        box.Close();
+                    }
+                };
+                close.Start();
+                action();
+                close.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            return messages;
         }
 
         /// <summary>

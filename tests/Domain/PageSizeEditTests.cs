@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 
 using valsaVia.Domain;
@@ -20,20 +19,8 @@ namespace valsaVia.Tests.Domain
             PageSizes sizes = new PageSizes();
             sizes.AddItem("Letter", 8.5, 11);
             sizes.AddItem("A4", 8.27, 11.69);
-            int messages = 0;
-            Thread thread = new Thread(() =>
+            int messages = MainWindowHarness.RunClosingMessageBoxes(() =>
             {
-                // The message box is closed as soon as it shows.
-                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 300 };
-                close.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        messages++;
-                        box.Close();
-                    }
-                };
-                close.Start();
                 using (Form frm = new Form())
                 {
                     PageSizesControl control = new PageSizesControl();
@@ -49,11 +36,7 @@ namespace valsaVia.Tests.Domain
                     grid.EndEdit();
                     control.GetData(sizes);
                 }
-                close.Dispose();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
 
             Assert.Equal(1, messages);
             Assert.Equal(2, sizes.Count);
