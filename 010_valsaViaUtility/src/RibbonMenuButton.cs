@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 
 using valsaVia.Interface;
@@ -378,10 +379,19 @@ namespace valsaVia.Utility
         }
 
         /// <summary>
-        /// Runs after DropDownControl has closed: the button leaves its pressed look.
+        /// Runs after DropDownControl has closed: the button leaves its pressed look, and the
+        /// drop-down lets the keyboard go. Under Mono a drop-down closed by Close (a pick in its
+        /// picker) stays the application's keyboard capture until a click outside its area: keys
+        /// still went to it, and once a dialog clicked in that area had disposed it, the next click
+        /// in the main window ended the program.
         /// </summary>
         protected virtual void OnDropDownControlClosed(object sender, ToolStripDropDownClosedEventArgs e)
         {
+            PropertyInfo keyboardActive = typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (keyboardActive != null)
+            {
+                keyboardActive.SetValue(sender, false, null);
+            }
             _dropDownShown = false;
             _dropDownClosedTime = DateTime.Now;
             _mouseDown = false;
