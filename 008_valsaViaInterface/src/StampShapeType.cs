@@ -10,6 +10,10 @@ namespace valsaVia.Interface
         Square,
         RoundCornerSquare,
         Diamond,
+        /// <summary>
+        /// A copy of a shape chosen from the image, kept as the stamp settings' Shape.
+        /// </summary>
+        Custom,
         Oval = Circle,
     }
 }

@@ -2,6 +2,7 @@ using System.IO;
 using System.Reflection;
 
 using valsaVia.Domain;
+using valsaVia.Domain.Properties;
 using valsaVia.Interface;
 using Xunit;
 
@@ -49,6 +50,32 @@ namespace valsaVia.Tests.Domain
                 }
             }
             File.Delete(file);
+        }
+
+        /// <summary>
+        /// Letter Stamps..., start a, end d: the image's stamps read a, b, c, d, a. A start "5",
+        /// an end "3", a start E with end B and a start A with end z (whose run would pass the
+        /// signs between Z and a) are refused.
+        /// </summary>
+        [Fact]
+        public void LetterStampsRunFromTheStartToTheEndLetter()
+        {
+            Assert.Equal(Resources.FormConfigLetterStamps_ErrInvalidStartLetter, StampController.CheckLetterRange("5", "d"));
+            Assert.Equal(Resources.FormConfigLetterStamps_ErrInvalidStopLetter, StampController.CheckLetterRange("a", "3"));
+            Assert.Equal(Resources.FormConfigLetterStamps_ErrOrder, StampController.CheckLetterRange("E", "B"));
+            Assert.Equal(Resources.FormConfigLetterStamps_ErrOrder, StampController.CheckLetterRange("A", "z"));
+            Assert.Null(StampController.CheckLetterRange("a", "d"));
+
+            LetterStampSettings letters = new LetterStampSettings { StartChar = 'a', EndChar = 'd' };
+            IPicDocument doc = new valsaVia.Document.Document(new NumberStampSettings(), letters);
+            doc.NextLetterStampValue = letters.StartChar;
+            string stamps = "";
+            for (int i = 0; i < 5; i++)
+            {
+                stamps += doc.NextLetterStampValue;
+                doc.IncreaseNextLetterStampValue();
+            }
+            Assert.Equal("abcda", stamps);
         }
     }
 }

@@ -4905,6 +4905,12 @@ namespace valsaVia.Domain.Properties {
             }
         }
         
+        internal static string StampController_EndLetter {
+            get {
+                return ResourceManager.GetString("StampController_EndLetter", resourceCulture);
+            }
+        }
+        
         internal static string StampController_LetterStampsTitle {
             get {
                 return ResourceManager.GetString("StampController_LetterStampsTitle", resourceCulture);
@@ -4932,6 +4938,12 @@ namespace valsaVia.Domain.Properties {
         internal static string StampController_StartNumber {
             get {
                 return ResourceManager.GetString("StampController_StartNumber", resourceCulture);
+            }
+        }
+        
+        internal static string StampController_TextEffect {
+            get {
+                return ResourceManager.GetString("StampController_TextEffect", resourceCulture);
             }
         }
         
