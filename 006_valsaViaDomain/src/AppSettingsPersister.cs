@@ -6,6 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Xml;
+using valsaVia.Interface;
+using valsaVia.Render;
 
 namespace valsaVia.Domain
 {
@@ -187,6 +189,14 @@ namespace valsaVia.Domain
                 }
                 return;
             }
+            IShape shape = value as IShape;
+            if (shape != null)
+            {
+                // A shape (a custom stamp's) is kept as shape files keep it: its own Type
+                // attribute names its kind, which the class name would collide with.
+                ShapePersister.SaveShape(AppendElement(node, name), shape);
+                return;
+            }
             if (IsPersistableObject(type))
             {
                 XmlElement child = AppendElement(node, name);
@@ -254,6 +264,14 @@ namespace valsaVia.Domain
                         SetValue(prop, obj, list);
                     }
                     ReadList(child, list, depth);
+                    continue;
+                }
+                if (typeof(IShape).IsAssignableFrom(type))
+                {
+                    if (prop.CanWrite)
+                    {
+                        SetValue(prop, obj, ShapePersister.ReadShape(child));
+                    }
                     continue;
                 }
                 if (type.IsInterface || type.IsAbstract)

@@ -32,6 +32,27 @@ namespace valsaVia.Tests.Domain
             Assert.Equal("/usr/bin/viewer", read.ExternalAppSettings.FirstExternalApp.File);
         }
 
+        /// <summary>
+        /// Number Stamps > Custom, a triangle chosen, then a restart: the stamp's shape is read
+        /// back as a triangle (the class name written as its Type collided with the shape's own).
+        /// </summary>
+        [Fact]
+        public void CustomStampShapeIsReadBackFromTheSettingsFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "valsaVia-settings-" + Guid.NewGuid().ToString("N") + ".xml");
+            AppSettings saved = new AppSettings();
+            saved.NumberStampSettings.ShapeType = StampShapeType.Custom;
+            saved.NumberStampSettings.Shape = new valsaVia.Render.ShapeTriangle();
+            AppSettingsPersister.SaveSettingsToFile(file, saved);
+
+            AppSettings read = new AppSettings();
+            AppSettingsPersister.ReadSettingsFromFile(file, read);
+            File.Delete(file);
+
+            Assert.Equal(StampShapeType.Custom, read.NumberStampSettings.ShapeType);
+            Assert.IsType<valsaVia.Render.ShapeTriangle>(read.NumberStampSettings.Shape);
+        }
+
         [Fact]
         public void OkOnTheOptionsKeepsThePaperSizes()
         {
