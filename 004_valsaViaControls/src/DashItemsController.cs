@@ -43,6 +43,8 @@ namespace valsaVia.Controls
 			this._dashCollections = dashCollections;
 			UpdateCustomDashList();
 			dashCollections.DataChanged += dashCollections_DataChanged;
+			// A stamp dialog disposes its settings, and this button, each time; the shared list outlives them.
+			_btn.Disposed += (s, e) => dashCollections.DataChanged -= dashCollections_DataChanged;
 		}
 
 		public DashDef Dash { get { return this._currentDash; } }
