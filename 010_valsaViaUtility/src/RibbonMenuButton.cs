@@ -392,6 +392,11 @@ namespace valsaVia.Utility
             {
                 keyboardActive.SetValue(sender, false, null);
             }
+            // A box typed in (an opacity value, Return) keeps the focus there after the close.
+            if (((Control)sender).ContainsFocus)
+            {
+                Focus();
+            }
             _dropDownShown = false;
             _dropDownClosedTime = DateTime.Now;
             _mouseDown = false;
