@@ -499,6 +499,14 @@ namespace valsaVia.Controls
                 ToolStripMenuItem item = e.ClickedItem as ToolStripMenuItem;
                 if(item == _menuItemEditArrow)
                 {
+                    // Mono raises ItemClicked before the click that closes the menus, and that click
+                    // is lost once the modal editor has taken the mouse, so the whole chain closes here.
+                    ToolStripDropDown menu = _menuParent;
+                    while (menu.OwnerItem != null && menu.OwnerItem.Owner is ToolStripDropDown)
+                    {
+                        menu = (ToolStripDropDown)menu.OwnerItem.Owner;
+                    }
+                    menu.Close(ToolStripDropDownCloseReason.ItemClicked);
                     this.EditCurrentArrow();
                 }
                 else
