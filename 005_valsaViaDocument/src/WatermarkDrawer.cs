@@ -72,13 +72,16 @@ namespace valsaVia.Document
         }
 
         /// <summary>
-        /// The shape drawn at its own size on a transparent bitmap that just holds its extent. A
-        /// text that sizes itself is sized to its text first (a new one has no size yet).
+        /// The shape drawn at its own size on a transparent bitmap that just holds its extent and, in
+        /// whole pixels, the outer half of its line. A text that sizes itself is sized to its text
+        /// first (a new one has no size yet).
         /// </summary>
         private static Bitmap CreateShapeBitmap(IShape shape)
         {
             UtilShape.CheckShapeAutoSizeForText(shape);
             RectangleF extent = UtilShape.CalcShapeExtents(shape);
+            float lineHalf = (float)Math.Ceiling(UtilShape.GetActualLineWidth(shape.StyleSettings.LineSettings) / 2);
+            extent.Inflate(lineHalf, lineHalf);
             int width = (int)Math.Ceiling(extent.Width);
             int height = (int)Math.Ceiling(extent.Height);
             if (width <= 0 || height <= 0)
