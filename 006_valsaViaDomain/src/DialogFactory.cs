@@ -13,7 +13,7 @@ namespace valsaVia.Domain
     /// it out again (a disposed one is made anew); CreateNewDialog makes a new one each time, for
     /// the caller to dispose.
     /// </summary>
-    internal class DialogFactory : IDialogFactory
+    internal class DialogFactory : IDialogFactory, IDisposable
     {
         private readonly AppEnvironment _appEnv;
         private readonly SysService _sysService;
@@ -61,6 +61,20 @@ namespace valsaVia.Domain
             frm = CreateNewDialog(name);
             _vDialogs[name] = frm;
             return frm;
+        }
+
+        /// <summary>
+        /// Called when the program closes, while the main window still stands. A kept dialog left
+        /// to the finalizer lays itself out again when it drops the forms it owns (message boxes shown
+        /// over it, as the FTP dialog's) and reads its fonts, which may already be finalized.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Form frm in _vDialogs.Values)
+            {
+                frm.Dispose();
+            }
+            _vDialogs.Clear();
         }
 
         public Form CreateNewDialog(string nameDialog)

@@ -316,6 +316,7 @@ namespace valsaVia.Domain
                 // already released.
                 this._timerPicture.Stop();
                 this._timerPicture.Dispose();
+                this._dialogFactory.Dispose();
                 this._layoutManager.ReleaseResources();
                 // The office controller is disposed once and cleared, so it is never disposed
                 // twice.
