@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using valsaVia.App;
 using valsaVia.Domain;
 using valsaVia.Interface;
+using valsaVia.Tests.Domain;
 using valsaVia.Utility;
 using Xunit;
 
@@ -21,20 +22,6 @@ namespace valsaVia.Tests.App
     /// </summary>
     public class MainWindowTests
     {
-        /// <summary>
-        /// Records what the program would show in an error dialog, so a failure fails the test instead of
-        /// waiting for a click.
-        /// </summary>
-        private class RecordingLogger : ILogger
-        {
-            public readonly List<string> Errors = new List<string>();
-            public void LogError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void SilentLogError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void ShowError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void ShowError(string strErrorMsg) { Errors.Add(strErrorMsg); }
-            public void ShowError(string strErrorMsg, Exception ex) { Errors.Add(strErrorMsg + ": " + ex); }
-        }
-
         /// <summary>
         /// Runs the action on an STA thread, as Main's [STAThread] does, and rethrows what it threw.
         /// </summary>

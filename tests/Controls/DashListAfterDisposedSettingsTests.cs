@@ -1,7 +1,6 @@
-using System;
-using System.Collections.Generic;
 using valsaVia.Controls;
 using valsaVia.Interface;
+using valsaVia.Tests.Domain;
 using valsaVia.Utility;
 using Xunit;
 using static valsaVia.Tests.Controls.PropertyDialogHarness;
@@ -14,16 +13,6 @@ namespace valsaVia.Tests.Controls
     /// </summary>
     public class DashListAfterDisposedSettingsTests
     {
-        private class RecordingLogger : ILogger
-        {
-            public readonly List<string> Errors = new List<string>();
-            public void LogError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void SilentLogError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void ShowError(Exception ex) { Errors.Add(ex.ToString()); }
-            public void ShowError(string strErrorMsg) { Errors.Add(strErrorMsg); }
-            public void ShowError(string strErrorMsg, Exception ex) { Errors.Add(strErrorMsg + ": " + ex); }
-        }
-
         [Fact]
         public void ChangedDashListAfterDisposedLineSettingsShowsNoError()
         {

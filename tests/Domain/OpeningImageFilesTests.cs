@@ -21,16 +21,6 @@ namespace valsaVia.Tests.Domain
     /// </summary>
     public class OpeningImageFilesTests : IDisposable
     {
-        private class RecordingLogger : ILogger
-        {
-            public readonly List<string> Errors = new List<string>();
-            public void LogError(Exception ex) { Errors.Add(ex.Message); }
-            public void SilentLogError(Exception ex) { Errors.Add(ex.Message); }
-            public void ShowError(Exception ex) { Errors.Add(ex.Message); }
-            public void ShowError(string strErrorMsg) { Errors.Add(strErrorMsg); }
-            public void ShowError(string strErrorMsg, Exception ex) { Errors.Add(strErrorMsg); }
-        }
-
         private readonly string _folder;
 
         public OpeningImageFilesTests()
