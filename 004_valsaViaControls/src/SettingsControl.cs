@@ -132,8 +132,8 @@ namespace valsaVia.Controls
         }
 
         /// <summary>
-        /// Reverts the UI to the stored data, then clears dirty, since a cancelled pick leaves
-        /// nothing unsaved.
+        /// Reverts the UI to the stored data. A cancelled pick changed no data, so the dirty flag
+        /// stays as it was: changes made before the drop-down opened are still unsaved.
         /// </summary>
         protected virtual void OnDataUnchanged(object sender, EventArgs e)
         {
@@ -144,7 +144,6 @@ namespace valsaVia.Controls
             try
             {
                 UpdateUI();
-                _isDirty = false;
 
                 FireEvent_DataUnchanged();
             }
