@@ -144,6 +144,7 @@ namespace valsaVia.Curve
         return;
       }
       PointF ptStartCorner, ptEndCorner;
+      AddPointsTo(null, ptsDestHighResolution, ptsDestMidResolution, ptsDestLowResolution);
 
       PointF firstPt = pts[0];
       PointF lastPt = pts[0];
@@ -168,12 +169,12 @@ namespace valsaVia.Curve
           // the path began.
           firstPt = ptStartCorner;
         }
-        // When no corner is made (collinear or coincident points) the out value stays at the third
+        // When no corner is made (collinear or coincident points) the out value stays at the middle
         // point, so the next corner starts there.
         lastPt = ptEndCorner;
       }
-      // The rounding path only appends; the lists are cleared only on the early-return path above,
-      // so repeated updates add to earlier output.
+      // The rounding path clears the lists before appending, so repeated updates replace earlier
+      // output.
       if (closed)
       {
         //Generate the round corner between the last point pts[count -1] and the first point pts[0]
@@ -215,7 +216,7 @@ namespace valsaVia.Curve
       // added.
       bool success = false;
       ptStartCorner = ptStart;
-      ptEndCorner = ptEnd;
+      ptEndCorner = ptMid;
       // Null means the two lines are straight through or fold back on themselves; nothing is added
       // to any list then.
       RoundCornerData data = UtilRoundCorner.CalcRoundCorderFor2Line(ptMid, ptStart, ptEnd, preferredRadius);

@@ -149,6 +149,22 @@ namespace valsaVia.Tests.Curve
         }
 
         [Fact]
+        public void RoundCorner_StraightThroughPointLeavesTheNextCornerRounded()
+        {
+            // (10,0) lies on the straight run, so only the turn at (20,0) is rounded with radius 5:
+            // the arc runs from (15,0) to (20,5).
+            RoundCornerLines lines = new RoundCornerLines();
+            lines.UpdatePoints(new List<PointF> { new PointF(0, 0), new PointF(10, 0), new PointF(20, 0), new PointF(20, 20) }, 5);
+
+            List<PointF> high = lines.HighResolutionPoints;
+            AssertPoint(0, 0, high[0]);
+            AssertPoint(10, 0, high[1]);
+            AssertPoint(15, 0, high[2]);
+            AssertPoint(20, 5, high[high.Count - 2]);
+            AssertPoint(20, 20, high[high.Count - 1]);
+        }
+
+        [Fact]
         public void RoundCorner_ShortLegsShrinkTheRadius()
         {
             // Legs of 5 cannot hold a radius of 10: the arc shrinks to radius 5, centre (15,5).
