@@ -6,7 +6,7 @@ using valsaVia.Utility;
 namespace valsaVia.Curve
 {
     /// <summary>
-    /// Square wave: ridges + 2 equal segments, where the first segment, the last segment and every
+    /// Square wave: 2 * ridges + 1 equal segments, where the first segment, the last segment and every
     /// second one in between lie on the base line.
     /// </summary>
     public class SquareLine
@@ -21,10 +21,10 @@ namespace valsaVia.Curve
                 return ConstructStraightLine(ptFrom, ptTo);
             }
 
-            // The two extra segments leave a flat lead-in and lead-out. For example, 3 ridges give
-            // 5 segments of dist / 5, and only 3 ridges are in fact drawn; with an even count of
-            // segments the final one sits off the line.
-            int totalSegments = ridges + 2;
+            // Segments alternate between the base line and a ridge, leaving a flat lead-in and
+            // lead-out. For example, 3 ridges give 7 segments of dist / 7, and the odd count of
+            // segments puts the final one on the line.
+            int totalSegments = ridges * 2 + 1;
             double lengthRidge = dist / totalSegments;
             if (lengthRidge <= 1e-06 || waveHeight <= 1e-06)
             {

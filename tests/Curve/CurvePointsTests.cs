@@ -99,8 +99,8 @@ namespace valsaVia.Tests.Curve
         [Fact]
         public void SquareLine_FlatLeadInAndOutWithRaisedSegmentsBetween()
         {
-            // 3 ridges: 5 segments of 20; segments 0, 2 and 4 lie on the line.
-            List<PointF> pts = SquareLine.GenerateCurve(new PointF(0, 0), new PointF(100, 0), false, 3, 20);
+            // 2 ridges: 5 segments of 20; segments 0, 2 and 4 lie on the line.
+            List<PointF> pts = SquareLine.GenerateCurve(new PointF(0, 0), new PointF(100, 0), false, 2, 20);
 
             Assert.Equal(10, pts.Count);
             AssertPoint(0, 0, pts[0]);
