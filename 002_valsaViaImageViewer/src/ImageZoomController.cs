@@ -145,6 +145,7 @@ namespace valsaVia.ImageViewer
 			{
                 _picBox.ZoomIn();
             }
+            _rZoomBox = new Rectangle();
             _zoomType = (ZoomOperationType)(-1);
         }
         #endregion
@@ -242,6 +243,7 @@ namespace valsaVia.ImageViewer
         {
             Enabled = false;
             this._zoomType = (ZoomOperationType)(-1);
+            _rZoomBox = new Rectangle();
             if (_dragger.IsDragging)
             {
                 _dragger.CancelDragging();
