@@ -109,8 +109,8 @@ namespace valsaVia.App
         }
 
         /// <summary>
-        /// Width and Height are read even when maximized, so the saved size is the maximized size
-        /// in that case.
+        /// Width and Height are read from the restore bounds when minimized or maximized, so the
+        /// saved size is the normal size in that case.
         /// </summary>
         private void UpdateWindowSize(Layout data)
         {
@@ -118,8 +118,9 @@ namespace valsaVia.App
 
             size.IsMaximized = (_frmMain.WindowState == FormWindowState.Maximized);
 
-            size.Width = _frmMain.Width;
-            size.Height = _frmMain.Height;
+            Size normalSize = (_frmMain.WindowState == FormWindowState.Normal) ? _frmMain.Size : _frmMain.RestoreBounds.Size;
+            size.Width = normalSize.Width;
+            size.Height = normalSize.Height;
         }
 
         private void ApplyPropertyPanel(Layout data)

@@ -140,14 +140,16 @@ namespace valsaVia.Domain
             }
         }
         /// <summary>
-        /// Width and Height are read even when maximized, so they then hold the maximized bounds.
+        /// Width and Height are read from the restore bounds when minimized or maximized, so they
+        /// then hold the normal size.
         /// </summary>
         private void UpdateWindowSize(Layout data)
         {
             WindowSize winSize = data.WindowSize;
             winSize.IsMaximized  = _frmMain.WindowState == FormWindowState.Maximized;
-            winSize.Width = _frmMain.Width;
-            winSize.Height = _frmMain.Height;
+            Size normalSize = (_frmMain.WindowState == FormWindowState.Normal) ? _frmMain.Size : _frmMain.RestoreBounds.Size;
+            winSize.Width = normalSize.Width;
+            winSize.Height = normalSize.Height;
         }
         private void ApplyToolButtons(Layout data)
         {
