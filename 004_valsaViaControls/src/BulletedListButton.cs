@@ -12,11 +12,11 @@ namespace valsaVia.Controls
     {
         /// <summary>
         /// _currentData is the committed value. _transientData is the preview shown while hovering.
-        /// Both are only created in OnLayout, so SetData before the first layout would find them
+        /// Both are created with the control, and OnLayout only recreates one that is
         /// null.
         /// </summary>
-        private BulletedListSettings _currentData = null;
-        private BulletedListSettings _transientData = null;
+        private BulletedListSettings _currentData = new BulletedListSettings();
+        private BulletedListSettings _transientData = new BulletedListSettings();
 
         private UCBulletedLists _bulletedListsControl = null;
 
@@ -157,8 +157,8 @@ namespace valsaVia.Controls
         }
 
         /// <summary>
-        /// Every layout pass replaces both data objects and rebuilds the menu items, so values set
-        /// earlier are lost on relayout.
+        /// Every layout pass rebuilds the menu items and creates only a data object that is null,
+        /// so values set earlier are kept on relayout.
         /// </summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
@@ -166,8 +166,14 @@ namespace valsaVia.Controls
             this.DropDownControl = _menu;
 
             // init display data
-            _currentData = new BulletedListSettings();
-            _transientData = new BulletedListSettings();
+            if (_currentData == null)
+            {
+                _currentData = new BulletedListSettings();
+            }
+            if (_transientData == null)
+            {
+                _transientData = new BulletedListSettings();
+            }
 
             SetMenuItems();
         }
@@ -376,7 +382,7 @@ namespace valsaVia.Controls
 
             if (bOK)
             {
-                base.FireEvent_DataChanged();
+                ProcessDataChanged(false);
             }
             else
             {
@@ -450,12 +456,12 @@ namespace valsaVia.Controls
 
                 if (sender == _itemNoBullet)
                 {                    
-                    // _currentData is changed in place, and _transientData is not synchronised
-                    // here.
+                    // _currentData is changed in place, then _transientData is synchronised
+                    // from it.
                     settings.Reset();
                     settings.BulletType = BulletType.NoBullet;
 
-                    base.FireEvent_DataChanged();
+                    ProcessDataChanged(false);
                 }
                 // Editing
                 else if (sender == _itemEditBullet)

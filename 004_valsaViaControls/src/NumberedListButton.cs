@@ -99,15 +99,19 @@ namespace valsaVia.Controls {
         }
 
         /// <summary>
-        /// The menu and both settings objects are recreated on every layout pass, which discards
-        /// any current or transient data set earlier.
+        /// The menu is rebuilt on every layout pass; only a settings object that is null is
+        /// created, so current or transient data set earlier is kept.
         /// </summary>
         protected override void OnLayout(LayoutEventArgs levent) {
             base.OnLayout(levent);
             this.DropDownControl = _menu;
 
-            _currentData = new NumberedListSettings();
-            _transientData = new NumberedListSettings();
+            if (_currentData == null) {
+                _currentData = new NumberedListSettings();
+            }
+            if (_transientData == null) {
+                _transientData = new NumberedListSettings();
+            }
 
             SetMenuItems();
         }
@@ -289,7 +293,7 @@ namespace valsaVia.Controls {
             }
 
             if (isChanged) {
-                FireEvent_DataChanged();
+                ProcessDataChanged(false);
             } else {
                 FireEvent_DataUnchanged();
             }
@@ -305,7 +309,7 @@ namespace valsaVia.Controls {
                     if (fdm.CurrentStartingNumber != _currentData.StartingNumber) {
                         _currentData.StartingNumber = fdm.CurrentStartingNumber;
                         isChanged = true;
-                        FireEvent_DataChanged();
+                        ProcessDataChanged(false);
                     }
                 }
 
@@ -361,12 +365,12 @@ namespace valsaVia.Controls {
                 NumberedListSettings data = _currentData;
 
                 if (ReferenceEquals(sender, _itemNoNumbering)) {
-                    // Changes the committed data in place. The transient copy is not synchronised
-                    // here.
+                    // Changes the committed data in place, then synchronises the transient copy
+                    // from it.
                     data.Reset();
                     data.NumeralType = NumeralType.None;
 
-                    FireEvent_DataChanged();
+                    ProcessDataChanged(false);
                 } else if (ReferenceEquals(sender, _itemEditNumbering)) {
                     ConfigCurrentNumberedList();
                 } else if (ReferenceEquals(sender, _itemSetNumberingValue)) {
@@ -432,8 +436,8 @@ namespace valsaVia.Controls {
 
 #region Field
 
-        private NumberedListSettings _currentData;
-        private NumberedListSettings _transientData;
+        private NumberedListSettings _currentData = new NumberedListSettings();
+        private NumberedListSettings _transientData = new NumberedListSettings();
         private UCNumberedLists _numberedListsControl;
         private ContextMenuStrip _menu;
         private bool _isDataChanged;
