@@ -72,15 +72,15 @@ namespace valsaVia.Controls
                         // would be cleared.
                         _imageDataAssigned = true;
 
-                        OnDataChanged(this, new EventArgs());
+                        OnDataChanged(sender, new EventArgs());
 
                         // Reset right after the event so that a later colour or alpha change
                         // clears the embedded image again.
                         _imageDataAssigned = false;
 
-                        // This runs after the change event, whose preprocessing sees this control
-                        // as sender and sets NONE; this call then overwrites that with
-                        // FILLIMAGESETTINGS.
+                        // The change event's preprocessing already sees the image button as sender
+                        // and sets FILLIMAGESETTINGS before notification; this call keeps that
+                        // value.
                         DetermineLastChangedProperty(sender);
                     }
                     else
@@ -143,9 +143,9 @@ namespace valsaVia.Controls
             ColorData colorData = new ColorData();
 
             _btnColor.GetCurrentData(colorData);
-            // The alpha is read from the transient value, so a preview alpha that was never
-            // confirmed is still stored here.
-            _data.SetData(_btnAlpha.TransientAlphaValue, colorData);
+            // The alpha is read from the confirmed value, so a preview alpha that was never
+            // confirmed is not stored here.
+            _data.SetData(_btnAlpha.AlphaValue, colorData);
             // Without the flag, any confirmed change from the colour or alpha button drops the
             // embedded image.
             if (_imageDataAssigned)

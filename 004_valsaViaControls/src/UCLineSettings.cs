@@ -125,7 +125,7 @@ namespace valsaVia.Controls
         {
             ColorData color = new ColorData();
             _btnColor.GetCurrentData(color);
-            _data.Color.SetColor((byte)_btnAlpha.TransientAlphaValue, color.Color);
+            _data.Color.SetColor((byte)_btnAlpha.AlphaValue, color.Color);
             _data.Thickness = (double)_spinWidth.Value;
             _data.SetDash(_dashController.Dash);
             if (_cboxJoin.SelectedIndex >= 0)

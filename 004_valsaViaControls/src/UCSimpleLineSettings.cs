@@ -138,7 +138,7 @@ namespace valsaVia.Controls
             ColorData curColor = new ColorData();
             _btnColor.GetCurrentData(curColor);
 
-            _data.Color.SetColor((byte)this._btnAlpha.TransientAlphaValue, curColor.Color);
+            _data.Color.SetColor((byte)this._btnAlpha.AlphaValue, curColor.Color);
             // Choosing the no-colour option stores OutlineType.Undefined, which UpdateUI shows as
             // "no outline".
             _data.OutlineType = (curColor.HasColor) ? OutlineType.NormalLine : OutlineType.Undefined;
