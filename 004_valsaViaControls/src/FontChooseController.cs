@@ -158,13 +158,18 @@ namespace valsaVia.Controls
 			try
 			{
                 // Names are compared without regard to case. If the committed font still matches
-                // the one set from code, the box is reset to it so a hovered entry does not stay
-                // shown.
+                // the baseline (set from code or at the last close), the box is reset to it so a
+                // hovered entry does not stay shown.
                 if (String.Equals(_fntOriginal, _fntCurrent, StringComparison.InvariantCultureIgnoreCase))
 				{
 					_changedByCode = true;
 					_comboBoxFont.SetCurrentFont(_fntCurrent);
+					_fntTransient = _fntCurrent;
 					FireEvent_DataUnchanged();
+				}
+				else
+				{
+					_fntOriginal = _fntCurrent;
 				}
 			}
 			catch (Exception ex)
