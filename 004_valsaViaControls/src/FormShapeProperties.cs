@@ -178,6 +178,7 @@ namespace valsaVia.Controls
         {
             try
             {
+                UpdateUIForMiscSettings();
                 SetTabPages(true);
                 UpdateUI();
                 InitControls();
