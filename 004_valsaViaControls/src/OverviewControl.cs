@@ -256,11 +256,11 @@ namespace valsaVia.Controls {
         /// 初始化控件状态
         /// </summary>
         public void Init(IPicBox picBox, IPicDocument doc, IEditController edtController) {
+            UnhookEvents();
             _picBox = picBox;
             _picDoc = doc;
 
-            // Handlers are never removed here, so calling Init again adds a second subscription to
-            // each event.
+            // Handlers from an earlier Init are removed above, so each event has one subscription.
             _picBox.ImageChanged += new EventHandler(OnPicBox_ImageChanged);
             _picBox.ExtentChanged += new ExtentChangedEventHandler(OnPicBox_ExtentChanged);
 
@@ -268,6 +268,19 @@ namespace valsaVia.Controls {
             _edtCotnroller.ContentChanged += new EventHandler(OnEditCotnroller_ContentChanged);
 
             _controller.Init(doc);
+        }
+
+        /// <summary>
+        /// 移除已订阅的事件处理
+        /// </summary>
+        private void UnhookEvents() {
+            if (_picBox != null) {
+                _picBox.ImageChanged -= new EventHandler(OnPicBox_ImageChanged);
+                _picBox.ExtentChanged -= new ExtentChangedEventHandler(OnPicBox_ExtentChanged);
+            }
+            if (_edtCotnroller != null) {
+                _edtCotnroller.ContentChanged -= new EventHandler(OnEditCotnroller_ContentChanged);
+            }
         }
 
         #region 重载: 事件响应
@@ -407,6 +420,8 @@ namespace valsaVia.Controls {
             // The off-screen bitmaps are released and nulled only on an explicit Dispose, not from
             // a finalizer.
             if (disposing) {
+                UnhookEvents();
+
                 if (_offscreenImage != null) {
                     _offscreenImage.Dispose();
                     _offscreenImage = null;
