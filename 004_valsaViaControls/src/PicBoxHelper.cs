@@ -133,7 +133,10 @@ namespace valsaVia.Controls
 
             // The converter result is unused here; this path draws only the picture, never the
             // shapes.
-            ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            if (picDoc != null)
+            {
+                ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            }
             bool transparentBackground = DocHelper.IsBackgroundTransparent(picDoc);
 
             picBox.DrawOnGraphics(g, rClient, transparentBackground);
@@ -147,7 +150,7 @@ namespace valsaVia.Controls
                 return;
             }
 
-            IImageSpaceConverter sc = ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            IImageSpaceConverter sc = picDoc != null ? ConstructImageSpaceConverter(picBox, picDoc, rClient) : null;
 
             if (picDoc != null)
             {
@@ -163,7 +166,7 @@ namespace valsaVia.Controls
                 return;
             }
 
-            IImageSpaceConverter sc = ConstructImageSpaceConverter(picBox, picDoc, rClient);
+            IImageSpaceConverter sc = picDoc != null ? ConstructImageSpaceConverter(picBox, picDoc, rClient) : null;
 
             picBox.DrawOnGraphics(g, rClient, transparentBackground);
 
