@@ -78,7 +78,7 @@ namespace valsaVia.Controls
 
         private int TotalRows
         {
-            get { return (Count + 1) / _cols; }
+            get { return (Count + _cols - 1) / _cols; }
         }
 
         private bool IsIndexValid(int index)
