@@ -250,7 +250,8 @@ namespace valsaVia.Controls
                 // -1 is neither Group nor Individual, so IsGroupRendering is false when the group
                 // side has no MiscSettings.
                 GroupRenderingType type = (GroupRenderingType)(-1);
-                ShapeMiscSettings data = _settingsGroupRendering.CurrentSettings.GetDataSettings((int)DataSettingType.MiscSettings) as ShapeMiscSettings;
+                ISettingBucket current = _settingsGroupRendering.CurrentSettings;
+                ShapeMiscSettings data = null == current ? null : current.GetDataSettings((int)DataSettingType.MiscSettings) as ShapeMiscSettings;
                 if (null != data) 
                 {
                     type = data.GroupRendering;
