@@ -392,7 +392,9 @@ namespace valsaVia.Controls
             const int xLeft = 0;
             if (_bmpGradient == null || x <= xLeft)
             {
-                return _crStarting;
+                SimpleColor crStart = new SimpleColor();
+                crStart.CopyFrom(_crStarting);
+                return crStart;
             }
             // This compares a box-relative x with the absolute Right edge.
             if (x >= _rGradientBox.Right) 
@@ -517,7 +519,7 @@ namespace valsaVia.Controls
                 {
                     // Add
                     GradientColorStop stop = new GradientColorStop();
-                    stop.Position = FromXToStopPosition(e.X);
+                    stop.Position = Math.Max(0, FromXToStopPosition(e.X));
                     // The new stop takes the colour currently rendered at that x, so adding it
                     // does not change the look of the gradient.
                     stop.Color = GetInterpolationColor(e.X);
@@ -612,7 +614,7 @@ namespace valsaVia.Controls
 
             // Re-sorting on every move lets a stop pass its neighbours. The selection follows it
             // by reference.
-            _itemBeingDragged.Position = FromXToStopPosition(x);
+            _itemBeingDragged.Position = Math.Max(0, Math.Min(100, FromXToStopPosition(x)));
             SortGradientColors();
             SelectGradientColorStop(_itemBeingDragged);
             Invalidate();
@@ -656,7 +658,7 @@ namespace valsaVia.Controls
             }
             else
             {
-                _itemBeingDragged.Position = FromXToStopPosition(x);
+                _itemBeingDragged.Position = Math.Max(0, Math.Min(100, FromXToStopPosition(x)));
             }
 
             SortGradientColors();
