@@ -344,6 +344,7 @@ namespace valsaVia.Controls
                     this[index - 1] = temp;
                     // Selection follows the moved item to its new position.
                     TrySelectItem(index - 1);
+                    FireEvent_DataChanged();
                     SetControlStatus();
                 }
             }
@@ -371,6 +372,7 @@ namespace valsaVia.Controls
                     this[index + 1] = temp;
                     // Selection follows the moved item to its new position.
                     TrySelectItem(index + 1);
+                    FireEvent_DataChanged();
                     SetControlStatus();
                 }
             }
