@@ -353,6 +353,7 @@ namespace valsaVia.Controls
                             UpdateUI();
                             PreviewArrow();
                             SetControlStatus();
+                            FireEvent_DataChanged();
                         }
                     }
                 }
