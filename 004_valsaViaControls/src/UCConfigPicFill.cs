@@ -236,6 +236,7 @@ namespace valsaVia.Controls
                 if (e.KeyData == (Keys.Control | Keys.V))
                 {
                     UpdateImageFromClipboard();
+                    SetControlStatus();
                 }
             }
             catch (Exception ex)
