@@ -377,6 +377,7 @@ namespace valsaVia.Controls
             // truncation loses no pixel.
             int w = SystemInformation.VerticalScrollBarWidth;
             int totalWidth = _gridItems.Width - w;
+            _colName.Visible = _showName;
             if (_showName)
             {
                 _colSample.Width = (int)(totalWidth * 0.5);

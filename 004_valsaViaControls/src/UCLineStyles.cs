@@ -377,6 +377,7 @@ namespace valsaVia.Controls
             // bar appears.
             nAccumulationWidth = _gridItems.Width - nScrollBarWidth;
 
+            column1.Visible = _showName;
             if (_showName)
             {
                 // For example, 260 - 17 = 243 gives 145 for the preview (243 * 0.6 = 145.8,
