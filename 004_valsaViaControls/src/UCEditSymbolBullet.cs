@@ -288,11 +288,20 @@ namespace valsaVia.Controls
 
         private void UpdateCharListUI()
         {
-            _displayer.SetDisplayFont(_data.SymbolFont);
-            _ucGalleryItemList.UpdateUI();
-            // The gallery index is the character code itself. For example, SymbolChar 65 selects
-            // item 65.
-            _ucGalleryItemList.CurrentItemIndex = _data.SymbolChar;
+            bool old = _changedByCode;
+            _changedByCode = true;
+            try
+            {
+                _displayer.SetDisplayFont(_data.SymbolFont);
+                _ucGalleryItemList.UpdateUI();
+                // The gallery index is the character code itself. For example, SymbolChar 65 selects
+                // item 65.
+                _ucGalleryItemList.CurrentItemIndex = _data.SymbolChar;
+            }
+            finally
+            {
+                _changedByCode = old;
+            }
         }
 
         private void FireEvent_DataChanged()
@@ -374,7 +383,15 @@ namespace valsaVia.Controls
                     // still raised below with the unchanged character.
                     if (CollectCharCode())
                     {
-                        _ucGalleryItemList.CurrentItemIndex = _data.SymbolChar;
+                        _changedByCode = true;
+                        try
+                        {
+                            _ucGalleryItemList.CurrentItemIndex = _data.SymbolChar;
+                        }
+                        finally
+                        {
+                            _changedByCode = false;
+                        }
                     }
                 }
                 else
