@@ -137,6 +137,7 @@ namespace valsaVia.Controls
 				// UpdateUI suppresses the control events, so DataChanged has to be fired
 				// explicitly after a reset.
 				this._data.Strength = 10;
+				this._isDirty = true;
 				this.UpdateUI();
 				FireEvent_DataChanged();
 			}
@@ -151,6 +152,7 @@ namespace valsaVia.Controls
 			try
 			{
 				this._data.GreyLevel = 160;
+				this._isDirty = true;
 				this.UpdateUI();
 				FireEvent_DataChanged();
 			}
@@ -165,6 +167,7 @@ namespace valsaVia.Controls
 			try
 			{
 				this._data.Angle = 45;
+				this._isDirty = true;
 				this.UpdateUI();
 				FireEvent_DataChanged();
 			}
