@@ -71,7 +71,10 @@ namespace valsaVia.Controls
             else
             {
                 _vScrollBar.Visible = false;
+                _vScrollBar.Value = 0;
+                _curVPosition = 0;
             }
+            this.Invalidate();
         }
 
         public int CurrentItemIndex
