@@ -144,6 +144,7 @@ namespace valsaVia.Controls
                 {
                     _data.HighlightColor.SetColor(_btnCustomColor.CurrentColor);
                     _predefinedColorsController.SetCurrentColor(_data.HighlightColor);
+                    SynchronizeTransientData();
                 }
                 else
                 {
@@ -173,6 +174,7 @@ namespace valsaVia.Controls
 
                 Color color = _predefinedColorsController.GetCurrentColor();
                 _data.HighlightColor.SetBaseColor(color);
+                SynchronizeTransientData();
                 _btnCustomColor.CurrentColor = color;
                 // Forces a repaint so the button's colour bar shows the chosen swatch at once.
                 _btnCustomColor.Refresh();
