@@ -178,9 +178,9 @@ public class UCImageResizeOption : UserControl
             double num = (double)_resizeWidth / (double)_szOriginalImage.Width;
             _resizeHeight = (int)(num * (double)_szOriginalImage.Height + 0.5);
             // The percentage is truncated while the height is rounded. For example, 333 of a
-            // 1000x750 image gives height 250 and 33%. A result below 1 or above 10000 makes the
-            // spin assignment throw, and the caller reports it.
-            _resizeZoomPercentage = (int)(num * 100.0);
+            // 1000x750 image gives height 250 and 33%. A result below the spin minimum is raised
+            // to it; a result above 10000 makes the spin assignment throw, and the caller reports it.
+            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(num * 100.0));
             _spinPercentage.Value = _resizeZoomPercentage;
             // _changedByCode is set here, so this TextChanged does not re-enter
             // OnResizeImageByPixelChanged.
@@ -200,7 +200,7 @@ public class UCImageResizeOption : UserControl
         {
             double num = (double)_resizeHeight / (double)_szOriginalImage.Height;
             _resizeWidth = (int)(num * (double)_szOriginalImage.Width + 0.5);
-            _resizeZoomPercentage = (int)(num * 100.0);
+            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(num * 100.0));
             _spinPercentage.Value = _resizeZoomPercentage;
             _txtWidth.Text = _resizeWidth.ToString();
         }
