@@ -295,6 +295,7 @@ namespace valsaVia.Controls
 					// The shape type is written straight to _data. The menu has no control that
 					// CollectDataFromUI reads.
 					_data.AssociatedShape.AssociatedShapeType = associatedShape;
+					SynchronizeTransientData();
 					_isDirty = true;
 					FireEvent_DataChanged();
 					// Refreshes the button image. The spin values it rewrites do not fire change
