@@ -210,8 +210,9 @@ namespace valsaVia.Controls
 
             if (index >= 1 )
             {
-                // Swaps with the previous item; the current row index is left unchanged.
+                // Swaps with the previous item; the current row follows the moved item.
                 SwitchItem(index, index -1);
+                this.CurrentItemIndex = index - 1;
             }
 		}
 		
@@ -223,6 +224,7 @@ namespace valsaVia.Controls
             if (index >= 0 && index < this.ItemCount - 1)
             {
                 SwitchItem(index, index + 1);
+                this.CurrentItemIndex = index + 1;
             }
 		}
 		
