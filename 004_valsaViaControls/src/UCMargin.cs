@@ -166,7 +166,9 @@ namespace valsaVia.Controls
         {
             get
             {
-                return _data;
+                Margin copy = new Margin();
+                copy.CopyFrom(_data);
+                return copy;
             }
             set
             {
@@ -177,7 +179,7 @@ namespace valsaVia.Controls
         }
 
         /// <summary>
-        /// Returns the same object as CurrentData, because edits go straight into _data.
+        /// Returns the control's own instance rather than a copy, because edits go straight into _data.
         /// </summary>
         public object TransientData
         {
