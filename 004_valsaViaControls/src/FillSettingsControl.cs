@@ -173,9 +173,8 @@ namespace valsaVia.Controls
         public override void Clear()
         {
             _isDirty = false;
-            // Only the confirmed data is reset; the transient copy keeps its last value until
-            // UpdateData is called.
             _data.Reset();
+            _dataTransient.CopyFrom(_data);
             _lastChangedProperty = ShapeElementaryPropertyType.NONE;
             UpdateUI();
         }

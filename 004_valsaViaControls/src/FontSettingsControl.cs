@@ -115,6 +115,7 @@ namespace valsaVia.Controls
         {
             _isDirty = false;
             _data.Reset();
+            _dataTransient.CopyFrom(_data);
             UpdateUI();
         }
 

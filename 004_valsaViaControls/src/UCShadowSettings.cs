@@ -201,6 +201,8 @@ namespace valsaVia.Controls
             _isDirty = false;
             _data.Reset();
             UpdateUI();
+            SynchronizeTransientData();
+            SetUIStatus();
         }
 
         #region Private methods
