@@ -61,6 +61,13 @@ namespace valsaVia.Controls
                 }
             }
             InitAnchorList();
+
+            // Once the handle exists, the Load handler will not run again, so the selection is
+            // restored here.
+            if (IsHandleCreated == true)
+            {
+                UpdateUI();
+            }
         }
 
         public void SetData(TextPosition data)
