@@ -571,6 +571,7 @@ namespace valsaVia.Controls
 				_lineSpacingMenuController.SetData(_data.LineSpacing);
 				_btnFirstLineIndent.SetData(_data.FirstLineIndent);
 				_btnBulletedList.SetData(_data.TextListSettings.BulletedListSettings);
+				_btnNumberedList.SetData(_data.TextListSettings.NumberedListSettings);
 				UtilUI.ConfigTextDirection(_txtBox, _data.RightToLeft);
 			}
 			finally
