@@ -72,6 +72,11 @@ namespace valsaVia.Controls
                 data.CopyFrom(_data);
         }
 
+        private static decimal ClampToSpin(NumericUpDown spin, double value)
+        {
+            return (decimal)Math.Max((double)spin.Minimum, Math.Min((double)spin.Maximum, value));
+        }
+
         public void UpdateUI()
         {
             // The previous value is restored rather than false, so a call nested inside another
@@ -80,12 +85,12 @@ namespace valsaVia.Controls
             _changedByCode = true;
             try
             {
-                // NumericUpDown.Value throws if the value is outside Minimum..Maximum. For
-                // example, an XOffset of 1500 throws here, and the Load handler only logs it.
-                _spinOffsetX.Value = (decimal)_data.XOffset;
-                _spinOffsetY.Value = (decimal)_data.YOffset;
-                _spinSeparationX.Value = (decimal)_data.XSeparation;
-                _spinSeparationY.Value = (decimal)_data.YSeparation;
+                // NumericUpDown.Value throws if the value is outside Minimum..Maximum, so values
+                // are clamped into range first; for example, an XOffset of 1500 is shown as 1000.
+                _spinOffsetX.Value = ClampToSpin(_spinOffsetX, _data.XOffset);
+                _spinOffsetY.Value = ClampToSpin(_spinOffsetY, _data.YOffset);
+                _spinSeparationX.Value = ClampToSpin(_spinSeparationX, _data.XSeparation);
+                _spinSeparationY.Value = ClampToSpin(_spinSeparationY, _data.YSeparation);
 
                 _rbGroupTilePattern.SelectButtonByID((int)_data.TilePattern);
             }
