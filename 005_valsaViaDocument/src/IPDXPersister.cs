@@ -20,6 +20,8 @@ namespace valsaVia.Document
             {
                 //store per-file data
                 IPDXFileInfo info = ConstructFileInfo(imageFile);
+                if (updateImageFile && info.HasImageFile && !File.Exists(imageFile))
+                    info.HasImageFile = false;
                 SaveIPDXInfo(package, info);
 
                 //save thumbnail

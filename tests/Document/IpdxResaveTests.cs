@@ -5,8 +5,10 @@ using System.IO.Packaging;
 using System.Xml;
 
 using valsaVia.Document;
+using valsaVia.Domain;
 using valsaVia.Interface;
 using valsaVia.Render;
+using valsaVia.Tests.Domain;
 using Xunit;
 
 namespace valsaVia.Tests.Document
@@ -41,6 +43,42 @@ namespace valsaVia.Tests.Document
             }
             finally
             {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// File > Save As .ipdx of an opened picture whose file has since been deleted: the package
+        /// must still open, as a blank picture of the same size.
+        /// </summary>
+        [Fact]
+        public void SaveAsIpdxAfterThePictureFileWasDeletedStillOpens()
+        {
+            string png = MainWindowHarness.NewTempPng("deleted", 64, 48);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ipdx");
+            try
+            {
+                using (MainWindowHarness.MainForm frm = new MainWindowHarness.MainForm())
+                using (DomainController dc = MainWindowHarness.Start(frm, out MainImageControl img))
+                {
+                    Assert.True(dc.LoadImage(png));
+                    File.Delete(png);
+                    IPDXPersister.Save(file, png, new valsaVia.Document.Document(new NumberStampSettings(), new LetterStampSettings()), true);
+                }
+
+                Bitmap bmp;
+                Stream stream;
+                IPDXFileInfo info;
+                XmlDocument xml;
+                IPDXPersister.Load(file, out bmp, out stream, out info, out xml);
+                using (bmp)
+                {
+                    Assert.Equal(new Size(64, 48), bmp.Size);
+                }
+            }
+            finally
+            {
+                File.Delete(png);
                 File.Delete(file);
             }
         }
