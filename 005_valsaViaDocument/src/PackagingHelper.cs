@@ -122,6 +122,7 @@ namespace valsaVia.Document
                 partStream.CopyTo(stream);
             }//using
 
+            stream.Seek(0, SeekOrigin.Begin);
             bmp = (Bitmap)Bitmap.FromStream(stream);
         } //function: LoadImageFromPackage
 
