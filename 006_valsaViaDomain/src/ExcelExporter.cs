@@ -171,7 +171,7 @@ namespace valsaVia.Domain
             }
 
             // Without settings the default is a new sheet.
-            if (settings == null || settings.NewSheet || workbook.ActiveSheet == null)
+            if (settings == null || settings.NewSheet || !(workbook.ActiveSheet is Excel.Worksheet))
             {
                 object missing = Type.Missing;
                 // The new sheet goes right after the active one. With no active sheet, both
