@@ -220,9 +220,11 @@ namespace valsaVia.Controls
                 // the state the dialog opened with.
                 _originalData.CopyFrom(_currentData);
                 
-                // Re-read the data into the controls so they show the stored form of each value,
-                // for example prefix and suffix text after trimming.
-                UpdateUI();
+                // Re-read the data into the controls so they show the stored form of each value.
+                // This is skipped while the prefix or suffix box is being edited, so its typed
+                // text and caret are kept.
+                if (sender != _txtPrefix && sender != _txtAppendix)
+                    UpdateUI();
 
                 SetControlStatus();
 

@@ -395,8 +395,12 @@ namespace valsaVia.Domain
                 bool collectExportFolder = (sender == _txtBoxExportFolder);
                 this.CollectDataFromUI(collectExportFolder);
                 // Writes the collected values back, so trimmed text shows trimmed and a rejected
-                // suffix reverts to the last accepted one.
-                this.UpdateUI();
+                // suffix reverts to the last accepted one. This is skipped while a text box is being
+                // edited, so its typed text and caret are kept.
+                if (sender != _txtBoxExportFolder && sender != _txtFileNameAppendix)
+                {
+                    this.UpdateUI();
+                }
                 this.SetUIStutus();
                 this.FireEvent_DataChanged();
             }

@@ -360,7 +360,10 @@ namespace valsaVia.Domain
 					PreviewImage();
 				}
 
-				UpdateUI();
+				// Skipped while the source folder box is being edited, so its typed text and
+				// caret are kept.
+				if (sender != _txtSourceFolder)
+					UpdateUI();
 				SetControlStatus();
 			}
 			catch (Exception ex)
