@@ -78,8 +78,8 @@ namespace valsaVia.Domain
 		/// <param name="data">The settings of a group of external programs' shortcuts.</param>
 		public void SetData(ExternalAppSettings data)
 		{
-			// The boxes are filled only on Load and after edits, so calling this after the page
-			// has loaded does not refresh them.
+			// The boxes are refreshed here as well, so calling this after the page has loaded
+			// shows the new data.
 			_data.CopyFrom(data);
 
 			// With no items, the current item keeps whatever it held before.
@@ -87,6 +87,7 @@ namespace valsaVia.Domain
 			{
 				_externalApp.CopyFrom(_data[0]);
 			}
+			UpdateUI();
 		}
 
 		/// <summary>
@@ -216,9 +217,11 @@ namespace valsaVia.Domain
 				{
 					CollectDataFromUI();
 
-					// Write the trimmed values and any default parameters back to the boxes. The
-					// flag set inside UpdateUI keeps this from re-entering.
-					UpdateUI();
+					// Write the default parameters back to the boxes when the parameters box was
+					// cleared; otherwise the boxes keep the text as typed. The flag set inside
+					// UpdateUI keeps this from re-entering.
+					if (_txtParameters.Text.Trim().Length == 0)
+						UpdateUI();
 					FireEvent_DataChanged();
 				}
 				catch (Exception ex)
