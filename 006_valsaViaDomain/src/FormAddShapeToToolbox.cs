@@ -151,7 +151,8 @@ namespace valsaVia.Domain
         private void UpdateUI()
         {
             // The existing-category radio is picked only when no category was preset and the list
-            // has entries. Otherwise the new-category radio is picked with a default name.
+            // has entries. Otherwise the new-category radio is picked with the preset name, or a
+            // default name when none was preset.
             if (String.IsNullOrEmpty(_nameCategory) && _cboxExistingCategory.Items.Count > 0)
             {
                 _rbExistingCategory.Checked = true;
@@ -160,7 +161,9 @@ namespace valsaVia.Domain
             else
             {
                 _rbNewCategory.Checked = true;
-                _txtNewCategory.Text = Properties.Resources.FormAddShapeToToolbox_NewCategoryName;
+                _txtNewCategory.Text = String.IsNullOrEmpty(_nameCategory)
+                    ? Properties.Resources.FormAddShapeToToolbox_NewCategoryName
+                    : _nameCategory;
             }
 
             // When item names are not allowed, the box is cleared, so ItemName comes back empty.
