@@ -175,11 +175,13 @@ namespace valsaVia.Domain
             {
                 this.CollectDataFromUI();
                 // Reads the UI first so the options dialog opens with the current entries; its
-                // result is written straight into the document's export settings.
-                _frmOptions.SetData(_picBox.CanvasSize, _picDoc.ExportImageSettings);
+                // result is written into the export options used for the upload.
+                ExportImageSettings options = new ExportImageSettings();
+                options.ImageOptions = _data.ImageExportOptions;
+                _frmOptions.SetData(_picBox.CanvasSize, options);
                 if (_frmOptions.ShowDialog(this) == DialogResult.OK)
                 {
-                    _frmOptions.GetData(_picDoc.ExportImageSettings);
+                    _frmOptions.GetData(options);
                 }
             }
             catch (Exception ex)
@@ -405,6 +407,7 @@ namespace valsaVia.Domain
             {
                 return true;
             }
+            _needPause = false;
             // Called from the upload thread, so the confirmation box is shown on the UI thread
             // through Invoke; a Yes answer returns false and stops the transfer.
             return !(bool)this.Invoke(new DelegateAskForConfirm(this.AskForCancel)); //Need invoke
