@@ -298,7 +298,10 @@ public class UCImageResizeOption : UserControl
                     SetNewImageHeight(num2);
                 }
 
-                UpdateUI();
+                // A box just emptied is left empty rather than refilled with 0, so the digits
+                // typed next are not put in front of a 0.
+                if (((Control)sender).Text.Length > 0)
+                    UpdateUI();
                 SetControlStatus();
             }
             catch (Exception exception)

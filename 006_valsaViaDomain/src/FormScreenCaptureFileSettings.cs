@@ -127,7 +127,8 @@ namespace valsaVia.Domain
                 // NumericUpDown throws ArgumentOutOfRangeException for values outside 3..9; Load's
                 // handler then reports it.
                 _spinAutoNumberDigits.Value = (decimal)_data.AutoNumberDigits;
-                _txtAutoNumberCounter.Text = UtilConverter.ToString(_data.AutoNumberCounter);
+                if (_txtAutoNumberCounter.Text.Length > 0 || !_txtAutoNumberCounter.Focused)
+                    _txtAutoNumberCounter.Text = UtilConverter.ToString(_data.AutoNumberCounter);
 
                 SetControlStatus();
                 PreviewSampleFileName();
