@@ -104,7 +104,7 @@ namespace valsaVia.Domain
                 case Keys.Up:
                 case Keys.Right:
                 case Keys.Down:
-                case Keys.Alt:
+                case Keys.Menu:
                     result = true;
                     break;
             }
