@@ -114,6 +114,9 @@ namespace valsaVia.Domain
                 SplitDirResult splitOperation = GetSplitDirResult(_data);
                 _radioGroupSplitDirection.SelectButtonByID((int)splitOperation);
 
+                _ucWavyLineOptions.SetData(_data.JaggedLine.WavyLineData);
+                _ucIrregularLineOptions.SetData(_data.JaggedLine.IrregularLineData);
+
                 _cboxSaveAsDefault.Checked = _saveAsDefault;
             }
             finally
