@@ -205,6 +205,7 @@ namespace valsaVia.Domain {
             }
 
             _zoomManager.ZoomToFullExtent();
+            FireEvent_AskForRedraw();
             return true;
         }
 
