@@ -139,6 +139,7 @@ namespace valsaVia.Domain
             // _displaySizesControl
             resources.ApplyResources(this._displaySizesControl, "_displaySizesControl");
             this._displaySizesControl.Name = "_displaySizesControl";
+            this._displaySizesControl.DataChanged += new System.EventHandler(this.OnDataChanged);
             // ImageSizesControl
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
