@@ -3384,7 +3384,7 @@ namespace valsaVia.Domain
                 // an existing valsaVia file, is written from the current file info.
                 if(isNew && !this._projectManager.IsBlankImage)
                 {
-                    Image img = this._picBox.GetImage();
+                    Image img = this._picBox.GetOriginalImage();
                     IPDXFileInfo ipdxFileinfo = IPDXPersister.SaveNewImage(file, this._picDoc as Document.Document, img, this._projectManager.IPDXFileInfo.ImageBackgroundColor);
                     // The file info returned for the new file replaces the project's copy, so
                     // later saves use the embedded image just written.
@@ -3418,7 +3418,7 @@ namespace valsaVia.Domain
         {
             string file = this._projectManager.FilePath;
             bool result = false;
-            Image img = this._picBox.GetImage();
+            Image img = this._picBox.GetOriginalImage();
             // The persister may change the path, so it is passed by reference. When it returns
             // false nothing else is written and the project stays a new file.
             if(this._imgPersister.SaveImage(img, ref file)) 

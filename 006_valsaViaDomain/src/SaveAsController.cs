@@ -71,7 +71,7 @@ namespace valsaVia.Domain
                         else  
                         { 
                             //Real image exists 
-                            Image img = env.PicBox.GetImage();
+                            Image img = env.PicBox.GetOriginalImage();
 
                             // The project's background colour is passed, so the new package keeps
                             // it.
