@@ -71,6 +71,7 @@ namespace valsaVia.Domain
                 _spinStartNumber.Value = _data.StartNumber;
                 _spinEndNumber.Value = _data.EndNumber;
                 _spinNextNumber.Value = _nextNumber;
+                SetControlStatus();
             }
             finally
             {
