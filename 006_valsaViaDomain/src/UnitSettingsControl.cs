@@ -756,6 +756,7 @@ namespace valsaVia.Domain
                 //handle the unit name change by user
                 if (sender is TextBox)
                 {
+                    CollectDataFromUI();
                     _errorProvider.Clear();
                     FireEvent_DataChanged();
                     return;
@@ -967,7 +968,7 @@ namespace valsaVia.Domain
             try
             {
                 // Commits the detail boxes to the current item when focus leaves a box.
-                // OnDataChanged does not do this for text edits.
+                // OnDataChanged also does this as the text is edited.
                 CollectDataFromUI();
                 SetControlStatus();
             }
