@@ -42,7 +42,7 @@ namespace valsaVia.Editor
                 _doc.DeleteShape(_shapeOrg2);
                 // The polygon takes the first line's slot, even when the second line sat lower in
                 // the order.
-                _doc.AddShapeAt(_shapeNew, _shape1Index);
+                _doc.AddShapeAt(_shapeNew, _shape1Index > _shape2Index ? _shape1Index - 1 : _shape1Index);
 
                 _modifyController.SetSelectedShape(_shapeNew);
             }
