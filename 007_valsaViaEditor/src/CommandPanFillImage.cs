@@ -225,10 +225,11 @@ namespace valsaVia.Editor
                 double x = settings.Offset.X;
                 double y = settings.Offset.Y;
 
-                // For top-left alignment the stored offset is not used. The image is placed as if
-                // centered at its actual zoom. A 200x100 box with a 100x50 image at factor 1
-                // starts at offset (50,25), and a delta of (10,0) gives (60,25).
-                if (settings.Align == AlignType.TopLeft)
+                // A centered image does not use the stored offset: it is placed as if centered at
+                // its actual zoom. A 200x100 box with a 100x50 image at factor 1 starts at offset
+                // (50,25), and a delta of (10,0) gives (60,25). Top-left and custom images are
+                // drawn at the stored offset, so they continue from it.
+                if (settings.Align == AlignType.Centered)
                 {
                     double imageOrigFactor = UtilShape.CalcImageActualZoomFactor(settings, shapeSize, imageSize);
                     x = (shapeSize.Width - imageSize.Width * imageOrigFactor) / 2;
