@@ -56,10 +56,9 @@ namespace valsaVia.Editor
                             shape, 
                             (simpleShape) =>
                             {
-                                // The duplicate check uses the outer shape, not simpleShape, so
-                                // BackupAndChangeText can hit a key that is already present and
-                                // Add throws.
-                                if (CanChangeText(simpleShape) && !_shapeData.ContainsKey(shape))
+                                // The duplicate check uses simpleShape, so a shape reached twice
+                                // is backed up and changed only once.
+                                if (CanChangeText(simpleShape) && !_shapeData.ContainsKey(simpleShape))
                                 {
                                     BackupAndChangeText(simpleShape, _text);
                                 }
