@@ -65,8 +65,8 @@ namespace valsaVia.Editor
             {
                 return;
             }
-            // Only the top-level shapes are iterated here; each group restores its direct children
-            // from the map.
+            // Only the top-level shapes are iterated here; each group restores its children, including
+            // those inside nested groups, from the map.
             foreach (IShape shape in _shapes)
             {
                 ShapeGroup shapeGroup = shape as ShapeGroup;
@@ -122,6 +122,12 @@ namespace valsaVia.Editor
             foreach (ChildShapeInfo childInfo in shape)
             {
                 IShape childShape = childInfo.Shape;
+                ShapeGroup childGroup = childShape as ShapeGroup;
+                if (childGroup != null)
+                {
+                    UpdateGroupShapeWithSettings(childGroup, settings);
+                    continue;
+                }
                 ISettingBucket setting = settings.GetSettingBucket(childShape);
                 UpdateSingleShapeWithSettings(childShape, setting);
             }

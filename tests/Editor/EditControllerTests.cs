@@ -135,5 +135,46 @@ namespace valsaVia.Tests.Editor
                 Assert.Equal(1, doc.GetShapeIndex(first));
             }
         }
+
+        [Fact]
+        public void UndoUnsetShadowRestoresShapesInsideANestedGroup()
+        {
+            using (PicBoxControl picBox = new PicBoxControl())
+            {
+                var doc = NewDocument();
+                var toolbox = new Toolbox();
+                EditController editor = OpenEditor(picBox, doc, toolbox);
+
+                // a group holding a group of two rectangles and a third rectangle, all with shadow
+                List<IShape> rects = new List<IShape>();
+                foreach (int x in new[] { 20, 100, 250 })
+                {
+                    ShapeRectangle rect = new ShapeRectangle();
+                    rect.SetData(new RectangleF(x, 40, 60, 60));
+                    rect.StyleSettings.EffectSettings.ShadowSettings.UseShadow = true;
+                    rects.Add(rect);
+                }
+                ShapeGroup inner = new ShapeGroup();
+                inner.AddShape(rects[0]);
+                inner.AddShape(rects[1]);
+                ShapeGroup outer = new ShapeGroup();
+                outer.AddShape(inner);
+                outer.AddShape(rects[2]);
+                doc.AddShape(outer);
+
+                editor.SelectAll();
+                editor.UnsetShadowForSelectedShapes();
+                foreach (IShape rect in rects)
+                {
+                    Assert.False(rect.StyleSettings.EffectSettings.ShadowSettings.UseShadow);
+                }
+
+                editor.Undo();
+                foreach (IShape rect in rects)
+                {
+                    Assert.True(rect.StyleSettings.EffectSettings.ShadowSettings.UseShadow);
+                }
+            }
+        }
     }
 }
