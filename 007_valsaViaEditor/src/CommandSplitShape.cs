@@ -53,7 +53,7 @@ namespace valsaVia.Editor
         // Unexecute
         public override void Unexecute()
         {
-            if (_originalShape == null)
+            if (_originalShape == null || (_newShape1 == null && _newShape2 == null))
             {
                 return;
             }
