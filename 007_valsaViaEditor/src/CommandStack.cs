@@ -59,6 +59,7 @@ namespace valsaVia.Editor
             for (int i = 0, count = _maxCount; i < count; i++)
             {
                 ClearCommand(_lst[i]);
+                _lst[i] = null;
             }
 
             InitPointers();
@@ -133,6 +134,7 @@ namespace valsaVia.Editor
             {
                 ClearCommand(_lst[i - startOffset]);
                 _lst[i - startOffset] = _lst[i];
+                _lst[i] = null;
             }
 
             _head = 0;
