@@ -194,8 +194,8 @@ namespace valsaVia.Editor
         }
 
         /// <summary>
-        /// Only the embedded-image map is checked here, so a group using a current-image fill is
-        /// not restored at group level.
+        /// Both backup maps are checked here, so a group using either fill type is restored at
+        /// group level.
         /// </summary>
         private bool RestoreSettingsForGroupShape(IShape shape)
         {
@@ -206,6 +206,14 @@ namespace valsaVia.Editor
             {
                 StretchSettings settingOld = _originalStretchSettings[shape];
                 shape.StyleSettings.FillSettings.EmbeddedImage.StretchSettings.CopyFrom(settingOld);
+                updated = true;
+            }
+            else if (shape != null &&
+                ShapeSettingsHelper.ShouldUpdateOnGroupLevel(shape) &&
+                _originalFillWithCurrentImageSettings.ContainsKey(shape))
+            {
+                FillWithCurrentImageSettings settingOld = _originalFillWithCurrentImageSettings[shape];
+                shape.StyleSettings.FillSettings.FillWithCurrentImageSettings.CopyFrom(settingOld);
                 updated = true;
             }
             return updated;
