@@ -41,7 +41,8 @@ namespace valsaVia.Editor
             Cursor cursor = CursorFactory.GetInstance().GetCursor(EditCursorType.Cross);
             SetCursor(cursor);
 
-            CheckShapeObject();
+            if (_customToolItem != null)
+                CheckShapeObject();
             SetShapePosition(_shape, e.X, e.Y);
 
             _bMouseInClientRegion = true;
