@@ -49,6 +49,7 @@ namespace valsaVia.Editor
             set
             {
                 _strText = value;
+                txtEdit.Text = value;
             }
         }
 
