@@ -149,11 +149,15 @@ namespace valsaVia.Editor
         }
 
         /// <summary>
-        /// Only the guide line position is restored here; the boundary is not reset.
+        /// Restores the guide line position, or the boundary saved at drag start.
         /// </summary>
         public void CancelDragging()
         {
             SetCurrentGuideLinePosition(_orgPosition);
+            if (_currentLine == LineOrientation.None && _currentBoundaryDirection != EightWayDirection.None)
+            {
+                _gridGuideController.Boundary = _orgBoundary;
+            }
             _currentLine = LineOrientation.None;
             _isDragging = false;
             _isCanceled = true;
