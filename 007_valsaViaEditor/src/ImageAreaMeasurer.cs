@@ -33,7 +33,7 @@ namespace valsaVia.Editor
         protected override void SetDefaultSettingsForShape()
         {
             StyleSettings style = _shape.StyleSettings;
-            style.FillSettings.FillType = FillType._Solid;
+            style.FillSettings.FillType = FillType.Solid;
             style.FillSettings.Color = SimpleColor.FromDotNetColor(Constants.DefaultMeasureAreaFillColor);
             style.LineSettings.Color = SimpleColor.FromDotNetColor(Constants.DefaultMeasureAreaBorderColor);
         }
