@@ -78,8 +78,8 @@ namespace valsaVia.Editor
             {
                 using (FormShapeMeasurement dialog = (FormShapeMeasurement)_dialogFactory.CreateNewDialog("Dialog_ShapeMeasurement"))
                 {
-                    // The dialog opens on the Area page here as well.
-                    dialog.PreferredPage = FormShapeMeasurement.MeasurementPageType.Area;
+                    // The dialog opens on the Length page.
+                    dialog.PreferredPage = FormShapeMeasurement.MeasurementPageType.Length;
                     dialog.AllowKeepShapeOption = true;
                     dialog.SetShape(contextShape);
 
