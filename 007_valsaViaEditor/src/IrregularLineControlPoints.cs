@@ -101,7 +101,7 @@ namespace valsaVia.Editor
             if (HasIrregularLine)
             {
                 this.DrawAssistingLine(g);
-                PointF heightPoint_view = CoordConverterHelper.Image2View(_imageSpaceConverter, this.TopPoint);
+                PointF heightPoint_view = CoordConverterHelper.Image2View(_imageSpaceConverter, this.HeightPoint);
                 _selectedShapeDrawer.DrawDiamondPoint(g, heightPoint_view);
             }
         }
