@@ -128,6 +128,7 @@ namespace valsaVia.Editor
         private void StartEdit(int xView, int yView)
         {
             IsEditing = true;
+            _endPointCreated = false;
 
             CheckShapeObject();
 
