@@ -156,6 +156,8 @@ namespace valsaVia.Editor
                     // the dialog opened.
                     _picBox.UpdateImageWithModifier(null);
                 }
+
+                _shouldShowShape = true;
             }
         }
 
