@@ -54,7 +54,7 @@ namespace valsaVia.Editor
 		/// </summary>
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
 		{
-            ShapeDiagonalRoundRectangle rectangle = _shape as ShapeDiagonalRoundRectangle;
+            ShapeDiagonalRoundRectangle rectangle = shape as ShapeDiagonalRoundRectangle;
 			if (rectangle == null)
 			{
 				return;

@@ -53,7 +53,7 @@ namespace valsaVia.Editor
         /// </summary>
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
-            ShapeDiagonalSnipRectangle rectangle = _shape as ShapeDiagonalSnipRectangle;
+            ShapeDiagonalSnipRectangle rectangle = shape as ShapeDiagonalSnipRectangle;
             if (rectangle == null)
             {
                 return;

@@ -148,11 +148,11 @@ namespace valsaVia.Editor
 
 
         /// <summary>
-        /// Casts _shape, not the shape argument, so the preview edits the editor's own shape.
+        /// Casts the shape argument, so the preview edits the shape passed in.
         /// </summary>
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
-            ShapeSameSideRoundRectangle objShape = _shape as ShapeSameSideRoundRectangle;
+            ShapeSameSideRoundRectangle objShape = shape as ShapeSameSideRoundRectangle;
             if (objShape == null)
             {
                 return;
@@ -294,8 +294,8 @@ namespace valsaVia.Editor
 
         protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)
         {
-            // Casts _shape rather than the shape argument, as in the rounded variant.
-            ShapeSameSideSnipRectangle objShape = _shape as ShapeSameSideSnipRectangle;
+            // Casts the shape argument, as in the rounded variant.
+            ShapeSameSideSnipRectangle objShape = shape as ShapeSameSideSnipRectangle;
             if (objShape == null)
             {
                 return;
