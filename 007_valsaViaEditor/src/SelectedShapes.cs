@@ -171,7 +171,7 @@ namespace valsaVia.Editor
 			ShapesCollection shapesCollection = GetShapesCollection();
 			if (shapesCollection != null)
 			{
-				return shapesCollection.GetShapesListInSelectionOrder();
+				return shapesCollection.GetShapesListInStoreOrder();
 			}
 			return null;
 		}
@@ -245,9 +245,12 @@ namespace valsaVia.Editor
 				}
 				return num == 0;
 			}
-			// Only checks that every given shape is already selected, so a smaller list inside a
-			// larger selection counts as identical and SetSelection then leaves the extra shapes
-			// selected.
+			// The sizes must match and every given shape must already be selected; order is
+			// not considered.
+			if (_shapes == null || _shapes.Count != shapes.Count)
+			{
+				return false;
+			}
 			foreach (IShape shape in shapes)
 			{
 				if (!ContainsShape(shape))
