@@ -954,8 +954,8 @@ namespace valsaVia.Editor
                     // Replace with a new selection or keep current selection?
                     if (_selectedShapes.ContainsShape(shape))
                     {
-                        // Reduce redundant rendering
-                        bChanged = false;
+                        // Reduce redundant rendering, but rebuild a missing editor
+                        bChanged = (_shapeEditor == null);
                     }
                     else
                     {
@@ -1753,7 +1753,7 @@ namespace valsaVia.Editor
 
         public void FireEvent_AskToAddVertex(IShape shape, int indexVertex, double x, double y)
         {
-            if (AskToDeleteVertex != null && shape != null)
+            if (AskToAddVertex != null && shape != null)
             {
                 int indexShape = _doc.GetShapeIndex(shape);
                 AddVertexEventArgs e = new AddVertexEventArgs(shape, indexShape, indexVertex, x, y);
