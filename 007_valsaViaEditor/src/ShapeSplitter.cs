@@ -68,10 +68,11 @@ namespace valsaVia.Editor
         /// <returns>true if start splitting.</returns>
         public bool HorizontalSplitShape(JaggedLineData jaggedLine)
         {
-            _currentShape = _selectedShapes.GetSelectedShape();
+            IShape shape = _selectedShapes.GetSelectedShape();
             // Only the jagged line and the shape type are checked; the split does not begin and no
             // state changes when this fails.
-            if (!ValidateData(_currentShape, jaggedLine)) return false; // the shape can not be split
+            if (!ValidateData(shape, jaggedLine)) return false; // the shape can not be split
+            _currentShape = shape;
 
             // The data is copied, so later changes to the caller's object do not affect the split
             // in progress.
@@ -88,8 +89,9 @@ namespace valsaVia.Editor
         /// <returns>true if start splitting.</returns>
         public bool VerticalSplitShape(JaggedLineData jaggedLine)
         {
-            _currentShape = _selectedShapes.GetSelectedShape();
-            if (!ValidateData(_currentShape, jaggedLine)) return false; // the shape can not be split
+            IShape shape = _selectedShapes.GetSelectedShape();
+            if (!ValidateData(shape, jaggedLine)) return false; // the shape can not be split
+            _currentShape = shape;
 
             _jaggedLine.CopyFrom(jaggedLine);       // set data
             _splitDirection = LineOrientation.Vertical;
@@ -105,8 +107,9 @@ namespace valsaVia.Editor
         /// <returns>true if start splitting.</returns>
         public bool StartSplitShape(LineOrientation splitDirection, JaggedLineData jaggedLine)
         {
-            _currentShape = _selectedShapes.GetSelectedShape();
-            if (!ValidateData(_currentShape, jaggedLine)) return false; // the shape can not be split
+            IShape shape = _selectedShapes.GetSelectedShape();
+            if (!ValidateData(shape, jaggedLine)) return false; // the shape can not be split
+            _currentShape = shape;
 
             _jaggedLine.CopyFrom(jaggedLine);       // set data
             _splitDirection = splitDirection;
