@@ -180,6 +180,8 @@ namespace valsaVia.Editor
         {
             if (data != null)
             {
+                data.Shape = CreateShapeFromData(data);
+                ShapeHelper.ConfigShapeProperties(data.Shape, data.ShapeProperties);
                 CheckStampShape(data);
             }
         }
