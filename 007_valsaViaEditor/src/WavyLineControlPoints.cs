@@ -156,6 +156,10 @@ namespace valsaVia.Editor
                 {
                     _currentSettings.VerticalFlip = !_originalSettings.VerticalFlip;
                 }
+                else if (pointPosition == PointLinePosition.OnLineLeft)
+                {
+                    _currentSettings.VerticalFlip = _originalSettings.VerticalFlip;
+                }
             }
         }
 
