@@ -91,7 +91,7 @@ namespace valsaVia.Domain
             data.CopyFrom(_original);
             data.SetSize((int)_numLeft.Value, (int)_numTop.Value, (int)_numWidth.Value, (int)_numHeight.Value);
             data.BackColor = SimpleColor.FromDotNetColor(_backColor);
-            // Assigning IsTransparent always clears the colour, so it is only set when chosen.
+            // Assigning IsTransparent true clears the colour, so it is only set when chosen.
             if (_cboxTransparent.Checked)
             {
                 data.IsTransparent = true;

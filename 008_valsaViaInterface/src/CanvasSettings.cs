@@ -29,14 +29,24 @@ namespace valsaVia.Interface
         }
 
         /// <summary>
-        /// Reads as transparent only when the background alpha is zero. Setting it always makes the
-        /// background transparent, whatever value is assigned.
+        /// Reads as transparent only when the background alpha is zero. Setting true makes the
+        /// background transparent; setting false makes a transparent background opaque white.
         /// </summary>
         public bool IsTransparent
         {
             get { return _bgColor.Alpha == 0; }
             // Copies into the existing colour object, so callers holding BackColor see the change.
-            set { _bgColor.CopyFrom(SimpleColor.Transparent); }
+            set
+            {
+                if (value)
+                {
+                    _bgColor.CopyFrom(SimpleColor.Transparent);
+                }
+                else if (_bgColor.Alpha == 0)
+                {
+                    _bgColor.CopyFrom(new SimpleColor(255, 255, 255));
+                }
+            }
         }
 
         public void CopyFrom(CanvasSettings data)
