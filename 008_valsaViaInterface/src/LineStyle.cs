@@ -114,7 +114,7 @@ namespace valsaVia.Interface {
     public bool AddItemAt(BasicLine item, int index)
     {
       bool ret = false;
-      if (item != null || IsIndexValid(index))
+      if (item != null && index >= 0 && index <= ItemCount)
       {
         _items.Insert(index, item);
         ret = true;
