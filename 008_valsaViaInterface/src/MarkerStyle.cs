@@ -27,7 +27,7 @@ namespace valsaVia.Interface {
     public bool AddItemAt(BasicMarker item, int index)
     {
       bool ret = false;
-      if (item != null || IsIndexValid(index))
+      if (item != null && index >= 0 && index <= ItemCount)
       {
         _vItems.Insert(index, item);
         ret = true;
