@@ -92,7 +92,7 @@ namespace valsaVia.Interface
         public List<int> Screens
         {
             get { return _screens; }
-            // Assigning null is allowed here, but CopyFrom and Reset call Clear on this list.
+            // Assigning null is allowed here; CopyFrom and Reset cope with a null list.
             set { _screens = value; }
         }
 
@@ -157,6 +157,7 @@ namespace valsaVia.Interface
                 this.RegionTop = data.RegionTop;
                 this.RegionWidth = data.RegionWidth;
                 this.RegionHeight = data.RegionHeight;
+                if (this._screens == null) this._screens = new List<int>();
                 this.Screens.Clear();
                 int count = (data.Screens == null) ? 0 : data.Screens.Count;
                 for (int i = 0; i < count; ++i)
@@ -191,7 +192,10 @@ namespace valsaVia.Interface
             this._y = 0;
             this._width = 0;
             this._height = 0;
-            this._screens.Clear();
+            if (null != this._screens)
+            {
+                this._screens.Clear();
+            }
         }
     }
 }
