@@ -565,6 +565,7 @@ namespace valsaVia.Render
             // One scratch instance is reused for every entry. Copying into it keeps the
             // VertexIndex change below out of the static _touchPoints table.
             TouchPointInfo touchPoint = new TouchPointInfo();
+            int previousLineIndex = -1;
             _vLines = new List<PolylineData>();
             foreach (PolylineData line in _vLinesInitial)
             {
@@ -578,10 +579,10 @@ namespace valsaVia.Render
                 touchPoint.CopyFrom(data);
                 int lineIndex = touchPoint.LineIndex;
 
-                // For ConnectNext, the segment used is VertexIndex + 1 to VertexIndex + 2 of the
-                // line as it stands after earlier insertions. The inserted point then lands at the
-                // raw VertexIndex + 2.
-                if (touchPoint.ConnectType == TouchPointConnectType.ConnectNext)
+                // For ConnectNext after an earlier insertion on the same line, the segment used is
+                // VertexIndex + 1 to VertexIndex + 2 of the line as it stands after that insertion.
+                // The inserted point then lands at the raw VertexIndex + 2.
+                if (touchPoint.ConnectType == TouchPointConnectType.ConnectNext && previousLineIndex == lineIndex)
                 {
                     touchPoint.VertexIndex = touchPoint.VertexIndex + 1;
                 }
@@ -590,6 +591,7 @@ namespace valsaVia.Render
 
                 //one line will insert a new point
                 _vLines[lineIndex].InsertPointAt(touchPoint.VertexIndex + 1, pt);
+                previousLineIndex = lineIndex;
 
                 switch (touchPoint.ConnectType)
                 {
@@ -675,7 +677,7 @@ namespace valsaVia.Render
                         break;
 
                     case TouchPointConnectType.ConnectNext:
-                        indexEndTemp = pt.VertexIndex + 1;
+                        indexEndTemp = indexStartTemp < 0 ? pt.VertexIndex : pt.VertexIndex + 1;
                         break;
 
                     default:
