@@ -119,6 +119,7 @@ namespace valsaVia.Render
             set
             {
                 _ovalBig = value;
+                _vOval[0] = value;
                 UpdateExtents();
             }
         }
@@ -132,6 +133,7 @@ namespace valsaVia.Render
             set
             {
                 _ovalMid = value;
+                _vOval[1] = value;
                 UpdateExtents();
             }
         }
@@ -145,6 +147,7 @@ namespace valsaVia.Render
             set
             {
                 _ovalSmall = value;
+                _vOval[2] = value;
                 UpdateExtents();
             }
         }
