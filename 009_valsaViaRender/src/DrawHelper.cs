@@ -431,8 +431,8 @@ namespace valsaVia.Render
 
         public static GraphicsPath CreatePiePath(PointF ptCenter, double radius, double angleStart, double angleSweep)
         {
-            // The radius is passed as both width and height of the rectangle.
-            RectangleF r = UtilGraphic.CreateRectangleFAtCenter(ptCenter, (float)radius, (float)radius);
+            // Twice the radius is passed as both width and height of the rectangle.
+            RectangleF r = UtilGraphic.CreateRectangleFAtCenter(ptCenter, (float)(radius * 2), (float)(radius * 2));
             return CreatePiePath(r, angleStart, angleSweep);
         }
 
