@@ -118,10 +118,13 @@ namespace valsaVia.Render
                 return RectangleF.Empty;
             }
 
-            int imageWidth, imageHeight;
-            // Unlike the width and height steps above, this line does not allow for a null
-            // converter.
-            imageSpaceConverter.GetImageSize(out imageWidth, out imageHeight);
+            int imageWidth = 0, imageHeight = 0;
+            // Like the width and height steps above, this step allows for a null converter; the
+            // image size then stays empty.
+            if (imageSpaceConverter != null)
+            {
+                imageSpaceConverter.GetImageSize(out imageWidth, out imageHeight);
+            }
             var rImage = new RectangleF(0, 0, imageWidth, imageHeight);
             //获取画布外框的范围
             RectangleF boxCanvas = GetCanvasBox(imageSpaceConverter);
