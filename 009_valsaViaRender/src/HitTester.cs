@@ -828,11 +828,10 @@ namespace valsaVia.Render
 			}
 		            
 			// Right top corner
-			if (ptTest.X >= r.Right - physicalCornerRadius2 && 
-			    ptTest.Y <= r.Top + physicalCornerRadius2) 
+			if (ptTest.X >= r.Right - physicalCornerRadius1 && 
+			    ptTest.Y <= r.Top + physicalCornerRadius1) 
 			{  
-			    // This reuses rt1, sized from radius 1, although the quadrant check above uses
-			    // radius 2.
+			    // This reuses rt1, sized from radius 1, as does the quadrant check above.
 			    rt1.X = r.Right - (physicalCornerRadius1 * 2); 
 			    rt1.Y = r.Top; 
 			    if(HitTestOval(rt1, ptTest, buffer)) 
