@@ -85,13 +85,12 @@ namespace valsaVia.Render
         /// <returns>不规则折线上各点的坐标序列</returns>
         public List<PointF> GetPoints(bool horizontalFlip = false)
         {
-            // On an empty list the flip branch would read index -1, so this expects UpdateLine to
-            // have produced points.
+            // An empty list skips the flip branch and gives an empty result.
             int len = _pts.Count;
             var result = new List<PointF>();
             result.Capacity = len;
             //按照不规则折线类型的转换来调整顺序
-            if (horizontalFlip)
+            if (horizontalFlip && len > 0)
             {
                 // Reverses the order and moves every point back by the span between ends; the
                 // first output x is the old last x minus that span, which is the old first x.
