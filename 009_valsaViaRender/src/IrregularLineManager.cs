@@ -356,7 +356,7 @@ namespace valsaVia.Render
             double heightScale = destHeight / srcHeight;
             foreach (var ptTmp in ptsSrc)
             {
-                double resultX = ptTmp.X * lengthScale + startX;
+                double resultX = (ptTmp.X - ptsSrc[0].X) * lengthScale + startX;
                 double resultY = ptTmp.Y * heightScale + startY;
                 ptsDest.Add(new PointF((float)resultX, (float)resultY));
             }

@@ -127,12 +127,12 @@ namespace valsaVia.Render
                 transformX = left;
                 // Shifts by -minY scaled, so the lowest Y value of the pattern lands on that top
                 // edge.
-                transformY = scaled + (0 - _minY) / (_maxY - _minY) * height;
+                transformY = scaled + (0 - _minY) * unified;
                 foreach (PointF pt in _pts)
                 {
-                    // X is not offset by the first point's X, so a pattern that does not start at
-                    // 0 is shifted right by that amount.
-                    ptX = pt.X * unified + transformX;
+                    // X is offset by the first point's X, so the pattern starts at the rectangle's
+                    // left edge.
+                    ptX = (pt.X - _pts[0].X) * unified + transformX;
                     ptY = pt.Y * unified + transformY;
                     pts.Add(new PointF((float)ptX, (float)ptY));
                 }
