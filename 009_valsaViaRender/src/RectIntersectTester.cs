@@ -1057,6 +1057,8 @@ namespace valsaVia.Render
 			}
 			
 			//test segments
+			UtilGraphic.CalcArcEndPoints(rArc, angleStart, angleSweep, out ptStart1, out ptEnd1);
+			UtilGraphic.CalcArcEndPoints(rArcInner, angleStart, angleSweep, out ptStart2, out ptEnd2);
 			PointF ptDummy = new PointF();
 			for (int i = 0; i < nRectCornerCount; i++)
 			{
@@ -1416,7 +1418,7 @@ namespace valsaVia.Render
 			//rectangle part
 			double xO = (direction == HorizontalDirection.Left) ? r.X + physicalArcHeight : r.X;
 			RectangleF rPart = new RectangleF((float)xO, r.Y, (float)(r.Width - physicalArcHeight), r.Height);
-			if (IntersectWithRect(rTest, rPart, rotation))
+			if (IntersectWithPolygon(rTest, UtilGraphic.GetCorners(rPart), UtilGraphic.CalcRectangleFCenter(r), rotation))
 			{
 				return true;
 			}
