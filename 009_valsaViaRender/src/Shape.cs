@@ -523,9 +523,8 @@ namespace valsaVia.Render
                 // CopyFrom runs before UpdateImage so the fill, text-fill and bullet images are
                 // rebuilt from the copied settings; UpdateImage also refreshes shadow and glow, so
                 // no separate effect update is needed here.
-                UpdateImage(); //UpdateImage has called UpdateShapeEffectResource
-
                 _blockText.CopyFrom(shape.BlockText);
+                UpdateImage(); //UpdateImage has called UpdateShapeEffectResource
             }
         }
 
@@ -847,9 +846,9 @@ namespace valsaVia.Render
 
         protected virtual void DrawGraphicsPathContent(Graphics g, IImageSpaceConverter imageSpaceConverter, GraphicsPath objGP, RectangleF r, StyleSettings styleSettings)
         {    
-            // The fill type is read from _styleSettings, while the brush and outline use the
-            // styleSettings argument.
-            switch (_styleSettings.FillSettings.FillType)
+            // The fill type, brush and outline use the styleSettings argument; image fills still
+            // read _styleSettings.
+            switch (styleSettings.FillSettings.FillType)
             {
                 case FillType.Color:
                 case FillType.Gradient:
