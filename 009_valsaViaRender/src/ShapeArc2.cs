@@ -177,8 +177,8 @@ namespace valsaVia.Render
             }
             if (HasArc(this))
             {
-                // The base plain draw is used here, as in DrawShape, not a transformed draw.
-                base.DrawShape(g, imageSpaceConverter, bodyDrawer);
+                // The base transformed draw is used here.
+                base.DrawShapeWithTransformation(g, imageSpaceConverter, bodyDrawer);
             }
             else
             {
