@@ -145,8 +145,9 @@ namespace valsaVia.Render
             this._direction = UtilFlip.FlipArrow(this._direction, flip);
 
             // A mirror across the axis the tip runs along reverses the tip's fraction, e.g. 0.25
-            // becomes 0.75; other flip results keep it.
-            if (flip == FlipResult.FlipX || flip == FlipResult.FlipY) {
+            // becomes 0.75; FlipXY mirrors both axes, so it always does; other flip results keep it.
+            bool tipAlongX = this._direction == ArrowDirection.Up || this._direction == ArrowDirection.Down;
+            if (flip == FlipResult.FlipXY || (flip == FlipResult.FlipX && tipAlongX) || (flip == FlipResult.FlipY && !tipAlongX)) {
                 this._tipPosition = 1 - this._tipPosition;
             }
 
