@@ -160,6 +160,10 @@ namespace valsaVia.Render
             }
             if (bezierControlPoints != null && bezierControlPoints.Count > 0)
             {
+                if (_bezierControlPoints == null)
+                {
+                    _bezierControlPoints = new List<PointF>();
+                }
                 _bezierControlPoints.Clear();
                 _bezierControlPoints.AddRange(bezierControlPoints);
             }
