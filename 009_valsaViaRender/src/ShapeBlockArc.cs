@@ -203,6 +203,11 @@ namespace valsaVia.Render
             // each other.
             using (GraphicsPath path = ConstructBlockArcPath(r, _angleStart, _angleSweep, _innerArcSizeFactor))
             {
+                if (path == null)
+                {
+                    return;
+                }
+
                 switch (styleSettings.FillSettings.FillType)
                 {
                     // Solid and gradient fills are painted with a brush; a null brush skips the
@@ -241,7 +246,7 @@ namespace valsaVia.Render
 
         protected virtual void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, IShapeBodyDrawer bodyDrawer)
         {
-            if (bodyDrawer != null)
+            if (bodyDrawer != null && (r.Width > 0 || r.Height > 0))
             {
                 // The body drawer's output is clipped to the ring-segment path, and the outline
                 // drawn afterwards lies over the clipped body.
