@@ -554,6 +554,7 @@ namespace valsaVia.Render
             if (IsPointInBox(rBox, ptTip) == true || rBox.Width <= 0 || rBox.Height <= 0)
             {
                 _ptsTipTriangle = null;
+                return;
             }
 
             PointF ptBase;
