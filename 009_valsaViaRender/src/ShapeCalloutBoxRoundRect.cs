@@ -140,7 +140,7 @@ namespace valsaVia.Render
             double cornerRadiusPhysical = ShapeHelper.CalcPhysicalRectangleCornerRadius(rBox, cornerRadius);
             double sizeTipBasePhysical = ShapeCalloutBoxRect.CalcPhysicalTipBaseSize(rBox, sideTip, sizeTipBase);
 
-            if (sideTip == BoxSide.Left || sideTip == BoxSide.Right)
+            if (!(sideTip == BoxSide.Left || sideTip == BoxSide.Right))
             {
                 if (rBox.Width > 0)
                 {
