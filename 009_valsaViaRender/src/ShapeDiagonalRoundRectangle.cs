@@ -413,9 +413,9 @@ namespace valsaVia.Render
             using (GraphicsPath path = CreateDiagonalRoundRectanglePath(rBox, cornerRadius1, cornerRadius2))
             {
                 // 获取用于绘制轮廓的点序列
-                List<PointF> points = this.ConstructOutlinePathPoints(rBox, _styleSettings.LineSettings);
-                // The stroke uses the body drawer's line settings, while the flattened points come
-                // from the shape style, as explained in the note above.
+                List<PointF> points = this.ConstructOutlinePathPoints(rBox, bodyDrawer.LineSettings);
+                // The stroke and the flattened points both use the body drawer's line settings, as
+                // explained in the note above.
                 ShapeHelper.DrawPathWithStyle(g, imageSpaceConverter, bodyDrawer.LineSettings, path, points, true);
             }
         }
