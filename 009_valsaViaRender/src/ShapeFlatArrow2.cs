@@ -82,9 +82,25 @@ namespace valsaVia.Render
 			ArrowDirection direction, double baseWidth, double headWidth, double headWidth2)
 		{
 			bool rs = false;
-			// The points are built with the base class geometry, not this class's own
-			// constructors, so this check uses the same shape the base validator uses.
-			List<PointF> pts = ShapeFlatArrow.CalcOutlinePoints(r, direction, baseWidth, headWidth, headWidth2);
+			// The points are built with this class's own constructors, so this check uses the
+			// same shape that is drawn.
+			List<PointF> pts = new List<PointF>();
+			switch (direction)
+			{
+				case ArrowDirection.Left:
+					ConstructOutlinePointsLeft(r, baseWidth, headWidth, headWidth2, pts);
+					break;
+				case ArrowDirection.Right:
+				default:
+					ConstructOutlinePointsRight(r, baseWidth, headWidth, headWidth2, pts);
+					break;
+				case ArrowDirection.Up:
+					ConstructOutlinePointsUp(r, baseWidth, headWidth, headWidth2, pts);
+					break;
+				case ArrowDirection.Down:
+					ConstructOutlinePointsDown(r, baseWidth, headWidth, headWidth2, pts);
+					break;
+			}
 			if (pts == null || pts.Count != 9)
 			{
 				return false;
@@ -361,10 +377,10 @@ namespace valsaVia.Render
 
 			PointF mid = new PointF();
 			mid.X = (float)((x + right) / 2);
-			// The mid point sits on the top edge, the same as in Up, even though this arrow points
+			// The mid point sits at the tip on the bottom edge, since this arrow points
 			// down; the angle is then adjusted by 90 degrees minus the angle, not by the Up
-			// formula.
-			mid.Y = (float)y;
+			// formula, and the perpendicular is taken on the left side, mirroring Up.
+			mid.Y = (float)bottom;
 			
 			PointF pt2 = new PointF();
 			double dir = UtilGraphic.CalcLineAngle(pts[3], mid);
@@ -373,7 +389,7 @@ namespace valsaVia.Render
 			double w = baseWidth / 2 * r.Width;
 
 			double length = Math.Sin(dir) * h - Math.Cos(dir) * w;
-			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, false);
+			UtilGraphic.ConstructPerpendicularPoint(pts[3], mid, length, out pt2, true);
 
 			if (pt2.X > pts[1].X)
 			{
