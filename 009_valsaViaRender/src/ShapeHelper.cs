@@ -577,8 +577,8 @@ namespace valsaVia.Render
                 case OutlineType.Style:
                     {
                         double thickness = ImageSpaceConverterHelper.ConvertDistanceFromImageToView(imageSpaceConverter, settings.Thickness);
-                        // Always passes true for the closed flag, whatever closedPath holds.
-                        LineStyleHelper.DrawPath(g, path, settings.LineStyle, thickness, ptsPath, true);
+                        // Passes closedPath through as the closed flag.
+                        LineStyleHelper.DrawPath(g, path, settings.LineStyle, thickness, ptsPath, closedPath);
                     }
                     break;
             }
@@ -1337,7 +1337,7 @@ namespace valsaVia.Render
 
             // draw the string line by line
             double topPos = UtilDrawing.CalcTopPositionForText(g, layoutRectangle, font, text, stringFormat,
-                lineSpacingObject, indent, firstLineIndent.IncludeFirstParagraph);
+                lineSpacingObject, indent, firstLineIndent != null && firstLineIndent.IncludeFirstParagraph);
 
             if (lineSpacingObject != null)
             {
@@ -1358,7 +1358,7 @@ namespace valsaVia.Render
                     // The top of the paragraph is kept so the list symbol lines up with the
                     // paragraph's first line instead of its last.
                     double yPosBackup = topPos;
-                    double indent2 = UtilDrawing.DetermineIndent(indent, index == 0, firstLineIndent.IncludeFirstParagraph);
+                    double indent2 = UtilDrawing.DetermineIndent(indent, index == 0, firstLineIndent != null && firstLineIndent.IncludeFirstParagraph);
                     DrawParagraph(g, index, strPara, font, br, layoutRectangle,
                         stringFormat, lineSpacing, indent2, out double xPos, ref topPos);
 
