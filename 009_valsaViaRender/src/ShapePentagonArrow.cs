@@ -124,7 +124,7 @@ namespace valsaVia.Render
             pts.Add(new PointF(pts[0].X, (float)(top + r.Height * (1 - _headWidth))));
             pts.Add(new PointF((float)(left + right) / 2, (float)(bottom)));
             pts.Add(new PointF((float)(right), pts[1].Y));
-            pts.Add(new PointF((float)(right), (float)bottom));
+            pts.Add(new PointF((float)(right), (float)top));
         }
 
         /// <summary>
