@@ -267,10 +267,10 @@ namespace valsaVia.Render
 					canvas.Clear(Color.Transparent);
 
 					var points = new List<Point>();
-					// The points are shifted by the unclipped box origin and not the clipped one.
-					// For a box at x = −10 clipped to 0, a point at x = 5 lands at 15 in the mask.
-					int ptShiftX = drawingBodyBox.X;
-					int ptShiftY = drawingBodyBox.Y;
+					// The points are shifted by the clipped box origin, so they line up with the mask.
+					// For a box at x = -10 clipped to 0, a point at x = 5 lands at 5 in the mask.
+					int ptShiftX = blendArea.X;
+					int ptShiftY = blendArea.Y;
 					foreach (PointF pt in _pts)
 					{
 						var x = (int) (pt.X - ptShiftX + 0.5);

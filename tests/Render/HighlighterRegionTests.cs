@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 
@@ -29,6 +30,26 @@ namespace valsaVia.Tests.Render
                 Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(120, 95).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(39, 29).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void PolygonHighlighterHangingOffTheLeftEdgeStaysOnItsPolygon()
+        {
+            using (Bitmap bmp = new Bitmap(200, 150, PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                }
+                // triangle x + y < 60, its box runs from x = -20 and is clipped at the image edge
+                ShapePolygonHighlighter highlighter = new ShapePolygonHighlighter();
+                highlighter.SetData(new List<PointF> { new PointF(-20, 20), new PointF(40, 20), new PointF(-20, 80) });
+
+                highlighter.ModifyImageRegion(bmp);
+
+                Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(5, 30).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(30, 40).ToArgb());
             }
         }
     }
