@@ -540,9 +540,10 @@ namespace valsaVia.Render
                 double h = this._rect.Height - (cornerRadius * 2);
 
                 // The four corner arcs make one full circle of the radius, and the inner rectangle
-                // adds (w-2r)(h-2r). This sum omits the edge strips of width r along each side.
+                // adds (w-2r)(h-2r). The edge strips of width r along each side add 2r(w+h).
                 retResult = AreaMeasurementHelper.CalcAreaForCircle(cornerRadius) +
-                            AreaMeasurementHelper.CalcAreaForRect(w, h);
+                            AreaMeasurementHelper.CalcAreaForRect(w, h) +
+                            (2 * cornerRadius * (w + h));
             }
             else
             {
