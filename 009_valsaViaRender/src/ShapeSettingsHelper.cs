@@ -573,8 +573,8 @@ namespace valsaVia.Render
                 // shape had another fill type.
                 shape.StyleSettings.FillSettings.FillType = FillType.Color;
                 shape.StyleSettings.FillSettings.Color.SetColor(cr);
-                // The resource refresh is requested with the Font settings type here.
-                shape.UpdateShapeEffectResource(ShapeSettingsType.Font);
+                // The resource refresh is requested with the Fill settings type here.
+                shape.UpdateShapeEffectResource(ShapeSettingsType.Fill);
             }
         }
 
@@ -596,8 +596,8 @@ namespace valsaVia.Render
                 // The outline type is forced to a plain color for the same reason.
                 shape.StyleSettings.LineSettings.OutlineType = OutlineType.Color;
                 shape.StyleSettings.LineSettings.Color.SetColor(cr);
-                // Same Font settings type as the fill color refresh above.
-                shape.UpdateShapeEffectResource(ShapeSettingsType.Font);
+                // The resource refresh is requested with the Line settings type here.
+                shape.UpdateShapeEffectResource(ShapeSettingsType.Line);
             }
         }
 
