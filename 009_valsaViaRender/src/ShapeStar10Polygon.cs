@@ -177,14 +177,14 @@ namespace valsaVia.Render
 		private RectangleF CalcInnerRectangle(RectangleF r)
 		{
 			// The inner rectangle is MinorRadius times r in each direction. It is centred
-			// horizontally on StarCenter and shifted up by (HeightFactor - 0.5) of its height.
+			// horizontally on StarCenter and shifted up by (1 - YCenterFactor) of its height.
 			RectangleF rmt;
 			rmt = new RectangleF();
 			PointF ptCenter = this.StarCenter;
 			float w = (float)(r.Width * MinorRadius);
 			float h = (float)(r.Height * MinorRadius);
 			rmt.X = (float)(ptCenter.X - w / 2);
-			rmt.Y = (float)(ptCenter.Y - (HeightFactor - 0.5) * h);
+			rmt.Y = (float)(ptCenter.Y - (1.0 - YCenterFactor) * h);
 			rmt.Width = w;
 			rmt.Height = h;
 			return rmt;
