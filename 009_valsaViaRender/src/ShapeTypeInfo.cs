@@ -1402,8 +1402,11 @@ namespace valsaVia.Render
 					{
 						support = true;
 					}
-					support = false;
-					break;
+					else
+					{
+						support = false;
+						break;
+					}
 				}
 			}
 			else

@@ -190,5 +190,14 @@ namespace valsaVia.Tests.Render
             polygon.Points = new List<PointF> { new PointF(0, 0), new PointF(50, 0), new PointF(25, 40) };
             Assert.NotNull(SpecialShapeHelper.CreateDummyShape(polygon));
         }
+
+        [Fact]
+        public void GroupOfRotatableShapesCanBeRotated()
+        {
+            ShapeGroup group = new ShapeGroup();
+            group.AddShape(RedRectangle(new RectangleF(10, 10, 20, 20)));
+            group.AddShape(RedRectangle(new RectangleF(40, 10, 20, 20)));
+            Assert.True(ShapeTypeInfo.SupportRotation(group));
+        }
     }
 }
