@@ -691,9 +691,10 @@ namespace valsaVia.Render
         // 计算Shapes的BodyBox
         public static RectangleF CalcShapesBodyBox(List<IShape> shapes)
         {
-            // Union starts from an empty rectangle at the origin, so the result always includes
-            // (0,0).
+            // An empty or null list gives an all-zero rectangle at the origin; otherwise the
+            // union is seeded with the first shape.
             RectangleF r = new RectangleF();
+            bool bFirst = true;
 
             if (shapes == null)
             {
@@ -703,7 +704,8 @@ namespace valsaVia.Render
             foreach (IShape shape in shapes)
             {
                 RectangleF rTemp = CalcBodyBoxExtentsWithRotation(shape);
-                r = UtilGraphic.UnionRectangle(r, rTemp);
+                r = bFirst ? rTemp : UtilGraphic.UnionRectangle(r, rTemp);
+                bFirst = false;
             }
             return r;
         }
