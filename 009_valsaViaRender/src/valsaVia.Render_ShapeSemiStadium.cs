@@ -143,7 +143,7 @@ namespace valsaVia.Render
                 double h = _rect.Width;
                 double radius;
                 double sweepAngle;
-                CalcArcRadius(_rect.Height, _arcHeightRatio, out radius, out sweepAngle);
+                CalcArcRadius(_rect.Height, CalculateArcHeightRatio(arcHeight), out radius, out sweepAngle);
                 // Arc length = 2πr × sweep / 360; with ratio 1 and height 100 the radius is 50 and
                 // the sweep 180, giving about 157.
                 double segment1 = Math.PI * 2 * radius * sweepAngle / 360;
@@ -177,7 +177,7 @@ namespace valsaVia.Render
 
                 double radius;
                 double sweepAngle;
-                CalcArcRadius(_rect.Height, _arcHeightRatio, out radius, out sweepAngle);
+                CalcArcRadius(_rect.Height, CalculateArcHeightRatio(arcHeight), out radius, out sweepAngle);
                 double areaOfPie = AreaMeasurementHelper.CalcAreaForPie(radius, sweepAngle);
                 // Triangle from the circle centre to the chord ends, radius − arcHeight high and
                 // chord height wide; removing it from the pie leaves the segment.
@@ -276,13 +276,17 @@ namespace valsaVia.Render
 
         protected override void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, StyleSettings styleSettings)
         {
+            if (r.Width <= 0 && r.Height <= 0)
+            {
+                return;
+            }
             // The arc height is in image pixels; multiplying by the zoom gives view pixels to
             // match r.
             double arcH = PhysicalArcHeight * imageSpaceConverter.ZoomFactor;
             using (GraphicsPath outlinePath = ConstructSemiStadiumPath(r, arcH, Direction))
             {
                 //内容
-                switch (_styleSettings.FillSettings.FillType)
+                switch (styleSettings.FillSettings.FillType)
                 {
                     case FillType.Color:
                     case FillType.Gradient:
@@ -330,8 +334,11 @@ namespace valsaVia.Render
                 using (GraphicsPath outlinePath = ConstructSemiStadiumPath(r, arcH, Direction))
                 {
                     //边框
-                    List<PointF> outlinePoints = ConstructOutlinePathPoints(r, bodyDrawer.LineSettings);
-                    ShapeHelper.DrawPathWithStyle(g, imageSpaceConverter, bodyDrawer.LineSettings, outlinePath, outlinePoints, true);
+                    if (outlinePath != null)
+                    {
+                        List<PointF> outlinePoints = ConstructOutlinePathPoints(r, bodyDrawer.LineSettings);
+                        ShapeHelper.DrawPathWithStyle(g, imageSpaceConverter, bodyDrawer.LineSettings, outlinePath, outlinePoints, true);
+                    }
                 }
             }
         }
@@ -343,7 +350,8 @@ namespace valsaVia.Render
             UtilValueRange.ClampDouble(ref arcHeight, 0, r.Height / 2);
             if (r.Width <= 0 && r.Height <= 0)
             {
-                // Callers get null here; DrawContent passes it to a using block and FillPath.
+                // Callers get null here; the path created above is released first.
+                outlinePath.Dispose();
                 return null;
             }
             if (r.Width <= 0 || r.Height <= 0 || arcHeight <= 0)
