@@ -225,7 +225,7 @@ namespace valsaVia.Render
                 double h = _rect.Width - arcHeight * 2;
                 double radius;
                 double sweepAngle;
-                CalcArcRadius(_rect.Height, _arcHeightRatio, out radius, out sweepAngle);
+                CalcArcRadius(_rect.Height, CalculateArcHeightRatio(arcHeight), out radius, out sweepAngle);
                 double segment1 = Math.PI * 2 * radius * sweepAngle / 360;
 
                 lengthMeasurement = new LengthMeasurement();
@@ -254,7 +254,7 @@ namespace valsaVia.Render
 
                 double radius;
                 double sweepAngle;
-                CalcArcRadius(_rect.Height, _arcHeightRatio, out radius, out sweepAngle);
+                CalcArcRadius(_rect.Height, CalculateArcHeightRatio(arcHeight), out radius, out sweepAngle);
                 double areaOfPie = AreaMeasurementHelper.CalcAreaForPie(radius, sweepAngle);
                 // Segment = pie − triangle; e.g. ratio 1, height 100: pie ≈ 3927, triangle 0, so
                 // each half circle is about 3927.
@@ -358,8 +358,12 @@ namespace valsaVia.Render
             double arcH = PhysicalArcHeight * imageSpaceConverter.ZoomFactor;
             using (GraphicsPath outlinePath = ConstructStadiumPath(r, arcH))
             {
+                if (outlinePath == null)
+                {
+                    return;
+                }
                 //内容
-                switch (_styleSettings.FillSettings.FillType)
+                switch (styleSettings.FillSettings.FillType)
                 {
                     case FillType.Color:
                     case FillType.Gradient:
@@ -393,7 +397,7 @@ namespace valsaVia.Render
 
         protected virtual void DrawContent(Graphics g, IImageSpaceConverter imageSpaceConverter, RectangleF r, IShapeBodyDrawer bodyDrawer)
         {
-            if (bodyDrawer != null)
+            if (bodyDrawer != null && (r.Width > 0 || r.Height > 0))
             {
                 double arcH = PhysicalArcHeight * imageSpaceConverter.ZoomFactor;
                 using (new AutoClipRegionSetter(g, ConstructStadiumPath(r, arcH)))
@@ -425,9 +429,11 @@ namespace valsaVia.Render
             GraphicsPath outlinePath = new GraphicsPath();
             //
             UtilValueRange.ClampDouble(ref arcHeight, 0, r.Height / 2);
-            // Returns null rather than an empty path when the rectangle has no size at all.
+            // Returns null rather than an empty path when the rectangle has no size at all; the
+            // path created above is released first.
             if (r.Width <= 0 && r.Height <= 0)
             {
+                outlinePath.Dispose();
                 return null;
             }
             if (r.Width <= 0 || r.Height <= 0 || arcHeight <= 0)
