@@ -275,9 +275,9 @@ namespace valsaVia.Utility
                 // Divides by v, which the v > 0 test keeps non-zero; at lightness 0 the colour
                 // stays black.
                 sv = (v - m) / v;
-                hue *= 6.0;
+                hue = (hue * 6.0) % 6.0;
                 // Hue is a 0..1 fraction; times 6, its integer part picks the sector. A hue of
-                // exactly 1 gives sextant 6, which matches no case and leaves the grey default.
+                // exactly 1 wraps to sextant 0, the same colour as hue 0.
                 sextant = (int)hue;
                 fract = hue - sextant;
                 vsf = v * sv * fract;
