@@ -101,10 +101,10 @@ namespace valsaVia.Utility
         public void UpdateLayout(int layoutWidth)
         {
             //防止在最小宽度下出现问题
-            if (layoutWidth < _cellWidth)
+            if ((layoutWidth < _cellWidth) && (_totalCols > 0))
             {
-                // Narrower than one cell: the previous columns and rows are kept, so lookups keep
-                // using the last layout.
+                // Narrower than one cell after an earlier layout: the previous columns and rows
+                // are kept, so lookups keep using the last layout.
                 return;
             }
 
