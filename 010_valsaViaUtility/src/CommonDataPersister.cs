@@ -201,13 +201,13 @@ namespace valsaVia.Utility
             }
 
             XmlNode childNode = node.SelectSingleNode("Left");
-            data.Left = (byte)UtilXML.GetNodeValueWithDefaultValue(childNode, 0);
+            data.Left = (float)UtilXML.GetNodeValueWithDefaultValue(childNode, 0.0);
             childNode = node.SelectSingleNode("Top");
-            data.Top = (byte)UtilXML.GetNodeValueWithDefaultValue(childNode, 0);
+            data.Top = (float)UtilXML.GetNodeValueWithDefaultValue(childNode, 0.0);
             childNode = node.SelectSingleNode("Right");
-            data.Right = (byte)UtilXML.GetNodeValueWithDefaultValue(childNode, 0);
+            data.Right = (float)UtilXML.GetNodeValueWithDefaultValue(childNode, 0.0);
             childNode = node.SelectSingleNode("Bottom");
-            data.Bottom = (byte)UtilXML.GetNodeValueWithDefaultValue(childNode, 0);
+            data.Bottom = (float)UtilXML.GetNodeValueWithDefaultValue(childNode, 0.0);
         }
 
         #endregion
@@ -610,9 +610,8 @@ namespace valsaVia.Utility
         public static List<double> ReadDoublesFromString(string strData)
         {
             List<double> nums = new List<double>();
-            // Every single space or comma is a separator. The number of pieces is always one more
-            // than the number of separator characters.
-            Regex regEsp = new Regex(@" |,");
+            // Any run of spaces and commas is a single separator, so "0, 0" gives two pieces.
+            Regex regEsp = new Regex(@"[ ,]+");
             string[] valueStr = regEsp.Split(strData);
 
             for (int i = 0; i < (valueStr == null ? 0 : valueStr.Length); i++)

@@ -70,5 +70,13 @@ namespace valsaVia.Tests.Utility
             Assert.Equal(new RectangleF(0, 0, 100, 100), read);
             Assert.False(CommonDataPersister.ReadRectangleFromString("1 2 3", out read));
         }
+
+        [Fact]
+        public void RectangleStringWithCommaAndSpaceIsRead()
+        {
+            RectangleF read;
+            Assert.True(CommonDataPersister.ReadRectangleFromString("0, 0, 100, 100", out read));
+            Assert.Equal(new RectangleF(0, 0, 100, 100), read);
+        }
     }
 }
