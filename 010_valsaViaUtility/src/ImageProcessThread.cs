@@ -112,6 +112,8 @@ namespace valsaVia.Utility
         /// </summary>
         public void SetBitmapPixels(Bitmap bmp)
         {
+            lock (_objSynPixels)
+            {
             _orgImageWidth  = (bmp == null) ? 0 : bmp.Width;
             _orgImageHeight = (bmp == null) ? 0 : bmp.Height;
 
@@ -123,7 +125,7 @@ namespace valsaVia.Utility
 
             _vPixelsOrg = UtilBitmap.GetBitmapPixels(bmp);
             _vPixelsProcessed = new Color[_newImageWidth * _newImageHeight];
-
+            }
         }
 
         public void UpdateBitmapWithProcessedPixels(Bitmap bmp)
@@ -187,7 +189,16 @@ namespace valsaVia.Utility
         {
            while (_running)
            {
-               _eventProcess.WaitOne();
+               AutoResetEvent eventProcess = _eventProcess;
+               if (eventProcess == null) break;
+               try
+               {
+                   eventProcess.WaitOne();
+               }
+               catch (ObjectDisposedException)
+               {
+                   break;
+               }
 
                // Checked again after waking, because Dispose sets the event only to release the
                // wait.
