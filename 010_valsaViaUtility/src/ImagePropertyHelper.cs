@@ -249,7 +249,7 @@ namespace valsaVia.Utility
                 if (item.Type == (int)PropertyTagType.PropertyTagTypeRational 
                     || item.Type == (int)PropertyTagType.PropertyTagTypeSRational)
                 {    
-                    dms = ExifFractionsToDMS((Fraction[])GetValue(item));
+                    dms = ExifFractionsToDMS(GetValue(item) as Fraction[]);
                 }
             }
 
