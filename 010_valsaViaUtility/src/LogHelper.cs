@@ -60,9 +60,9 @@ namespace valsaVia.Utility
                 return;
             if (owner.InvokeRequired)
             {
-                // The lambda's LogHelper parameter is unused; Action<LogHelper> only supplies a
+                // The lambda takes no parameters; Action only supplies a
                 // delegate type for BeginInvoke.
-                owner.BeginInvoke(new Action<LogHelper>((LogHelper sender) =>
+                owner.BeginInvoke(new Action(() =>
                 {
                     ShowError(strMsg);
                 }));
@@ -80,7 +80,7 @@ namespace valsaVia.Utility
                 return;
             if (owner.InvokeRequired)
             {
-                owner.BeginInvoke(new Action<LogHelper>((LogHelper sender) =>
+                owner.BeginInvoke(new Action(() =>
                 {
                     ShowError(ex);
                 }));
@@ -98,7 +98,7 @@ namespace valsaVia.Utility
                 return;
             if (owner.InvokeRequired)
             {
-                owner.BeginInvoke(new Action<LogHelper>((LogHelper sender) =>
+                owner.BeginInvoke(new Action(() =>
                 {
                     ShowError(errMsg, ex);
                 }));
