@@ -36,31 +36,34 @@ namespace valsaVia.Utility
                 return false;
             }
 
-            if ((response.StatusCode == HttpStatusCode.OK ||
-               response.StatusCode == HttpStatusCode.MovedPermanently ||
-               response.StatusCode == HttpStatusCode.Found) &&
-               response.ContentType.StartsWith("image", StringComparison.OrdinalIgnoreCase))
+            using (response)
             {
-                outputStream = new MemoryStream();
-
-                var buffer = new byte[16 * 1024];
-
-                using (Stream responseStream = response.GetResponseStream())
+                if ((response.StatusCode == HttpStatusCode.OK ||
+                   response.StatusCode == HttpStatusCode.MovedPermanently ||
+                   response.StatusCode == HttpStatusCode.Found) &&
+                   response.ContentType.StartsWith("image", StringComparison.OrdinalIgnoreCase))
                 {
-                    int read;
+                    outputStream = new MemoryStream();
 
-                    do
+                    var buffer = new byte[16 * 1024];
+
+                    using (Stream responseStream = response.GetResponseStream())
                     {
-                        // Read returns 0 only at end of stream, and writing those zero bytes has
-                        // no effect.
-                        read = responseStream.Read(buffer, 0, buffer.Length);
+                        int read;
 
-                        outputStream.Write(buffer, 0, read);
+                        do
+                        {
+                            // Read returns 0 only at end of stream, and writing those zero bytes has
+                            // no effect.
+                            read = responseStream.Read(buffer, 0, buffer.Length);
 
-                    } while (read != 0);
+                            outputStream.Write(buffer, 0, read);
+
+                        } while (read != 0);
+                    }
+
+                    finished = true;
                 }
-
-                finished = true;
             }
              
             return finished;
