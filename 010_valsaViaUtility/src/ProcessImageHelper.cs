@@ -273,6 +273,9 @@ namespace valsaVia.Utility
 
             //flip
             UtilImageFlip.FlipImage(vPixels, width, height, settings.ImageFlip);
+
+            //replace colors
+            UtilImageReplaceColors.ReplaceColors(vPixels, settings.ColorReplacementSettings);
         }
 
         #endregion
