@@ -32,6 +32,8 @@ namespace valsaVia.Utility
         // 菜单数据
         private int _indexCurrentItem = -1;
         private int _indexTransientItem = -1;
+        // 由选择控件主动关闭菜单时，关闭处理不再比较和发出事件
+        private bool _closingFromPicker = false;
 
         // 菜单参数属性
         private int _contentWidth = DefaultContentWidth;
@@ -217,8 +219,13 @@ namespace valsaVia.Utility
             {
                 base.OnDropDownControlClosed(sender, e);
 
-                // Compares against the index stored when the menu was opened. If
-                // _ucPicker_DataChanged has already stored the index, this reports no change.
+                if (_closingFromPicker)
+                {
+                    return;
+                }
+
+                // Compares against the index stored when the menu was opened. Closes started by
+                // the picker raise their own events and are skipped above.
                 bool hasDataChanged = (_indexCurrentItem != _ucPicker.CurrentSelectedIndex);
 
                 _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
@@ -280,9 +287,17 @@ namespace valsaVia.Utility
                 _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
                 _indexTransientItem = _indexCurrentItem;
 
-                // The menu is closed before DataChanged is raised. The closing handler then sees
-                // equal indexes and raises DataUnchanged first.
-                _menu.Close();
+                // The menu is closed before DataChanged is raised. The closing handler skips its
+                // own events for this close.
+                _closingFromPicker = true;
+                try
+                {
+                    _menu.Close();
+                }
+                finally
+                {
+                    _closingFromPicker = false;
+                }
 
                 this.FireEvent_DataChanged();
             }
@@ -302,7 +317,15 @@ namespace valsaVia.Utility
                 _indexTransientItem = _indexCurrentItem;
             }
 
-            _menu.Close();
+            _closingFromPicker = true;
+            try
+            {
+                _menu.Close();
+            }
+            finally
+            {
+                _closingFromPicker = false;
+            }
 
             if (_indexCurrentItem == oldValue)
             {
