@@ -188,7 +188,8 @@ namespace valsaVia.Utility
                 // otherwise DataUnchanged.
                 bool bDataChanged = _indexCurrentItem != _ucPicker.CurrentSelectedIndex;
 
-                _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
+                if (!_closedByCode)
+                    _indexCurrentItem = _ucPicker.CurrentSelectedIndex;
 
                 // When the picker closed the menu, its handler already raised the event, so none
                 // is raised here.
@@ -199,6 +200,7 @@ namespace valsaVia.Utility
                     else
                         FireEvent_DataUnchanged();
                 }
+                _closedByCode = false;
             }
             catch (Exception ex)
             {
@@ -326,8 +328,7 @@ namespace valsaVia.Utility
 
             _closedByCode = true;
             _menu.Close();
-            // Compared against the index from before the close, since the closed handler may
-            // overwrite _indexCurrentItem.
+            // Compared against the index from before the close.
             bool bChanged = _indexCurrentItem != indexOriginal;
             if (!bChanged)
                 FireEvent_DataUnchanged();
