@@ -51,7 +51,7 @@ namespace valsaVia.Utility
         /// <returns></returns>
         public string GetAllErrors()
         {
-            return _strError.ToString();
+            return _strError == null ? string.Empty : _strError.ToString();
         }
 
         /// <summary>
