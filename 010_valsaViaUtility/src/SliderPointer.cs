@@ -71,7 +71,7 @@ namespace valsaVia.Utility
                     break;
 
                 case FourWayDirection.Right:
-                    rcTarget = new Rectangle(xTip - nWidth, yTip - nHeight / 2, nWidth, nHeight);
+                    rcTarget = new Rectangle(xTip, yTip - nHeight / 2, nWidth, nHeight);
                     break;
 
                 case FourWayDirection.Up:
