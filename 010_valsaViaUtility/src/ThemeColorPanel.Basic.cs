@@ -521,6 +521,7 @@ namespace valsaVia.Utility
                 // When no row top lies below the mouse, only the last row can contain it, and only
                 // within one CellHeight of its top.
                 if (_swatchRowTops.Count > 0
+                 && yMouse > _swatchRowTops[_swatchRowTops.Count - 1]
                  && yMouse <= _swatchRowTops[_swatchRowTops.Count - 1] + _swatchCellController.CellHeight)
                 {
                     row = _swatchRowTops.Count - 1;
