@@ -74,9 +74,12 @@ namespace valsaVia.Utility
                     {
                         _status = StatusType.On;
                     }
-                    // A refused request is remembered so the next one is granted, so at most one
-                    // request is refused in a row.
-                    _attempted = true;
+                    else
+                    {
+                        // A refused request is remembered so the next one is granted, so at most one
+                        // request is refused in a row.
+                        _attempted = true;
+                    }
                 }
             }
             return StatusType.On == _status;
