@@ -99,6 +99,7 @@ namespace valsaVia.Utility
             }
             else
             {
+                SetScrollBarPosition(0);
                 _vScrollBar.Visible = false;
             }
         }
