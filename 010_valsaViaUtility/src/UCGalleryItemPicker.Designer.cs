@@ -164,6 +164,12 @@ public partial class UCGalleryItemPicker
 		try
 		{
 			int index = GetItemIndex(e.X, e.Y);
+			if (index < 0)
+			{
+				// A click off the items closes the picker as a cancel and keeps the selection.
+				FireEvent_AskForClose();
+				return;
+			}
 
 			SetCurrentSelectedItem(index);
 		}
