@@ -162,6 +162,8 @@ namespace valsaVia.Utility
             // Without a provider or an editor service, the value is returned unchanged.
             if (editor != null)
             {                                
+                _control.Value = Math.Min(Math.Max(Convert.ToDecimal(value), _control.Minimum), _control.Maximum);
+
                 // Blocks until the drop-down closes.
                 editor.DropDownControl(_control);
 
