@@ -19,7 +19,7 @@ namespace valsaVia.Utility
             // 0.00001 degrees.
             angle1 = NormalizeRotation(angle1);
             angle2 = NormalizeRotation(angle2);
-            return (Math.Abs(angle1 - angle2) < 0.00001);
+            return (Math.Abs(angle1 - angle2) < 0.00001 || 360 - Math.Abs(angle1 - angle2) < 0.00001);
         }
 
         /// <summary>
