@@ -515,6 +515,11 @@ namespace valsaVia.Utility
             {
                 return null;
             }
+            // Graphics cannot draw onto an indexed bitmap, so indexed sources are copied directly.
+            if ((source.PixelFormat & PixelFormat.Indexed) != 0)
+            {
+                return source.Clone(section, source.PixelFormat);
+            }
             Bitmap dest = new Bitmap(section.Width, section.Height, source.PixelFormat);
 
             // Giving dest the source resolution keeps DrawImage, which draws at physical size,
