@@ -32,7 +32,7 @@ namespace valsaVia.Utility
             // its old place; the item ends at indexTo either way.
             if (indexFrom < indexTo)
             {
-                vItems.Insert(indexTo, tmp);
+                vItems.Insert(indexTo + 1, tmp);
                 vItems.RemoveAt(indexFrom);
             }
             else
