@@ -399,7 +399,7 @@ namespace valsaVia.Utility
         }
 
         /// <summary>
-        /// Each field goes through ToInt32E, so a field that does not parse as an integer becomes
+        /// Each field goes through ToDoubleE, so a field that does not parse as a number becomes
         /// 0. At least four parts are required, or the empty rectangle is returned.
         /// </summary>
         public static RectangleF ToRectangleFE(string str)
@@ -414,10 +414,10 @@ namespace valsaVia.Utility
             string[] parts = str.Split(',');
             if ((parts != null) && (parts.Length >= 4))
             {
-                rval.X = (float)ToInt32E(parts[0]);
-                rval.Y = (float)ToInt32E(parts[1]);
-                rval.Width = (float)ToInt32E(parts[2]);
-                rval.Height = (float)ToInt32E(parts[3]);
+                rval.X = (float)ToDoubleE(parts[0]);
+                rval.Y = (float)ToDoubleE(parts[1]);
+                rval.Width = (float)ToDoubleE(parts[2]);
+                rval.Height = (float)ToDoubleE(parts[3]);
             }
 
             return rval;

@@ -78,5 +78,12 @@ namespace valsaVia.Tests.Utility
             Assert.True(CommonDataPersister.ReadRectangleFromString("0, 0, 100, 100", out read));
             Assert.Equal(new RectangleF(0, 0, 100, 100), read);
         }
+
+        [Fact]
+        public void ConverterRectangleTextKeepsFractions()
+        {
+            RectangleF r = new RectangleF(1.5f, -2.25f, 300.5f, 40.75f);
+            Assert.Equal(r, UtilConverter.ToRectangleFE(UtilConverter.ToStringE(r)));
+        }
     }
 }
