@@ -50,10 +50,9 @@ namespace valsaVia.Utility
             double cellSpacing = ftFamily.GetEmHeight(ftstyle);
             double lineSpacing = ftFamily.GetLineSpacing(ftstyle);
 
-            // This scales the font's line spacing from design units to the font's height. For
-            // example, an em height of 2048 and line spacing of 2355 at height 16 give 16 / 2048 *
-            // 2355 ≈ 18.4.
-            return ft.GetHeight() / cellSpacing * lineSpacing;
+            // GetHeight already returns the font's line spacing, scaled from design units, so the
+            // design metrics above are not applied to it a second time.
+            return ft.GetHeight();
         }
         #endregion
 
