@@ -238,11 +238,12 @@ namespace valsaVia.Utility
 
         public static string UnquoteString(string strText)
         {
-            // The check trims but the substring does not. With leading or trailing spaces, " \"a\"
-            // " loses its outer space characters, not its quotes.
+            // The check trims, so the substring is also taken from the trimmed text. With leading
+            // or trailing spaces, " \"a\" " loses its outer spaces and its quotes.
             string strUnquoted = strText;
             if (IsQuotedString(strText))
             {
+                strText = strText.Trim();
                 int length = strText.Length;
                 strUnquoted = strText.Substring(1, length - 2);
             }
@@ -277,6 +278,7 @@ namespace valsaVia.Utility
             string strContent = strText;
             if (EnclosedByBrackets(strText))
             {
+                strText = strText.Trim();
                 int length = strText.Length;
                 strContent = strText.Substring(1, length - 2);
             }
