@@ -641,6 +641,8 @@ namespace valsaVia.Utility
             if (buf == null || buf.Length == 0)
                 return null;
             string strData = Encoding.UTF8.GetString(buf);
+            if (strData.Length > 0 && strData[0] == '\uFEFF')
+                strData = strData.Substring(1);
             XmlDocument xml = new XmlDocument();
             xml.XmlResolver = null;
             xml.LoadXml(strData);
