@@ -48,7 +48,7 @@ namespace valsaVia.Utility
 			text = ProcessString(text);
 
 			// Without imageInfo, the image placeholders stay in the text as written.
-			if (imageInfo != null)
+			if (imageInfo != null && text != null)
 			{
 				text = text.Replace("<%ImageName%>", imageInfo.ImageName);
 				if (text.Contains("<%ImageSize%>"))
