@@ -488,12 +488,12 @@ namespace valsaVia.Utility
 
             double minX;
             double minY;
-            double width;
-            double height;
+            double maxX;
+            double maxY;
 
             // Points are mirrored inside their own bounding box, so the extents stay the same. For
-            // example, with minX 10 and width 30, X 15 becomes 10 + 30 - 15 = 25.
-            UtilGraphic.CalcExtents(pts, out minX, out minY, out width, out height);
+            // example, with minX 10 and maxX 40, X 15 becomes 10 + 40 - 15 = 35.
+            UtilGraphic.CalcExtents(pts, out minX, out minY, out maxX, out maxY);
 
             switch(flip)
             {
@@ -502,7 +502,7 @@ namespace valsaVia.Utility
                     {
                         // Points are replaced in place, so the caller's list is changed; the
                         // double math is truncated back to float.
-                        double x = minX + width - pts[i].X;
+                        double x = minX + maxX - pts[i].X;
                         double y = pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
@@ -512,7 +512,7 @@ namespace valsaVia.Utility
                     for(int i = 0; i < count; i++)
                     {
                         double x = pts[i].X;
-                        double y = minY + height - pts[i].Y;
+                        double y = minY + maxY - pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
                     }
@@ -520,8 +520,8 @@ namespace valsaVia.Utility
                 case FlipResult.FlipXY:
                     for(int i = 0; i < count; i++)
                     {
-                        double x = minX + width - pts[i].X;
-                        double y = minY + height - pts[i].Y;
+                        double x = minX + maxX - pts[i].X;
+                        double y = minY + maxY - pts[i].Y;
 
                         pts[i] = new PointF((float)x, (float)y);
                     }
