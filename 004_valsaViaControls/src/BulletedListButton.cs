@@ -372,9 +372,9 @@ namespace valsaVia.Controls
 
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    NumeralSystem num;
-                    frm.GetData(_currentData, out num);
-                    env.TextLists.SymbolCharCodeDisplayFormat = num;
+                    NumeralSystem charCodeFormat;
+                    frm.GetData(_currentData, out charCodeFormat);
+                    env.TextLists.SymbolCharCodeDisplayFormat = charCodeFormat;
 
                     bOK = true;
                 }

@@ -131,7 +131,7 @@ namespace valsaVia.Controls {
 
         private void ShowDataForCurrentStop() {
             int index = GetCurrentIndex();
-            bool cbc = _changedByCode;
+            bool oldChangedByCode = _changedByCode;
             try {
                 // Setting the spinner raises ValueChanged, and OnDataChanged returns early while
                 // this flag is set. Showing a stop therefore neither writes back into it nor marks
@@ -148,7 +148,7 @@ namespace valsaVia.Controls {
                     _spinPosition.Value = 0;
                 }
             } finally {
-                _changedByCode = cbc;
+                _changedByCode = oldChangedByCode;
             }
         }
 

@@ -93,7 +93,7 @@ namespace valsaVia.Controls
         /// AngularDimensionProvider here, so shapeProvider must not be null.
         /// </summary>
         public void Init(IShapeProvider shapeProvider, IFileService service, IDialogFactory dialogFactory,
-                         IPicDocument picCoc, IPropertyDialogController propertyDialogController,
+                         IPicDocument picDoc, IPropertyDialogController propertyDialogController,
                          IGradientCollections gradients, IDashCollections dashCollections,
                          ISpecialCharSymbolSettings specialCharSymbols, IStyleItemCollection lineArrowHeads,
                          ILineStyleCollection lineStyles)
@@ -101,7 +101,7 @@ namespace valsaVia.Controls
             _shapeProvider = shapeProvider;
             ucFillSettings.Init(service, gradients);
             ucTextEffectSettings.Init(service, gradients, dashCollections);
-            ucLineSettings.Init(dialogFactory, picCoc, dashCollections, lineArrowHeads, lineStyles);
+            ucLineSettings.Init(dialogFactory, picDoc, dashCollections, lineArrowHeads, lineStyles);
             ucTextSettings.Init(service, specialCharSymbols);
             ucDimensionSettings.Init(specialCharSymbols);
             ucAngularDimensionSettings.Init(specialCharSymbols, _shapeProvider.AngularDimensionProvider);

@@ -79,7 +79,7 @@ namespace valsaVia.Controls
 		/// </summary>
 		private void UpdateUI()
 		{
-			bool tmp = _changedByCode;
+			bool oldChangedByCode = _changedByCode;
 			try
 			{
 				_changedByCode = true;
@@ -87,7 +87,7 @@ namespace valsaVia.Controls
 			}
 			finally
 			{
-				_changedByCode = tmp;
+				_changedByCode = oldChangedByCode;
 			}
 		}
 

@@ -11,16 +11,16 @@ internal class LineArrowHeadHelper
 {
     public static bool GetShapeSize(LineArrowHead data, out SizeF sz)
     {
-        bool flag = false;
+        bool hasShape = false;
         // When the data or its arrow shape is null, the result is false and the size is empty.
         sz = default(SizeF);
         if (data != null && data.ArrowShape != null)
         {
             sz = ShapeHelper.GetShapeSize(data.ArrowShape);
-            flag = true;
+            hasShape = true;
         }
 
-        return flag;
+        return hasShape;
     }
 
     public static bool SetShapeSize(LineArrowHead data, SizeF sz)

@@ -49,16 +49,16 @@ namespace valsaVia.Controls
         {
             if (NiceNumbers == null)
             {
-                int           num = NiceNumberArray10.Length;
+                int           mantissaCount = NiceNumberArray10.Length;
                 int           exponentRange = PowerRangeMax - PowerRangeMin + 1;
-                int           len = num * exponentRange;
+                int           len = mantissaCount * exponentRange;
                 double        factor;
                 NiceNumbers = new double[len];
                 int           linearIndex = 0;
                 for (int i = PowerRangeMin; i <= PowerRangeMax; i++)
                 {
                     factor = Math.Pow(10,i);
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < mantissaCount; j++)
                     {
                         NiceNumbers[linearIndex++] = NiceNumberArray10[j] * factor;
                     }

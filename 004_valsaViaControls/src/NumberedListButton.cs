@@ -283,11 +283,11 @@ namespace valsaVia.Controls {
             // Aligns the preview with the committed data before the dialog opens.
             SynchronizeData();
 
-            using (FormEditNumberedList fdm = new FormEditNumberedList(this, true)) {
-                fdm.SetData(_currentData);
+            using (FormEditNumberedList frm = new FormEditNumberedList(this, true)) {
+                frm.SetData(_currentData);
 
-                if (fdm.ShowDialog(this) == DialogResult.OK) {
-                    fdm.GetData(_currentData);
+                if (frm.ShowDialog(this) == DialogResult.OK) {
+                    frm.GetData(_currentData);
                     isChanged = true;
                 }
             }
@@ -302,12 +302,12 @@ namespace valsaVia.Controls {
         private void ConfigNumberingValue() {
             bool isChanged = false;
 
-            using (FormSetNumberingValue fdm = new FormSetNumberingValue(_currentData.StartingNumber, this)) {
-                if (fdm.ShowDialog(this) == DialogResult.OK) {
+            using (FormSetNumberingValue frm = new FormSetNumberingValue(_currentData.StartingNumber, this)) {
+                if (frm.ShowDialog(this) == DialogResult.OK) {
                     // Entering the same starting number counts as no change and fires
                     // DataUnchanged.
-                    if (fdm.CurrentStartingNumber != _currentData.StartingNumber) {
-                        _currentData.StartingNumber = fdm.CurrentStartingNumber;
+                    if (frm.CurrentStartingNumber != _currentData.StartingNumber) {
+                        _currentData.StartingNumber = frm.CurrentStartingNumber;
                         isChanged = true;
                         ProcessDataChanged(false);
                     }

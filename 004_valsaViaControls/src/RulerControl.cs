@@ -408,30 +408,30 @@ namespace valsaVia.Controls
             int text_width = (int)sz.Width;
             int text_height = (int)sz.Height;
 
-            int OdstBaseline = _config.TextOffsetBaseline;
-            int ODSTMarkTic = _config.TextGap;
+            int baselineOffset = _config.TextOffsetBaseline;
+            int ticGap = _config.TextGap;
            
             switch (_placement)
             {                   
                 case Placement.Left:                    
-                    x = x_mark + OdstBaseline;
-                    y = y_mark + text_width + ODSTMarkTic;                    
+                    x = x_mark + baselineOffset;
+                    y = y_mark + text_width + ticGap;                    
                     break;
                 case Placement.Right:                    
                     // Rotated text; its height spans x. With baseline x 19, text height 12 and
                     // offset 5, x is 2.
-                    x = x_mark - text_height - OdstBaseline;
-                    y = y_mark + text_width + ODSTMarkTic;                    
+                    x = x_mark - text_height - baselineOffset;
+                    y = y_mark + text_width + ticGap;                    
                     break;
                 case Placement.Top:                    
-                    x = x_mark + ODSTMarkTic;
-                    y = y_mark + OdstBaseline; 
+                    x = x_mark + ticGap;
+                    y = y_mark + baselineOffset; 
                     break;                
                 default:                    
-                    x = x_mark + ODSTMarkTic;
+                    x = x_mark + ticGap;
                     // Label sits above the bottom baseline by its height plus the offset, and
                     // right of the tic by the gap.
-                    y = y_mark - text_height - OdstBaseline;
+                    y = y_mark - text_height - baselineOffset;
                     break;
             }
         }

@@ -67,11 +67,11 @@ namespace valsaVia.Controls
         {
             get
             {
-                string temp = "";
+                string displayName = "";
                 ToolButtonItem item = DefaultItem;
                 if( item != null )
-                    temp = item.DisplayName;
-                return temp;
+                    displayName = item.DisplayName;
+                return displayName;
             }
         }
 

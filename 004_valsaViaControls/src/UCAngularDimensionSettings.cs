@@ -70,10 +70,10 @@ namespace valsaVia.Controls
 
                 _ucTextPosition.SetData(_data.TextPosition);
 
-                AngularDimensionExtensionLine EIdata = _data.ExtensionLine;
+                AngularDimensionExtensionLine extensionLine = _data.ExtensionLine;
 
-                _cboxHasExtensionLine.Checked = EIdata.HasExtensionLine;
-                _cboxKeepSameLength.Checked = EIdata.KeepSameLength;
+                _cboxHasExtensionLine.Checked = extensionLine.HasExtensionLine;
+                _cboxKeepSameLength.Checked = extensionLine.KeepSameLength;
             }
             finally
             {
@@ -194,9 +194,9 @@ namespace valsaVia.Controls
 
             _ucTextPosition.GetData(_data.TextPosition);
 
-            AngularDimensionExtensionLine EIdata = _data.ExtensionLine;
-            EIdata.HasExtensionLine = _cboxHasExtensionLine.Checked;
-            EIdata.KeepSameLength = _cboxKeepSameLength.Checked;
+            AngularDimensionExtensionLine extensionLine = _data.ExtensionLine;
+            extensionLine.HasExtensionLine = _cboxHasExtensionLine.Checked;
+            extensionLine.KeepSameLength = _cboxKeepSameLength.Checked;
 
             SynchronizeTransientData();
         }

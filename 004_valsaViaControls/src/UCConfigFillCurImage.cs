@@ -102,7 +102,7 @@ namespace valsaVia.Controls
             // Saves and restores the flag rather than clearing it, so a call made while it is
             // already set does not unmute events early; the finally restores it even when a value
             // throws.
-            bool flag = _changedByCode;
+            bool oldChangedByCode = _changedByCode;
             _changedByCode = true;
             try
             {
@@ -114,7 +114,7 @@ namespace valsaVia.Controls
             }
             finally
             {
-                _changedByCode = flag;
+                _changedByCode = oldChangedByCode;
             }
         }
 

@@ -175,12 +175,12 @@ public class UCImageResizeOption : UserControl
         // With an unknown original width of 0 there is no ratio, so only the width is stored.
         if (_szOriginalImage.Width > 0)
         {
-            double num = (double)_resizeWidth / (double)_szOriginalImage.Width;
-            _resizeHeight = (int)(num * (double)_szOriginalImage.Height + 0.5);
+            double scale = (double)_resizeWidth / (double)_szOriginalImage.Width;
+            _resizeHeight = (int)(scale * (double)_szOriginalImage.Height + 0.5);
             // The percentage is truncated while the height is rounded. For example, 333 of a
             // 1000x750 image gives height 250 and 33%. A result below the spin minimum is raised
             // to it; a result above 10000 makes the spin assignment throw, and the caller reports it.
-            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(num * 100.0));
+            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(scale * 100.0));
             _spinPercentage.Value = _resizeZoomPercentage;
             // _changedByCode is set here, so this TextChanged does not re-enter
             // OnResizeImageByPixelChanged.
@@ -198,9 +198,9 @@ public class UCImageResizeOption : UserControl
 
         if (_szOriginalImage.Height > 0)
         {
-            double num = (double)_resizeHeight / (double)_szOriginalImage.Height;
-            _resizeWidth = (int)(num * (double)_szOriginalImage.Width + 0.5);
-            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(num * 100.0));
+            double scale = (double)_resizeHeight / (double)_szOriginalImage.Height;
+            _resizeWidth = (int)(scale * (double)_szOriginalImage.Width + 0.5);
+            _resizeZoomPercentage = Math.Max((int)_spinPercentage.Minimum, (int)(scale * 100.0));
             _spinPercentage.Value = _resizeZoomPercentage;
             _txtWidth.Text = _resizeWidth.ToString();
         }
@@ -208,10 +208,10 @@ public class UCImageResizeOption : UserControl
 
     private void UpdateSizeWithZoomPercentage()
     {
-        double num = (double)_resizeZoomPercentage / 100.0;
+        double scale = (double)_resizeZoomPercentage / 100.0;
         // For example, 1024x768 at 50% gives 512x384, and 1001 at 33% gives 330.33 + 0.5 → 330.
-        _resizeWidth = (int)((double)_szOriginalImage.Width * num + 0.5);
-        _resizeHeight = (int)((double)_szOriginalImage.Height * num + 0.5);
+        _resizeWidth = (int)((double)_szOriginalImage.Width * scale + 0.5);
+        _resizeHeight = (int)((double)_szOriginalImage.Height * scale + 0.5);
     }
 
     private void UpdateUIResizeByPixel()
@@ -289,13 +289,13 @@ public class UCImageResizeOption : UserControl
                 // aspect ratio.
                 if (sender == _txtWidth)
                 {
-                    int num = UtilConverter.ToInt32(_txtWidth.Text);
-                    SetNewImageWidth(num);
+                    int newWidth = UtilConverter.ToInt32(_txtWidth.Text);
+                    SetNewImageWidth(newWidth);
                 }
                 else if (sender == _txtHeight)
                 {
-                    int num2 = UtilConverter.ToInt32(_txtHeight.Text);
-                    SetNewImageHeight(num2);
+                    int newHeight = UtilConverter.ToInt32(_txtHeight.Text);
+                    SetNewImageHeight(newHeight);
                 }
 
                 // A box just emptied is left empty rather than refilled with 0, so the digits

@@ -105,11 +105,11 @@ public class UCJpegQuality : UserControl
         // Aligns the labels with the ends of the slider bar. With padding 2 and bar padding 6 on
         // each side, both offsets are 8. A 200-wide panel and a 20-wide quality label then give a
         // left of (200 - 20 - 16) / 2 = 82.
-        int num = _textPadding + _sliderJpegQuality.SlideBarPadding.Left;
-        int num2 = _textPadding + _sliderJpegQuality.SlideBarPadding.Right;
-        _lblLow.Left = num;
-        _lblHigh.Left = _pnlText.Width - num2 - _lblHigh.Width;
-        _lblQuality.Left = (_pnlText.Width - _lblQuality.Width - num - num2) / 2;
+        int leftOffset = _textPadding + _sliderJpegQuality.SlideBarPadding.Left;
+        int rightOffset = _textPadding + _sliderJpegQuality.SlideBarPadding.Right;
+        _lblLow.Left = leftOffset;
+        _lblHigh.Left = _pnlText.Width - rightOffset - _lblHigh.Width;
+        _lblQuality.Left = (_pnlText.Width - _lblQuality.Width - leftOffset - rightOffset) / 2;
     }
 
     /// <summary>

@@ -488,13 +488,13 @@ namespace valsaVia.Controls
                 }
 
                 // calc interval length
-                int smth;
+                int dashStart;
                 int boxIndex;
-                smth = _data.GetDashStartPos(_intervalBeingDragged);
+                dashStart = _data.GetDashStartPos(_intervalBeingDragged);
                 boxIndex = GetBoxIndex(e.X);
                 // New length runs from the interval start to the box under the cursor. Start 3 and
                 // cursor box 7 give 7 - 3 + 1 = 5.
-                int vboxLen = boxIndex - smth + 1; // view box len
+                int vboxLen = boxIndex - dashStart + 1; // view box len
 
                 // Stops the interval from dropping below one box. This also covers GetBoxIndex
                 // returning -1.

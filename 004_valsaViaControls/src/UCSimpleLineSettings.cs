@@ -113,7 +113,7 @@ namespace valsaVia.Controls
             // Saves and restores the flag instead of clearing it. The event handlers call this
             // while the flag is already true, and clearing it here would let the setters below
             // re-enter the handlers.
-            bool bTemporyFlag = _changedByCode;
+            bool oldChangedByCode = _changedByCode;
             _changedByCode = true;
 
             try
@@ -126,7 +126,7 @@ namespace valsaVia.Controls
             }
             finally
             {
-                _changedByCode = bTemporyFlag;
+                _changedByCode = oldChangedByCode;
             }
         }
 
