@@ -417,8 +417,8 @@ namespace valsaVia.Domain
             bool bDirty = _edtController.IsDirty;
             bool bNewFile = _projectManager.IsNewFile;
             bool bHasSel = _edtController.HasSelection;
-            bool bHasLckedShape = _edtController.HasLockedShapes;
-            bool bHasUnLckedShape = _edtController.HasUnlockedShapes;
+            bool bHasLockedShape = _edtController.HasLockedShapes;
+            bool bHasUnlockedShape = _edtController.HasUnlockedShapes;
             // bMultiSels means two or more shapes are selected. iSelShpNum is kept separately for
             // the spacing commands, which need two or three shapes.
             bool bMultiSels = _edtController.SelectedShapeCount > 1;
@@ -444,7 +444,7 @@ namespace valsaVia.Domain
             // This is true for an IPDX project that carries no image file. The image flip, rotate
             // and replace-colour commands are disabled for it, and file extraction needs the
             // opposite case, where an image file is present.
-            bool bIPDatex = dataFromIPDX && !_projectManager.IPDXFileInfo.HasImageFile;
+            bool bIPDXWithoutImage = dataFromIPDX && !_projectManager.IPDXFileInfo.HasImageFile;
             // bDocOpened is tested first, so _picDoc.ImageSettings.Rotation is read only when an
             // image is open. Any rotation that UtilValue.IsZero does not treat as zero enables "no
             // rotation".
@@ -536,19 +536,19 @@ namespace valsaVia.Domain
 
             // The selection commands depend on unlocked shapes existing, because only those are
             // selectable. Next and Previous also need a current selection to step from.
-            _vCommands[UICommandID.EditSelectAll].IsEnabled = bDocOpened && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectNone].IsEnabled = bDocOpened && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectInverse].IsEnabled = bDocOpened && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectNext].IsEnabled = bDocOpened && bHasSel && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectPrevious].IsEnabled = bDocOpened && bHasSel && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectFirst].IsEnabled = bDocOpened && bHasUnLckedShape;
-            _vCommands[UICommandID.EditSelectLast].IsEnabled = bDocOpened && bHasUnLckedShape;
+            _vCommands[UICommandID.EditSelectAll].IsEnabled = bDocOpened && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectNone].IsEnabled = bDocOpened && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectInverse].IsEnabled = bDocOpened && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectNext].IsEnabled = bDocOpened && bHasSel && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectPrevious].IsEnabled = bDocOpened && bHasSel && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectFirst].IsEnabled = bDocOpened && bHasUnlockedShape;
+            _vCommands[UICommandID.EditSelectLast].IsEnabled = bDocOpened && bHasUnlockedShape;
 
             // The lock commands are disabled while shapes are hidden, so the user cannot lock or
             // unlock shapes they cannot see.
             _vCommands[UICommandID.EditLock].IsEnabled = bDocOpened && bHasSel && bShapesVisible;
-            _vCommands[UICommandID.EditLockAll].IsEnabled = bDocOpened && bHasUnLckedShape && bShapesVisible;
-            _vCommands[UICommandID.EditUnlock].IsEnabled = bDocOpened && bHasLckedShape && bShapesVisible;
+            _vCommands[UICommandID.EditLockAll].IsEnabled = bDocOpened && bHasUnlockedShape && bShapesVisible;
+            _vCommands[UICommandID.EditUnlock].IsEnabled = bDocOpened && bHasLockedShape && bShapesVisible;
 
             _vCommands[UICommandID.EditOrder].IsEnabled = true;
             _vCommands[UICommandID.EditMoveForward].IsEnabled = bDocOpened && bHasSel;
@@ -678,18 +678,18 @@ namespace valsaVia.Domain
             _vCommands[UICommandID.ImageAutoSizeCanvas].IsEnabled = bDocOpened;
 
             _vCommands[UICommandID.ImageFlip].IsEnabled = true;
-            _vCommands[UICommandID.ImageHorizontalFlip].IsEnabled = bDocOpened && !bIPDatex;
-            _vCommands[UICommandID.ImageVerticalFlip].IsEnabled = bDocOpened && !bIPDatex;
-            _vCommands[UICommandID.ImageNoFlip].IsEnabled = bDocOpened && !bIPDatex;
+            _vCommands[UICommandID.ImageHorizontalFlip].IsEnabled = bDocOpened && !bIPDXWithoutImage;
+            _vCommands[UICommandID.ImageVerticalFlip].IsEnabled = bDocOpened && !bIPDXWithoutImage;
+            _vCommands[UICommandID.ImageNoFlip].IsEnabled = bDocOpened && !bIPDXWithoutImage;
 
             _vCommands[UICommandID.ImageRotate].IsEnabled = true;
-            _vCommands[UICommandID.ImageRotateRight90].IsEnabled = bDocOpened && !bIPDatex;
-            _vCommands[UICommandID.ImageRotateLeft90].IsEnabled = bDocOpened && !bIPDatex;
-            _vCommands[UICommandID.ImageRotate180].IsEnabled = bDocOpened && !bIPDatex;
-            _vCommands[UICommandID.ImageRotateArbitraryAngle].IsEnabled = bDocOpened && !bIPDatex;
+            _vCommands[UICommandID.ImageRotateRight90].IsEnabled = bDocOpened && !bIPDXWithoutImage;
+            _vCommands[UICommandID.ImageRotateLeft90].IsEnabled = bDocOpened && !bIPDXWithoutImage;
+            _vCommands[UICommandID.ImageRotate180].IsEnabled = bDocOpened && !bIPDXWithoutImage;
+            _vCommands[UICommandID.ImageRotateArbitraryAngle].IsEnabled = bDocOpened && !bIPDXWithoutImage;
             // "No rotation" is offered only when the image currently has a non-zero rotation to
             // reset.
-            _vCommands[UICommandID.ImageRotateNoRotation].IsEnabled = bDocOpened && !bIPDatex && bImageRotated;
+            _vCommands[UICommandID.ImageRotateNoRotation].IsEnabled = bDocOpened && !bIPDXWithoutImage && bImageRotated;
 
             _vCommands[UICommandID.ImageSlice].IsEnabled = bDocOpened;
             _vCommands[UICommandID.ImageGridOverlay].IsEnabled = bDocOpened;
@@ -700,7 +700,7 @@ namespace valsaVia.Domain
             _vCommands[UICommandID.ImageSepia].IsEnabled = bDocOpened;
             _vCommands[UICommandID.ImageEmboss].IsEnabled = bDocOpened;
             _vCommands[UICommandID.ImageInvertColor].IsEnabled = bDocOpened;
-            _vCommands[UICommandID.ImageReplaceColor].IsEnabled = bDocOpened && !bIPDatex;
+            _vCommands[UICommandID.ImageReplaceColor].IsEnabled = bDocOpened && !bIPDXWithoutImage;
 
             _vCommands[UICommandID.ImageMeasurementDefineScale].IsEnabled = bDocOpened;
             _vCommands[UICommandID.ImageMeasurementScaleInfo].IsEnabled = bDocOpened;

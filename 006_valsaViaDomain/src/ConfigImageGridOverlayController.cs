@@ -23,7 +23,7 @@ namespace valsaVia.Domain
 
         public bool ConfigGridOverlay()
         {
-            bool retult = false;
+            bool result = false;
             //复制一份数据
             ImageGridOverlay snapshot = new ImageGridOverlay();
             // If the document has no initialized grid, editing starts from the application's
@@ -56,7 +56,7 @@ namespace valsaVia.Domain
                     after.Initialized = true;
                     _commandManager.AddCommandUpdateGridOverlay(after);
 
-                    retult = true;
+                    result = true;
                 }
                 else//如果点击取消,撤销修改
                 {
@@ -65,7 +65,7 @@ namespace valsaVia.Domain
                     _controllerProxy.PicDoc.GridOverlay.CopyFrom(snapshot);
                 }
             }
-            return retult;
+            return result;
         }
 
         /// <summary>

@@ -340,8 +340,8 @@ namespace valsaVia.Domain
         /// </summary>
         private void SetControlStatus()
         {
-            bool bTransfering = _ftpUploader.IsRunning;
-            _btnOK.Enabled = !bTransfering;
+            bool bTransferring = _ftpUploader.IsRunning;
+            _btnOK.Enabled = !bTransferring;
         }
 
         private void CleanUp()

@@ -100,7 +100,7 @@ namespace valsaVia.Domain
             try
             {
                 _ucConfigAngle.Value = _data.Rotation;
-                _cboxKeepAspectRatio.Checked = _keepApsectRatio;
+                _cboxKeepAspectRatio.Checked = _keepAspectRatio;
                 _cboxMakeNewCopy.Checked = _makeNewCopy;
 
                 _clistUnit.CurrentItemInt = (int)_currentUnit;
@@ -115,7 +115,7 @@ namespace valsaVia.Domain
         void CollectDataFromUI()
         {
             _data.Rotation = _ucConfigAngle.Value;
-            _keepApsectRatio = _cboxKeepAspectRatio.Checked;
+            _keepAspectRatio = _cboxKeepAspectRatio.Checked;
             _makeNewCopy = _cboxMakeNewCopy.Checked;
         }
 
@@ -201,7 +201,7 @@ namespace valsaVia.Domain
         /// </summary>
         void CheckAspect(TextBox sourceControl)
         {
-            if (!_keepApsectRatio || (_aspectRatio <= 0))
+            if (!_keepAspectRatio || (_aspectRatio <= 0))
             {
                 return;
             }
@@ -425,7 +425,7 @@ namespace valsaVia.Domain
 
             try
             {
-                _keepApsectRatio = _cboxKeepAspectRatio.Checked;
+                _keepAspectRatio = _cboxKeepAspectRatio.Checked;
                 // Checking the box resizes the height from the current width at once.
                 CheckAspect(_txtWidth);
                 ShowPosAndSizeInCurrentUnit();
@@ -440,7 +440,7 @@ namespace valsaVia.Domain
         #region 成员
         ShapeSpatialData _data;
         double _aspectRatio;
-        bool _keepApsectRatio;
+        bool _keepAspectRatio;
         bool _makeNewCopy;
         bool _hasChange;
         /// <summary>

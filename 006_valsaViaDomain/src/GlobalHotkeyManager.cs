@@ -136,8 +136,8 @@ namespace valsaVia.Domain
             bool success = false;
             int id = GetNextHotkeyIndex();
 
-            var hr = NativeProxy.RegisterHotkey(_hWndMain, id, hotkey.Hotkey);
-            if (hr)
+            var registered = NativeProxy.RegisterHotkey(_hWndMain, id, hotkey.Hotkey);
+            if (registered)
             {
                 // Only successful registrations are recorded, so a conflicting item is never
                 // matched when a message arrives.

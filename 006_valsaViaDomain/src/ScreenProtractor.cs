@@ -90,9 +90,9 @@ namespace valsaVia.Domain
         /// </summary>
         public static double CalcAngle(Point vertex, Point p1, Point p2)
         {
-            double a1 = Math.Atan2(p1.Y - vertex.Y, p1.X - vertex.X);
-            double a2 = Math.Atan2(p2.Y - vertex.Y, p2.X - vertex.X);
-            double angle = Math.Abs(a1 - a2) * 180.0 / Math.PI;
+            double angle1 = Math.Atan2(p1.Y - vertex.Y, p1.X - vertex.X);
+            double angle2 = Math.Atan2(p2.Y - vertex.Y, p2.X - vertex.X);
+            double angle = Math.Abs(angle1 - angle2) * 180.0 / Math.PI;
             return angle > 180.0 ? 360.0 - angle : angle;
         }
     }
