@@ -144,18 +144,18 @@ namespace valsaVia.Editor
             ShapeAngularDimension shape = _shape as ShapeAngularDimension;
             AngularDimensionData data = null;
             // Set only for arm-end drags and passed on with the data in the wrapper.
-            bool shouldIndicePoint = false;
+            bool autoUpdateText = false;
 
             switch (ptControl.Type)
             {
                 case MiscHelper.CP_AD_START:
                     ShapeAngularDimension.CalcDataForSettingStartPoint(shape, pt, out data);
-                    shouldIndicePoint = true;
+                    autoUpdateText = true;
                     break;
 
                 case MiscHelper.CP_AD_END:
                     ShapeAngularDimension.CalcDataForSettingEndPoint(shape, pt, out data);
-                    shouldIndicePoint = true;
+                    autoUpdateText = true;
                     break;
 
                 case MiscHelper.CP_AD_ARC_SIZE:
@@ -176,7 +176,7 @@ namespace valsaVia.Editor
             if (data != null)
             {
                 AngularDimensionDataWrapper wrapper
-                    = new AngularDimensionDataWrapper(data, shouldIndicePoint);
+                    = new AngularDimensionDataWrapper(data, autoUpdateText);
                 ShapeDataItem item
                     = new ShapeDataItem(ShapePropertyType.AngularDimension, wrapper);
 

@@ -197,8 +197,8 @@ namespace valsaVia.Editor
             yImagePosNew = yImagePos;
             if (shape != null)
             {
-                PointF operantPt = shape.EndingPoint;
-                RotationNormalizer.GetInstance().NormalizeRotation(operantPt.X, operantPt.Y, ref xImagePosNew, ref yImagePosNew);
+                PointF ptOtherEnd = shape.EndingPoint;
+                RotationNormalizer.GetInstance().NormalizeRotation(ptOtherEnd.X, ptOtherEnd.Y, ref xImagePosNew, ref yImagePosNew);
             }
         }
 
@@ -208,8 +208,8 @@ namespace valsaVia.Editor
             yImagePosNew = yImagePos;
             if (shape != null)
             {
-                PointF operantPt = shape.StartingPoint;
-                RotationNormalizer.GetInstance().NormalizeRotation(operantPt.X, operantPt.Y, ref xImagePosNew, ref yImagePosNew);
+                PointF ptOtherEnd = shape.StartingPoint;
+                RotationNormalizer.GetInstance().NormalizeRotation(ptOtherEnd.X, ptOtherEnd.Y, ref xImagePosNew, ref yImagePosNew);
             }
         }
         #endregion

@@ -160,7 +160,7 @@ namespace valsaVia.Editor
                                         out double neckX, out double tipX);
             // Half the tip width. The width handle sits this far from the tip line, on the top
             // side of the axis.
-            double yy = tipWidth / 2;
+            double halfTipWidth = tipWidth / 2;
 
             RectangleF rr = shape.Box;
             _ = rr.Left;
@@ -174,7 +174,7 @@ namespace valsaVia.Editor
             ptBase = new PointF(x, y);
 
             x = (float)(right - neckX);
-            y = (float)(top + x1 - yy);
+            y = (float)(top + x1 - halfTipWidth);
             ptWidth = new PointF(x, y);
 
             x = (float)right;
@@ -188,7 +188,7 @@ namespace valsaVia.Editor
                                         shape.ArrowLength, shape.HeadWidth, shape.BaseWidth,
                                         out double x1, out double tipWidth, out double baseX,
                                         out double neckX, out double tipX);
-            double yy = tipWidth / 2;
+            double halfTipWidth = tipWidth / 2;
 
             RectangleF rr = shape.Box;
             double left = rr.Left;
@@ -202,7 +202,7 @@ namespace valsaVia.Editor
             ptBase = new PointF(x, y);
 
             x = (float)(left + neckX);
-            y = (float)(top + x1 - yy);
+            y = (float)(top + x1 - halfTipWidth);
             ptWidth = new PointF(x, y);
 
             x = (float)left;
@@ -216,7 +216,7 @@ namespace valsaVia.Editor
                                         shape.ArrowLength, shape.HeadWidth, shape.BaseWidth,
                                         out double x1, out double tipWidth, out double baseX,
                                         out double neckX, out double tipX);
-            double yy = tipWidth / 2;
+            double halfTipWidth = tipWidth / 2;
 
             RectangleF rr = shape.Box;
             double left = rr.Left;
@@ -230,7 +230,7 @@ namespace valsaVia.Editor
             float y = (float)yPos;
             ptBase = new PointF(x, y);
 
-            x = (float)(left + x1 - yy);
+            x = (float)(left + x1 - halfTipWidth);
             y = (float)(top + neckX);
             ptWidth = new PointF(x, y);
 
@@ -245,7 +245,7 @@ namespace valsaVia.Editor
                                         shape.ArrowLength, shape.HeadWidth, shape.BaseWidth,
                                         out double x1, out double tipWidth, out double baseX,
                                         out double neckX, out double tipX);
-            double yy = tipWidth / 2;
+            double halfTipWidth = tipWidth / 2;
 
             RectangleF rr = shape.Box;
             double left = rr.Left;
@@ -259,7 +259,7 @@ namespace valsaVia.Editor
             float y = (float)yPos;
             ptBase = new PointF(x, y);
 
-            x = (float)(left + x1 - yy);
+            x = (float)(left + x1 - halfTipWidth);
             y = (float)(bottom - neckX);
             ptWidth = new PointF(x, y);
 
@@ -300,10 +300,10 @@ namespace valsaVia.Editor
                     }
                     if (rr.Width > 0 && tipWidth > 0)
                     {
-                        double xx = x1 - (pt.X - left);
+                        double halfBaseWidth = x1 - (pt.X - left);
                         // Example: x1 = 50, pt.X - left = 30 and tipWidth = 40 give (50 - 30) * 2
                         // / 40 = 1.0. No clamp is applied here.
-                        baseWidth = xx * 2 / tipWidth;
+                        baseWidth = halfBaseWidth * 2 / tipWidth;
                     }
 
                     break;
@@ -314,8 +314,8 @@ namespace valsaVia.Editor
                     }
                     if (rr.Width > 0 && tipWidth > 0)
                     {
-                        double xx = x1 - (pt.X - left);
-                        baseWidth = xx * 2 / tipWidth;
+                        double halfBaseWidth = x1 - (pt.X - left);
+                        baseWidth = halfBaseWidth * 2 / tipWidth;
                     }
                     break;
                 case ArrowDirection.Left:
@@ -369,8 +369,8 @@ namespace valsaVia.Editor
                 case ArrowDirection.Up:
                     if (rr.Width > 0)
                     {
-                        double xx = x1 - (pt.X - left);
-                        arrowWidth = xx * 2 / rr.Width;
+                        double halfArrowWidth = x1 - (pt.X - left);
+                        arrowWidth = halfArrowWidth * 2 / rr.Width;
                     }
                     if (rr.Height > 0 && baseX > 0)
                     {
@@ -381,8 +381,8 @@ namespace valsaVia.Editor
                 case ArrowDirection.Down:
                     if (rr.Width > 0)
                     {
-                        double xx = x1 - (pt.X - left);
-                        arrowWidth = xx * 2 / rr.Width;
+                        double halfArrowWidth = x1 - (pt.X - left);
+                        arrowWidth = halfArrowWidth * 2 / rr.Width;
                     }
                     if (rr.Height > 0 && baseX > 0)
                     {
@@ -392,8 +392,8 @@ namespace valsaVia.Editor
                 case ArrowDirection.Left:
                     if (rr.Height > 0)
                     {
-                        double xx = x1 - (pt.Y - top);
-                        arrowWidth = xx * 2 / rr.Height;
+                        double halfArrowWidth = x1 - (pt.Y - top);
+                        arrowWidth = halfArrowWidth * 2 / rr.Height;
                     }
                     if (rr.Width > 0 && baseX > 0)
                     {
@@ -404,8 +404,8 @@ namespace valsaVia.Editor
                 default:
                     if (rr.Height > 0)
                     {
-                        double xx = x1 - (pt.Y - top);
-                        arrowWidth = xx * 2 / rr.Height;
+                        double halfArrowWidth = x1 - (pt.Y - top);
+                        arrowWidth = halfArrowWidth * 2 / rr.Height;
                     }
                     if (rr.Width > 0 && baseX > 0)
                     {

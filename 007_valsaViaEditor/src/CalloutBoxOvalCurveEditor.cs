@@ -39,8 +39,8 @@ namespace valsaVia.Editor
 			PointF ptPosition = shape.GetBasePointPhysicalPosition();
 			_controlPointManager.AddControlPoint(ControlPointType.LineBasePoint, ptPosition);
 
-			PointF ptBezeirControlPoint = shape.BezierControlPoint;
-			_controlPointManager.AddControlPoint(ControlPointType.BezierControlPoint, ptBezeirControlPoint);
+			PointF ptBezierControlPoint = shape.BezierControlPoint;
+			_controlPointManager.AddControlPoint(ControlPointType.BezierControlPoint, ptBezierControlPoint);
 		}
 
 		protected override void MoveCustomControlPointTo(IShape shape, ControlPoint ptControl, float x, float y)

@@ -81,31 +81,31 @@ namespace valsaVia.Editor
             ShapeDiagonalStripe shape = _shape as ShapeDiagonalStripe;
             RectangleF box = shape.BodyBox;
             double w = box.Width;
-            float quotaInternalControlPointX;
-            float quotaInternalControlPointY;
+            float xInternal;
+            float yInternal;
             switch (shape.Corner)
             {
                 case RectCorner.TopLeft:
-                    quotaInternalControlPointX = (float)(box.X + w * shape.CXInternal);
-                    quotaInternalControlPointY = (float)(box.Top);
+                    xInternal = (float)(box.X + w * shape.CXInternal);
+                    yInternal = (float)(box.Top);
                     break;
                 case RectCorner.TopRight:
-                    quotaInternalControlPointX = (float)(box.Right - w * shape.CXInternal);
-                    quotaInternalControlPointY = (float)(box.Top);
+                    xInternal = (float)(box.Right - w * shape.CXInternal);
+                    yInternal = (float)(box.Top);
                     break;
                 case RectCorner.BottomLeft:
-                    quotaInternalControlPointX = (float)(box.X + w * shape.CXInternal);
-                    quotaInternalControlPointY = (float)(box.Bottom);
+                    xInternal = (float)(box.X + w * shape.CXInternal);
+                    yInternal = (float)(box.Bottom);
                     break;
                 // Any corner value not listed is handled as BottomRight.
                 default:
                 case RectCorner.BottomRight:
-                    quotaInternalControlPointX = (float)(box.Right - w * shape.CXInternal);
-                    quotaInternalControlPointY = (float)(box.Bottom);
+                    xInternal = (float)(box.Right - w * shape.CXInternal);
+                    yInternal = (float)(box.Bottom);
                     break;
             }
 
-            return new PointF(quotaInternalControlPointX, quotaInternalControlPointY);
+            return new PointF(xInternal, yInternal);
         }
 
         #endregion

@@ -241,7 +241,7 @@ namespace valsaVia.Editor
             // Decides line's direction.
             PointingDirection direction = (PointingDirection)(-1);
             double angle = UtilGraphic.CalcLineAngleDegree(_ptMid, _ptStart);
-            double midPointDistence = 0;
+            double midPointDistance = 0;
             // The Right sector wraps around 0 degrees, so it covers both [0,45) and [315,360).
             if (angle >= 0 && angle < 45 || angle >= 315)
             {
@@ -249,32 +249,32 @@ namespace valsaVia.Editor
                 _ptStart.Y = _ptMid.Y;
                 // The distance is measured along the chosen direction, so it is positive when the
                 // start lies that way from the mid point.
-                midPointDistence = _ptStart.X - _ptMid.X;
+                midPointDistance = _ptStart.X - _ptMid.X;
             }
             else if (angle >= 45 && angle < 135)
             {
                 direction = PointingDirection.Down;
                 _ptStart.X = _ptMid.X;
-                midPointDistence = _ptStart.Y - _ptMid.Y;
+                midPointDistance = _ptStart.Y - _ptMid.Y;
             }
             else if (angle >= 135 && angle < 225)
             {
                 direction = PointingDirection.Left;
                 _ptStart.Y = _ptMid.Y;
-                midPointDistence = _ptMid.X - _ptStart.X;
+                midPointDistance = _ptMid.X - _ptStart.X;
             }
             else
             {
                 direction = PointingDirection.Up;
                 _ptStart.X = _ptMid.X;
-                midPointDistence = _ptMid.Y - _ptStart.Y;
+                midPointDistance = _ptMid.Y - _ptStart.Y;
             }
 
             ShapeLeaderLine leaderLine = _shape as ShapeLeaderLine;
             leaderLine.PointTo = _ptPointTo;
             leaderLine.Direction = direction;
             leaderLine.StartPoint = _ptStart;
-            leaderLine.MidPointDistance = midPointDistence;
+            leaderLine.MidPointDistance = midPointDistance;
         }
     }
 }

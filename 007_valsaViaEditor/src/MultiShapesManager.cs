@@ -207,11 +207,11 @@ namespace valsaVia.Editor
         {
             int i;
             // A null argument counts as zero shapes, so it equals an empty selection.
-            int ncurr = _shapes.Count, nnew = (shapes == null) ? 0 : shapes.Count;
-            if (ncurr != nnew)
+            int ownCount = _shapes.Count, otherCount = (shapes == null) ? 0 : shapes.Count;
+            if (ownCount != otherCount)
                  return false;
             
-            for(i = 0; i < ncurr; i++)
+            for(i = 0; i < ownCount; i++)
             {
                 // Comparison is by membership only, and order does not matter. Equal counts plus
                 // membership mean the same set, unless the argument holds duplicates.

@@ -124,9 +124,9 @@ namespace valsaVia.Editor
         {
             RectangleF rNew = CalcBodyBox(width, height);
             RectangleF rOld = UtilShape.CalcShapeBodyBox(shape);
-            PointF po1 = UtilGraphic.CalcRectangleFCenter(rNew);
-            PointF po2 = UtilGraphic.CalcRectangleFCenter(rOld);
-            shape.TranslateShape(po1.X - po2.X, po1.Y - po2.Y);
+            PointF ptNewCenter = UtilGraphic.CalcRectangleFCenter(rNew);
+            PointF ptOldCenter = UtilGraphic.CalcRectangleFCenter(rOld);
+            shape.TranslateShape(ptNewCenter.X - ptOldCenter.X, ptNewCenter.Y - ptOldCenter.Y);
             ShapeDataUpdater.UpdateShapeWithBodyBox(shape, rNew);
         }
 

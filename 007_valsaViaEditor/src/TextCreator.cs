@@ -43,7 +43,7 @@ namespace valsaVia.Editor
                 return;
             }
 
-            int xMesage = e.X;
+            int xMessage = e.X;
             int yMessage = e.Y;
 
 
@@ -53,7 +53,7 @@ namespace valsaVia.Editor
             // open a second dialog.
             if ((count == 1) && (!IsEditing))
             {
-                StartEdit(xMesage,yMessage);
+                StartEdit(xMessage,yMessage);
             }
 
         
