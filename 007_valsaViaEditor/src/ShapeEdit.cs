@@ -92,12 +92,10 @@ namespace valsaVia.Editor {
 			// The first and last shapes in sorted order are never moved; only the shapes between
 			// them shift, so the outer span stays fixed.
 			for (int i = 1; i < count - 1; i++) {
-				float width1 = width;
-				float x1 = x;
 				// Target left edge for the i-th inner shape: first shape's right edge plus the
 				// widths of the shapes already placed plus i gaps. Example: first box X=0, W=10,
 				// space 5, second box W=20 lands at 15, third lands at 15+20+5=40.
-				float move = x1 + width1 + i * space - shapeList[i].BodyBox.X;
+				float move = x + width + i * space - shapeList[i].BodyBox.X;
 				_shapeMovement.Add(shapeList[i].Shape, new PointF(move, 0));
 				// Only the width accumulates; x stays at the first shape's left edge, and the
 				// running width plus i gaps gives the next position.
@@ -119,12 +117,10 @@ namespace valsaVia.Editor {
 			// The first and last shapes in vertical order keep their positions; only the inner
 			// shapes move.
 			for (int i = 1; i < count - 1; i++) {
-				float height1 = height;
-				float y1 = y;
 				// Target top edge for the i-th inner shape: first shape's bottom edge plus heights
 				// already placed plus i gaps. Example: first box Y=0, H=10, space 5, second box
 				// H=20 lands at 15, third lands at 40.
-				float move = y1 + height1 + i * space - shapeList[i].BodyBox.Y;
+				float move = y + height + i * space - shapeList[i].BodyBox.Y;
 				_shapeMovement.Add(shapeList[i].Shape, new PointF(0, move));
 				height += shapeList[i].BodyBox.Height;
 			}
