@@ -163,10 +163,8 @@ namespace valsaVia.Editor
             double halfTipWidth = tipWidth / 2;
 
             RectangleF rr = shape.Box;
-            _ = rr.Left;
             double top = rr.Top;
             double right = rr.Right;
-            _ = rr.Bottom;
             // Right-pointing arrow: the tip lies on the box's right edge, so distances along the
             // axis are taken leftward from right.
             float x = (float)(right - baseX);
@@ -193,8 +191,6 @@ namespace valsaVia.Editor
             RectangleF rr = shape.Box;
             double left = rr.Left;
             double top = rr.Top;
-            _ = rr.Right;
-            _ = rr.Bottom;
             // Mirrors the Right case. Distances along the axis run rightward from the left edge,
             // where the tip lies.
             float x = (float)(rr.Left + baseX);
@@ -221,8 +217,6 @@ namespace valsaVia.Editor
             RectangleF rr = shape.Box;
             double left = rr.Left;
             double top = rr.Top;
-            _ = rr.Right;
-            _ = rr.Bottom;
             // Vertical arrow: axes swap. The tip sits on the top edge at x = left + x1, and
             // distances along the axis run downward.
             double yPos = top + baseX;
@@ -249,8 +243,6 @@ namespace valsaVia.Editor
 
             RectangleF rr = shape.Box;
             double left = rr.Left;
-            _ = rr.Top;
-            _ = rr.Right;
             double bottom = rr.Bottom;
             // Downward arrow: the tip is on the bottom edge, so distances along the axis run
             // upward from bottom.
