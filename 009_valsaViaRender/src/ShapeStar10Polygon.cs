@@ -32,11 +32,6 @@ namespace valsaVia.Render
 		/// factor of x position of bottom corners
 		/// </summary>
 		private const double XBottom = 0.19098300562505258;
-
-		/// <summary>
-		/// factor of height of shape
-		/// </summary>
-		private const double HeightFactor = 0.9045084971874737;
 		#endregion
 
 		#region Constructor
