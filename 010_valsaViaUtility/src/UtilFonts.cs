@@ -43,15 +43,11 @@ namespace valsaVia.Utility
         #region Line spacing.
         public static double CalcLineSpacing(Font ft)
         {
-            FontStyle ftstyle = ft.Style;
-            // A new family is built from the font name to read design metrics. It is never
-            // disposed here. An unknown name will throw.
+            // A new family is built from the font name. It is never disposed here, and an unknown
+            // name will throw.
             FontFamily ftFamily = new FontFamily(ft.Name);
-            double cellSpacing = ftFamily.GetEmHeight(ftstyle);
-            double lineSpacing = ftFamily.GetLineSpacing(ftstyle);
 
-            // GetHeight already returns the font's line spacing, scaled from design units, so the
-            // design metrics above are not applied to it a second time.
+            // GetHeight already returns the font's line spacing, scaled from design units.
             return ft.GetHeight();
         }
         #endregion
