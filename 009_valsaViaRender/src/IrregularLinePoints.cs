@@ -101,7 +101,7 @@ namespace valsaVia.Render
             List<PointF> pts = new List<PointF>();
             double left, right, yCenter;
             double xFactor, yFactor, unified, height;
-            double scaled, top;
+            double top;
             double transformX, transformY, ptX, ptY;
             left = r.Left;
             right = r.Right;
@@ -123,11 +123,11 @@ namespace valsaVia.Render
                 height = _height * unified;
                 // Centres the scaled pattern vertically, e.g. (40 - 20) / 2 = 10 below the
                 // rectangle's top.
-                scaled = (r.Height - height) / 2f + r.Top;
+                top = (r.Height - height) / 2f + r.Top;
                 transformX = left;
                 // Shifts by -minY scaled, so the lowest Y value of the pattern lands on that top
                 // edge.
-                transformY = scaled + (0 - _minY) * unified;
+                transformY = top + (0 - _minY) * unified;
                 foreach (PointF pt in _pts)
                 {
                     // X is offset by the first point's X, so the pattern starts at the rectangle's

@@ -155,11 +155,10 @@ namespace valsaVia.Render
             Color crHandleLine = Settings.GetInstance().HandleOutlineColor;
 
             RectangleF rShp;
-            float fHalfWidth = Settings.GetInstance().HandleSize;
-            float fHalfHeight = fHalfWidth;
-            // HandleSize is the full side length despite the variable names; the square is
-            // centered on the view point.
-            rShp = new RectangleF(px - fHalfWidth / 2, py - fHalfHeight / 2, fHalfWidth, fHalfHeight);
+            float fWidth = Settings.GetInstance().HandleSize;
+            float fHeight = fWidth;
+            // HandleSize is the full side length; the square is centered on the view point.
+            rShp = new RectangleF(px - fWidth / 2, py - fHeight / 2, fWidth, fHeight);
 
             using (Pen pen = new Pen(crHandleLine))
             {

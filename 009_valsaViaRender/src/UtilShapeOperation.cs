@@ -60,7 +60,7 @@ namespace valsaVia.Render
         }
 
         // 将形象绕一个指定的点进行旋转
-        public static void RotateShapeAroundPoint(IShape shape, PointF pt, double roation)
+        public static void RotateShapeAroundPoint(IShape shape, PointF pt, double rotation)
         {
             if (shape == null)
             {
@@ -69,12 +69,12 @@ namespace valsaVia.Render
 
             // Increases the rotation first, then moves the centre along the arc, so the shape both
             // turns and orbits around pt.
-            shape.Rotation += roation;
+            shape.Rotation += rotation;
             // 调整vCenter位置
             PointF ptNewCenter = shape.Center;
-            // Holds radians despite the name; the angle passed in is in degrees.
-            double radius = UnitConverter.Degree2Radian(roation);
-            UtilGraphic.RotatePoint(pt, ref ptNewCenter, radius);
+            // The angle passed in is in degrees.
+            double radian = UnitConverter.Degree2Radian(rotation);
+            UtilGraphic.RotatePoint(pt, ref ptNewCenter, radian);
 
             // 调整Shape位置
             float dx, dy;
