@@ -111,7 +111,7 @@ namespace valsaVia.Render
             }
             // A new rectangle is built from _rect, so converting it to view coordinates never
             // changes the stored bounds.
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             DrawContentShadow(g, imageSpaceConverter, nowRect);
@@ -134,7 +134,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             PointF rectCenter = Center;
@@ -163,7 +163,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             // Only the line style is passed, because an arc is stroked and never filled.
@@ -177,7 +177,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             PointF rectCenter = Center;
@@ -193,7 +193,7 @@ namespace valsaVia.Render
             {
                 return;
             }
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             DrawContentShadow(g, imageSpaceConverter, nowRect);
@@ -207,7 +207,7 @@ namespace valsaVia.Render
                 return;
             }
 
-            RectangleF nowRect = new RectangleF((float)_rect.X, (float)_rect.Y, (float)_rect.Width, (float)_rect.Height);
+            RectangleF nowRect = new RectangleF(_rect.X, _rect.Y, _rect.Width, _rect.Height);
             CoordHelper.ConvertRectangle2ViewCoord(imageSpaceConverter, ref nowRect);
 
             PointF rectCenter = Center;
