@@ -634,8 +634,8 @@ namespace valsaVia.Utility
                 return;
             }
 
-            string gredient = NameTypeConverter.GetGradientTypeName(data.GradientType);
-            UtilXML.SaveXMLAttrValue(node, "Type", gredient);
+            string gradientTypeName = NameTypeConverter.GetGradientTypeName(data.GradientType);
+            UtilXML.SaveXMLAttrValue(node, "Type", gradientTypeName);
             UtilXML.SaveXMLAttrValue(node, "Angle", data.Angle);
             UtilXML.SaveXMLAttrValue(node, "HorizontalOffset", data.HorizontalOffset);
             UtilXML.SaveXMLAttrValue(node, "VerticalOffset", data.VerticalOffset);

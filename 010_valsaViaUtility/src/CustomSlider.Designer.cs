@@ -397,11 +397,11 @@ class SlidePointerController
 		int maxValue = _env.MaxValue;
 		int beginX = _env.MinX;
 
-		double teamsCount = _env.MaxX - beginX + 1;
+		double positionCount = _env.MaxX - beginX + 1;
 		double valueCount = maxValue - minValue + 1;
-		double teamsPerValue = teamsCount / valueCount;
+		double positionsPerValue = positionCount / valueCount;
 
-		return (int)((value - minValue + 1) * teamsPerValue + beginX - 1 + 0.5);
+		return (int)((value - minValue + 1) * positionsPerValue + beginX - 1 + 0.5);
 	}
 	private int FromPositionToValue(int pos)
 	{
@@ -409,11 +409,11 @@ class SlidePointerController
 		int maxValue = _env.MaxValue;
 		int beginX = _env.MinX;
 
-		double teamsCount = _env.MaxX - beginX + 1;
+		double positionCount = _env.MaxX - beginX + 1;
 		double valueCount = maxValue - minValue + 1;
-		double teamsPerValue = teamsCount / valueCount;
+		double positionsPerValue = positionCount / valueCount;
 
-		return (int)((pos - beginX + 1) / teamsPerValue + minValue - 1 + 0.5);
+		return (int)((pos - beginX + 1) / positionsPerValue + minValue - 1 + 0.5);
 	}
 }
 }
