@@ -25,18 +25,18 @@ namespace valsaVia.ImageViewer
 
 		public void DrawBox(Graphics g, Rectangle r)
 		{
-			using (Pen blackPen = new Pen(_cr1, _penWidth))
+			using (Pen firstPen = new Pen(_cr1, _penWidth))
 			{
-				using (Pen whitePen = new Pen(_cr2, _penWidth))
+				using (Pen secondPen = new Pen(_cr2, _penWidth))
 				{
 
-					blackPen.DashPattern = _dashPattern;
-					whitePen.DashPattern = _dashPattern;
+					firstPen.DashPattern = _dashPattern;
+					secondPen.DashPattern = _dashPattern;
 					// Shifting the second pen by one dash length makes its dashes fill the first
 					// pen's gaps, so the outline alternates red and yellow.
-					whitePen.DashOffset = _dashSize;
-          g.DrawRectangle(blackPen, r);
-          g.DrawRectangle(whitePen, r);
+					secondPen.DashOffset = _dashSize;
+          g.DrawRectangle(firstPen, r);
+          g.DrawRectangle(secondPen, r);
 				}
 			}
 		}

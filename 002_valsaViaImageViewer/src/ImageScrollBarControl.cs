@@ -145,7 +145,7 @@ namespace valsaVia.ImageViewer
 
             // The earlier flag is saved and put back in finally, so a nested call does not clear
             // it early and an exception does not leave it set.
-            bool changed = _isChangedByCode;
+            bool wasChangedByCode = _isChangedByCode;
             _isChangedByCode = true;
             try
             {
@@ -166,7 +166,7 @@ namespace valsaVia.ImageViewer
             }
             finally
             {
-                _isChangedByCode = changed;
+                _isChangedByCode = wasChangedByCode;
             }
         }
 
@@ -344,8 +344,8 @@ namespace valsaVia.ImageViewer
 
             // The zoomed canvas width is truncated and must be strictly greater than the room
             // available. For example, 1000 * 0.8 = 800 against 800 shows no bar.
-            int si = (int)(_imageSpaceConverter.CanvasWidth * zoomFactor);
-            return (si > realWidth);
+            int zoomedWidth = (int)(_imageSpaceConverter.CanvasWidth * zoomFactor);
+            return (zoomedWidth > realWidth);
         }
 
         /// <summary>
@@ -371,8 +371,8 @@ namespace valsaVia.ImageViewer
             {
                 realHeight = actHeight;
             }
-            int si = (int)(_imageSpaceConverter.CanvasHeight * zoomFactor);
-            return (si > realHeight);
+            int zoomedHeight = (int)(_imageSpaceConverter.CanvasHeight * zoomFactor);
+            return (zoomedHeight > realHeight);
         }
 
 

@@ -507,19 +507,19 @@ namespace valsaVia.ImageViewer
         {
             try
             {
-                RectangleF rFullExtent = this.CurrentExtent;
+                RectangleF rExtent = this.CurrentExtent;
                 bool isFullExtent = false;
                 // Full extent means the view covers the whole image, from origin 0,0 and at least
                 // the image size. The check is against ImageSize, not the canvas size.
-                if (rFullExtent.Left <= 0 &&
-                    rFullExtent.Top <= 0 &&
-                    rFullExtent.Width >= this.ImageSize.Width &&
-                    rFullExtent.Height >= this.ImageSize.Height)
+                if (rExtent.Left <= 0 &&
+                    rExtent.Top <= 0 &&
+                    rExtent.Width >= this.ImageSize.Width &&
+                    rExtent.Height >= this.ImageSize.Height)
                 {
                     isFullExtent = true;
                 }
 
-                ExtentChangedEventArgs e = new ExtentChangedEventArgs(isFullExtent, rFullExtent);
+                ExtentChangedEventArgs e = new ExtentChangedEventArgs(isFullExtent, rExtent);
 
                 if (this.HasImageOpened && null != ExtentChanged) 
                 { 
@@ -808,7 +808,7 @@ namespace valsaVia.ImageViewer
         {
             get
             {
-                RectangleF rectFullExtent = new RectangleF();
+                RectangleF rectExtent = new RectangleF();
                 float x1, y1, x2, y2;
                 int iImageViewerWidth = 0, iImageViewerHeight = 0;
 
@@ -817,14 +817,14 @@ namespace valsaVia.ImageViewer
                 this.FromViewToImage(0, 0, out x1, out y1);
                 this.FromViewToImage(iImageViewerWidth - 1, iImageViewerHeight - 1, out x2, out y2);
 
-                rectFullExtent.X = x1;
-                rectFullExtent.Y = y1;
+                rectExtent.X = x1;
+                rectExtent.Y = y1;
                 // The +1 turns the inclusive far pixel into a width. Example: a view 100 pixels
                 // wide at zoom 1 maps columns 0 to 99, giving a width of 100.
-                rectFullExtent.Width = x2 - x1 + 1;
-                rectFullExtent.Height = y2 - y1 + 1;
+                rectExtent.Width = x2 - x1 + 1;
+                rectExtent.Height = y2 - y1 + 1;
 
-                return rectFullExtent;
+                return rectExtent;
             }
             // Assigning to this property has no effect.
             set
@@ -1272,9 +1272,9 @@ namespace valsaVia.ImageViewer
 
         public bool ZoomOut()
         {
-            float zoomInFactor = this._zoomManager.ZoomFactor * 0.8F;
+            float zoomOutFactor = this._zoomManager.ZoomFactor * 0.8F;
 
-            return this.ZoomTo(zoomInFactor);
+            return this.ZoomTo(zoomOutFactor);
         }
 
         public bool Pan(int deltaX, int deltaY)
@@ -1464,12 +1464,12 @@ namespace valsaVia.ImageViewer
 
         public void DrawOnGraphics(Graphics g, Rectangle r, bool transparentCanvas)
         {
-            Rectangle rView = this.GetCanvasRectangle(); 
+            Rectangle rCanvas = this.GetCanvasRectangle(); 
 
             if (this.HasImageOpened == false ||
                 g == null ||
                 r.Width <= 0 || r.Height <= 0 ||
-                rView.Width <= 0 || rView.Height <= 0)
+                rCanvas.Width <= 0 || rCanvas.Height <= 0)
             {
                 return;
             }
@@ -1496,15 +1496,15 @@ namespace valsaVia.ImageViewer
             if (this.ImageVisible == true)
             {
                 Rectangle rImg = new Rectangle(0, 0, this.ImageSize.Width, this.ImageSize.Height);
-                rImg.Intersect(rView);
+                rImg.Intersect(rCanvas);
 
                 // The scale comes from the widths alone, so a target whose aspect ratio differs
                 // from the canvas keeps the canvas aspect. Example: a canvas 200 wide drawn into a
                 // target 100 wide gives 0.5.
-                double dScale = (double)r.Width / (double)rView.Width;
+                double dScale = (double)r.Width / (double)rCanvas.Width;
 
-                int xImgInRect = (int)((rImg.X - rView.X) * dScale);
-                int yImgInRect = (int)((rImg.Y - rView.Y) * dScale);
+                int xImgInRect = (int)((rImg.X - rCanvas.X) * dScale);
+                int yImgInRect = (int)((rImg.Y - rCanvas.Y) * dScale);
                 // Sizes are rounded but offsets are truncated, so the two can differ by a pixel.
                 // Example: an image width of 151 at 0.5 gives 76.
                 int widthImg = (int)(rImg.Width * dScale + 0.5);
@@ -1673,11 +1673,11 @@ namespace valsaVia.ImageViewer
             rAvailable.Intersect(rPortion);
             int widthPixel = rAvailable.Width;
             int heightPixel = rAvailable.Height;
-            int xInIn = rAvailable.X - rPortion.X;
-            int yInIn = rAvailable.Y - rPortion.Y;
+            int xInPortion = rAvailable.X - rPortion.X;
+            int yInPortion = rAvailable.Y - rPortion.Y;
 
-            int xOutOut = rAvailable.X - rWhole.X;
-            int yOutOut = rAvailable.Y - rWhole.Y;
+            int xInWhole = rAvailable.X - rWhole.X;
+            int yInWhole = rAvailable.Y - rWhole.Y;
 
             // This loop only covers the overlap of the two rectangles. Pixels of the block that
             // lie outside rPortion keep whatever value they already had.
@@ -1690,12 +1690,12 @@ namespace valsaVia.ImageViewer
                     // rAvailable, so here the overlap width and the source width are equal.
                     // Example: a 10x10 block at (0,0) over a 4x3 read at (2,2) gives widthPixel 4,
                     // so source row 1 column 0 maps to index 4.
-                    indxIn = (i + yInIn) * widthPixel + j + xInIn;
+                    indxIn = (i + yInPortion) * widthPixel + j + xInPortion;
                     crPixel = vCrPortion[indxIn];
 
                     // The destination stride is the full block width. Example: a 10-wide block
                     // with the overlap starting at (2,2) puts overlap row 0 column 0 at index 22.
-                    indxOut = (i + yOutOut) * rWhole.Width + j + xOutOut;
+                    indxOut = (i + yInWhole) * rWhole.Width + j + xInWhole;
                     vCrWhole[indxOut] = crPixel;
                 }
             }
@@ -1716,14 +1716,14 @@ namespace valsaVia.ImageViewer
             int widthPixel = rAvailable.Width;
             int heightPixel = rAvailable.Height;
 
-            int xOutOut = rAvailable.X - rWhole.X;
-            int yOutOut = rAvailable.Y - rWhole.Y;
+            int xInWhole = rAvailable.X - rWhole.X;
+            int yInWhole = rAvailable.Y - rWhole.Y;
 
             for (i = 0; i < heightPixel; i++)
             {
                 for (j = 0; j < widthPixel; j++)
                 {
-                    indxOut = (i + yOutOut) * rWhole.Width + j + xOutOut;
+                    indxOut = (i + yInWhole) * rWhole.Width + j + xInWhole;
                     vCrWhole[indxOut] = crPortion;
                 }
             }
