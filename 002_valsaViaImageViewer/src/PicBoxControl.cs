@@ -269,11 +269,11 @@ namespace valsaVia.ImageViewer
                 {
                     // Each notch zooms in by a factor of 1.2 or out by 0.8, so one notch in and
                     // one notch out gives 0.96, not 1.0. Example: 1.0 becomes 1.2, then 0.96.
-                    opt.ZoomFactor = _zoomManager.ZoomFactor * 1.2F;
+                    opt.ZoomFactor = _zoomManager.ZoomFactor * Constants.IncreaseZoomInFactor;
                 }
                 else
                 {
-                    opt.ZoomFactor = _zoomManager.ZoomFactor * 0.8F;
+                    opt.ZoomFactor = _zoomManager.ZoomFactor * Constants.DecreaseZoomInFactor;
                 }
 
                 if (UtilKeyboard.IsAltKeyPressed() ||
@@ -1265,14 +1265,14 @@ namespace valsaVia.ImageViewer
 
         public bool ZoomIn()
         {
-            float zoomInFactor = this._zoomManager.ZoomFactor * 1.2F;
+            float zoomInFactor = this._zoomManager.ZoomFactor * Constants.IncreaseZoomInFactor;
 
             return this.ZoomTo(zoomInFactor);
         }
 
         public bool ZoomOut()
         {
-            float zoomOutFactor = this._zoomManager.ZoomFactor * 0.8F;
+            float zoomOutFactor = this._zoomManager.ZoomFactor * Constants.DecreaseZoomInFactor;
 
             return this.ZoomTo(zoomOutFactor);
         }
