@@ -936,7 +936,7 @@ namespace valsaVia.App
                     _notifyIconMain.BalloonTipText = msg;
                     // The timeout is in milliseconds. Windows applies its own minimum and maximum
                     // display time.
-                    _notifyIconMain.ShowBalloonTip(2000);
+                    _notifyIconMain.ShowBalloonTip(Interface.Constants.NotifyIconTimeout);
                 }
             );
         }
@@ -948,7 +948,7 @@ namespace valsaVia.App
                     _notifyIconMain.BalloonTipIcon = ToolTipIcon.Info;
                     _notifyIconMain.BalloonTipTitle = Interface.Constants.AppName;
                     _notifyIconMain.BalloonTipText = msg;
-                    _notifyIconMain.ShowBalloonTip(2000);
+                    _notifyIconMain.ShowBalloonTip(Interface.Constants.NotifyIconTimeout);
                 }
             );
         }

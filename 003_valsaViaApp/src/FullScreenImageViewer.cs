@@ -131,7 +131,7 @@ namespace valsaVia.App
         public bool ZoomIn()
 		{
 			if (!_picBox.HasImage) return false;			
-			float zoom = _zoomManager.ZoomFactor * 1.2f;
+			float zoom = _zoomManager.ZoomFactor * Constants.IncreaseZoomInFactor;
 			if (ZoomTo(zoom))
                 FireEvent_AskForRedraw();
 			return true;
@@ -140,7 +140,7 @@ namespace valsaVia.App
 		public bool ZoomOut()
 		{
 			if (!_picBox.HasImage) return false;
-			float zoom = _zoomManager.ZoomFactor * 0.8f;			
+			float zoom = _zoomManager.ZoomFactor * Constants.DecreaseZoomInFactor;			
 			if (ZoomTo(zoom))
                 FireEvent_AskForRedraw();
 			return true;
