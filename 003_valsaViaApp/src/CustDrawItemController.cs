@@ -50,15 +50,15 @@ namespace valsaVia.App
             {
                 return;
             }
-            Guid idTmp;
+            Guid idDefaultButton;
             foreach (CustDrawItemCategory cat in categories)
             {
-                idTmp = extendedButtonsProvider.GetDefaultButton(cat.ID);
+                idDefaultButton = extendedButtonsProvider.GetDefaultButton(cat.ID);
                 // Guid.Empty means the provider does not know the category, so the stored default
                 // is left unchanged.
-                if (!idTmp.Equals(Guid.Empty))
+                if (!idDefaultButton.Equals(Guid.Empty))
                 {
-                    cat.DefaultItem = idTmp;
+                    cat.DefaultItem = idDefaultButton;
                 }
                 
             }

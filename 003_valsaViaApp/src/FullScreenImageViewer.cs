@@ -102,21 +102,21 @@ namespace valsaVia.App
         /// Only widths are used; the aspect ratio is kept, so height gives the same factor. E.g.
         /// 1000/2000 gives 0.5.
         /// </summary>
-        private void UpdateZoomFactor(Size szImage, Size szActual)
+        private void UpdateZoomFactor(Size szCanvas, Size szActual)
         {
-            float zoom = ((float)szActual.Width) / ((float)szImage.Width);
+            float zoom = ((float)szActual.Width) / ((float)szCanvas.Width);
             _zoomManager.SetZoomInFactor(zoom);
         }
 
         private void InitZoomFactor()
         {
-            Size imgSize = _picBox.CanvasSize;
+            Size canvasSize = _picBox.CanvasSize;
             // The zoom manager must know the image and canvas box before a zoom factor is set on
             // it.
             _zoomManager.UpdateSizeWithImage(_picBox.GetImage(), _picDoc.ImageOptions.CanvasSettings.Box);
 
-            Size szDisplay = CalcDisplaySize(_rScreen.Size, imgSize);
-            UpdateZoomFactor(imgSize, szDisplay);
+            Size szDisplay = CalcDisplaySize(_rScreen.Size, canvasSize);
+            UpdateZoomFactor(canvasSize, szDisplay);
         }
 
         public void RefreshImage()

@@ -17,18 +17,18 @@ namespace valsaVia.App
         public void StartUp()
         {
 
-            InitEnvrionment _initEnv = InitEnvrionment.GetInstance();
+            InitEnvrionment initEnv = InitEnvrionment.GetInstance();
 
             // prepare data structures (check paths)
             UpdateStatus(Properties.Resources.StartProcess_CheckPath);
             // No exception handling here, so a failed path check stops startup.
-            _initEnv.CheckPaths();
+            initEnv.CheckPaths();
 
             // load configuration
             try
             {
                 UpdateStatus(Properties.Resources.StartProcess_LoadSysSettings);
-                _initEnv.LoadSettings();
+                initEnv.LoadSettings();
             }
             catch (Exception ex)
             {

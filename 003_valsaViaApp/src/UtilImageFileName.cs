@@ -10,31 +10,31 @@ namespace valsaVia.App
         /// </summary>
         public static string GetImageFileExt(ImageType type)
         {
-            string realFileName = "";
+            string ext = "";
             switch (type)
             {
                 case ImageType.kBitmap:
-                    realFileName = ".bmp";
+                    ext = ".bmp";
                     break;
                 case ImageType.kJPG:
-                    realFileName = ".jpg";
+                    ext = ".jpg";
                     break;
 
                 case ImageType.kGIF:
-                    realFileName = ".gif";
+                    ext = ".gif";
                     break;
 
                 case ImageType.kTIFF:
-                    realFileName = ".tif";
+                    ext = ".tif";
                     break;
 
                 case ImageType.kPNG:
-                    realFileName = ".png";
+                    ext = ".png";
                     break;
 
             }
 
-            return realFileName;
+            return ext;
         }
 
         /// <summary>
