@@ -223,9 +223,9 @@ namespace valsaVia.Document
                     imageSpaceConverter.CanvasToView(0, 0, out x0, out y0);
                     imageSpaceConverter.CanvasToView(size.Width, size.Height, out x1, out y1);
                     // Inset by half the pen's width, so that all four sides lie on the canvas; GDI+ draws a pen under 1 px as 1 px.
-                    float width = Math.Max(pen.Width, 1);
-                    float inset = width / 2;
-                    g.DrawRectangle(pen, Math.Min(x0, x1) + inset, Math.Min(y0, y1) + inset, Math.Abs(x1 - x0) - width, Math.Abs(y1 - y0) - width);
+                    float penWidth = Math.Max(pen.Width, 1);
+                    float inset = penWidth / 2;
+                    g.DrawRectangle(pen, Math.Min(x0, x1) + inset, Math.Min(y0, y1) + inset, Math.Abs(x1 - x0) - penWidth, Math.Abs(y1 - y0) - penWidth);
                 }
             }
         }

@@ -67,8 +67,8 @@ namespace valsaVia.Document
                 // Any value type other than UInt16 is ignored and leaves the -1 sentinel.
                 if (value is UInt16)
                 {
-                    UInt16 vOrService = (UInt16)value;
-                    vOrientation = (ExifImageOrientation)vOrService;
+                    UInt16 orientationValue = (UInt16)value;
+                    vOrientation = (ExifImageOrientation)orientationValue;
                 }
             }
 
