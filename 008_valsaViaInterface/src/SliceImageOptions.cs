@@ -185,11 +185,11 @@ namespace valsaVia.Interface {
             if (rowIndex >= rowCount || colIndex >= colCount) {
                 return false;
             }
-            int y = GetTileColPosition( data, colIndex );
-            int x = GetTileRowPosition( data, rowIndex );
+            int x = GetTileColPosition( data, colIndex );
+            int y = GetTileRowPosition( data, rowIndex );
             int width = data.TileColWidths[colIndex];
             int height = data.TileRowHeights[rowIndex];
-            box = new Rectangle( y, x, width, height );
+            box = new Rectangle( x, y, width, height );
             return true;
         }
 
