@@ -31,11 +31,11 @@ namespace valsaVia.Controls
             try
             {
                 _cboxAutoHeight.Checked = data.AutoHeight;
-                _spinHeight.Value = Clamp(_spinHeight, data.Height);
+                _spinHeight.Value = UtilUI.ClampToRange(_spinHeight, data.Height);
                 _cboxVerticalFlip.Checked = data.VerticalFlip;
                 _cboxHorizontalFlip.Checked = data.HorizontalFlip;
-                _spinOffsetStart.Value = Clamp(_spinOffsetStart, data.OffsetAtStartPoint);
-                _spinOffsetEnd.Value = Clamp(_spinOffsetEnd, data.OffsetAtEndPoint);
+                _spinOffsetStart.Value = UtilUI.ClampToRange(_spinOffsetStart, data.OffsetAtStartPoint);
+                _spinOffsetEnd.Value = UtilUI.ClampToRange(_spinOffsetEnd, data.OffsetAtEndPoint);
                 SetControlStatus();
             }
             finally
@@ -55,14 +55,6 @@ namespace valsaVia.Controls
             data.HorizontalFlip = _cboxHorizontalFlip.Checked;
             data.OffsetAtStartPoint = (double)_spinOffsetStart.Value;
             data.OffsetAtEndPoint = (double)_spinOffsetEnd.Value;
-        }
-
-        private static decimal Clamp(NumericUpDown spin, double value)
-        {
-            decimal d = (decimal)value;
-            if (d < spin.Minimum) return spin.Minimum;
-            if (d > spin.Maximum) return spin.Maximum;
-            return d;
         }
 
         private void SetControlStatus()

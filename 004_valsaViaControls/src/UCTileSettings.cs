@@ -72,11 +72,6 @@ namespace valsaVia.Controls
                 data.CopyFrom(_data);
         }
 
-        private static decimal ClampToSpin(NumericUpDown spin, double value)
-        {
-            return (decimal)Math.Max((double)spin.Minimum, Math.Min((double)spin.Maximum, value));
-        }
-
         public void UpdateUI()
         {
             // The previous value is restored rather than false, so a call nested inside another
@@ -87,10 +82,10 @@ namespace valsaVia.Controls
             {
                 // NumericUpDown.Value throws if the value is outside Minimum..Maximum, so values
                 // are clamped into range first; for example, an XOffset of 1500 is shown as 1000.
-                _spinOffsetX.Value = ClampToSpin(_spinOffsetX, _data.XOffset);
-                _spinOffsetY.Value = ClampToSpin(_spinOffsetY, _data.YOffset);
-                _spinSeparationX.Value = ClampToSpin(_spinSeparationX, _data.XSeparation);
-                _spinSeparationY.Value = ClampToSpin(_spinSeparationY, _data.YSeparation);
+                _spinOffsetX.Value = UtilUI.ClampToRange(_spinOffsetX, _data.XOffset);
+                _spinOffsetY.Value = UtilUI.ClampToRange(_spinOffsetY, _data.YOffset);
+                _spinSeparationX.Value = UtilUI.ClampToRange(_spinSeparationX, _data.XSeparation);
+                _spinSeparationY.Value = UtilUI.ClampToRange(_spinSeparationY, _data.YSeparation);
 
                 _rbGroupTilePattern.SelectButtonByID((int)_data.TilePattern);
             }

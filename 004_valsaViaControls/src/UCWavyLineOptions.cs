@@ -31,11 +31,11 @@ namespace valsaVia.Controls
             _changedByCode = true;
             try
             {
-                _spinRidges.Value = Clamp(_spinRidges, data.Ridges);
-                _spinHeight.Value = Clamp(_spinHeight, data.Height);
+                _spinRidges.Value = UtilUI.ClampToRange(_spinRidges, data.Ridges);
+                _spinHeight.Value = UtilUI.ClampToRange(_spinHeight, data.Height);
                 _cboxVerticalFlip.Checked = data.VerticalFlip;
-                _spinOffsetStart.Value = Clamp(_spinOffsetStart, data.OffsetAtStartPoint);
-                _spinOffsetEnd.Value = Clamp(_spinOffsetEnd, data.OffsetAtEndPoint);
+                _spinOffsetStart.Value = UtilUI.ClampToRange(_spinOffsetStart, data.OffsetAtStartPoint);
+                _spinOffsetEnd.Value = UtilUI.ClampToRange(_spinOffsetEnd, data.OffsetAtEndPoint);
             }
             finally
             {
@@ -53,14 +53,6 @@ namespace valsaVia.Controls
             data.VerticalFlip = _cboxVerticalFlip.Checked;
             data.OffsetAtStartPoint = (double)_spinOffsetStart.Value;
             data.OffsetAtEndPoint = (double)_spinOffsetEnd.Value;
-        }
-
-        private static decimal Clamp(NumericUpDown spin, double value)
-        {
-            decimal d = (decimal)value;
-            if (d < spin.Minimum) return spin.Minimum;
-            if (d > spin.Maximum) return spin.Maximum;
-            return d;
         }
 
         private void OnValueChanged(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using valsaVia.Utility;
 
 namespace valsaVia.Domain
 {
@@ -66,7 +67,7 @@ namespace valsaVia.Domain
 
         protected static decimal Clamp(NumericUpDown num, double value)
         {
-            return Math.Max(num.Minimum, Math.Min(num.Maximum, (decimal)value));
+            return UtilUI.ClampToRange(num, value);
         }
 
         /// <summary>

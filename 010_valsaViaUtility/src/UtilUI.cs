@@ -386,6 +386,14 @@ namespace valsaVia.Utility
             }
         }
 
+        /// <summary>
+        /// The value moved into the control's Minimum..Maximum, so assigning it to Value does not throw.
+        /// </summary>
+        public static decimal ClampToRange(NumericUpDown control, double value)
+        {
+            return (decimal)Math.Max((double)control.Minimum, Math.Min((double)control.Maximum, value));
+        }
+
         public static void SetUnlimitedRange(NumericUpDown control)
         {
             if (control != null)
