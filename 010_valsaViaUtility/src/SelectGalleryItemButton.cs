@@ -289,21 +289,28 @@ namespace valsaVia.Utility
 
                 // The menu is closed before DataChanged is raised. The closing handler skips its
                 // own events for this close.
-                _closingFromPicker = true;
-                try
-                {
-                    _menu.Close();
-                }
-                finally
-                {
-                    _closingFromPicker = false;
-                }
+                CloseMenuFromPicker();
 
                 this.FireEvent_DataChanged();
             }
             catch (Exception ex)
             {
                 LogHelper.ShowError(ex);
+            }
+        }
+        /// <summary>
+        /// Closes the menu for the picker; the closed handler skips its own events for this close.
+        /// </summary>
+        private void CloseMenuFromPicker()
+        {
+            _closingFromPicker = true;
+            try
+            {
+                _menu.Close();
+            }
+            finally
+            {
+                _closingFromPicker = false;
             }
         }
         private void _ucPicker_AskForClose(object sender, AskToCloseEventArgs e)
@@ -317,15 +324,7 @@ namespace valsaVia.Utility
                 _indexTransientItem = _indexCurrentItem;
             }
 
-            _closingFromPicker = true;
-            try
-            {
-                _menu.Close();
-            }
-            finally
-            {
-                _closingFromPicker = false;
-            }
+            CloseMenuFromPicker();
 
             if (_indexCurrentItem == oldValue)
             {
