@@ -150,21 +150,21 @@ namespace valsaVia.Controls
         }
 
         /// <summary>
-        /// Space in the left of vertical ruler
+        /// Space on top of vertical ruler
         /// </summary>
         public int RulerTopPadding
         {
             // Equals the horizontal strip's height, which is also the vertical strip's top offset.
-            get { return _config.VerticalRulerWidth; }
+            get { return _config.HorizontalRulerHeight; }
         }
 
         /// <summary>
-        /// Top space of horizontal ruler
+        /// Left space of horizontal ruler
         /// </summary>
         public int RulerLeftPadding
         {
             // Equals the vertical strip's width, which is also the horizontal strip's left offset.
-            get { return _config.HorizontalRulerHeight; }
+            get { return _config.VerticalRulerWidth; }
         }        
 
         #region Data Source Properties

@@ -47,5 +47,27 @@ namespace valsaVia.Tests.Controls
                 }
             }
         }
+
+        /// <summary>
+        /// With a horizontal strip 30 high and a vertical strip 20 wide, the corner left empty is
+        /// 20 wide and 30 high; the two sizes were swapped.
+        /// </summary>
+        [Fact]
+        public void RulerStripsTakeTheirOwnSizes()
+        {
+            using (Form form = new Form())
+            {
+                Ruler ruler = new Ruler { Size = new Size(200, 150), HorinzontalRulerHeight = 30, VerticalRulerWidth = 20 };
+                form.Controls.Add(ruler);
+                form.Show();
+
+                using (Bitmap bmp = new Bitmap(ruler.Width, ruler.Height))
+                {
+                    ruler.DrawToBitmap(bmp, new Rectangle(Point.Empty, ruler.Size));
+                    Assert.Equal(ruler.BackColor.ToArgb(), bmp.GetPixel(5, 25).ToArgb());
+                    Assert.NotEqual(ruler.BackColor.ToArgb(), bmp.GetPixel(25, 5).ToArgb());
+                }
+            }
+        }
     }
 }
