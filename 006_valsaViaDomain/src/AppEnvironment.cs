@@ -53,7 +53,8 @@ namespace valsaVia.Domain
             _dashCollections.Data = _settings.CustomLineDashItems;
             _lineStyleCollection = new LineStyleCollection();
             _markerStyleCollection = new MarkerStyleCollection();
-            _specialCharSymbols = new SpecialCharSymbolSettings();
+            // The special symbols are those of the settings, so they are saved with them even without a settings file at start.
+            _specialCharSymbols = _settings.SpecialCharSymbols;
             _watermarkCollection = new WatermarkCollection();
             _lineArrowHeadCollection = new StyleItemCollection();
             _mapURL = new MapURL();
@@ -466,8 +467,8 @@ namespace valsaVia.Domain
         }
 
         /// <summary>
-        /// Covers settings, toolbox items, watermarks, palettes and arrowheads. Line styles,
-        /// gradients, dashes and special symbols are not touched here.
+        /// Covers settings (with their special symbols), toolbox items, watermarks, palettes and
+        /// arrowheads. Line styles, gradients and dashes are not touched here.
         /// </summary>
         public void Reset()
         {
