@@ -534,7 +534,11 @@ namespace valsaVia.Domain
                     result = true;
                 }
             }
-            this._edtController.IsDirty = false;
+            // A cancelled Save As writes nothing, so the edits stay unsaved.
+            if(result)
+            {
+                this._edtController.IsDirty = false;
+            }
             UpdateControlStatus();
             return result;
         }

@@ -12,7 +12,8 @@ using Xunit;
 namespace valsaVia.Tests.Domain
 {
     /// <summary>
-    /// File > Save As of a picture never saved yet (opened from a stream) into a .ipdx package.
+    /// File > Save As of a picture never saved yet (opened from a stream) into a .ipdx package, and
+    /// a Save As cancelled.
     /// </summary>
     public class SaveAsNewIpdxTests
     {
@@ -64,6 +65,34 @@ namespace valsaVia.Tests.Domain
                 using (savedStream)
                 {
                     Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(5, 2).ToArgb());
+                }
+            }
+            finally
+            {
+                env.FileService = previous;
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// An edited picture whose Save As dialog is cancelled still has its edits to save.
+        /// </summary>
+        [Fact]
+        public void CancelledSaveAsKeepsTheEditsUnsaved()
+        {
+            string file = MainWindowHarness.NewTempPng("saveas-cancel", 20, 20);
+            SystemEnv env = SystemEnv.GetInstance();
+            IFileService previous = env.FileService;
+            try
+            {
+                using (MainWindowHarness.MainForm frm = new MainWindowHarness.MainForm())
+                using (DomainController dc = MainWindowHarness.Start(frm, out MainImageControl img))
+                {
+                    Assert.True(dc.LoadImage(file));
+                    Assert.True(dc.FlipImageVertically());
+                    env.FileService = new SaveAsChooser { File = null };
+                    Assert.False(dc.SaveFileAs());
+                    Assert.True(dc.GetCommands()[UICommandID.FileSave].IsEnabled);
                 }
             }
             finally
