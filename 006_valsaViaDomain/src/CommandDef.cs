@@ -30,8 +30,7 @@ namespace valsaVia.Domain
         }
 
         /// <summary>
-        /// Visible is not set here, so it is false, unlike the parameterless constructor which sets
-        /// it to true.
+        /// Visible is true, as with the parameterless constructor.
         /// </summary>
         public CommandDef(valsaVia.Interface.SimpleAction action)
             : base()
@@ -39,12 +38,13 @@ namespace valsaVia.Domain
             _isEnabled = false;
             _isCheckable = false;
             _isChecked = false;
+            _isVisible = true;
 
             _action = action;
         }
 
         /// <summary>
-        /// Visible is false here as well; set it explicitly when the button must show.
+        /// Visible is true here as well.
         /// </summary>
         public CommandDef(Boolean isCheckable,valsaVia.Interface.SimpleAction action)
             : base()
@@ -52,6 +52,7 @@ namespace valsaVia.Domain
             _isEnabled = false;
             _isCheckable = isCheckable;
             _isChecked = false;
+            _isVisible = true;
 
             _action = action;
         }
