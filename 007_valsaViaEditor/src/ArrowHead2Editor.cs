@@ -182,10 +182,9 @@ namespace valsaVia.Editor
             double pos = 0d;
             if (w > 0)
             {
-                // The formula runs from the left edge while placement measures from the right edge
-                // for this direction. For example, left = 0, w = 100 and X = 70 give 0.7 here, but
-                // placing 0.7 gives x = 30.
-                pos = (controlPoint.X - left) / w;
+                // Measures from the right edge, matching the Left placement. For example, left = 0,
+                // w = 100 and X = 70 give 0.3, and placing 0.3 gives x = 70.
+                pos = (right - controlPoint.X) / w;
             }
             // A zero or negative width leaves pos at 0, and the clamp then raises it to the
             // minimum.

@@ -136,6 +136,29 @@ namespace valsaVia.Tests.Editor
             }
         }
 
+        [Theory]
+        [InlineData(valsaVia.Interface.ArrowDirection.Left, 220, 210)]
+        public void ArrowHead2ShoulderDragMovesTheBaseCurveWithTheHandle(valsaVia.Interface.ArrowDirection direction, int xHandle, int xTo)
+        {
+            using (PicBoxControl picBox = new PicBoxControl())
+            {
+                var doc = NewDocument();
+                var toolbox = new Toolbox();
+                EditController editor = OpenEditor(picBox, doc, toolbox);
+
+                // a 200 x 100 arrow head; its shoulder handle sits 0.4 of the width in from the base side
+                ShapeArrowHead2 arrow = new ShapeArrowHead2(direction);
+                arrow.SetData(100, 100, 300, 200);
+                doc.AddShape(arrow);
+                toolbox.PushDefaultButton();
+                editor.SelectAll();
+
+                // the handle dragged 10 toward the tip puts the base curve 0.45 of the width in
+                Drag(picBox, xHandle, 150, xTo, 150);
+                Assert.Equal(0.45, arrow.BaseCurvePointPosition, 6);
+            }
+        }
+
         [Fact]
         public void UndoUnsetShadowRestoresShapesInsideANestedGroup()
         {
