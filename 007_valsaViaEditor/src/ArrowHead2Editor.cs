@@ -202,9 +202,9 @@ namespace valsaVia.Editor
             double pos = 0d;
             if (w > 0)
             {
-                // The formula runs from the right edge while placement measures from the left edge
-                // for Right. For example, X = 30 in a box 0 to 100 gives 0.7, not 0.3.
-                pos = (right - controlPoint.X) / w;
+                // Measures from the left edge, matching the Right placement. For example, X = 30 in
+                // a box 0 to 100 gives 0.3.
+                pos = (controlPoint.X - left) / w;
             }
             UtilValueRange.ClampDouble(ref pos, Constants.MinArrowHeadBaseControlPointPosition, Constants.MaxArrowHeadBaseControlPointPosition);
             return pos;

@@ -138,6 +138,7 @@ namespace valsaVia.Tests.Editor
 
         [Theory]
         [InlineData(valsaVia.Interface.ArrowDirection.Left, 220, 210)]
+        [InlineData(valsaVia.Interface.ArrowDirection.Right, 180, 190)]
         public void ArrowHead2ShoulderDragMovesTheBaseCurveWithTheHandle(valsaVia.Interface.ArrowDirection direction, int xHandle, int xTo)
         {
             using (PicBoxControl picBox = new PicBoxControl())
