@@ -73,7 +73,7 @@ namespace valsaVia.Editor
             }
             else if (this.IsIrregularLine)
             {
-                cp = new ControlPoint(ControlPointType.IrregularHeightAdjustment, cpKey, _irregularLineControlPoints.HeightPoint.X, _irregularLineControlPoints.HeightPoint.Y);
+                cp = new ControlPoint(ControlPointType.JaggedWave, cpKey, _irregularLineControlPoints.HeightPoint.X, _irregularLineControlPoints.HeightPoint.Y);
                 list.Add(cp);
             }
 

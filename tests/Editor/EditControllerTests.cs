@@ -161,6 +161,34 @@ namespace valsaVia.Tests.Editor
         }
 
         [Fact]
+        public void JaggedRectangleIrregularSideHeightHandleDragSetsTheHeight()
+        {
+            using (PicBoxControl picBox = new PicBoxControl())
+            {
+                var doc = NewDocument();
+                var toolbox = new Toolbox();
+                EditController editor = OpenEditor(picBox, doc, toolbox);
+
+                // a 200 x 100 jagged rectangle whose top side is irregular, with automatic height
+                ShapeJaggedRectangle jagged = new ShapeJaggedRectangle();
+                jagged.SetData(new RectangleF(100, 100, 200, 100));
+                JaggedRectData data = new JaggedRectData();
+                data.TopSide.PatternType = JaggedEdgeType.IrregularLine1;
+                jagged.SetData(data);
+                doc.AddShape(jagged);
+                toolbox.PushDefaultButton();
+                editor.SelectAll();
+
+                // the top side's height handle sits at its middle, just above it; dragged 20 above
+                // the side it sets a height of its own, taller than those 20
+                Drag(picBox, 200, 94, 200, 80);
+                IrregularLineSettings top = jagged.JaggedRectData.TopSide.IrregularLineData;
+                Assert.False(top.AutoHeight);
+                Assert.True(top.Height > 20);
+            }
+        }
+
+        [Fact]
         public void UndoUnsetShadowRestoresShapesInsideANestedGroup()
         {
             using (PicBoxControl picBox = new PicBoxControl())
