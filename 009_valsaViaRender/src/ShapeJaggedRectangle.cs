@@ -24,7 +24,7 @@ namespace valsaVia.Render
             _outlinePoints = new PointsInDifferentResolutions();
             _data = new JaggedRectData();
             // The manager gets the data object created here; a later assignment to the property
-            // swaps the field only, while the manager still holds this object.
+            // hands the new object to a new manager.
             _dataManager = new JaggedRectDataManager(_data);
         }
 
@@ -43,6 +43,7 @@ namespace valsaVia.Render
             set
             {
                 _data = value;
+                _dataManager = new JaggedRectDataManager(_data);
                 UpdateOutlinePoints();
             }
         }

@@ -199,5 +199,20 @@ namespace valsaVia.Tests.Render
             group.AddShape(RedRectangle(new RectangleF(40, 10, 20, 20)));
             Assert.True(ShapeTypeInfo.SupportRotation(group));
         }
+
+        [Fact]
+        public void JaggedRectangleOutlineFollowsAssignedJagData()
+        {
+            JaggedRectData straight = new JaggedRectData();
+            straight.BottomSide.PatternType = JaggedEdgeType.None;
+            ShapeJaggedRectangle expected = new ShapeJaggedRectangle();
+            expected.SetData(straight);
+            expected.SetData(new RectangleF(10, 10, 80, 60));
+
+            ShapeJaggedRectangle shape = new ShapeJaggedRectangle();
+            shape.SetData(new RectangleF(10, 10, 80, 60));
+            shape.JaggedRectData = straight;
+            Assert.Equal(expected.GetOutlinePoints(null), shape.GetOutlinePoints(null));
+        }
     }
 }
