@@ -83,7 +83,7 @@ namespace valsaVia.Render
         }
 
         /// <summary>
-        /// Order matters. Style and effects are written and resources rebuilt before block text and
+        /// Order matters. Style, effects and block text are written and resources rebuilt before
         /// type-specific settings are applied. The final UpdateShapeEffectResource then rebuilds
         /// effects against the finished shape.
         /// </summary>
@@ -96,15 +96,16 @@ namespace valsaVia.Render
 
             UpdateStyleSettings(settings, shape.StyleSettings);
             UpdateShapeEffectSettings(shape, settings);
-            // Auto-size is checked after the new font and line settings land, so the shape is
-            // measured with the values just applied.
-            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
-            shape.UpdateResource();
 
             if (ShapeTraverseHelper.SupportBlockText(shape))
             {
                 UpdateBlockText(settings, shape.BlockText);
             }
+
+            // Auto-size is checked after the new font, line and block text settings land, so the
+            // shape is measured with the values just applied.
+            UtilShape.CheckSimpleShapeAutoSizeForText(shape);
+            shape.UpdateResource();
 
             switch ((ShapeType)shape.Type)
             {

@@ -39,6 +39,17 @@ namespace valsaVia.Tests.Render
         }
 
         [Fact]
+        public void SettingsWithNewTextResizeAnAutoSizedTextShape()
+        {
+            ShapeText text = new ShapeText();
+            text.BlockText.Text = "A";
+            ShapeText longer = new ShapeText();
+            longer.BlockText.Text = "A much longer line of text";
+            ShapePropertiesHelper.UpdateShapeWithSettings(text, ShapePropertiesHelper.GetSettingBucketFromShape(longer));
+            Assert.Equal(UtilText.DetermineTextSize(longer.BlockText.Text, text.StyleSettings).Width, text.Extent.Width, 1);
+        }
+
+        [Fact]
         public void DrawnOvalLeavesBoxCornersUntouched()
         {
             ShapeOval oval = new ShapeOval();
