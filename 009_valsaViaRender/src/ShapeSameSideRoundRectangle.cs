@@ -68,15 +68,16 @@ namespace valsaVia.Render
         }
 
         /// <summary>
-        /// Only the two flips change the geometry here; any other flip value leaves the radii as
-        /// they are.
+        /// Only the flips that turn the shape upside down (vertical, or both) change the geometry
+        /// here; a horizontal flip keeps the top corners on top, so it and any other flip value
+        /// leave the radii as they are.
         /// </summary>
         public override void FlipShape(FlipResult flip)
         {
             switch (flip)
             {
                 case FlipResult.FlipY:
-                case FlipResult.FlipX:
+                case FlipResult.FlipXY:
                     // 交换角1半径和角2半径。
                     UtilValue.SwapValue(ref _cornerRadius, ref _cornerRadius2);
                     // Shadow and glow resources depend on the outline, so they are rebuilt after

@@ -50,6 +50,17 @@ namespace valsaVia.Tests.Render
         }
 
         [Fact]
+        public void HorizontalFlipKeepsTheTopRadiusOfASameSideRoundRectangleOnTop()
+        {
+            ShapeSameSideRoundRectangle shape = new ShapeSameSideRoundRectangle();
+            shape.SetCornerRadius(0.3, 0);
+            shape.FlipShape(FlipResult.Horizontal);
+            Assert.Equal(0.3, shape.RoundCornerRadius, 3);
+            shape.FlipShape(FlipResult.Vertical);
+            Assert.Equal(0.3, shape.RoundCornerRadius2, 3);
+        }
+
+        [Fact]
         public void DrawnOvalLeavesBoxCornersUntouched()
         {
             ShapeOval oval = new ShapeOval();
