@@ -102,11 +102,9 @@ namespace valsaVia.Render {
                     }
                     break;
                 case FillType.CurrentImage: {
-                        // NOTE: We copy the color, as this does not present an issue
+                        // NOTE: We convert these to solid and copy the color, as for an image fill
+                        newSettings.FillSettings.FillType = FillType.Color;
                         filColor.CopyFrom(newSettings.EffectSettings.ShadowSettings.Color);
-                        // Pattern fills get a transparent shadow fill; only the outline of such a
-                        // shape shows in the solid shadow.
-                        filColor.Alpha = 0;
                     }
                     break;
                 case FillType.None: {

@@ -61,6 +61,28 @@ namespace valsaVia.Tests.Render
         }
 
         [Fact]
+        public void SolidShadowOfACurrentImageFillIsFilled()
+        {
+            ShapeRectangle shape = RedRectangle(new RectangleF(30, 30, 30, 30));
+            shape.StyleSettings.FillSettings.FillType = FillType.CurrentImage;
+            ShadowSettings shadow = shape.StyleSettings.EffectSettings.ShadowSettings;
+            shadow.UseShadow = true;
+            shadow.BlurLevel = 0;
+            shadow.Angle = 0;
+            shadow.Offset = 20;
+            shadow.Color = SimpleColor.FromDotNetColor(Color.Black);
+            using (Bitmap bmp = new Bitmap(120, 120))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    shape.Draw(g, new ImageSpaceConverter(120, 120));
+                }
+                Assert.True(bmp.GetPixel(70, 45).R < 100, "shadow: " + bmp.GetPixel(70, 45));
+            }
+        }
+
+        [Fact]
         public void DrawnOvalLeavesBoxCornersUntouched()
         {
             ShapeOval oval = new ShapeOval();
