@@ -1307,8 +1307,8 @@ namespace valsaVia.Render
 
         /// <summary>
         /// Draws text paragraph by paragraph with custom line spacing, first-line indent and list
-        /// symbols. Nothing is drawn for blank text or for a layout rectangle with no area. If
-        /// lineSpacingObject is null, only the top position is computed and no text is drawn.
+        /// symbols. Nothing is drawn for blank text or for a layout rectangle with no area. A null
+        /// lineSpacingObject means the default spacing, as in IsSimpleTextDrawing.
         /// </summary>
         private static void DrawTextWithCustomSettings(Graphics g, IImageSpaceConverter imageSpaceConverter,
             string text, Font font, Brush br, Color cr, RectangleF layoutRectangle,
@@ -1333,6 +1333,8 @@ namespace valsaVia.Render
                 // AdjustLayoutForTextList, so it is cleared here to avoid applying it twice.
                 indent = 0;
             }
+
+            lineSpacingObject = lineSpacingObject ?? new LineSpacing();
 
             // draw the string line by line
             double topPos = UtilDrawing.CalcTopPositionForText(g, layoutRectangle, font, text, stringFormat,

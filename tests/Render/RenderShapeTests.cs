@@ -83,6 +83,29 @@ namespace valsaVia.Tests.Render
         }
 
         [Fact]
+        public void IndentedTextWithoutLineSpacingIsDrawn()
+        {
+            ShapeRectangle shape = RedRectangle(new RectangleF(0, 0, 100, 60));
+            shape.StyleSettings.FillSettings.FillType = FillType.None;
+            shape.BlockText.Text = "Hello world";
+            shape.BlockText.FirstLineIndent.Indent = 10;
+            shape.BlockText.LineSpacing = null;
+            int dark = 0;
+            using (Bitmap bmp = new Bitmap(100, 60))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    shape.Draw(g, new ImageSpaceConverter(100, 60));
+                }
+                for (int x = 5; x < 95; x++)
+                    for (int y = 5; y < 55; y++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
+            }
+            Assert.True(dark > 0);
+        }
+
+        [Fact]
         public void DrawnOvalLeavesBoxCornersUntouched()
         {
             ShapeOval oval = new ShapeOval();
