@@ -87,15 +87,15 @@ namespace valsaVia.Utility
 
         void TransferFile()
         {
-            FtpWebRequest request = CreateFtpRequest(_connInfo, _nameFileDest);
-
-            FileInfo fi = new FileInfo(_fileSrc);
-
             byte[] buffer = new byte[_szBuffer];
             int len;
             bool bHasUserCancelTask = false;
             try
             {
+                FtpWebRequest request = CreateFtpRequest(_connInfo, _nameFileDest);
+
+                FileInfo fi = new FileInfo(_fileSrc);
+
                 using (FileStream fileStm = fi.OpenRead())
                 {
                     _prgUpdater.ShowStatus(Properties.Resources.ThreadFtpUploader_Connecting);
@@ -139,8 +139,8 @@ namespace valsaVia.Utility
             }
             catch (Exception ex)
             {
-                // Any failure while opening, connecting or writing is kept for GetError. The host
-                // callback runs on the worker thread, not the UI thread.
+                // Any failure while making the request, opening, connecting or writing is kept for
+                // GetError. The host callback runs on the worker thread, not the UI thread.
                 _lastException = ex;
                 InformTaskCompletenessToHost(TaskResult.Exception);
             }

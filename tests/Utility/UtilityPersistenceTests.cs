@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using valsaVia.Interface;
@@ -84,6 +86,41 @@ namespace valsaVia.Tests.Utility
         {
             RectangleF r = new RectangleF(1.5f, -2.25f, 300.5f, 40.75f);
             Assert.Equal(r, UtilConverter.ToRectangleFE(UtilConverter.ToStringE(r)));
+        }
+
+        private class UploadHost : IThreadTaskHost, IProgressUpdater
+        {
+            public TaskResult? Result;
+            public bool CanContinue() { return true; }
+            public void AsyncTaskCompleted(TaskResult result) { Result = result; }
+            public int Max { get; set; }
+            public int Min { get; set; }
+            public int CurrentProgress { get; set; }
+            public void Increase() { }
+            public void IncreaseBy(int value) { }
+            public void Reset() { }
+            public void ShowStatus(string info) { }
+        }
+
+        [Fact]
+        public void FtpUploadToMistypedServerReportsFailure()
+        {
+            // A server name with a space cannot be made into a request: the upload must end as a
+            // failure reported to its host, not as an exception on its thread.
+            UploadHost host = new UploadHost();
+            ThreadFtpUploader uploader = new ThreadFtpUploader(host);
+            uploader.Host = host;
+            FtpConnectionInfo conn = new FtpConnectionInfo();
+            conn.URL = "my server";
+            conn.UserName = "anonymous";
+            uploader.StartTransfer(conn, typeof(UploadHost).Assembly.Location, "a.png");
+            for (int i = 0; i < 100 && uploader.IsRunning; i++) Thread.Sleep(50);
+
+            Assert.False(uploader.IsRunning);
+            Assert.Equal(TaskResult.Failure, host.Result);
+            Exception error;
+            uploader.GetError(out error);
+            Assert.IsType<UriFormatException>(error);
         }
     }
 }
