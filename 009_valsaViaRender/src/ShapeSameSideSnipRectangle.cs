@@ -53,13 +53,14 @@ namespace valsaVia.Render
 		}
 
 		/// <summary>
-		/// Both a vertical and a horizontal flip swap the two radii, so the cut corners move to the
-		/// other side. Any other flip result leaves the shape as it is.
+		/// The flips that turn the shape upside down (vertical, or both) swap the two radii, so the
+		/// cut corners move to the other side; a horizontal flip keeps the top corners on top, so it
+		/// and any other flip result leave the shape as it is.
 		/// </summary>
 		public override void FlipShape(FlipResult flip)
 		{
             if (flip == FlipResult.FlipY ||
-                flip == FlipResult.FlipX)
+                flip == FlipResult.FlipXY)
 			{
 				UtilValue.SwapValue<double>(ref _cornerRadius, ref _cornerRadius2);
 				UpdateShapeEffectResource();

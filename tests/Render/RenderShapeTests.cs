@@ -50,7 +50,7 @@ namespace valsaVia.Tests.Render
         }
 
         [Fact]
-        public void HorizontalFlipKeepsTheTopRadiusOfASameSideRoundRectangleOnTop()
+        public void HorizontalFlipKeepsTheTopRadiusOfSameSideRectanglesOnTop()
         {
             ShapeSameSideRoundRectangle shape = new ShapeSameSideRoundRectangle();
             shape.SetCornerRadius(0.3, 0);
@@ -58,6 +58,10 @@ namespace valsaVia.Tests.Render
             Assert.Equal(0.3, shape.RoundCornerRadius, 3);
             shape.FlipShape(FlipResult.Vertical);
             Assert.Equal(0.3, shape.RoundCornerRadius2, 3);
+            ShapeSameSideSnipRectangle snip = new ShapeSameSideSnipRectangle();
+            snip.SetCornerRadius(0.3, 0);
+            snip.FlipShape(FlipResult.Horizontal);
+            Assert.Equal(0.3, snip.RoundCornerRadius, 3);
         }
 
         [Fact]
