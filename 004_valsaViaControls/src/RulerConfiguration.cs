@@ -17,12 +17,12 @@ namespace valsaVia.Controls
         public const int HighDensityMinTicPixels = 5;
              
         /// <summary>
-        /// Controller uses this value as the left offset and width of the vertical strip.
+        /// Controller uses this value as the height of the horizontal strip and the top offset of
+        /// the vertical strip.
         /// </summary>
         private int _heightHorizontalRuler = 20;
         /// <summary>
-        /// Controller uses this value as the height of the horizontal strip and the top offset of
-        /// the vertical strip.
+        /// Controller uses this value as the left offset and width of the vertical strip.
         /// </summary>
         private int _widthVerticalRuler = 20;
         private Color _crRulerForeground = Color.DarkGray;

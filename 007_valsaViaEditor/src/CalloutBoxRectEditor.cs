@@ -76,8 +76,8 @@ namespace valsaVia.Editor
 			BoxSide side = default(BoxSide);
 			coloutBox.CalcTipBasePoints(out pt1, out ptMid, out side);
 
-			// CalcTipBasePoints gives the start of the base in the first ref and its middle in the
-			// second. The size handle sits on the middle and the position handle on the start.
+			// CalcTipBasePoints gives the middle of the base in the first out and its end in the
+			// second. The size handle sits on the end and the position handle on the middle.
 			_controlPointManager.AddControlPoint(ControlPointType.TipBaseSize, ptMid);
 			_controlPointManager.AddControlPoint(ControlPointType.PhysicalTipBase, pt1);
 		}
