@@ -169,7 +169,7 @@ namespace valsaVia.Editor
 
             switch (side)
             {
-                case PointLinePosition.Right:
+                case PointLinePosition.Left:
                     if (_useTopPoint)
                     {
                         // With no band on this side there is no ratio to apply, so the raw
@@ -194,14 +194,14 @@ namespace valsaVia.Editor
                             _currentSettings.Height = dist * totalHeight / bottom;
                         }
 
-                        // On the right, the bottom handle flips the shape; on the left, the top
+                        // On the left, the bottom handle flips the shape; on the right, the top
                         // handle does. Which side the handle ends up on decides the orientation.
                         _currentSettings.VerticalFlip = !_originalSettings.VerticalFlip;
                     }
                     res = true;
 
                     break;
-                case PointLinePosition.Left:
+                case PointLinePosition.Right:
 
                     if (_useTopPoint)
                     {

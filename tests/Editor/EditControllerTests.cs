@@ -180,11 +180,14 @@ namespace valsaVia.Tests.Editor
                 editor.SelectAll();
 
                 // the top side's height handle sits at its middle, just above it; dragged 20 above
-                // the side it sets a height of its own, taller than those 20
+                // the side it sets a height of its own, taller than those 20; the pattern keeps
+                // its way up and its top, where the handle sits, is where the handle was let go
                 Drag(picBox, 200, 94, 200, 80);
                 IrregularLineSettings top = jagged.JaggedRectData.TopSide.IrregularLineData;
                 Assert.False(top.AutoHeight);
                 Assert.True(top.Height > 20);
+                Assert.False(top.VerticalFlip);
+                Assert.Equal(80, jagged.Extent.Top, 1);
             }
         }
 
