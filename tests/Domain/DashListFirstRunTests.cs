@@ -10,7 +10,7 @@ namespace valsaVia.Tests.Domain
     public class DashListFirstRunTests
     {
         [Fact]
-        public void DashAddedWithoutASettingsFileIsSavedWithTheSettings()
+        public void DashAndSymbolAddedWithoutASettingsFileAreSavedWithTheSettings()
         {
             string oldDataPath = UtilPath.DataPath;
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -21,11 +21,13 @@ namespace valsaVia.Tests.Domain
                 AppEnvironment env = AppEnvironment.GetInstance();
                 env.LoadSettings();
                 env.DashCollections.UpdateWithData(new List<DashDef> { new DashDef("5 3", 0) });
+                env.SpecialCharSymbols.AddItem(new SpecialCharSymbol('\u2211', "Sum"));
                 env.SaveSettings();
 
                 AppSettings read = new AppSettings();
                 AppSettingsPersister.ReadSettingsFromFile(UtilAppFilePath.GetAppSettingsFile(), read);
                 Assert.Contains(read.CustomLineDashItems, d => d.Pattern == "5 3");
+                Assert.Contains(read.SpecialCharSymbols.Items, s => s.Name == "Sum");
             }
             finally
             {

@@ -2,13 +2,12 @@ using System;
 using System.IO;
 using valsaVia.Domain;
 using valsaVia.Interface;
-using valsaVia.Utility;
 using Xunit;
 
 namespace valsaVia.Tests.Domain
 {
     /// <summary>
-    /// The entries of the settings' lists (paper sizes, special symbols) are written to the settings file and read back.
+    /// The entries of the settings' lists (paper sizes) are written to the settings file and read back.
     /// </summary>
     public class SettingsListsKeptTests
     {
@@ -28,31 +27,6 @@ namespace valsaVia.Tests.Domain
             Assert.NotNull(poster);
             Assert.Equal(500, poster.Width);
             Assert.Equal(700, poster.Height);
-        }
-
-        [Fact]
-        public void SymbolAddedWithoutASettingsFileIsSavedWithTheSettings()
-        {
-            string oldDataPath = UtilPath.DataPath;
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            UtilPath.SetDataPath(folder);
-            try
-            {
-                // first run: no settings file in the data folder
-                AppEnvironment env = AppEnvironment.GetInstance();
-                env.LoadSettings();
-                env.SpecialCharSymbols.AddItem(new SpecialCharSymbol('\u2211', "Sum"));
-                env.SaveSettings();
-
-                AppSettings read = new AppSettings();
-                AppSettingsPersister.ReadSettingsFromFile(UtilAppFilePath.GetAppSettingsFile(), read);
-                Assert.Contains(read.SpecialCharSymbols.Items, s => s.Name == "Sum");
-            }
-            finally
-            {
-                UtilPath.SetDataPath(oldDataPath);
-                if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            }
         }
     }
 }
